@@ -1,0 +1,557 @@
+using System;
+using System.Drawing;
+using System.Collections;
+using System.IO;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+internal sealed partial class RegistryImageLoader
+{
+    /// <summary>
+    /// 関連付けのアイコンを読み込む ImageList
+    /// </summary>
+    private ImageList entryImageList;
+    /// <summary>
+    /// GetImageList が返す ImageList
+    /// </summary>
+    private ImageList resultImageList;
+
+    public RegistryImageLoader()
+    {
+    }
+
+    /// <summary>
+    /// レジストリ サブ キーが存在するかどうかを調べる。
+    /// </summary>
+    /// <param name="baseKey">ベース キー</param>
+    /// <param name="subKey">サブ キー</param>
+    /// <returns>bool</returns>
+    internal bool KeyExists(RegistryHive baseKey, string subKey)
+    {
+        RegistryKey regKey = this.GetBaseKey(baseKey);
+        try
+        {
+            regKey = regKey.OpenSubKey(subKey);
+            if (regKey == null)
+            {
+                return false;
+            }
+        }
+        catch
+        {
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// レジストリ サブ キーが存在するかどうかを調べる。
+    /// かつ、存在するならその時その RegistryKey を返す。
+    /// </summary>
+    /// <param name="baseKey">ベース キー</param>
+    /// <param name="subKey">サブ キー</param>
+    /// <param name="regKey"></param>
+    /// <returns>bool</returns>
+    internal bool TryOpenKey(RegistryHive baseKey, string subKey, out RegistryKey regKey)
+    {
+        regKey = null;
+        RegistryKey baseRegKey = this.GetBaseKey(baseKey);
+        try
+        {
+            baseRegKey = baseRegKey.OpenSubKey(subKey);
+            if (baseRegKey == null)
+            {
+                return false;
+            }
+            regKey = baseRegKey;
+        }
+        catch
+        {
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// レジストリ キーを作成する。(もし存在しなければ)
+    /// </summary>
+    /// <param name="baseKey">ベース キー</param>
+    /// <param name="subKey">サブ キー</param>
+    /// <returns>RegistryKey</returns>
+    internal RegistryKey CreateKey(RegistryHive baseKey, string subKey)
+    {
+        RegistryKey regKey = this.GetBaseKey(baseKey);
+        try
+        {
+            // キーを作成する。(もし存在しなければ)
+            regKey = regKey.CreateSubKey(subKey);
+            return regKey;
+        }
+        catch
+        {
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// レジストリのキーを削除する。(サブ キーのないキー)
+    /// </summary>
+    /// <param name="baseKey">ベース キー</param>
+    /// <param name="subKey">サブ キー</param>
+    /// <returns>bool</returns>
+    internal bool DeleteKey(RegistryHive baseKey, string subKey)
+    {
+        if (!this.KeyExists(baseKey, subKey))
+        {
+            // もし存在しなければ、存在しないというコードを返す。
+            return false;
+        }
+        RegistryKey regKey = this.GetBaseKey(baseKey);
+        try
+        {
+            // サブ キーを削除する。(サブ キーのないキー)
+            regKey.DeleteSubKey(subKey);
+        }
+        catch
+        {
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// RegistryKey を削除する。
+    /// </summary>
+    /// <param name="baseKey">ベース キー</param>
+    /// <param name="subKey">サブ キー</param>
+    /// <returns>bool</returns>
+    internal bool DeleteKeyTree(RegistryHive baseKey, string subKey)
+    {
+        if (!this.KeyExists(baseKey, subKey))
+        {
+            // もし存在しなければ、存在しないというコードを返す。
+            return false;
+        }
+        RegistryKey regKey = this.GetBaseKey(baseKey);
+        try
+        {
+            // サブ キーを削除する。
+            regKey.DeleteSubKeyTree(subKey);
+        }
+        catch
+        {
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// サブ グループのオブジェクトを取得する
+    /// </summary>
+    /// <param name="baseKey">親となるキー</param>
+    /// <param name="subKey">欲しいサブ グループのキー</param>
+    /// <returns>結果</returns>
+    internal object ReadValue(RegistryHive baseKey, string subKey)
+    {
+        if (!this.KeyExists(baseKey, subKey))
+        {
+            // もし存在しなければ、存在しないというコードを返す。
+            return null;
+        }
+        RegistryKey regKey = this.GetBaseKey(baseKey);
+        try
+        {
+            object obj = regKey.GetValue(subKey);
+            return obj;
+        }
+        catch
+        {
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// サブ グループのオブジェクトを取得する
+    /// </summary>
+    /// <param name="registryKey">親となるキー</param>
+    /// <param name="subKey">欲しいサブ グループのキー</param>
+    /// <returns>結果</returns>
+    internal object ReadValueFromKey( RegistryKey registryKey, string subKey)
+    {
+        try
+        {
+            object obj = registryKey.GetValue(subKey);
+            return obj;
+        }
+        catch
+        {
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// コンテキストにオブジェクトを設置する。(デフォルト コンテキスト)
+    /// </summary>
+    /// <param name="baseKey">ベース キー</param>
+    /// <param name="subKey">サブ キー</param>
+    /// <param name="obj">オブジェクト</param>
+    /// <returns>成功したか</returns>
+    internal bool WriteDefaultValue(RegistryHive baseKey, string subKey, object obj)
+    {
+        RegistryKey regKey = CreateKey(baseKey, subKey);
+        if (regKey == null)
+        {
+            return false;
+        }
+        try
+        {
+            regKey.SetValue(string.Empty, obj);
+            regKey.Close();
+        }
+        catch
+        {
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// 指定した名前でオブジェクトを設置する。
+    /// </summary>
+    /// <param name="regKey">RegistryKey</param>
+    /// <param name="subKey">データ名</param>
+    /// <param name="obj">オブジェクト</param>
+    /// <returns>成功したか</returns>
+    internal bool WriteValueToKey(RegistryKey regKey, string subKey, object obj)
+    {
+        try
+        {
+            regKey.SetValue(subKey, obj);
+            regKey.Close();
+        }
+        catch
+        {
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// オブジェクトの内容をキーと値に保存する。
+    /// </summary>
+    /// <param name="baseKey">ベース キー</param>
+    /// <param name="subKey">サブ キー</param>
+    /// <param name="valueName">データ名</param>
+    /// <param name="obj">保存するオブジェクト</param>
+    /// <returns>成功したか否か</returns>
+    internal bool WriteValue(RegistryHive baseKey, string subKey, string valueName, object obj)
+    {
+        RegistryKey sk = this.CreateKey(baseKey, subKey);
+        if (sk == null)
+        {
+            return false;
+        }
+        try
+        {
+            sk.SetValue(valueName, obj);
+            return true;
+        }
+        catch
+        {
+            return false;
+        }
+        finally
+        {
+            sk.Close();
+        }
+    }
+
+    /// <summary>
+    /// RegistryKey を取得するんやで。
+    /// </summary>
+    /// <param name="baseKey">ベース キー</param>
+    /// <returns>RegistryKey</returns>
+    private RegistryKey GetBaseKey(RegistryHive baseKey)
+    {
+        RegistryKey rKey = null;
+        switch (baseKey)
+        {
+            case RegistryHive.ClassesRoot:
+                rKey = Registry.ClassesRoot;
+                break;
+            case RegistryHive.CurrentConfig:
+                rKey = Registry.CurrentConfig;
+                break;
+            case RegistryHive.CurrentUser:
+                rKey = Registry.CurrentUser;
+                break;
+            case RegistryHive.LocalMachine:
+                rKey = Registry.LocalMachine;
+                break;
+            case RegistryHive.PerformanceData:
+                rKey = Registry.PerformanceData;
+                break;
+            case RegistryHive.Users:
+                rKey = Registry.Users;
+                break;
+            default:
+                break;
+        }
+        return rKey;
+    }
+
+    /// <summary>
+    /// 関連付けられているアイコンをとってくる。
+    /// </summary>
+    /// <returns>ImageList</returns>
+    internal ImageList GetImageList()
+    {
+        IconEntry[] geexComArr = this.LoadIconEntries();
+        // 32 ビットの ImageList を作成する。
+        if (this.resultImageList == null)
+        {
+            this.resultImageList = new ImageList();
+            this.resultImageList.ColorDepth = ColorDepth.Depth32Bit;
+        }
+        this.resultImageList.Images.Clear();
+        for (int i = 0; i < geexComArr.Length; i++)
+        {
+            IconEntry geexCom = geexComArr[i];
+            if (geexCom.GetImage() != null)
+            {
+                this.resultImageList.Images.Add(geexCom.GetKey(), geexCom.GetImage());
+            }
+        }
+        return this.resultImageList;
+    }
+
+    /// <summary>
+    /// 関連付けられているアイコンをとってくる。
+    /// </summary>
+    /// <returns>IconEntry の配列</returns>
+    internal IconEntry[] LoadIconEntries()
+    {
+        new IconCatalog();
+        if (this.entryImageList == null)
+        {
+            this.entryImageList = new ImageList();
+        }
+        else
+        {
+            this.entryImageList.Images.Clear();
+        }
+        this.entryImageList.ColorDepth = ColorDepth.Depth32Bit;
+        ArrayList geexComArrList = new ArrayList();
+        string commandKey = StringResolver.ResolveString(-924977057);
+        string rootKeyName = StringResolver.ResolveString(-924981335);
+        RegistryKey rootKey = null;
+        // ルート キーを取得する。
+        bool b = this.TryOpenKey(RegistryHive.ClassesRoot, rootKeyName, out rootKey);
+        if (!b)
+        {
+            return null;
+        }
+        string[] keyNames = rootKey.GetSubKeyNames();
+        for (int i = 0; i < keyNames.Length; i++)
+        {
+            try
+            {
+                string keyName = keyNames[i];
+                RegistryKey subKey = rootKey.OpenSubKey(keyName);
+                string[] subKeyNames = subKey.GetSubKeyNames();
+                for (int k = 0; k < subKeyNames.Length; k++)
+                {
+                    try
+                    {
+                        string subKeyName = subKeyNames[k];
+                        if (subKeyName == commandKey)
+                        {
+                            // command キーである。
+                            RegistryKey secondKey = subKey.OpenSubKey(subKeyName);
+                            object command = secondKey.GetValue(string.Empty); // すでに (既定) が作られている
+                            if (command != null)
+                            {
+                                string cmd = command.ToString(); //コマンド。
+                                // ToString はこんな具合になっている => "<実行ファイルのパス>,1"
+                                IconEntry geexCom = new IconEntry();
+                                geexCom.SetKey(keyName);
+                                geexCom.SetCommand(cmd);
+                                // コマンドの末端にある , が邪魔だから消す。
+                                string[] cmds = cmd.Split(',');
+                                if (0 < cmds.Length)
+                                {
+                                    string exe = cmds[0].Trim();
+                                    if (File.Exists(exe))
+                                    {
+                                        // アイコン番号。
+                                        int iconIndex = 0;
+                                        // アイコンのインデックス番号を取得する。
+                                        if (1 < cmds.Length)
+                                        {
+                                            // 数字が","の後ろにあるので分離する。
+                                            string iArg = cmds[1].Trim();
+                                            if (int.TryParse(iArg, out iconIndex))
+                                            {
+                                                if (IconExtractor.ExtractIcon(exe, iconIndex, entryImageList, keyName))
+                                                {
+                                                    int lastIndex = this.entryImageList.Images.Count - 1;
+                                                    // アイコンを取得する。
+                                                    geexCom.SetImage(this.entryImageList.Images[lastIndex]);
+                                                }
+                                            }
+                                        }
+                                        else if (IconExtractor.ExtractIcon(exe, iconIndex, entryImageList, keyName))
+                                        {
+                                            int lastIndex = this.entryImageList.Images.Count - 1;
+                                            // アイコンを取得する。
+                                            geexCom.SetImage(this.entryImageList.Images[lastIndex]);
+                                        }
+                                    }
+                                }
+                                geexComArrList.Add(geexCom);
+                                break;
+                            }
+                        }
+                    }
+                    catch (Exception exx2)
+                    {
+                        // へんなエラーが出ると、そのクラスが使用できなくなるみたいだから、対策してあるよ。
+                        string m = exx2.Message;
+                    }
+                }
+            }
+            catch (Exception exx1)
+            {
+                // へんなエラーが出ると、そのクラスが使用できなくなるみたいだから、対策してあるよ。
+                string m = exx1.Message;
+            }
+        }
+        IconEntry[] geexComArr = (IconEntry[])geexComArrList.ToArray( typeof(IconEntry) );
+
+        return geexComArr;
+    }
+
+    internal ImageList CreateImageList( string[] commands )
+    {
+        return this.BuildImageList(true, commands);
+    }
+
+    internal ImageList BuildImageList(bool mk_def_ico, string[] commands)
+    {
+        // ImageList 作成。
+        ImageList ImgList = new ImageList();
+        ImgList.ColorDepth = ColorDepth.Depth32Bit;
+        IconCatalog oCa = new IconCatalog();
+        for (int i = 0; i < commands.Length; i++)
+        {
+            Image img = null;
+
+            string subKeyName = commands[i];
+
+            // コマンドを取得する。
+            string rootKeyPath = StringResolver.ResolveString(-924981335);
+            string commandKey = StringResolver.ResolveString(-924977057);
+            string subKey = rootKeyPath + StringResolver.ResolveString(-924994870) + subKeyName + StringResolver.ResolveString(-924994870) + commandKey;
+
+            RegistryKey subRegKey = null;
+
+            bool b = this.TryOpenKey(RegistryHive.ClassesRoot, subKey, out subRegKey);
+            if (b)
+            {
+                object command = subRegKey.GetValue(string.Empty); // すでに (既定) が作られている
+                if (command != null)
+                {
+                    string cmd = command.ToString(); //コマンド。
+                    // ToString はこんな具合になっている => "<実行ファイルのパス>,1"
+
+                    // コマンドの末端にある , が邪魔だから消す。
+                    string[] cmds = cmd.Split(',');
+                    if (0 < cmds.Length)
+                    {
+                        string exe = cmds[0].Trim();
+                        if (File.Exists(exe))
+                        {
+                            // アイコン番号。
+                            int iconIndex = 0;
+                            // アイコンのインデックス番号を取得する。
+                            if (1 < cmds.Length)
+                            {
+                                // 数字が","の後ろにあるので分離する。
+                                string iArg = cmds[1].Trim();
+                                if (int.TryParse(iArg, out iconIndex))
+                                {
+                                    img = IconExtractor.ExtractIcon(exe, iconIndex);
+                                }
+                            }
+                            else
+                            {
+                                img = IconExtractor.ExtractIcon(exe, iconIndex);
+                            }
+                        }
+                    }
+                }
+            }
+            if (mk_def_ico)
+            {
+                if (img == null)
+                {
+                    // 取得できなかった場合は、デフォルトアイコンを使用する。
+                    img = oCa.GetPrimaryImage();
+                }
+                ImgList.Images.Add(subKeyName, img);
+            }
+            else
+            {
+                if (img != null)
+                {
+                    // 取得できていないと、ImageList に要素追加できないから。
+                    ImgList.Images.Add(subKeyName, img);
+                }
+            }
+        }
+        return ImgList;
+    }
+
+
+    /// <summary>
+    /// IconEntry
+    /// 関連付けへのショートカットの情報を格納する。
+    /// </summary>
+    internal sealed partial class IconEntry
+    {
+        /// <summary>
+        /// 関連付けのキー名
+        /// </summary>
+        private string key;
+
+        /// <summary>
+        /// ファイルを開くためのコマンド
+        /// </summary>
+        private string command;
+
+        /// <summary>
+        /// オブジェクトに関連付けられたアイコン
+        /// </summary>
+        private Image image;
+
+        /// <summary>
+        /// 初期化する。
+        /// </summary>
+        internal IconEntry()
+        {
+        }
+
+        /// <summary>
+        /// 初期化させてください
+        /// </summary>
+        /// <param name="key">キー名</param>
+        /// <param name="command">コマンド</param>
+        /// <param name="Image">Image</param>
+        internal IconEntry(string key, string command, Image Image)
+        {
+            this.key = key;
+            this.command = command;
+            this.image = Image;
+        }
+    }
+}

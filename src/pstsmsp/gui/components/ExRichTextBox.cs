@@ -1,0 +1,138 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Printing;
+
+/// <summary>
+/// 拡張 RichTextBox を提供します。
+/// </summary>
+internal sealed class PrintableRichTextBox : RichTextBox
+{
+	private System.ComponentModel.IContainer components = null;
+
+	/// <summary>
+	/// コントロールをSystem.Windows.Forms.Controlのサブクラスに転送するWin32関数
+	/// を提供します。
+	/// </summary>
+	/// <param name="hWnd">メッセージを受信するメッセージ処理が割り当てられているウィンドウのハンドル</param>
+	/// <param name="msg">送信するメッセージ</param>
+	/// <param name="wParam">メッセージの処理に追加の情報を提供する整数。この整数のパラメータは、メッセージによって異なる</param>
+	/// <param name="lParam">メッセージの処理に追加の情報を提供する整数。この整数のパラメータは、メッセージによって異なる</param>
+	/// <returns>メッセージによって異なる値</returns>
+	[DllImport("User32.dll", CharSet=CharSet.Auto)]
+	internal static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+
+	/// <summary>
+	/// コンストラクタ
+	/// </summary>
+	internal PrintableRichTextBox()
+	{
+		InitializeComponent();
+		DetectUrls = false;
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if( disposing ) {
+			if (components != null) {
+				components.Dispose();
+			}
+		}
+		base.Dispose(disposing);
+	}
+
+	#region コンポーネント デザイナで生成されたコード 
+	/// <summary>
+	/// デザイナ サポートに必要なメソッドです。このメソッドの内容を 
+	/// コード エディタで変更しないでください。
+	/// </summary>
+	private void InitializeComponent()
+	{
+		this.components = new System.ComponentModel.Container();
+	}
+	#endregion
+
+	/// <summary>
+	/// 指定したDC(デバイスコンテキスト）に対して、テキストを更新する
+	/// </summary>
+	/// <param name="charFrom">文字列の範囲の開始位置</param>
+	/// <param name="charTo">文字列の範囲の終了位置</param>
+	/// <param name="e">印刷イベント</param>
+	/// <returns>システムコール</returns>
+	internal int FormatRange(int charFrom, int charTo, PrintPageEventArgs e)
+	{
+		PrintOffset offset = new PrintOffset();
+		offset.X = charFrom;
+		offset.Y = charTo;
+
+		PrintRect marginRect = new PrintRect();
+		Rectangle rect = e.MarginBounds;
+		marginRect.Top = Convert.ToInt32(rect.Top * 14.40);
+		rect = e.MarginBounds;
+		marginRect.Bottom = Convert.ToInt32(rect.Bottom * 14.40);
+		rect = e.MarginBounds;
+		marginRect.Left = Convert.ToInt32(rect.Left * 14.40);
+		rect = e.MarginBounds;
+		marginRect.Right = Convert.ToInt32(rect.Right * 14.40);
+
+		PrintRect pageRect = new PrintRect();
+		Rectangle pb = e.PageBounds;
+		pageRect.Top = Convert.ToInt32(pb.Top * 14.40);
+		pb = e.PageBounds;
+		pageRect.Bottom = Convert.ToInt32(pb.Bottom * 14.40);
+		pb = e.PageBounds;
+		pageRect.Left = Convert.ToInt32(pb.Left * 14.40);
+		pageRect.Right = Convert.ToInt32(e.PageBounds.Right * 14.40);
+
+		IntPtr hdc = e.Graphics.GetHdc();
+		FormatRangeData fr = new FormatRangeData();
+		fr.Offset = offset;
+		fr.Hdc = hdc;
+		fr.HdcTarget = hdc;
+		fr.MarginRect = marginRect;
+		fr.PageRect = pageRect;
+
+		// システム関数へ処理を依頼するために使用するポインタ
+		IntPtr lParam = IntPtr.Zero;
+		IntPtr wParam = IntPtr.Zero;
+		IntPtr ret = IntPtr.Zero;
+		wParam = new IntPtr(1);
+		lParam = IntPtr.Zero;
+		lParam = Marshal.AllocCoTaskMem(Marshal.SizeOf( fr ) );
+		Marshal.StructureToPtr( fr, lParam, false );
+		ret = SendMessage(this.Handle, 0x0439, wParam, lParam);
+		Marshal.FreeCoTaskMem(lParam);
+		e.Graphics.ReleaseHdc(hdc);
+		return ret.ToInt32();
+	}
+
+	// 整数の範囲指定
+	[StructLayout(LayoutKind.Sequential)]
+	private struct PrintOffset
+	{
+		internal int X;
+		internal int Y;
+	}
+
+	[StructLayout(LayoutKind.Sequential)]
+	private struct PrintRect
+	{
+		internal int Left;
+		internal int Top;
+		internal int Right;
+		internal int Bottom;
+	}
+
+	// フォーマット範囲の指定
+	[StructLayout(LayoutKind.Sequential)]
+	private struct FormatRangeData
+	{
+		internal IntPtr Hdc;
+		internal IntPtr HdcTarget;
+		internal PrintRect MarginRect;
+		internal PrintRect PageRect;
+		internal PrintOffset Offset;
+	}
+}

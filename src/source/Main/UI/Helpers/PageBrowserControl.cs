@@ -1,0 +1,375 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+
+public sealed partial class PageBrowserControl : UserControl {
+	private DataTable _masterTable;
+	private DataTable _detailTable;
+	private DataRow _selectedRow;
+	private int _leftSplitPosition;
+	private int _rightSplitPosition;
+	private bool _pauseTextEvents;
+
+	private static readonly string CONTACT_PHONE = StringResolver.ResolveString(-924975745);
+	private static readonly string PHONENUMBER = StringResolver.ResolveString(-924995185);
+	private static readonly string CONTACT = StringResolver.ResolveString(-924995162);
+	private static readonly string MESSAGEBODY = StringResolver.ResolveString(-924975796);
+
+	//Data Source Table related members.
+	internal DataTable MasterTable
+	{
+		get
+		{
+			return _masterTable;
+		}
+		set
+		{
+			_masterTable = value;
+			_selectPhone.SetDataTable(_masterTable);
+		}
+	}
+
+	internal DataTable DetailTable
+	{
+		get
+		{
+			return _detailTable;
+		}
+		set
+		{
+			_detailTable = value;
+			_selectContact.SetDataTable(_detailTable);
+		}
+	}
+
+	internal DataRow SelectedRow
+	{
+		get
+		{
+			return _selectedRow;
+		}
+		set
+		{
+			_selectedRow = value;
+		}
+	}
+
+	internal int LeftSplitPosition
+	{
+		get
+		{
+			_leftSplitPosition = _splitBoth.SplitterDistance;
+			return _leftSplitPosition;
+		}
+		set
+		{
+			_leftSplitPosition = value;
+			this._splitBoth.SplitterDistance = this._leftSplitPosition;
+		}
+	}
+
+	internal int RightSplitPosition
+	{
+		get
+		{
+			_rightSplitPosition = _splitTrio.SplitterDistance;
+			return _rightSplitPosition;
+		}
+		set
+		{
+			_rightSplitPosition = value;
+			this._splitTrio.SplitterDistance = this._rightSplitPosition;
+		}
+	}
+
+	//UI interaction methods.
+	private void PageBrowserControl_Load(object sender, System.EventArgs e)
+	{
+		if (this.DesignMode)
+		{
+			return;
+		}
+
+		try {
+			//Prepare the Body controls to be empty.
+			_selectContact.ClearItems();
+			_selectContact.SetReadOnly(true);
+			ResetBodySelection();
+
+			//Blank out the Body's text.
+			_visibleSplitter.Enabled = false;
+		} catch (Exception ex) {
+			ErrorReporter.ShowMessage(this, ex);
+		}
+	}
+
+	private void _selectPhone_SelectedIndexChanged(object sender, System.EventArgs e)
+	{
+		try {
+			this.Cursor = Cursors.WaitCursor;
+
+			//Check if we need to ignore these changes. If so, quit.
+			if (_selectPhone.IsLoading())
+			{
+				return;
+			}
+
+			this.Cursor = Cursors.WaitCursor;
+			if (_selectPhone.GetListView().SelectedItems.Count == 0)
+			{
+				_selectContact.ClearItems();
+				_selectContact.SetReadOnly(true);
+
+				ResetBodySelection();
+
+				//Clear the body control, and prepare it for a switch to a new selection.
+				_visibleSplitter.Enabled = false;
+				return;
+			}
+
+			//Filter the detail list by the selected item.
+			ListViewItem foundLVI = _selectPhone.GetListView().SelectedItems[0];
+			DataRow foundMessageRow = (DataRow)foundLVI.Tag;
+			string searchText = foundMessageRow[PHONENUMBER].ToString();
+
+			_selectContact.SetSearchText(searchText);
+			_selectContact.SetReadOnly(false);
+
+			if (_selectContact.GetListView().SelectedItems.Count == 0)
+			{
+				_visibleSplitter.Enabled = false;
+			}
+			else
+			{
+				_visibleSplitter.Enabled = true;
+			}
+		} catch (Exception ex) {
+			ErrorReporter.ShowMessage(this, ex);
+		} finally {
+			this.Cursor = Cursors.Default;
+		}
+	}
+
+	private void _selectPhone_ItemRemoved(object sender, SearchArgs e)
+	{
+		try
+		{
+			this.Cursor = Cursors.WaitCursor;
+
+			//Cycle through the data table and clear it of any reference to this item.
+			string contactName = e.GetSearchText();
+			string FILTER = CONTACT_PHONE + StringResolver.ResolveString(-924975956) + (contactName ?? string.Empty).Replace("'", "''") + StringResolver.ResolveString(-924994430);
+
+			DataRow[] selectedRows;
+			selectedRows = this._detailTable.Select(FILTER);
+			for (int intIndex = selectedRows.Length - 1; intIndex >= 0; intIndex--)
+			{
+				this._detailTable.Rows.Remove(selectedRows[intIndex]);
+			}
+		}
+		catch (Exception ex)
+		{
+			ErrorReporter.ShowMessage(this, ex);
+		}
+		finally
+		{
+			this.Cursor = Cursors.Default;
+		}
+	}
+
+	private void _selectContact_ContactSelected(object sender, ItemSelectedEventArgs e)
+	{
+		try
+		{
+			this.Cursor = Cursors.WaitCursor;
+			ListViewItem foundLVI = e.GetItem();
+			DataRow foundMessageRow = (DataRow)foundLVI.Tag;
+			_selectedRow = foundMessageRow;
+
+			//Determine the name and the body text to load.
+			string contactName = foundMessageRow[CONTACT].ToString();
+			string bodyText = foundMessageRow[MESSAGEBODY].ToString();
+
+			LoadBodyData(contactName, bodyText);
+			_visibleSplitter.Enabled = true;
+		}
+		catch (Exception ex)
+		{
+			ErrorReporter.ShowMessage(this, ex);
+		}
+		finally
+		{
+			this.Cursor = Cursors.Default;
+		}
+	}
+
+	private void _selectContact_ContactCleared(object sender, EventArgs e)
+	{
+		try
+		{
+			this.Cursor = Cursors.WaitCursor;
+
+			//Clear the selected row.
+			_selectedRow = null;
+			ResetBodySelection();
+
+			//Clear the body control, and prepare it for a switch to a new selection.
+			_visibleSplitter.Enabled = false;
+		}
+		catch (Exception ex)
+		{
+			ErrorReporter.ShowMessage(this, ex);
+		}
+		finally
+		{
+			this.Cursor = Cursors.Default;
+		}
+	}
+
+	private void _selectContact_NameChanged(object sender, NameChangedEventArgs e)
+	{
+		try
+		{
+			this.Cursor = Cursors.WaitCursor;
+			string newName = e.GetNewName();
+			contactFromTextBox.Text = newName;
+		}
+		catch (Exception ex)
+		{
+			ErrorReporter.ShowMessage(this, ex);
+		}
+		finally
+		{
+			this.Cursor = Cursors.Default;
+		}
+	}
+
+	private void _visibleSplitter_TextChanged(object sender, EventArgs e)
+	{
+		//Prevent this event from occuring in special cases.
+		if (_pauseTextEvents) { return; }
+
+		try {
+			this.Cursor = Cursors.WaitCursor;
+			UpdateMessageBody();
+		} catch (Exception ex) {
+			ErrorReporter.ShowMessage(this, ex);
+		} finally {
+			this.Cursor = Cursors.Default;
+		}
+	}
+
+	private void _visibleSplitter_Print(object sender, System.EventArgs e)
+	{
+		try
+		{
+			this.Cursor = Cursors.WaitCursor;
+			if (_selectPhone.GetListView().SelectedItems.Count == 0)
+			{
+				return;
+			}
+
+			if (_selectContact.GetListView().SelectedItems.Count == 0)
+			{
+				return;
+			}
+
+			//Get the name of the selected master item.
+			ListViewItem foundLVI = _selectPhone.GetListView().SelectedItems[0];
+			DataRow foundMessageRow = (DataRow)foundLVI.Tag;
+			string contactName = foundMessageRow[CONTACT].ToString();
+
+			//Get the name of the selected detail item, and the body.
+			ListViewItem foundLVI2 = _selectContact.GetListView().SelectedItems[0];
+			DataRow foundContactRow = (DataRow)foundLVI2.Tag;
+			string detailName = foundContactRow[CONTACT].ToString();
+			string bodyText = _visibleSplitter.Text;
+
+			//Prepare the page and show it.
+			SetBodyText(contactName, detailName, bodyText);
+			_pageRenderer.ShowPreview(this);
+		}
+		catch (Exception ex)
+		{
+			ErrorReporter.ShowMessage(this, ex);
+		}
+		finally
+		{
+			this.Cursor = Cursors.Default;
+		}
+	}
+
+	//Storyboarding subroutines.
+	private void ResetBodySelection()
+	{
+		_selectedRow = null;
+		LoadBodyData(string.Empty, string.Empty, false);
+	}
+
+	private void LoadBodyData(string contactName, string bodyText)
+	{
+		LoadBodyData(contactName, bodyText, true);
+	}
+
+	private void LoadBodyData(string contactName, string bodyText, bool showHeader)
+	{
+		try
+		{
+			//Pause all events.
+			_pauseTextEvents = true;
+
+			//Load the data into the text boxes.
+			contactFromTextBox.Text = contactName;
+			_visibleSplitter.Text = bodyText;
+			_visibleSplitter.StartUndoRedoText = bodyText;
+
+			//Display the header only if requested.
+			_lblDestination.Visible = showHeader;
+			contactFromTextBox.Visible = showHeader;
+		}
+		finally
+		{
+			//Resume all events.
+			_pauseTextEvents = false;
+		}
+	}
+
+	private void UpdateMessageBody()
+	{
+		if (_selectedRow != null)
+		{
+			string bodyText = _visibleSplitter.Text;
+			_selectedRow[MESSAGEBODY] = bodyText;
+		}
+	}
+
+	private void SetBodyText(string originalContact, string originalPhonenumber, string originalBody)
+	{
+		if (_pageRenderer == null)
+		{
+			_pageRenderer = new PageRenderer();
+		}
+
+		_pageRenderer.SetPageFont(new Font(StringResolver.ResolveString(-924975887), 9.0f, FontStyle.Regular, GraphicsUnit.Point, 128));
+		_pageRenderer.SetPageBody(originalBody);
+		_pageRenderer.SetPageHeader(originalContact + StringResolver.ResolveString(-924992417) + originalPhonenumber);
+		_pageRenderer.SetPageHeaderString(StringResolver.ResolveString(-924976068));
+		_pageRenderer.SetAlignment(Alignment.TopLeft);
+		_pageRenderer.SetPagePadLeft(AppConstants.DefaultSpacing);
+		_pageRenderer.SetPagePadRight(AppConstants.DefaultSpacing);
+		_pageRenderer.SetPagePadTop(AppConstants.DefaultSpacing);
+		_pageRenderer.SetPagePadBottom(AppConstants.DefaultSpacing);
+		_pageRenderer.SetPageSpacing(AppConstants.DefaultSpacing);
+		_pageRenderer.SetPageMargin(new Margins(AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin));
+	}
+
+	//Public methods for interfacing with the containing form.
+	internal void Reset()
+	{
+		_selectPhone.ClearAll();
+		_selectContact.ClearAll();
+		ResetBodySelection();
+	}
+}

@@ -1,0 +1,1 @@
+internal delegate void AlertEventHandler(object sender, ItemEventArgs args);

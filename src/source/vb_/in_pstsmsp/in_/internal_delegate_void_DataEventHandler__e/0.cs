@@ -1,0 +1,1 @@
+internal delegate void DataEventHandler(object sender, e args);

@@ -1,0 +1,1 @@
+internal delegate void KeyEventHandler(object sender, EditRequestEventArgs args);

@@ -1,0 +1,1 @@
+internal delegate void PageEventHandler(object sender, NameChangedEventArgs args);

@@ -1,0 +1,1 @@
+internal delegate void RecordEventHandler(object sender, ItemSelectedEventArgs args);

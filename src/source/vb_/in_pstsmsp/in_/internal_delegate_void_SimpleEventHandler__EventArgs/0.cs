@@ -1,0 +1,4 @@
+using System;
+
+
+internal delegate void SimpleEventHandler(object sender, EventArgs args);

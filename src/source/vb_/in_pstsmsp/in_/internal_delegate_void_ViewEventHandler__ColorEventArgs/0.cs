@@ -1,0 +1,1 @@
+internal delegate void ViewEventHandler(object sender, ColorEventArgs args);

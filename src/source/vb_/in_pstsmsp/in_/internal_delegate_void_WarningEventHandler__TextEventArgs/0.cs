@@ -1,0 +1,1 @@
+internal delegate void WarningEventHandler(object sender, TextEventArgs args);

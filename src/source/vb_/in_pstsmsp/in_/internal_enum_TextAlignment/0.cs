@@ -1,0 +1,6 @@
+internal enum TextAlignment
+{
+	Left = 0, 
+	Center = 1, 
+	Right = 2
+}
