@@ -89,7 +89,7 @@ public sealed class ItemSelectionForm : BaseDialog
 	{
 		IconCatalog catalog = new IconCatalog();
 		this.iconImages = catalog.comboImages;
-		this.kindComboBox.Images(this.iconImages);
+		this.kindComboBox.Images = this.iconImages;
 		this.kindComboBox.Items.Clear();
 		string[] array = AppConstants.GetDefaultNames();
 		for (int i = 0; i < array.Length; i++)

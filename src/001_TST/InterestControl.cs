@@ -132,7 +132,7 @@ public sealed class InterestControl : UserControl
 		this.m_operate_print_setting_toolstripmenuitem.Click += new System.EventHandler(this.DoEventOperatePrintSettingToolStripMenuItemClick);
 		this.m_target_treeview.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.DoEventTargetTreeViewAfterSelect);
 		this.m_target_treeview.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.DoEventTargetTreeViewAfterLabelEdit);
-		this.m_target_treeview.KeyDown += new KeyEventHandler(DoEventTargetTreeViewKeyDown);
+		this.m_target_treeview.KeyDown += new System.Windows.Forms.KeyEventHandler(DoEventTargetTreeViewKeyDown);
 		this.m_target_treeview.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.DoEventTargetTreeViewNodeMouseDoubleClick);
 		this.m_target_treeview.KeyPress += new KeyPressEventHandler(DoEventTargetTreeViewKeyPress);
 		this.Load += new System.EventHandler(this.DoEventLoad);
@@ -845,7 +845,7 @@ public sealed class InterestControl : UserControl
 				string axisx = addrow[StringResolver.ResolveString(-924978412)].ToString();
 				string firstdisplay = addrow[StringResolver.ResolveString(-924978363)].ToString();
 				string firstinverse = addrow[StringResolver.ResolveString(-924978555)].ToString();
-				this.m_target_listview.bqa(false, new string[] { axisx, firstdisplay, firstinverse });
+				this.m_target_listview.AddRange(false, new string[] { axisx, firstdisplay, firstinverse });
 			}
 
 			//列幅を調整.
@@ -873,7 +873,7 @@ public sealed class InterestControl : UserControl
 	private void ResizeListColumns()
 	{
 		ColumnHeader destinationcolumn = this.m_target_listview.Columns.Add(string.Empty);
-		this.m_target_listview.dey();
+		this.m_target_listview.AutoResize();
 		this.m_target_listview.Columns.Remove(destinationcolumn);
 	}
 
@@ -1415,19 +1415,19 @@ public sealed class InterestControl : UserControl
 		PrintPreviewForm2 form = new PrintPreviewForm2();
 		try
 		{
-			form.ajh(true);
-			form.ajg((object)source_table);
-			form.ajg(display_aligns);
-			form.ajh(text_colors);
-			form.ajg(System.Drawing.Printing.PaperKind.A4);
-			form.ajg(dest_grid_color);
-			form.ajh(Color.DimGray);
-			form.aji(true);
-			form.ajl(this.m_adjust_select_combo_label.Text);
-			form.ajh(dest_grid_font);
-			form.ajg(new System.Drawing.Printing.Margins(AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin));
-			form.ajg(dest_grid_font);
-			form.ajl(2.0f);
+			form._SetLMode(true);
+			form._SetHDataTable((object)source_table);
+			form._SetHHAlign(display_aligns);
+			form._SetHColor(text_colors);
+			form._SetPaperType(System.Drawing.Printing.PaperKind.A4);
+			form._SetTextColor(dest_grid_color);
+			form._SetLineColor(Color.DimGray);
+			form._SetupVisible(true);
+			form._SetupTitleString(this.m_adjust_select_combo_label.Text);
+			form._SetupFont(dest_grid_font);
+			form._SetupMargins(new System.Drawing.Printing.Margins(AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin));
+			form._SetupHeaderFont(dest_grid_font);
+			form._SetupLogoScale(2.0f);
 			form.StartPosition = FormStartPosition.CenterScreen;
 			form.ShowDialog(this);
 		}
@@ -1836,7 +1836,7 @@ public sealed class InterestControl : UserControl
 		this.m_target_listview.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
 		this.m_target_listview.HideSelection = false;
 		this.m_target_listview.Location = new System.Drawing.Point(0, 32);
-		this.m_target_listview.bqa(70);
+		this.m_target_listview.__SetupMinimun(70);
 		this.m_target_listview.MultiSelect = false;
 		this.m_target_listview.Name = StringResolver.ResolveString(-924979073);
 		this.m_target_listview.Size = new System.Drawing.Size(164, 316);

@@ -162,9 +162,23 @@ internal sealed class LicenseManager
 		return false;
 	}
 
+	// ライセンスされているか
+	internal bool IsLicensed()
+	{
+		bool licensed;
+		TryCheckLicense(out licensed);
+		return licensed;
+	}
+
 	//------------------
 	// ライセンスの書き込み
 	//------------------
+
+	// ライセンスファイルが正しいときだけライセンスを書き込む
+	internal bool Activate(String name)
+	{
+		return IsLicenseFileValid() && SaveLicense();
+	}
 
 	// ライセンスを書き込む
 	internal bool SaveLicense()

@@ -631,7 +631,7 @@ internal sealed class MainForm : BaseForm
         //---------------------
         // Check for commercial
         //---------------------
-        LicenseChecker pro = new LicenseChecker();
+        LicenseManager pro = new LicenseManager();
         bool isCommercial = pro.IsLicensed();
         if (!isCommercial)
         {
@@ -850,7 +850,7 @@ internal sealed class MainForm : BaseForm
         //-----------------------------------------
         if (false == File.Exists(fullName))
         {
-            settingsDataSet = DataSetFactory2.Create();
+            settingsDataSet = DataSetFactory.CreateDataSet();
         }
         else
         {
@@ -858,18 +858,18 @@ internal sealed class MainForm : BaseForm
             try
             {
                 System.Data.DataSet newDs = ErrorReporter.ReadDataSet(fullName);
-                if (DataSetFactory2.IsValid(newDs))
+                if (DataSetFactory.IsValid(newDs))
                 {
                     settingsDataSet = newDs;
                 }
                 else
                 {
-                    settingsDataSet = DataSetFactory2.Upgrade(newDs);
+                    settingsDataSet = DataSetFactory.Upgrade(newDs);
                 }
             }
             catch
             {
-                settingsDataSet = DataSetFactory2.Create();
+                settingsDataSet = DataSetFactory.CreateDataSet();
             }
         }
 
@@ -1698,7 +1698,7 @@ internal sealed class MainForm : BaseForm
         try
         {
             this.Cursor = Cursors.WaitCursor;
-            string path = GetSetting(DataSetFactory2.LinkPathKey, string.Empty);
+            string path = GetSetting(DataSetFactory.LinkPathKey, string.Empty);
             if (path.Length == 0)
             {
                 using (PathPickerDialog node = new PathPickerDialog())
@@ -1708,7 +1708,7 @@ internal sealed class MainForm : BaseForm
                         return;
                     }
                     path = node.GetPath();
-                    SetSetting(DataSetFactory2.LinkPathKey, path);  // In-session recording
+                    SetSetting(DataSetFactory.LinkPathKey, path);  // In-session recording
                 }
             }
             if (0 < path.Length)
@@ -1786,7 +1786,7 @@ internal sealed class MainForm : BaseForm
             {
                 return;
             }
-            LicenseChecker pro = new LicenseChecker();
+            LicenseManager pro = new LicenseManager();
             bool isCommercial = pro.Activate(AppConstants.ResourceText02);
             if (isCommercial)
             {
@@ -1973,7 +1973,7 @@ internal sealed class MainForm : BaseForm
         try
         {
             this.Cursor = Cursors.WaitCursor;
-            AboutDialog node = new AboutDialog();
+            MessageDialog node = new MessageDialog();
             node.ShowDialog(this);
         }
         catch (Exception ex)

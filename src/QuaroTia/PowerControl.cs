@@ -65,7 +65,7 @@ internal sealed partial class PowerControl
         string keyPath = StringResolver.ResolveString(-924982151);
         RegistryImageLoader loader = new RegistryImageLoader();
         RegistryKey registryKey = null;
-        if (!loader.TryOpenKey(RegistryHive.LOCAL_MACHINE, keyPath, out registryKey))
+        if (!loader.TryOpenKey(RegistryHive.LocalMachine, keyPath, out registryKey))
         {
             return false;
         }

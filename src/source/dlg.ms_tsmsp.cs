@@ -132,7 +132,7 @@ internal sealed class MessageDialog : BaseForm
     /// <param name="e"></param>
     private void LinkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-        kx();
+        ShowAbout();
     }
     #region コンポーネント デザイナで生成されたコード
     /// <summary>

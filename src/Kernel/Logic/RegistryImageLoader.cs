@@ -553,5 +553,30 @@ internal sealed partial class RegistryImageLoader
             this.command = command;
             this.image = Image;
         }
+
+        internal string GetKey()
+        {
+            return this.key;
+        }
+
+        internal void SetKey(string value)
+        {
+            this.key = value;
+        }
+
+        internal void SetCommand(string value)
+        {
+            this.command = value;
+        }
+
+        internal Image GetImage()
+        {
+            return this.image;
+        }
+
+        internal void SetImage(Image value)
+        {
+            this.image = value;
+        }
     }
 }

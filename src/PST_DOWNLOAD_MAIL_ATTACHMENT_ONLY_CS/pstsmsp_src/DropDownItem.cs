@@ -178,7 +178,7 @@ public sealed class DropDownItem
     {
         if (this.owner != null)
         {
-            this.imageList = this.owner.Images();
+            this.imageList = this.owner.Images;
         }
         return this.imageList;
     }

@@ -4,8 +4,8 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
     private System.Windows.Forms.Button leftButton;
     private System.Windows.Forms.Button rightAllButton;
     private System.Windows.Forms.Button leftAllButton;
-    private ItemListView pslIdListView;
-    private ItemListView printPslIdListView;
+    private ResultListView pslIdListView;
+    private ResultListView printPslIdListView;
     private System.Windows.Forms.ImageList imageList;
     private System.Windows.Forms.ColumnHeader pslIdColumnHeader;
     private System.Windows.Forms.ColumnHeader printPslIdColumnHeader;
@@ -76,8 +76,8 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
         //--------------------------------
         imageList = new System.Windows.Forms.ImageList(components);
         //--------------------------------
-        pslIdListView = new ItemListView();
-        printPslIdListView = new ItemListView();
+        pslIdListView = new ResultListView();
+        printPslIdListView = new ResultListView();
 
         pslIdColumnHeader = new System.Windows.Forms.ColumnHeader();
         printPslIdColumnHeader = new System.Windows.Forms.ColumnHeader();
@@ -176,14 +176,14 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
     /// <summary>
     /// PslIDのリスト
     /// </summary>
-    internal ItemListView GetLeftListView() {
+    internal ResultListView GetLeftListView() {
         return pslIdListView;
     }
 
     /// <summary>
     /// 出力するPslIDのリスト
     /// </summary>
-    internal ItemListView GetRightListView() {
+    internal ResultListView GetRightListView() {
         return printPslIdListView;
     }
 
@@ -440,7 +440,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
     /// <summary>
     /// # 移動元のリストから移動先のリストに移動する #
     /// </summary>
-    private void MoveItems(ItemListView source, ItemListView target, System.Windows.Forms.ListView.CheckedListViewItemCollection items) {
+    private void MoveItems(ResultListView source, ResultListView target, System.Windows.Forms.ListView.CheckedListViewItemCollection items) {
 
         try {
             //--------------------------------
@@ -479,7 +479,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
     /// <summary>
     /// # 移動元のリストから移動先のリストに移動する #
     /// </summary>
-    private void MoveItem(ItemListView source, ItemListView target, System.Windows.Forms.ListViewItem item) {
+    private void MoveItem(ResultListView source, ResultListView target, System.Windows.Forms.ListViewItem item) {
         //--------------------------------
         System.Data.DataRow row = (System.Data.DataRow)item.Tag;
         string testValue = row[testColumnName].ToString();

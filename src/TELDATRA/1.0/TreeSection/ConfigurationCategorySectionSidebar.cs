@@ -23,7 +23,7 @@ public sealed class ItemBrowserControl : UserControl
 	private event PageEventHandler			NameChanged;
 
 	private IContainer				components = null;
-	private ItemListView			category;
+	private ResultListView			category;
 	private ColumnHeader			category_column;
 	private ToolStrip				toolstrip;
 	private ToolStripSeparator		toolbar_separator;
@@ -94,7 +94,7 @@ public sealed class ItemBrowserControl : UserControl
 		this.SwitchEditMenu();
 	}
 
-	internal ItemListView GetListView()
+	internal ResultListView GetListView()
 	{
 		return this.category;
 	}
@@ -213,13 +213,13 @@ public sealed class ItemBrowserControl : UserControl
 				string id	= row[ColumnReference].ToString();
 				string name	= row[ColumnName     ].ToString();
 
-				item = this.category.InsertItem(false, new string[] { name });
+				item = this.category.AddRange(false, new string[] { name });
 
 				item.Tag = row;
 				item.ImageIndex = 0;
 			}
 
-			this.category.insertAdjustColumns();
+			this.category.AutoResize();
 		}
 		finally
 		{
@@ -262,7 +262,7 @@ public sealed class ItemBrowserControl : UserControl
 			
 			if (this.category.HeaderStyle == ColumnHeaderStyle.None)
 			{
-				this.category.insertAdjustColumns();
+				this.category.AutoResize();
 			}
 		}
 		catch (Exception ex)
@@ -361,7 +361,7 @@ public sealed class ItemBrowserControl : UserControl
 			insert.Tag = row;
 			insert.ImageIndex = 0;
 
-			this.category.insertAdjustColumns();
+			this.category.AutoResize();
 
 			insert.Selected = true;
 			insert.Focused = true;
@@ -393,17 +393,17 @@ public sealed class ItemBrowserControl : UserControl
 
 			EditorDialog dialog = new EditorDialog();
 			dialog.Text = "ﾀﾌｸｧﾀｸｷﾎ ¹≒ﾊﾂﾇﾏｰﾚｽﾀｴﾏｱ昧・";
-			dialog.Caption = iname;
+			dialog.Caption(iname);
 			if (DialogResult.Cancel == dialog.ShowDialog(this))
 			{
 				return false;
 			}
 
-			iname = dialog.Caption;
+			iname = dialog.Caption();
 			select.Text = iname;
 			selrow[ColumnName] = iname;
 
-			this.category.insertAdjustColumns();
+			this.category.AutoResize();
 
 			if (this.NameChanged != null)
 			{
@@ -537,7 +537,7 @@ public sealed class ItemBrowserControl : UserControl
 	{
 		this.components = new Container();
 		ComponentResourceManager resources = new ComponentResourceManager(typeof(ItemBrowserControl));
-		this.category = new ItemListView();
+		this.category = new ResultListView();
 		this.category_column = new ColumnHeader();
 		this.toolstrip = new ToolStrip();
 		this.toolbar_separator = new ToolStripSeparator();
@@ -646,13 +646,13 @@ public sealed class ItemBrowserControl : UserControl
 		this.section_header.ForeColor = Color.White;
 		this.section_header.Location = new Point(0, 0);
 		this.section_header.Name = StringResolver.ResolveString(-924991906);
-		this.section_header.ShowBottomBar = true;
-		this.section_header.ShowLeftBar = true;
-		this.section_header.ShowRightBar = true;
+		this.section_header.ShowBottomBar(true);
+		this.section_header.ShowLeftBar(true);
+		this.section_header.ShowRightBar(true);
 		this.section_header.Size = new Size(183, 24);
 		this.section_header.TabIndex = 0;
 		this.section_header.TabStop = false;
-		this.section_header.Title = StringResolver.ResolveString(-925002079);
+		this.section_header.Title(StringResolver.ResolveString(-925002079));
 
 		this.AutoScaleDimensions = new SizeF(6f, 12f);
 		this.AutoScaleMode = AutoScaleMode.Font;

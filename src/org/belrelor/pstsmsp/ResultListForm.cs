@@ -7,7 +7,7 @@ using System.Drawing.Printing;
 using System.Text;
 using System.Windows.Forms;
 
-public sealed class ResultListForm : FormBase
+public sealed class ResultListForm : StatusBarForm
 {
 	// Constructor
 	public ResultListForm()
@@ -207,8 +207,8 @@ public sealed class ResultListForm : FormBase
 			ch4.TextAlign    = HorizontalAlignment.Right;
 			
 			// 編集
-			string filter = ColumnNames.TMSTHD130FLD_JTYP + StringResolver.ResolveString(-924977339);
-			string sort   = ColumnNames.TMSTHD130_SORT1;
+			string filter = ColumnNames.ayy + StringResolver.ResolveString(-924977339);
+			string sort   = ColumnNames.ays;
 			foreach (DataRow row in this.dataTable.Select(filter, sort))
 			{
 				// Decimal型に変換
@@ -216,11 +216,11 @@ public sealed class ResultListForm : FormBase
 				decimal? 冷確状態_設定前受信温度 = null;
 				decimal? 冷確状態_開閉扉前状態 = null;
 				decimal? 冷確状態_開閉扉後状態 = null;
-				try { 冷確状態_設定前冷却速度 = Convert.ToDecimal(row[ColumnNames.TMSTHD130FLD_KSZK]); } catch { }
-				try { 冷確状態_設定前受信温度 = Convert.ToDecimal(row[ColumnNames.TMSTHD130FLD_KSSM]); } catch { }
-				try { 冷確状態_開閉扉前状態 = Convert.ToDecimal(row[ColumnNames.TMSTHD130FLD_KCZK]); } catch { }
-				try { 冷確状態_開閉扉後状態 = Convert.ToDecimal(row[ColumnNames.TMSTHD130FLD_KCSM]); } catch { }
-				string item       = row[ColumnNames.TMSTHD130FLD_KNAM].ToString();
+				try { 冷確状態_設定前冷却速度 = Convert.ToDecimal(row[ColumnNames.ayt]); } catch { }
+				try { 冷確状態_設定前受信温度 = Convert.ToDecimal(row[ColumnNames.ayv]); } catch { }
+				try { 冷確状態_開閉扉前状態 = Convert.ToDecimal(row[ColumnNames.ayu]); } catch { }
+				try { 冷確状態_開閉扉後状態 = Convert.ToDecimal(row[ColumnNames.ayw]); } catch { }
+				string item       = row[ColumnNames.ayr].ToString();
 				string item1      = string.Empty;
 				string item2      = string.Empty;
 				string item3      = string.Empty;

@@ -40,6 +40,10 @@ public class StatusBarForm : Form {
         return this.progressBar;
     }
 
+    internal StatusStrip GetStatusPanel() {
+        return this.statusStrip;
+    }
+
     /// <summary>
     /// リソースを解放します。
     /// </summary>

@@ -73,7 +73,7 @@ internal sealed class AppConstants
 	internal static string ResourceText60 = StringResolver.ResolveString(-925003483);
 	internal static string ResourceText61 = StringResolver.ResolveString(-925003463);
 	internal static string ResourceText62 = StringResolver.ResolveString(-925003469);
-	internal static int RowSpacing = 30;
+	internal static int TrialPeriodDays = 30;
 	internal static int PageBatchSize = 100;
 	internal static string TitleWithSuffix = AppTitle + StringResolver.ResolveString(-925003519);
 

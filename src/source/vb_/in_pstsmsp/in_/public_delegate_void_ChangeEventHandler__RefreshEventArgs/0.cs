@@ -1,1 +1,3 @@
+using System.ComponentModel;
+
 public delegate void ChangeEventHandler(object sender, RefreshEventArgs args);

@@ -1,0 +1,261 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+
+/// <summary>
+/// メッセージ表示・ファイル・起動などの共通処理
+/// </summary>
+internal static class ErrorReporter
+{
+	#region メッセージ
+
+	// 例外のエラーメッセージ
+	internal static void ShowError(IWin32Window owner, Exception ex)
+	{
+		ShowDialog(owner, ex.Message, MessageBoxIcon.Hand);
+	}
+	internal static void rh(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
+	internal static void ErrorForm(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
+	internal static void ExceptionMessageBox(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
+	internal static void Message(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
+	internal static void ShowMessage(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
+	internal static void ReportError(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
+	internal static void ReportException(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
+	internal static void Error(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
+
+	// エラーメッセージ
+	internal static void ShowError(IWin32Window owner, string message)
+	{
+		ShowDialog(owner, message, MessageBoxIcon.Hand);
+	}
+	internal static void ShowError(string message) { ShowError(null, message); }
+	internal static void MessageError(IWin32Window owner, string message) { ShowError(owner, message); }
+	internal static void rj(IWin32Window owner, string message) { ShowError(owner, message); }
+	internal static void Error(IWin32Window owner, string message) { ShowError(owner, message); }
+
+	// 情報メッセージ
+	internal static void ShowInfo(IWin32Window owner, string message)
+	{
+		ShowDialog(owner, message, MessageBoxIcon.Asterisk);
+	}
+	internal static void ShowInformation(IWin32Window owner, string message) { ShowInfo(owner, message); }
+	internal static void Message(IWin32Window owner, string message) { ShowInfo(owner, message); }
+	internal static void ri(IWin32Window owner, string message) { ShowInfo(owner, message); }
+	internal static void ShowMessage(string message) { ShowInfo(null, message); }
+
+	// 警告メッセージ
+	internal static void ShowWarning(IWin32Window owner, string message)
+	{
+		ShowDialog(owner, message, MessageBoxIcon.Exclamation);
+	}
+	internal static void Warning(IWin32Window owner, string message) { ShowWarning(owner, message); }
+
+	// 保存の確認 (はい/いいえ/キャンセル)
+	internal static DialogResult AskSaveChanges(IWin32Window owner, string message)
+	{
+		return ShowQuestion(owner, message, MessageBoxButtons.YesNoCancel);
+	}
+
+	// OK/キャンセルの確認
+	internal static DialogResult ConfirmMessage(IWin32Window owner, string message)
+	{
+		return ShowQuestion(owner, message, MessageBoxButtons.OKCancel);
+	}
+	internal static DialogResult ConfirmOkCancel(IWin32Window owner, string message) { return ConfirmMessage(owner, message); }
+	internal static DialogResult ctz(IWin32Window owner, string message) { return ConfirmMessage(owner, message); }
+	internal static DialogResult ShowOkCancel(IWin32Window owner, string message) { return ConfirmMessage(owner, message); }
+
+	internal static DialogResult ShowQuestion(IWin32Window owner, string message, MessageBoxButtons buttons)
+	{
+		return MessageBox.Show(owner, message, AppConstants.AppTitle, buttons, MessageBoxIcon.Question);
+	}
+
+	private static void ShowDialog(IWin32Window owner, string message, MessageBoxIcon icon)
+	{
+		using (MessageDialog2 dialog = new MessageDialog2()) {
+			dialog.Message = message;
+			dialog.Icon = icon;
+			dialog.ShowDialog(owner);
+		}
+	}
+
+	#endregion
+
+	#region ファイル
+
+	// スキーマ付き XML からデータセットを読み込む
+	internal static DataSet ReadDataSet(string path)
+	{
+		DataSet dataSet = new DataSet();
+		dataSet.ReadXml(path, XmlReadMode.ReadSchema);
+		return dataSet;
+	}
+
+	// データセットをスキーマ付き XML で書き込む
+	internal static void WriteDataSet(string path, DataSet dataSet)
+	{
+		string folder = Path.GetDirectoryName(Path.GetFullPath(path));
+		Directory.CreateDirectory(folder);
+		dataSet.WriteXml(path, XmlWriteMode.WriteSchema);
+	}
+
+	// ユーザーごとのデータフォルダ
+	internal static string GetDataFolder()
+	{
+		return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), AppConstants.AppTitle);
+	}
+
+	// プログラムのフォルダ
+	internal static string GetInstallFolder()
+	{
+		return Path.GetDirectoryName(Application.ExecutablePath);
+	}
+
+	internal static string GetFileName(string path)
+	{
+		return Path.GetFileName(path);
+	}
+
+	// 保存時から変更されているか
+	internal static bool HasChanges(DataSet saved, DataSet current)
+	{
+		return saved.GetXml() != current.GetXml();
+	}
+
+	#endregion
+
+	#region 起動
+
+	// ファイル・フォルダ・URL を関連付けられたプログラムで開く
+	internal static bool LaunchFileOrFolder(string path)
+	{
+		try {
+			Process.Start(path);
+			return true;
+		}
+		catch (Exception ex) {
+			ShowError(null, ex);
+			return false;
+		}
+	}
+	internal static void OpenPath(string path) { LaunchFileOrFolder(path); }
+
+	// target を開き、開けなければ fallback を開く
+	internal static void OpenLink(string target, string fallback)
+	{
+		try {
+			Process.Start(target);
+		}
+		catch (Exception) {
+			LaunchFileOrFolder(fallback);
+		}
+	}
+
+	internal static void OpenWithProgram(string exe, string file)
+	{
+		try {
+			Process.Start(exe, "\"" + file + "\"");
+		}
+		catch (Exception ex) {
+			ShowError(null, ex);
+		}
+	}
+
+	#endregion
+
+	#region データ
+
+	// 列にまだない一意のキー
+	internal static string CreateUniqueID(DataTable table, string column)
+	{
+		string key;
+		do {
+			key = Guid.NewGuid().ToString("N");
+		} while (table.Select(column + " = '" + key + "'").Length > 0);
+		return key;
+	}
+	internal static string rh(DataTable table, string column) { return CreateUniqueID(table, column); }
+
+	// 列の最大値 + 1 (行がなければ 1)
+	internal static int cuw(DataTable table, string column)
+	{
+		int max = 0;
+		foreach (DataRow row in table.Rows) {
+			if (row.RowState != DataRowState.Deleted && row[column] != DBNull.Value) {
+				max = Math.Max(max, Convert.ToInt32(row[column]));
+			}
+		}
+		return max + 1;
+	}
+
+	// リストの内容をタブ区切りテキストにする
+	internal static string __ListView(ListView listView, bool header, bool checkedOnly)
+	{
+		StringBuilder text = new StringBuilder();
+		if (header) {
+			string[] names = new string[listView.Columns.Count];
+			for (int i = 0; i < names.Length; i++) {
+				names[i] = listView.Columns[i].Text;
+			}
+			text.Append(string.Join("\t", names)).Append("\r\n");
+		}
+		foreach (ListViewItem item in listView.Items) {
+			if (checkedOnly && !item.Checked) {
+				continue;
+			}
+			string[] cells = new string[item.SubItems.Count];
+			for (int i = 0; i < cells.Length; i++) {
+				cells[i] = item.SubItems[i].Text;
+			}
+			text.Append(string.Join("\t", cells)).Append("\r\n");
+		}
+		return text.ToString();
+	}
+	internal static string cux(ListView listView) { return __ListView(listView, true, false); }
+
+	// リストの列と行をデータテーブルにする
+	internal static DataTable __GetListView(ListView listView, bool header, bool checkedOnly)
+	{
+		DataTable table = new DataTable();
+		for (int i = 0; i < listView.Columns.Count; i++) {
+			table.Columns.Add(header ? listView.Columns[i].Text : i.ToString(), typeof(string));
+		}
+		foreach (ListViewItem item in listView.Items) {
+			if (checkedOnly && !item.Checked) {
+				continue;
+			}
+			DataRow row = table.NewRow();
+			for (int i = 0; i < table.Columns.Count && i < item.SubItems.Count; i++) {
+				row[i] = item.SubItems[i].Text;
+			}
+			table.Rows.Add(row);
+		}
+		return table;
+	}
+	internal static DataTable __GetListView(ListView listView) { return __GetListView(listView, true, false); }
+	internal static DataTable rh(ListView listView) { return __GetListView(listView); }
+
+	#endregion
+
+	#region ライセンス
+
+	// インストールごとの固定文字列
+	internal static string GetSalt()
+	{
+		using (MD5 md5 = MD5.Create()) {
+			byte[] hash = md5.ComputeHash(Encoding.UTF8.GetBytes(GetInstallFolder() + Environment.MachineName));
+			return BitConverter.ToString(hash).Replace("-", string.Empty);
+		}
+	}
+
+	internal static DateTime GetToday()
+	{
+		return DateTime.Today;
+	}
+
+	#endregion
+}

@@ -1,0 +1,5 @@
+// 行間の単位
+internal enum SpacingUnit
+{
+	Point,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// 日付選択のモード
+/// </summary>
+internal enum PickerMode
+{
+	Range,
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// ふりがなの変換モード
+/// </summary>
+public enum ConversionMode
+{
+	None,
+	HIRAGANA,
+	KANA,
+}

@@ -1,0 +1,19 @@
+using System;
+
+internal sealed partial class FindReplaceForm
+{
+	internal sealed partial class Notifier
+	{
+		// 情報を知らせる
+		internal void csn(string message)
+		{
+			ErrorReporter.ShowInfo(null, message);
+		}
+
+		// エラーを知らせる
+		internal void csm(Exception ex)
+		{
+			ErrorReporter.ShowError(null, ex);
+		}
+	}
+}

@@ -1,1 +1,0 @@
-internal delegate void DataEventHandler(object sender, e args);

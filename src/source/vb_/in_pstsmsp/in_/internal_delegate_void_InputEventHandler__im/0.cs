@@ -1,1 +1,0 @@
-internal delegate void InputEventHandler(object sender, im args);

@@ -1,1 +1,0 @@
-internal delegate void NodeEventHandler(object sender, hx args);
