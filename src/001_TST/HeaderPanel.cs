@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 /// <summary>
@@ -6,8 +7,40 @@ using System.Windows.Forms;
 /// </summary>
 internal sealed class HeaderPanel : Panel
 {
-	internal void cdc(Color value) { }
-	internal void cdd(Color value) { }
-	internal void cde(Color value) { }
-	internal void cde(bool value) { }
+	private Color startColor = Color.White;
+	private Color endColor = Color.LightSteelBlue;
+	private Color edgeColor = Color.DimGray;
+	private bool edgeVisible = true;
+
+	public HeaderPanel()
+	{
+		this.SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+	}
+
+	// 上端の色 (StartColor)
+	internal void cdc(Color value) { this.startColor = value; this.Invalidate(); }
+
+	// 下端の色 (EndColor)
+	internal void cdd(Color value) { this.endColor = value; this.Invalidate(); }
+
+	// 枠線の色
+	internal void cde(Color value) { this.edgeColor = value; this.Invalidate(); }
+
+	// 枠線を描くか
+	internal void cde(bool value) { this.edgeVisible = value; this.Invalidate(); }
+
+	// 背景を上から下へのグラデーションで塗る
+	protected override void OnPaintBackground(PaintEventArgs e)
+	{
+		if (this.Width <= 0 || this.Height <= 0) { return; }
+		Rectangle rect = this.ClientRectangle;
+		using (LinearGradientBrush backBrush = new LinearGradientBrush(rect, this.startColor, this.endColor, LinearGradientMode.Vertical)) {
+			e.Graphics.FillRectangle(backBrush, rect);
+		}
+		if (this.edgeVisible) {
+			using (Pen pen = new Pen(this.edgeColor)) {
+				e.Graphics.DrawRectangle(pen, 0, 0, this.Width - 1, this.Height - 1);
+			}
+		}
+	}
 }

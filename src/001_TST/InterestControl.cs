@@ -933,6 +933,8 @@ public sealed class InterestControl : UserControl
 	{
 		this.m_adjust_select_combo_label.Text = string.Empty;
 		this.m_empty_year_div_label.Text = string.Empty;
+		this.m_empty_min_percent_label.Text = string.Empty;
+		this.m_empty_year_label.Text = string.Empty;
 		this.m_adjust_uncombo_taxexclude_label.Text = string.Empty;
 		this.m_combo_price_textbox.Text = string.Empty;
 		this.m_all_price_textbox.Text = string.Empty;
@@ -1117,8 +1119,8 @@ public sealed class InterestControl : UserControl
 		insert[ColumnNames.ayq] = uniquekey;
 		insert[ColumnNames.ayr] = valuetext;
 		insert[ColumnNames.ays] = listorder;
-		insert[ColumnNames.ayt] = lowvalue;
-		insert[ColumnNames.ayv] = highvalue;
+		insert[ColumnNames.ayt] = (object)lowvalue ?? DBNull.Value;
+		insert[ColumnNames.ayv] = (object)highvalue ?? DBNull.Value;
 		if (!stepvalue.HasValue)
 		{
 			insert[ColumnNames.ayu] = DBNull.Value;
@@ -1127,7 +1129,7 @@ public sealed class InterestControl : UserControl
 		{
 			insert[ColumnNames.ayu] = stepvalue;
 		}
-		insert[ColumnNames.ayw] = limitvalue;
+		insert[ColumnNames.ayw] = (object)limitvalue ?? DBNull.Value;
 		insert[ColumnNames.ayy] = enabled;
 		this.m_source_table.Rows.Add(insert);
 		TreeNode node = this.m_target_treeview.Nodes.Add(valuetext);
@@ -1214,8 +1216,8 @@ public sealed class InterestControl : UserControl
 			imagekey = StringResolver.ResolveString(-924978426);
 		}
 		row[ColumnNames.ayr] = valuetext;
-		row[ColumnNames.ayt] = lowvalue;
-		row[ColumnNames.ayv] = highvalue;
+		row[ColumnNames.ayt] = (object)lowvalue ?? DBNull.Value;
+		row[ColumnNames.ayv] = (object)highvalue ?? DBNull.Value;
 		if (!stepvalue.HasValue)
 		{
 			row[ColumnNames.ayu] = DBNull.Value;
@@ -1224,7 +1226,7 @@ public sealed class InterestControl : UserControl
 		{
 			row[ColumnNames.ayu] = stepvalue;
 		}
-		row[ColumnNames.ayw] = limitvalue;
+		row[ColumnNames.ayw] = (object)limitvalue ?? DBNull.Value;
 		row[ColumnNames.ayy] = enabled;
 		node.Text = valuetext;
 		node.ImageKey = imagekey;
@@ -1252,6 +1254,7 @@ public sealed class InterestControl : UserControl
 		}
 		this.m_source_table.Rows.Remove(row);
 		this.m_target_treeview.Nodes.Remove(node);
+		this.ClearDetails();
 		this.OperateInvalidateDisplay(this.m_target_treeview.SelectedNode);
 	}
 
@@ -1558,7 +1561,7 @@ public sealed class InterestControl : UserControl
 		this.m_target_treeview_splitter = new System.Windows.Forms.Splitter();
 		this.m_main_panel = new System.Windows.Forms.Panel();
 		this.m_display_panel = new BorderPanel();
-		this.m_chart_chart = new System.Windows.Forms.DataVisualization.Charting.Chart();
+		this.m_chart_chart = new ChartWithMenu();
 		this.m_rightpanel_panel = new System.Windows.Forms.Panel();
 		this.m_graph_label = new System.Windows.Forms.Label();
 		this.m_turn_operate_label = new System.Windows.Forms.Label();
@@ -2208,7 +2211,7 @@ public sealed class InterestControl : UserControl
 	private ResultListView m_target_listview;
 	private System.Windows.Forms.Panel m_empty_right_panel;
 	private BorderPanel m_display_panel;
-	private System.Windows.Forms.DataVisualization.Charting.Chart m_chart_chart;
+	private ChartWithMenu m_chart_chart;
 	private System.Windows.Forms.ColumnHeader m_second_header;
 	private System.Windows.Forms.ColumnHeader m_tax_exclude_header;
 	private System.Windows.Forms.ColumnHeader m_tax_include_header;

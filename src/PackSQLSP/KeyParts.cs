@@ -1,88 +1,88 @@
-// レジストリのキーの断片
+// レジストリのキーの断片 (ただの文字。LicenseManager がつないで HKCU のキーにする)
 internal static class KeyParts
 {
 	internal static string Part01()
 	{
-		return string.Empty;
+		return "a";
 	}
 
 	internal static string Part02()
 	{
-		return string.Empty;
+		return "b";
 	}
 
 	internal static string Part03()
 	{
-		return string.Empty;
+		return "c";
 	}
 
 	internal static string Part04()
 	{
-		return string.Empty;
+		return "d";
 	}
 
 	internal static string Part05()
 	{
-		return string.Empty;
+		return "e";
 	}
 
 	internal static string Part06()
 	{
-		return string.Empty;
+		return "f";
 	}
 
 	internal static string Part07()
 	{
-		return string.Empty;
+		return "g";
 	}
 
 	internal static string Part08()
 	{
-		return string.Empty;
+		return "h";
 	}
 
 	internal static string Part09()
 	{
-		return string.Empty;
+		return "i";
 	}
 
 	internal static string Part10()
 	{
-		return string.Empty;
+		return "j";
 	}
 
 	internal static string Part11()
 	{
-		return string.Empty;
+		return "k";
 	}
 
 	internal static string Part12()
 	{
-		return string.Empty;
+		return "l";
 	}
 
 	internal static string Part13()
 	{
-		return string.Empty;
+		return "m";
 	}
 
 	internal static string Part14()
 	{
-		return string.Empty;
+		return "n";
 	}
 
 	internal static string Part15()
 	{
-		return string.Empty;
+		return "o";
 	}
 
 	internal static string Part16()
 	{
-		return string.Empty;
+		return "p";
 	}
 
 	internal static string Part17()
 	{
-		return string.Empty;
+		return "q";
 	}
 }

@@ -307,7 +307,7 @@ internal sealed class LicenseManager
 					object obj2 = registry.ReadValueFromKey(counter_subkey, count_name);
 					String return_string2 = vs.Decode(obj2.ToString());
 					count = Convert.ToInt32(return_string2, CultureInfo.CurrentCulture);
-					if ((count < 1) && (AppConstants.PageBatchSize + 1 < count))
+					if ((count < 1) || (AppConstants.PageBatchSize + 1 < count))
 					{
 						return LicenseStatus.Invalid;
 					}

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
@@ -5,8 +6,19 @@ using System.Windows.Forms;
 /// </summary>
 internal sealed class PathPickerDialog : BaseDialog
 {
+	private PathPicker picker;
+
+	public PathPickerDialog()
+	{
+		this.picker = new PathPicker();
+		this.picker.Location = new Point(4, 12);
+		this.ClientSize = new Size(420, 266);
+		this.Controls.Add(this.picker);
+		this.Text = AppConstants.AppTitle;
+	}
+
 	internal string GetPath()
 	{
-		return string.Empty;
+		return this.picker.GetPath();
 	}
 }

@@ -352,6 +352,11 @@ internal sealed partial class PowerControl
                 }
             }
         }
+        if ((folder.Length == 0) && (fileName.Length != 0))
+        {
+            // Mono では Windows / System フォルダが空になるので、コマンドのフォルダを使う
+            folder = "/usr/bin";
+        }
         if (!folder.EndsWith(StringResolver.ResolveString(-924994870)))
         {
             folder += StringResolver.ResolveString(-924994870);

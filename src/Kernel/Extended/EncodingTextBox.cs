@@ -125,6 +125,7 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
         this.filePath = string.Empty;
         this.contextMenuEnabled = true;
         this.backupFilePath = string.Empty;
+        this.StartUndoRedoText = string.Empty;
         this.openMenuItem.Image = this.menuImageList.Images[StringResolver.ResolveString(-925006136)];
         this.executeMenuItem.Image = this.menuImageList.Images[StringResolver.ResolveString(-925001290)];
     }
@@ -170,6 +171,7 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
         // EncodingTextBox
         // 
         this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDown);
+        this.TextChanged += new System.EventHandler(this.TextBox_TextModified);
         this.ResumeLayout(false);
 
     }

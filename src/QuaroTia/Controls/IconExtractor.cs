@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 /// <summary>
@@ -16,8 +17,12 @@ internal static class IconExtractor
 		return true;
 	}
 
+	// 管理コードで取れるのはファイルに関連付けられたアイコン (0 番) だけ。ほかの番号やないファイルは null
 	internal static Image ExtractIcon(string exe, int index)
 	{
-		return null;
+		if (index != 0 || !File.Exists(exe)) {
+			return null;
+		}
+		return Icon.ExtractAssociatedIcon(exe).ToBitmap();
 	}
 }

@@ -162,6 +162,9 @@ internal sealed class CellGrid {
         //--------------------------------
         int r = this.GetRows().Count;
         int c = this.GetColumns().Count;
+        if (cells.GetLength(0) == r && cells.GetLength(1) == c) {
+            return;                        //大きさが同じならそのまま (作り直すと GetCell ごとに全セルを複製する)
+        }
         Cell[,] oldCell = cells;           //既存データを一時保管
 
         //--------------------------------

@@ -214,13 +214,13 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
         //DataTableから行を作ってリストビューに追加する
         //--------------------------------
         pslIdListView.bie(pslIdQueryTable);
-        pslIdListView.dds();
+        pslIdListView.AutoResize();
 
         //--------------------------------
         //DataTableから行を作ってリストビューに追加する
         //--------------------------------
         printPslIdListView.bie(pslPrintQueryTable);
-        printPslIdListView.dds();
+        printPslIdListView.AutoResize();
     }
 
     /// <summary>

@@ -33,8 +33,8 @@ public sealed class SettingsForm : BaseDialog
 	{
 		InitializeComponent();
 
-		this.Text = "{FontForm_Text}";
-		labelSamplePanel.Text = "{FontForm_GroupBox}";
+		this.Text = "Print with Settings";
+		labelSamplePanel.Text = "AaBbYyZz 0123456789";
 
 		colorPanel.SetPickerMode(PickerMode2.ForeColor);
 		colorPanel.AddColorChangedHandler(new ChangeEventHandler(this.FontColorPanel_SelectionFont));
@@ -113,7 +113,7 @@ public sealed class SettingsForm : BaseDialog
 		this.boxSamplePanel.Size = new System.Drawing.Size(360, 96);
 		this.boxSamplePanel.TabIndex = 4;
 		this.boxSamplePanel.TabStop = false;
-		this.boxSamplePanel.Text = "{CommonForm_FontSample}";
+		this.boxSamplePanel.Text = "Font sample";
 		// 
 		// observeSampleFlatPanel
 		// 
@@ -142,7 +142,7 @@ public sealed class SettingsForm : BaseDialog
 		this.labelFontUIName.Name = "font_name_label";
 		this.labelFontUIName.Size = new System.Drawing.Size(120, 20);
 		this.labelFontUIName.TabIndex = 0;
-		this.labelFontUIName.Text = "{CommonForm_FontUIName}";
+		this.labelFontUIName.Text = "Font";
 		this.labelFontUIName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
 		// colorPanel
@@ -162,7 +162,7 @@ public sealed class SettingsForm : BaseDialog
 		this.labelFontColor.Name = "font_color_label";
 		this.labelFontColor.Size = new System.Drawing.Size(120, 20);
 		this.labelFontColor.TabIndex = 2;
-		this.labelFontColor.Text = "{CommonForm_FontColor}";
+		this.labelFontColor.Text = "Color";
 		this.labelFontColor.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
 		// boxColorPanel
@@ -173,7 +173,7 @@ public sealed class SettingsForm : BaseDialog
 		this.boxColorPanel.Size = new System.Drawing.Size(144, 96);
 		this.boxColorPanel.TabIndex = 5;
 		this.boxColorPanel.TabStop = false;
-		this.boxColorPanel.Text = "{CommonForm_FontSample}";
+		this.boxColorPanel.Text = "Color sample";
 		// 
 		// selectColorPanel
 		// 
@@ -285,7 +285,7 @@ public sealed class SettingsForm : BaseDialog
 			try {
 				g.FillRectangle(backBrush, rect1);
 				g.DrawRectangle(pen1, 0, 0, panelSelectedColor.Width - 1, panelSelectedColor.Height - 1);
-				g.DrawString("{CommonForm_SampleMessage}", panelSelectedColor.Font, b1, rect2, sf);
+				g.DrawString("Sample", panelSelectedColor.Font, b1, rect2, sf);
 			} finally {
 				backBrush.Dispose();
 				pen1.Dispose();

@@ -506,6 +506,7 @@ public sealed class ItemBrowserControl : UserControl
 		try
 		{
 			this.Cursor	= Cursors.WaitCursor;
+			((DataRow)this.category.FocusedItem.Tag)[ColumnName] = e.GetText();
 
 			if (this.NameChanged != null)
 			{

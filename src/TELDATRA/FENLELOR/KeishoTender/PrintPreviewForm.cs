@@ -192,6 +192,16 @@ public sealed class PrintPreviewForm : Form
 	/// </summary>
 	bool isKeyDownCtrl;
 
+	/// <summary>
+	/// 印刷文章（テキスト）の次に印刷する文字位置
+	/// </summary>
+	int textPosition;
+
+	/// <summary>
+	/// 印刷文章（テキスト）を印刷したページ数
+	/// </summary>
+	int textPageCount;
+
 	//----------------------------------------
 
 	private System.ComponentModel.IContainer components;
@@ -772,8 +782,17 @@ public sealed class PrintPreviewForm : Form
 			//--------------------------------------
 			
 			// プレビューダイアログで表示するデータを取得
-			PrintDocument doc = grapher.Printing.PrintDocument;
-			printPaperLandscape = true;
+			PrintDocument doc;
+			if(grapher == null && !string.IsNullOrEmpty(printContentText))
+			{
+				// グラフが無ければ印刷文章（テキスト）
+				doc = this.CreateTextDocument();
+			}
+			else
+			{
+				doc = grapher.Printing.PrintDocument;
+				printPaperLandscape = true;
+			}
 			
 			Visible = false;
 
@@ -848,7 +867,104 @@ public sealed class PrintPreviewForm : Form
 	/// </summary>
 	private void PrintDocument_EndPrint(object sender, PrintEventArgs e)
 	{
+		if(0 < textPageCount)
+		{
+			// 印刷文章（テキスト）は印刷したページ数が総ページ数
+			this.SetPageCount(textPageCount);
+			if(pageCount < currentPage)
+			{
+				this.SetCurrentPage(pageCount);
+			}
+		}
 		this.UpdatePageChangeButton();
+	}
+
+	/// <summary>
+	/// 印刷文章（テキスト）を印刷するドキュメントを作成する
+	/// </summary>
+	private PrintDocument CreateTextDocument()
+	{
+		PrintDocument document = new PrintDocument();
+		document.DocumentName = documentName;
+		foreach(PaperSize paperSize in document.PrinterSettings.PaperSizes)
+		{
+			if(paperSize.Kind == printPaperKind)
+			{
+				document.DefaultPageSettings.PaperSize = paperSize;
+			}
+		}
+		if(printPaperMargins != null)
+		{
+			document.DefaultPageSettings.Margins = printPaperMargins;
+		}
+		document.BeginPrint += new PrintEventHandler(TextDocument_BeginPrint);
+		document.PrintPage += new PrintPageEventHandler(TextDocument_PrintPage);
+		return document;
+	}
+
+	/// <summary>
+	/// 印刷文章（テキスト）を先頭から印刷し直す
+	/// </summary>
+	private void TextDocument_BeginPrint(object sender, PrintEventArgs e)
+	{
+		textPosition = 0;
+		textPageCount = 0;
+	}
+
+	/// <summary>
+	/// 印刷文章（テキスト）を1ページ印刷する。
+	/// 天地マージンと上下左右マージンの内側の左上から、ヘッダ文字列・本文を折り返して並べ、フッタ文字列を下端に置く。
+	/// 行の送りは文字の高さに行間（文字の高さに対する％）を足したもの。
+	/// </summary>
+	private void TextDocument_PrintPage(object sender, PrintPageEventArgs e)
+	{
+		System.Drawing.Font font = (printFont != null) ? printFont : this.Font;
+		Rectangle margin = e.MarginBounds;
+		RectangleF area = RectangleF.FromLTRB(margin.Left + printLeftMargin, margin.Top + printTopMargin, margin.Right - printRightMargin, margin.Bottom - printBottomMargin);
+		float lineHeight = font.GetHeight(e.Graphics) * (100f + printLineSpacing) / 100f;
+		using(StringFormat format = new StringFormat(StringFormat.GenericTypographic))
+		{
+			format.FormatFlags |= StringFormatFlags.LineLimit | StringFormatFlags.MeasureTrailingSpaces;
+			format.SetTabStops(0f, new float[] { e.Graphics.MeasureString("0", font, PointF.Empty, format).Width * printTabSpace });
+
+			float top = area.Top;
+			float bottom = area.Bottom;
+			if(printHeaderText.Length != 0)
+			{
+				e.Graphics.DrawString(printHeaderText, font, Brushes.Black, new RectangleF(area.Left, top, area.Width, lineHeight), format);
+				top += lineHeight * 2f;
+			}
+			if(printFooterText.Length != 0)
+			{
+				bottom -= lineHeight;
+				e.Graphics.DrawString(printFooterText, font, Brushes.Black, new RectangleF(area.Left, bottom, area.Width, lineHeight), format);
+				bottom -= lineHeight;
+			}
+
+			// 1行ずつ、幅に収まる文字数で折り返す
+			do
+			{
+				int end = printContentText.IndexOf('\n', textPosition);
+				if(end < 0)
+				{
+					end = printContentText.Length;
+				}
+				string line = printContentText.Substring(textPosition, end - textPosition).TrimEnd('\r');
+				int fitted = line.Length;
+				int lines;
+				if(line.Length != 0)
+				{
+					e.Graphics.MeasureString(line, font, new SizeF(area.Width, lineHeight), format, out fitted, out lines);
+					fitted = Math.Max(1, fitted);
+					e.Graphics.DrawString(line.Substring(0, fitted), font, Brushes.Black, new RectangleF(area.Left, top, area.Width, lineHeight), format);
+				}
+				textPosition = (fitted < line.Length) ? textPosition + fitted : end + 1;
+				top += lineHeight;
+			}
+			while(textPosition < printContentText.Length && top + lineHeight <= bottom);
+		}
+		textPageCount++;
+		e.HasMorePages = textPosition < printContentText.Length;
 	}
 
 	/// <summary>
@@ -1679,6 +1795,7 @@ public sealed class PrintPreviewForm : Form
 	/// <param name="chart"></param>
 	internal void ShowChartPreview(Chart chart)
 	{
+		this.SetChart(chart);
 		PrintDocument aDocument = chart.Printing.PrintDocument;
 
 		// 印刷横

@@ -266,7 +266,7 @@ public sealed class WeightedAverageForm : BaseDialog
 		calcButton.Name = "Calc_Button";
 		calcButton.Size = new Size(92, 28);
 		calcButton.TabIndex = 0;
-		calcButton.Text = "ŒvŽZ";
+		calcButton.Text = "Calculate";
 		calcButton.UseVisualStyleBackColor = true;
 		calcButton.Click += Calc_Button_Click;
 		dataMakeGroupBox.Controls.Add(other3RateLabel);
@@ -304,7 +304,7 @@ public sealed class WeightedAverageForm : BaseDialog
 		dataMakeGroupBox.Size = new Size(152, 184);
 		dataMakeGroupBox.TabIndex = 0;
 		dataMakeGroupBox.TabStop = false;
-		dataMakeGroupBox.Text = "¹ÚÅ°";
+		dataMakeGroupBox.Text = "Amounts and rates";
 		other3RateLabel.Location = new Point(132, 156);
 		other3RateLabel.Name = "Other3_Rate_Label";
 		other3RateLabel.Size = new Size(16, 19);
@@ -326,7 +326,7 @@ public sealed class WeightedAverageForm : BaseDialog
 		other3Label.Name = "Other3_Label";
 		other3Label.Size = new Size(24, 19);
 		other3Label.TabIndex = 27;
-		other3Label.Text = "½";
+		other3Label.Text = "yen";
 		other3Label.TextAlign = ContentAlignment.MiddleLeft;
 		other3TextBox.ImeMode = ImeMode.Disable;
 		other3TextBox.Location = new Point(8, 156);
@@ -359,7 +359,7 @@ public sealed class WeightedAverageForm : BaseDialog
 		dissLabel.Name = "Diss_Label";
 		dissLabel.Size = new Size(24, 19);
 		dissLabel.TabIndex = 23;
-		dissLabel.Text = "½";
+		dissLabel.Text = "yen";
 		dissLabel.TextAlign = ContentAlignment.MiddleLeft;
 		dissTextBox.ImeMode = ImeMode.Disable;
 		dissTextBox.Location = new Point(8, 136);
@@ -392,7 +392,7 @@ public sealed class WeightedAverageForm : BaseDialog
 		eraserLabel.Name = "Eraser_Label";
 		eraserLabel.Size = new Size(24, 19);
 		eraserLabel.TabIndex = 19;
-		eraserLabel.Text = "½";
+		eraserLabel.Text = "yen";
 		eraserLabel.TextAlign = ContentAlignment.MiddleLeft;
 		eraserTextBox.ImeMode = ImeMode.Disable;
 		eraserTextBox.Location = new Point(8, 116);
@@ -425,7 +425,7 @@ public sealed class WeightedAverageForm : BaseDialog
 		repairLabel.Name = "Repair_Label";
 		repairLabel.Size = new Size(24, 19);
 		repairLabel.TabIndex = 15;
-		repairLabel.Text = "½";
+		repairLabel.Text = "yen";
 		repairLabel.TextAlign = ContentAlignment.MiddleLeft;
 		repairTextBox.ImeMode = ImeMode.Disable;
 		repairTextBox.Location = new Point(8, 96);
@@ -458,7 +458,7 @@ public sealed class WeightedAverageForm : BaseDialog
 		cautionLabel.Name = "Caution_Label";
 		cautionLabel.Size = new Size(24, 19);
 		cautionLabel.TabIndex = 11;
-		cautionLabel.Text = "½";
+		cautionLabel.Text = "yen";
 		cautionLabel.TextAlign = ContentAlignment.MiddleLeft;
 		cautionTextBox.ImeMode = ImeMode.Disable;
 		cautionTextBox.Location = new Point(8, 76);
@@ -491,7 +491,7 @@ public sealed class WeightedAverageForm : BaseDialog
 		startLabel.Name = "Start_Label";
 		startLabel.Size = new Size(24, 19);
 		startLabel.TabIndex = 7;
-		startLabel.Text = "½";
+		startLabel.Text = "yen";
 		startLabel.TextAlign = ContentAlignment.MiddleLeft;
 		startTextBox.ImeMode = ImeMode.Disable;
 		startTextBox.Location = new Point(8, 56);
@@ -524,13 +524,13 @@ public sealed class WeightedAverageForm : BaseDialog
 		rateLabel.Name = "Rate_Label";
 		rateLabel.Size = new Size(56, 19);
 		rateLabel.TabIndex = 3;
-		rateLabel.Text = "Š„";
+		rateLabel.Text = "Rate";
 		rateLabel.TextAlign = ContentAlignment.MiddleLeft;
 		returnLabel.Location = new Point(56, 36);
 		returnLabel.Name = "Return_Label";
 		returnLabel.Size = new Size(24, 19);
 		returnLabel.TabIndex = 2;
-		returnLabel.Text = "½";
+		returnLabel.Text = "yen";
 		returnLabel.TextAlign = ContentAlignment.MiddleLeft;
 		returnTextBox.ImeMode = ImeMode.Disable;
 		returnTextBox.Location = new Point(8, 36);
@@ -546,7 +546,7 @@ public sealed class WeightedAverageForm : BaseDialog
 		moneyLabel.Name = "Money_Label";
 		moneyLabel.Size = new Size(76, 19);
 		moneyLabel.TabIndex = 0;
-		moneyLabel.Text = "¼¯‘z‹àŠz";
+		moneyLabel.Text = "Amount";
 		moneyLabel.TextAlign = ContentAlignment.MiddleLeft;
 		retGroupBox.Controls.Add(retLabel);
 		retGroupBox.Controls.Add(yenLabel);
@@ -556,18 +556,18 @@ public sealed class WeightedAverageForm : BaseDialog
 		retGroupBox.Size = new Size(112, 64);
 		retGroupBox.TabIndex = 1;
 		retGroupBox.TabStop = false;
-		retGroupBox.Text = "ŒvŽZ‚µ‚½à";
+		retGroupBox.Text = "Result";
 		retLabel.Location = new Point(8, 16);
 		retLabel.Name = "Ret_Label";
 		retLabel.Size = new Size(100, 19);
 		retLabel.TabIndex = 0;
-		retLabel.Text = "ŒvŽZ‚µ‚½à‹àŠz";
+		retLabel.Text = "Weighted average";
 		retLabel.TextAlign = ContentAlignment.MiddleLeft;
 		yenLabel.Location = new Point(72, 36);
 		yenLabel.Name = "Yen_Label";
 		yenLabel.Size = new Size(24, 19);
 		yenLabel.TabIndex = 2;
-		yenLabel.Text = "½";
+		yenLabel.Text = "yen";
 		yenLabel.TextAlign = ContentAlignment.MiddleLeft;
 		retTextBox.Location = new Point(8, 36);
 		retTextBox.Name = "Ret_TextBox";
@@ -580,7 +580,7 @@ public sealed class WeightedAverageForm : BaseDialog
 		syuusi2Label.Name = "Syuusi2_Label";
 		syuusi2Label.Size = new Size(24, 19);
 		syuusi2Label.TabIndex = 3;
-		syuusi2Label.Text = "‚~";
+		syuusi2Label.Text = ">";
 		syuusi2Label.TextAlign = ContentAlignment.MiddleCenter;
 		syuusi1Label.Location = new Point(212, 100);
 		syuusi1Label.Name = "Syuusi1_Label";
@@ -601,7 +601,7 @@ public sealed class WeightedAverageForm : BaseDialog
 		ContextHelp.SetHelpNavigator(this, HelpNavigator.TableOfContents);
 		base.Name = "DataMake_Form";
 		ContextHelp.SetShowHelp(this, true);
-		base.Text = "²ÃÌÞÀ ¶¬";
+		base.Text = "Weighted Average";
 		base.Controls.SetChildIndex(okButton, 0);
 		base.Controls.SetChildIndex(cancelButton, 0);
 		base.Controls.SetChildIndex(divider, 0);

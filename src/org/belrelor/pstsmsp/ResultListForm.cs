@@ -34,6 +34,7 @@ public sealed class ResultListForm : StatusBarForm
 		this.uToolStripButton4.Click += new EventHandler(this.uContextMenuStripToolStripMenuItem3_Click);
 		this.uToolStripButton5.Click += new EventHandler(this.uContextMenuStripToolStripMenuItem4_Click);
 		this.Load += new EventHandler(this._Load);
+		this.FormClosing += new FormClosingEventHandler(this._FormClosing);
 	}
 	
 	// Private Member Variables
@@ -69,6 +70,14 @@ public sealed class ResultListForm : StatusBarForm
 		{
 			ErrorReporter.Message(this, ex);
 		}
+	}
+	
+	// ユーザーが閉じたときは破棄せずに隠す (メイン画面が同じインスタンスを再表示する)
+	private void _FormClosing(object sender, FormClosingEventArgs e)
+	{
+		if (e.CloseReason != CloseReason.UserClosing) { return; }
+		e.Cancel = true;
+		this.Hide();
 	}
 	
 	// Eventhandlers
@@ -345,7 +354,7 @@ public sealed class ResultListForm : StatusBarForm
 			datatable = ErrorReporter.__GetListView(this.uListViewEx);
 		}
 		int cols = this.uListViewEx.Columns.Count;
-		int rows = this.uListViewEx.Items.Count;
+		int rows = check ? this.uListViewEx.CheckedItems.Count : this.uListViewEx.Items.Count;
 		
 		// 列の整列位置
 		ArrayList array = new ArrayList();
@@ -362,7 +371,7 @@ public sealed class ResultListForm : StatusBarForm
 					alignType = TextAlignment.Center;
 					break;
 				case HorizontalAlignment.Right:
-					alignType = TextAlignment.Center;
+					alignType = TextAlignment.Right;
 					break;
 			}
 			array.Add(alignType);
@@ -373,7 +382,7 @@ public sealed class ResultListForm : StatusBarForm
 		Color[,] colors = new Color[rows, cols];
 		for (int r = 1; r < rows; r++)
 		{
-			ListViewItem lvi = this.uListViewEx.Items[r - 1];
+			ListViewItem lvi = check ? this.uListViewEx.CheckedItems[r - 1] : this.uListViewEx.Items[r - 1];
 			for (int j = 0; j < cols; j++)
 			{
 				Color fcolor = lvi.SubItems[j].ForeColor;

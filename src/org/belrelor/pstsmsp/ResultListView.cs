@@ -49,43 +49,88 @@ public class ResultListView : ListView
 		}
 	}
 
-	internal void BeginEdit(ListViewItem item, bool edit)
+	// 行を消す (row = true なら Tag の DataRow もその表から消す)
+	internal void BeginEdit(ListViewItem item, bool row)
 	{
-		throw new NotImplementedException();
+		DataRow tag = item.Tag as DataRow;
+		if (row && tag != null) {
+			tag.Table.Rows.Remove(tag);
+		}
+		item.Remove();
 	}
+
+	// Delete キーで行の削除を求める
+	protected override void OnKeyDown(KeyEventArgs e)
+	{
+		base.OnKeyDown(e);
+		if (e.KeyCode == Keys.Delete && this.EditRequested != null) {
+			this.EditRequested(this, new EditRequestEventArgs());
+		}
+	}
+
+	// ラベルを書き換えたら新しい名前を知らせる
+	protected override void OnAfterLabelEdit(LabelEditEventArgs e)
+	{
+		base.OnAfterLabelEdit(e);
+		if (e.Label != null && !e.CancelEdit && this.ItemRenamed != null) {
+			TextEventArgs args = new TextEventArgs();
+			args.SetText(e.Label);
+			this.ItemRenamed(this, args);
+		}
+	}
+
+	private event AlertEventHandler ItemInserted;
+	private event KeyEventHandler EditRequested;
+	private event WarningEventHandler ItemRenamed;
 
 	internal void AddItemInserted(AlertEventHandler handler)
 	{
-		throw new NotImplementedException();
+		this.ItemInserted += handler;
 	}
 
 	internal void AddEditRequested(KeyEventHandler handler)
 	{
-		throw new NotImplementedException();
+		this.EditRequested += handler;
 	}
 
 	internal void AddItemRenamed(WarningEventHandler handler)
 	{
-		throw new NotImplementedException();
+		this.ItemRenamed += handler;
 	}
 
+	// 表の一行を一行 (Tag = DataRow) にして並べ直す
 	internal void bie(DataTable table)
 	{
-		throw new NotImplementedException();
+		this.Items.Clear();
+		foreach (DataRow row in table.Rows) {
+			string[] cells = Array.ConvertAll(row.ItemArray, Convert.ToString);
+			this.AddRange(false, cells).Tag = row;
+		}
 	}
 
-	internal void dds()
-	{
-		throw new NotImplementedException();
-	}
-
+	// 選択行を一つ上へ
 	internal void bif()
 	{
-		throw new NotImplementedException();
+		this.MoveSelected(-1);
 	}
 
+	// 選択行を一つ下へ
 	internal void big()
 	{
-		throw new NotImplementedException();
+		this.MoveSelected(1);
+	}
+
+	private void MoveSelected(int offset)
+	{
+		ListViewItem item = this.SelectedItems[0];
+		int index = item.Index + offset;
+		if (index < 0 || index >= this.Items.Count) {
+			return;
+		}
+		this.Items.Remove(item);
+		this.Items.Insert(index, item);
+		item.Selected = true;
+		item.Focused = true;
+		item.EnsureVisible();
 	}
 }

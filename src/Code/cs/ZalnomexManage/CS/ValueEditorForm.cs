@@ -101,7 +101,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.lblJdbcDriver.Name = "lblJdbcDriver";
         this.lblJdbcDriver.Size = new System.Drawing.Size(144, 20);
         this.lblJdbcDriver.TabIndex = 0;
-        this.lblJdbcDriver.Text = "JDBC ドライバ(&J)";
+        this.lblJdbcDriver.Text = "&Name";
         this.lblJdbcDriver.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
         // lblMinimumPoolSize
@@ -110,7 +110,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.lblMinimumPoolSize.Name = "lblMinimumPoolSize";
         this.lblMinimumPoolSize.Size = new System.Drawing.Size(144, 20);
         this.lblMinimumPoolSize.TabIndex = 2;
-        this.lblMinimumPoolSize.Text = "最小プール サイズ(&U)";
+        this.lblMinimumPoolSize.Text = "1st &odds";
         this.lblMinimumPoolSize.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
         // edtMinimumPoolSize
@@ -137,7 +137,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.lblPoolCapacityStep.Name = "lblPoolCapacityStep";
         this.lblPoolCapacityStep.Size = new System.Drawing.Size(32, 19);
         this.lblPoolCapacityStep.TabIndex = 4;
-        this.lblPoolCapacityStep.Text = "から";
+        this.lblPoolCapacityStep.Text = "1 /";
         this.lblPoolCapacityStep.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         // 
         // lblMaximumPoolSize
@@ -146,7 +146,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.lblMaximumPoolSize.Name = "lblMaximumPoolSize";
         this.lblMaximumPoolSize.Size = new System.Drawing.Size(24, 19);
         this.lblMaximumPoolSize.TabIndex = 13;
-        this.lblMaximumPoolSize.Text = "まで";
+        this.lblMaximumPoolSize.Text = "x";
         this.lblMaximumPoolSize.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
         // edtMaximumPoolSize
@@ -171,7 +171,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.lblMaximumPoolSizePerUser.Name = "lblMaximumPoolSizePerUser";
         this.lblMaximumPoolSizePerUser.Size = new System.Drawing.Size(144, 20);
         this.lblMaximumPoolSizePerUser.TabIndex = 11;
-        this.lblMaximumPoolSizePerUser.Text = "最大プール サイズ(&X)";
+        this.lblMaximumPoolSizePerUser.Text = "2nd t&ries";
         this.lblMaximumPoolSizePerUser.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
         // chkAutoCommit
@@ -180,7 +180,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.chkAutoCommit.Name = "chkAutoCommit";
         this.chkAutoCommit.Size = new System.Drawing.Size(56, 20);
         this.chkAutoCommit.TabIndex = 15;
-        this.chkAutoCommit.Text = "使用";
+        this.chkAutoCommit.Text = "&Use";
         this.chkAutoCommit.UseVisualStyleBackColor = true;
         // 
         // btnConnection
@@ -189,7 +189,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.btnConnection.Name = "btnConnection";
         this.btnConnection.Size = new System.Drawing.Size(144, 28);
         this.btnConnection.TabIndex = 14;
-        this.btnConnection.Text = "Connection を開く(O)";
+        this.btnConnection.Text = "&Weighted average...";
         this.btnConnection.UseVisualStyleBackColor = true;
         // 
         // label
@@ -198,7 +198,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.label.Name = "label";
         this.label.Size = new System.Drawing.Size(24, 19);
         this.label.TabIndex = 7;
-        this.label.Text = "まで";
+        this.label.Text = "x";
         this.label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
         // edtPoolCapacityStep
@@ -223,7 +223,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.label1.Name = "label1";
         this.label1.Size = new System.Drawing.Size(144, 20);
         this.label1.TabIndex = 5;
-        this.label1.Text = "プールのサイズ単位(&I)";
+        this.label1.Text = "1st &tries";
         this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
         // label2
@@ -232,7 +232,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.label2.Name = "label2";
         this.label2.Size = new System.Drawing.Size(32, 19);
         this.label2.TabIndex = 10;
-        this.label2.Text = "から";
+        this.label2.Text = "1 /";
         this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         // 
         // edtConnectionCheckTimeout
@@ -259,7 +259,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.label3.Name = "label3";
         this.label3.Size = new System.Drawing.Size(144, 20);
         this.label3.TabIndex = 8;
-        this.label3.Text = "Connection タイムアウト(&N)";
+        this.label3.Text = "2nd o&dds";
         this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
         // toolTip

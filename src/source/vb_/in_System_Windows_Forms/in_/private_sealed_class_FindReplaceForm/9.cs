@@ -378,7 +378,7 @@ internal sealed partial class FindReplaceForm : Form
 		int index = -1;
 		if (searchUp)
 		{
-			index = text.LastIndexOf(searchText, startIndex, comparison);
+			index = startIndex > 0 ? text.LastIndexOf(searchText, startIndex - 1, comparison) : -1;
 			if (index < 0)
 			{
 				if (wrap)

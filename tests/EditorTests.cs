@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+public class EditorTests
+{
+	// ウィンドウを作る処理を STA のスレッドで動かす
+	private static void OnSta(Action action)
+	{
+		Exception error = null;
+		Thread thread = new Thread(() => {
+			try { action(); } catch (Exception e) { error = e; }
+		});
+		thread.SetApartmentState(ApartmentState.STA);
+		thread.Start();
+		thread.Join();
+		if (error != null) throw new Exception(error.Message, error);
+	}
+
+	// OK を押し、出たメッセージを閉じてその文を返す
+	private static List<string> PressOk(Form form)
+	{
+		List<string> messages = new List<string>();
+		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+		timer.Interval = 50;
+		timer.Tick += (s, e) => {
+			foreach (Form open in Application.OpenForms) {
+				MessageDialog2 dialog = open as MessageDialog2;
+				if (dialog != null && dialog.Visible) {
+					messages.Add(dialog.Message);
+					dialog.DialogResult = DialogResult.OK;
+				}
+			}
+		};
+		timer.Start();
+		((Button)form.Controls.Find(StringResolver.ResolveString(-925000109), false)[0]).PerformClick();
+		timer.Dispose();
+		return messages;
+	}
+
+	// 名前と 1 回目の確率・回数は必須、範囲外の値は入力なしと同じ、2 回目の回数の空欄は 0
+	[Theory]
+	[InlineData("", "319.68", "10", "Please enter a name.")]
+	[InlineData("A", "1000", "10", "Please enter the 1st odds.")]
+	[InlineData("A", "1", "10", "Please enter the 1st odds.")]
+	[InlineData("A", "319.68", null, "Please enter the 1st tries.")]
+	[InlineData("A", "319.68", "1000", "Please enter the 1st tries.")]
+	[InlineData("A", "319.68", "10", null)]
+	public void ValueEditorFormValidatesTheEntry(string name, string low, string high, string warning)
+	{
+		OnSta(() => {
+			using (ValueEditorForm form = new ValueEditorForm()) {
+				form.SetValueText(name);
+				form.SetLowValue(decimal.Parse(low, CultureInfo.InvariantCulture));
+				form.SetHighValue(high == null ? (decimal?)null : decimal.Parse(high, CultureInfo.InvariantCulture));
+				form.SetLimitValue(null);
+				form.Show();
+				List<string> messages = PressOk(form);
+				if (warning == null) {
+					Assert.Empty(messages);
+					Assert.Equal(DialogResult.OK, form.DialogResult);
+					Assert.Equal(0m, form.GetLimitValue());
+				} else {
+					Assert.Equal(new[] { warning }, messages);
+					Assert.NotEqual(DialogResult.OK, form.DialogResult);
+				}
+			}
+		});
+	}
+
+	// 金額を割合で重み付けした平均が結果になる
+	[Fact]
+	public void WeightedAverageFormReturnsTheWeightedAverage()
+	{
+		OnSta(() => {
+			using (WeightedAverageForm form = new WeightedAverageForm()) {
+				form.Show();
+				form.Controls.Find("Return_TextBox", true)[0].Text = "100";
+				form.Controls.Find("Return_Rate_TextBox", true)[0].Text = "30";
+				form.Controls.Find("Start_TextBox", true)[0].Text = "200";
+				form.Controls.Find("Start_Rate_TextBox", true)[0].Text = "90";
+				((Button)form.Controls.Find("Calc_Button", true)[0]).PerformClick();
+				Assert.Empty(PressOk(form));
+				Assert.Equal(175m, form.GetResult());
+			}
+		});
+	}
+
+	// 空欄・数値でない・範囲外は null、桁区切りは読み、小数は桁数に丸める
+	[Theory]
+	[InlineData("", 0, null)]
+	[InlineData("abc", 0, null)]
+	[InlineData("1.2.3", 2, null)]
+	[InlineData("1,234.5", 2, "1234.5")]
+	[InlineData("1.01", 2, "1.01")]
+	[InlineData("1.009", 0, null)]
+	[InlineData("1.005", 2, "1.01")]
+	[InlineData("9999.99", 2, "9999.99")]
+	[InlineData("10000", 2, null)]
+	public void DecimalUpDownReadsOnlyNumbersInRange(string text, int decimals, string expected)
+	{
+		CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+		try {
+			using (DecimalUpDown box = new DecimalUpDown()) {
+				box.SetDecimalPlaces(decimals);
+				box.SetMinimum(1.01m);
+				box.SetMaximum(9999.99m);
+				box.Text = text;
+				Assert.Equal(expected == null ? (decimal?)null : decimal.Parse(expected, CultureInfo.InvariantCulture), box.GetDecimal());
+			}
+		} finally {
+			Thread.CurrentThread.CurrentCulture = culture;
+		}
+	}
+}
