@@ -7,21 +7,10 @@ using Xunit;
 
 public class EditorTests
 {
-	// ウィンドウを作る処理を STA のスレッドで動かす
-	private static void OnSta(Action action)
-	{
-		Exception error = null;
-		Thread thread = new Thread(() => {
-			try { action(); } catch (Exception e) { error = e; }
-		});
-		thread.SetApartmentState(ApartmentState.STA);
-		thread.Start();
-		thread.Join();
-		if (error != null) throw new Exception(error.Message, error);
-	}
+	private static readonly string OkButton = StringResolver.ResolveString(-925000109);
 
-	// OK を押し、出たメッセージを閉じてその文を返す
-	private static List<string> PressOk(Form form)
+	// ボタンを押し、出たメッセージを閉じてその文を返す
+	private static List<string> Click(Form form, string button)
 	{
 		List<string> messages = new List<string>();
 		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -36,7 +25,7 @@ public class EditorTests
 			}
 		};
 		timer.Start();
-		((Button)form.Controls.Find(StringResolver.ResolveString(-925000109), false)[0]).PerformClick();
+		((Button)form.Controls.Find(button, true)[0]).PerformClick();
 		timer.Dispose();
 		return messages;
 	}
@@ -51,42 +40,38 @@ public class EditorTests
 	[InlineData("A", "319.68", "10", null)]
 	public void ValueEditorFormValidatesTheEntry(string name, string low, string high, string warning)
 	{
-		OnSta(() => {
-			using (ValueEditorForm form = new ValueEditorForm()) {
-				form.SetValueText(name);
-				form.SetLowValue(decimal.Parse(low, CultureInfo.InvariantCulture));
-				form.SetHighValue(high == null ? (decimal?)null : decimal.Parse(high, CultureInfo.InvariantCulture));
-				form.SetLimitValue(null);
-				form.Show();
-				List<string> messages = PressOk(form);
-				if (warning == null) {
-					Assert.Empty(messages);
-					Assert.Equal(DialogResult.OK, form.DialogResult);
-					Assert.Equal(0m, form.GetLimitValue());
-				} else {
-					Assert.Equal(new[] { warning }, messages);
-					Assert.NotEqual(DialogResult.OK, form.DialogResult);
-				}
+		using (ValueEditorForm form = new ValueEditorForm()) {
+			form.SetValueText(name);
+			form.SetLowValue(decimal.Parse(low, CultureInfo.InvariantCulture));
+			form.SetHighValue(high == null ? (decimal?)null : decimal.Parse(high, CultureInfo.InvariantCulture));
+			form.SetLimitValue(null);
+			form.Show();
+			List<string> messages = Click(form, OkButton);
+			if (warning == null) {
+				Assert.Empty(messages);
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+				Assert.Equal(0m, form.GetLimitValue());
+			} else {
+				Assert.Equal(new[] { warning }, messages);
+				Assert.NotEqual(DialogResult.OK, form.DialogResult);
 			}
-		});
+		}
 	}
 
 	// 金額を割合で重み付けした平均が結果になる
 	[Fact]
 	public void WeightedAverageFormReturnsTheWeightedAverage()
 	{
-		OnSta(() => {
-			using (WeightedAverageForm form = new WeightedAverageForm()) {
-				form.Show();
-				form.Controls.Find("Return_TextBox", true)[0].Text = "100";
-				form.Controls.Find("Return_Rate_TextBox", true)[0].Text = "30";
-				form.Controls.Find("Start_TextBox", true)[0].Text = "200";
-				form.Controls.Find("Start_Rate_TextBox", true)[0].Text = "90";
-				((Button)form.Controls.Find("Calc_Button", true)[0]).PerformClick();
-				Assert.Empty(PressOk(form));
-				Assert.Equal(175m, form.GetResult());
-			}
-		});
+		using (WeightedAverageForm form = new WeightedAverageForm()) {
+			form.Show();
+			form.Controls.Find("Return_TextBox", true)[0].Text = "100";
+			form.Controls.Find("Return_Rate_TextBox", true)[0].Text = "30";
+			form.Controls.Find("Start_TextBox", true)[0].Text = "200";
+			form.Controls.Find("Start_Rate_TextBox", true)[0].Text = "90";
+			Assert.Empty(Click(form, "Calc_Button"));
+			Assert.Empty(Click(form, OkButton));
+			Assert.Equal(175m, form.GetResult());
+		}
 	}
 
 	// 空欄・数値でない・範囲外は null、桁区切りは読み、小数は桁数に丸める

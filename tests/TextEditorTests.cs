@@ -37,6 +37,7 @@ public class TextEditorTests
 					if (message != null) {
 						shown = message.Message;
 						message.DialogResult = DialogResult.OK;
+						return;
 					}
 				}
 			};

@@ -87,11 +87,11 @@ internal static class ErrorReporter
 
 	#region ファイル
 
-	// スキーマ付き XML からデータセットを読み込む
+	// XML からデータセットを読み込む (スキーマがあればその型で)
 	internal static DataSet ReadDataSet(string path)
 	{
 		DataSet dataSet = new DataSet();
-		dataSet.ReadXml(path, XmlReadMode.ReadSchema);
+		dataSet.ReadXml(path, XmlReadMode.Auto);
 		return dataSet;
 	}
 
@@ -109,10 +109,10 @@ internal static class ErrorReporter
 		return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), AppConstants.AppTitle);
 	}
 
-	// プログラムのフォルダ
+	// プログラム (このアセンブリ) のフォルダ
 	internal static string GetInstallFolder()
 	{
-		return Path.GetDirectoryName(Application.ExecutablePath);
+		return Path.GetDirectoryName(typeof(ErrorReporter).Assembly.Location);
 	}
 
 	internal static string GetFileName(string path)
@@ -134,7 +134,7 @@ internal static class ErrorReporter
 	internal static bool LaunchFileOrFolder(string path)
 	{
 		try {
-			Process.Start(path);
+			Start(path);
 			return true;
 		}
 		catch (Exception ex) {
@@ -148,11 +148,24 @@ internal static class ErrorReporter
 	internal static void OpenLink(string target, string fallback)
 	{
 		try {
-			Process.Start(target);
+			Start(target);
 		}
 		catch (Exception) {
 			LaunchFileOrFolder(fallback);
 		}
+	}
+
+	// Mono は Process.Start(パス/URL) を xdg-open に渡さないので、自分で渡す (端末からは切り離す)
+	private static void Start(string target)
+	{
+		if (Environment.OSVersion.Platform != PlatformID.Unix) {
+			Process.Start(target);
+			return;
+		}
+		ProcessStartInfo info = new ProcessStartInfo("xdg-open", "\"" + target + "\"");
+		info.UseShellExecute = false;
+		info.RedirectStandardInput = info.RedirectStandardOutput = info.RedirectStandardError = true;
+		Process.Start(info);
 	}
 
 	internal static void OpenWithProgram(string exe, string file)

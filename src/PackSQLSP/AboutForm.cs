@@ -150,7 +150,7 @@ public sealed class AboutForm : BaseDialog
 		// ドメイン名を起動アドレスにします。
 		try
 		{
-			System.Diagnostics.Process.Start(StringResolver.ResolveString(-925004560));
+			ErrorReporter.OpenPath(StringResolver.ResolveString(-925004560));
 		}
 		catch (Exception ex)
 		{

@@ -802,9 +802,10 @@ internal sealed class MainForm : BaseForm
                 e.Cancel = true;
                 return;
             }
-            if (save)
+            if (save && false == saveFile())
             {
-                saveFile();
+                e.Cancel = true;
+                return;
             }
 
             //-------------------
@@ -1425,9 +1426,9 @@ internal sealed class MainForm : BaseForm
             {
                 return;
             }
-            if (needSave)
+            if (needSave && false == file_Save(false))
             {
-                file_Save(false);
+                return;
             }
 
             //---------------
@@ -1462,9 +1463,9 @@ internal sealed class MainForm : BaseForm
             {
                 return;
             }
-            if (needSave)
+            if (needSave && false == file_Save(false))
             {
-                file_Save(false);
+                return;
             }
 
             //-----------------
@@ -1562,9 +1563,9 @@ internal sealed class MainForm : BaseForm
             {
                 return;
             }
-            if (needSave)
+            if (needSave && false == file_Save(false))
             {
-                file_Save(false);
+                return;
             }
 
             //-----------------
@@ -1956,7 +1957,7 @@ internal sealed class MainForm : BaseForm
         try
         {
             this.Cursor = Cursors.WaitCursor;
-            Process.Start(StringResolver.ResolveString(-925004560));
+            ErrorReporter.OpenPath(StringResolver.ResolveString(-925004560));
         }
         catch (Exception ex)
         {

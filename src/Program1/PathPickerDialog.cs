@@ -11,8 +11,9 @@ internal sealed class PathPickerDialog : BaseDialog
 	public PathPickerDialog()
 	{
 		this.picker = new PathPicker();
-		this.picker.Location = new Point(4, 12);
-		this.ClientSize = new Size(420, 266);
+		this.picker.Dock = DockStyle.Top;
+		this.Padding = new Padding(4, 12, 4, 0);
+		this.ClientSize = new Size(420, 130);
 		this.Controls.Add(this.picker);
 		this.Text = AppConstants.AppTitle;
 	}

@@ -48,7 +48,8 @@ internal sealed partial class PowerControl
 
     private static void InvokeShellMethod(string methodName, object[] arguments)
     {
-        Type typeFromProgID = Type.GetTypeFromProgID(StringResolver.ResolveString(-924982255));
+        // Mono は COM のオブジェクトを作れないので、代わり (stubs/win32/ShellApplication.cs) を使う
+        Type typeFromProgID = (Environment.OSVersion.Platform == PlatformID.Win32NT) ? Type.GetTypeFromProgID(StringResolver.ResolveString(-924982255)) : typeof(ShellApplication);
         object shell = Activator.CreateInstance(typeFromProgID);
         typeFromProgID.InvokeMember(methodName, BindingFlags.InvokeMethod, null, shell, arguments);
     }

@@ -14,7 +14,7 @@ internal static class Program
 	{
 		mutex = new Mutex(false, AppConstants.AppTitle);
 		if (!mutex.WaitOne(0, false)) {
-			ErrorReporter.ShowMessage(AppConstants.AppTitle + "{Program_AlreadyRunning}");
+			ErrorReporter.ShowMessage(AppConstants.AppTitle + " is already running.");
 			return;
 		}
 

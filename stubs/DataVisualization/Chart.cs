@@ -556,7 +556,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
 			{
 				return;
 			}
-			Rectangle margin = e.MarginBounds;
+			// Mono may draw a landscape page into a portrait image: keep the chart inside the page as well.
+			Rectangle margin = Rectangle.Intersect(e.MarginBounds, new Rectangle(0, 0, e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height));
 			float scale = Math.Min((float)margin.Width / width, (float)margin.Height / height);
 			GraphicsState state = e.Graphics.Save();
 			e.Graphics.TranslateTransform(margin.Left + ((margin.Width - (width * scale)) / 2f), margin.Top + ((margin.Height - (height * scale)) / 2f));

@@ -84,7 +84,7 @@ internal sealed class ChartWithMenu : Chart
 		this.printMenuItem.Name = "printMenuItem";
 		this.printMenuItem.Size = new System.Drawing.Size(177, 22);
 		this.printMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P;
-		this.printMenuItem.Text = "{ChartWithMenu_PrintPreview}";
+		this.printMenuItem.Text = "Print Preview";
 		// 
 		// imageList
 		// 

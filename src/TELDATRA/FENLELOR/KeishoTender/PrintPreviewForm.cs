@@ -954,9 +954,11 @@ public sealed class PrintPreviewForm : Form
 				int lines;
 				if(line.Length != 0)
 				{
-					e.Graphics.MeasureString(line, font, new SizeF(area.Width, lineHeight), format, out fitted, out lines);
+					// 測るのは1行に入りうる文字数まで（文字の幅は高さの1/8以上）
+					string head = line.Substring(0, Math.Min(line.Length, (int)(area.Width * 8f / font.GetHeight(e.Graphics)) + 1));
+					e.Graphics.MeasureString(head, font, new SizeF(area.Width, lineHeight), format, out fitted, out lines);
 					fitted = Math.Max(1, fitted);
-					e.Graphics.DrawString(line.Substring(0, fitted), font, Brushes.Black, new RectangleF(area.Left, top, area.Width, lineHeight), format);
+					e.Graphics.DrawString(head.Substring(0, fitted), font, Brushes.Black, new RectangleF(area.Left, top, area.Width, lineHeight), format);
 				}
 				textPosition = (fitted < line.Length) ? textPosition + fitted : end + 1;
 				top += lineHeight;

@@ -9,8 +9,8 @@ using System.Windows.Forms;
 /// 表の印刷プレビュー
 /// </summary>
 /// <remarks>
-/// PrintDocument の PrintPage でページを描く。プレビューは同じ PrintPage を
-/// 画像に描いて並べる (PrintPreviewControl はプリンタがないと動かないため)。
+/// ページは RenderPage で画像に描き、プレビューはそれを並べ、PrintDocument の PrintPage は
+/// それを印刷する (PrintPreviewControl はプリンタがないと動かないため自前で並べる)。
 /// </remarks>
 internal sealed class PrintPreviewForm2 : Form
 {
@@ -98,19 +98,10 @@ internal sealed class PrintPreviewForm2 : Form
 	internal List<Bitmap> RenderPages()
 	{
 		List<Bitmap> pages = new List<Bitmap>();
-		Rectangle bounds = this.GetPageBounds();
-		PrintPageEventArgs args;
 		this.document_BeginPrint(this.document, new PrintEventArgs());
 		do {
-			Bitmap page = new Bitmap(bounds.Width, bounds.Height);
-			page.SetResolution(100f, 100f);
-			using (Graphics g = Graphics.FromImage(page)) {
-				g.Clear(Color.White);
-				args = new PrintPageEventArgs(g, bounds, bounds, this.document.DefaultPageSettings);
-				this.document_PrintPage(this.document, args);
-			}
-			pages.Add(page);
-		} while (args.HasMorePages);
+			pages.Add(this.RenderPage(1f));
+		} while (this.nextRow < this.grid.GetRows().Count);
 		return pages;
 	}
 
@@ -136,32 +127,48 @@ internal sealed class PrintPreviewForm2 : Form
 		this.nextRow = 1;
 	}
 
+	// 印刷もプレビューと同じ画像 (300dpi) で描く (Mono の印刷は文字の位置がずれるため)
 	private void document_PrintPage(object sender, PrintPageEventArgs e)
 	{
-		Graphics g = e.Graphics;
-		Font bodyFont = this.font ?? this.Font;
-		Font headFont = this.headerFont ?? bodyFont;
-		Rectangle page = this.GetPageBounds();
-		Rectangle area = Rectangle.FromLTRB(this.margins.Left, this.margins.Top, page.Width - this.margins.Right, page.Height - this.margins.Bottom);
-		if (this.grid == null) {
-			this.grid = this.CreateGrid(g, bodyFont, headFont, area.Width);
+		using (Bitmap page = this.RenderPage(3f)) {
+			e.Graphics.DrawImage(page, this.GetPageBounds());
 		}
-		float y = area.Top;
-		if (this.titleVisible) {
-			using (Font titleFont = new Font(headFont.FontFamily, headFont.SizeInPoints * this.logoScale, headFont.Style, GraphicsUnit.Point))
-			using (SolidBrush brush = new SolidBrush(this.textColor)) {
-				g.DrawString(this.title, titleFont, brush, area.Left, y);
-				y += titleFont.GetHeight(g) * 1.5f;
+		e.HasMorePages = this.nextRow < this.grid.GetRows().Count;
+	}
+
+	/// <summary>
+	/// 次のページ (表題、見出し、入るだけの行) を 100dpi × scale の画像に描く
+	/// </summary>
+	private Bitmap RenderPage(float scale)
+	{
+		Rectangle page = this.GetPageBounds();
+		Bitmap image = new Bitmap((int)(page.Width * scale), (int)(page.Height * scale));
+		image.SetResolution(100f, 100f);
+		using (Graphics g = Graphics.FromImage(image)) {
+			g.Clear(Color.White);
+			g.ScaleTransform(scale, scale);
+			Font bodyFont = this.font ?? this.Font;
+			Font headFont = this.headerFont ?? bodyFont;
+			Rectangle area = Rectangle.FromLTRB(this.margins.Left, this.margins.Top, page.Width - this.margins.Right, page.Height - this.margins.Bottom);
+			if (this.grid == null) {
+				this.grid = this.CreateGrid(g, bodyFont, headFont, area.Width);
+			}
+			float y = area.Top;
+			if (this.titleVisible) {
+				using (Font titleFont = new Font(headFont.FontFamily, headFont.SizeInPoints * this.logoScale, headFont.Style, GraphicsUnit.Point))
+				using (SolidBrush brush = new SolidBrush(this.textColor)) {
+					g.DrawString(this.title, titleFont, brush, area.Left, y);
+					y += titleFont.GetHeight(g) * 1.5f;
+				}
+			}
+			y = this.DrawRow(g, 0, headFont, area.Left, y);
+			int first = this.nextRow;
+			while (this.nextRow < this.grid.GetRows().Count && (this.nextRow == first || y + this.grid.GetRows().GetItem(this.nextRow).GetLineSpacing() / POINT <= area.Bottom)) {
+				y = this.DrawRow(g, this.nextRow, bodyFont, area.Left, y);
+				this.nextRow++;
 			}
 		}
-		y = this.DrawRow(g, 0, headFont, area.Left, y);
-		int rows = this.grid.GetRows().Count;
-		int first = this.nextRow;
-		while (this.nextRow < rows && (this.nextRow == first || y + this.grid.GetRows().GetItem(this.nextRow).GetLineSpacing() / POINT <= area.Bottom)) {
-			y = this.DrawRow(g, this.nextRow, bodyFont, area.Left, y);
-			this.nextRow++;
-		}
-		e.HasMorePages = this.nextRow < rows;
+		return image;
 	}
 
 	// 見出し (行0) と表の行、列幅 (1/100 インチ、ページ幅に合わせる) と行の高さ (ポイント) を作る

@@ -21,6 +21,11 @@ public class ResultListView : ListView
 		ListViewItem item = new ListViewItem(cells);
 		item.Checked = check;
 		this.Items.Add(item);
+		if (this.ItemInserted != null) {
+			ItemEventArgs args = new ItemEventArgs();
+			args.SetListViewItem(item);
+			this.ItemInserted(this, args);
+		}
 		return item;
 	}
 

@@ -78,7 +78,7 @@ sealed partial class PageBrowserControl {
 	private System.Windows.Forms.Label _lblDestination;
 	private System.Windows.Forms.TextBox contactFromTextBox;
 	private ItemBrowserControl _selectContact;
-	private PageRenderer _pageRenderer;
+	private PrintPreviewForm _pageRenderer;
 
 	private void InitializeComponent() {
 		components = new System.ComponentModel.Container();

@@ -18,7 +18,7 @@ public sealed partial class PageBrowserControl : UserControl {
 	private static readonly string MESSAGEBODY = StringResolver.ResolveString(-924975796);
 
 	//Data Source Table related members.
-	internal DataTable MasterTable
+	public DataTable MasterTable
 	{
 		get
 		{
@@ -31,7 +31,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		}
 	}
 
-	internal DataTable DetailTable
+	public DataTable DetailTable
 	{
 		get
 		{
@@ -289,7 +289,7 @@ public sealed partial class PageBrowserControl : UserControl {
 
 			//Prepare the page and show it.
 			SetBodyText(contactName, detailName, bodyText);
-			_pageRenderer.ShowPreview(this);
+			_pageRenderer.ShowDialog(this);
 		}
 		catch (Exception ex)
 		{
@@ -347,22 +347,23 @@ public sealed partial class PageBrowserControl : UserControl {
 
 	private void SetBodyText(string originalContact, string originalPhonenumber, string originalBody)
 	{
-		if (_pageRenderer == null)
+		if (_pageRenderer != null)
 		{
-			_pageRenderer = new PageRenderer();
+			_pageRenderer.Dispose();
 		}
+		_pageRenderer = new PrintPreviewForm();
 
-		_pageRenderer.SetPageFont(new Font(StringResolver.ResolveString(-924975887), 9.0f, FontStyle.Regular, GraphicsUnit.Point, 128));
-		_pageRenderer.SetPageBody(originalBody);
-		_pageRenderer.SetPageHeader(originalContact + StringResolver.ResolveString(-924992417) + originalPhonenumber);
-		_pageRenderer.SetPageHeaderString(StringResolver.ResolveString(-924976068));
-		_pageRenderer.SetAlignment(Alignment.TopLeft);
-		_pageRenderer.SetPagePadLeft(AppConstants.DefaultSpacing);
-		_pageRenderer.SetPagePadRight(AppConstants.DefaultSpacing);
-		_pageRenderer.SetPagePadTop(AppConstants.DefaultSpacing);
-		_pageRenderer.SetPagePadBottom(AppConstants.DefaultSpacing);
-		_pageRenderer.SetPageSpacing(AppConstants.DefaultSpacing);
-		_pageRenderer.SetPageMargin(new Margins(AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin));
+		_pageRenderer.SetBodyFont(new Font(StringResolver.ResolveString(-924975887), 9.0f, FontStyle.Regular, GraphicsUnit.Point, 128));
+		_pageRenderer.SetContentText(originalBody);
+		_pageRenderer.SetHeaderText(originalContact + StringResolver.ResolveString(-924992417) + originalPhonenumber);
+		_pageRenderer.SetDocumentName(StringResolver.ResolveString(-924976068));
+		_pageRenderer.SetViewMode(Alignment.TopLeft);
+		_pageRenderer.SetLeftMargin(AppConstants.DefaultSpacing);
+		_pageRenderer.SetRightMargin(AppConstants.DefaultSpacing);
+		_pageRenderer.SetTopMargin(AppConstants.DefaultSpacing);
+		_pageRenderer.SetBottomMargin(AppConstants.DefaultSpacing);
+		_pageRenderer.SetLineSpacing(AppConstants.DefaultSpacing);
+		_pageRenderer.SetMargins(new Margins(AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin));
 	}
 
 	//Public methods for interfacing with the containing form.
