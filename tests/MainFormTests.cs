@@ -320,4 +320,19 @@ public class MainFormTests : IDisposable
 			Assert.Equal(DateTime.Today, DateTime.ParseExact(bar.timeLabel.Text.Trim(), "M/d/yyyy", CultureInfo.InvariantCulture));
 		}
 	}
+
+	// 状態バーの更新は待ち行列を回さない (アイドル タイマーの中で回すと終了を取りこぼす)
+	[Fact]
+	public void StatusUpdateDoesNotPumpMessages()
+	{
+		using (AppStatusBar bar = new AppStatusBar()) {
+			bool ran = false;
+			bar.CreateControl();
+			bar.BeginInvoke(new MethodInvoker(() => ran = true));
+			bar.UpdateStatus();
+			Assert.False(ran);
+			Application.DoEvents();
+			Assert.True(ran);
+		}
+	}
 }

@@ -66,7 +66,7 @@ public sealed class AppStatusBar : System.Windows.Forms.StatusStrip
 		timeLabel.Text = date;
 
 		Refresh();
-		System.Windows.Forms.Application.DoEvents();
+		//アイドル タイマーから Application.DoEvents() を入れ子で呼ぶと、Mono では終了の通知を取りこぼして終わらない
 	}
 
 	/// <summary>

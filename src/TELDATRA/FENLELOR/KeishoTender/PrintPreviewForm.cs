@@ -783,7 +783,7 @@ public sealed class PrintPreviewForm : Form
 			
 			// プレビューダイアログで表示するデータを取得
 			PrintDocument doc;
-			if(grapher == null && !string.IsNullOrEmpty(printContentText))
+			if(grapher == null)
 			{
 				// グラフが無ければ印刷文章（テキスト）
 				doc = this.CreateTextDocument();
