@@ -9,24 +9,6 @@ using Xunit;
 
 public class ChartPreviewTests
 {
-	// ウィンドウを作る処理を STA のスレッドで動かす
-	private static void OnSta(Action action)
-	{
-		Exception error = null;
-		Thread thread = new Thread(() => {
-			try { action(); } catch (Exception e) { error = e; }
-		});
-		thread.SetApartmentState(ApartmentState.STA);
-		thread.Start();
-		thread.Join();
-		if (error != null) throw new Exception(error.Message, error);
-	}
-
-	private static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-	}
-
 	// Enter を押したのと同じ
 	private static void PressEnter(Control box)
 	{
@@ -86,25 +68,25 @@ public class ChartPreviewTests
 	[Fact]
 	public void ChartMenuPreviewsTheChart()
 	{
-		OnSta(() => {
+		TestHelpers.OnSta(() => {
 			using (Form host = new Form())
 			using (InterestControl control = new InterestControl()) {
 				host.Controls.Add(control);
 				host.Show();
-				Chart chart = Field<Chart>(control, "m_chart_chart");
-				WithPreview(() => Field<ToolStripMenuItem>(chart, "printMenuItem").PerformClick(), form => {
+				Chart chart = TestHelpers.Field<Chart>(control, "m_chart_chart");
+				WithPreview(() => TestHelpers.Field<ToolStripMenuItem>(chart, "printMenuItem").PerformClick(), form => {
 					Assert.Same(chart.Printing.PrintDocument, form.GetDocument());
 					Assert.Equal(1, PrintPages(form));
 					Assert.Equal(1, form.GetPageCount());
 
-					PrintPreviewControl preview = Field<PrintPreviewControl>(form, "pnlipag");
-					Field<ToolStripButton>(form, "zoomIn").PerformClick();
-					Field<ToolStripButton>(form, "zoomIn").PerformClick();
+					PrintPreviewControl preview = TestHelpers.Field<PrintPreviewControl>(form, "pnlipag");
+					TestHelpers.Field<ToolStripButton>(form, "zoomIn").PerformClick();
+					TestHelpers.Field<ToolStripButton>(form, "zoomIn").PerformClick();
 					Assert.Equal(1.25, preview.Zoom);
-					Field<ToolStripButton>(form, "zoomOut").PerformClick();
+					TestHelpers.Field<ToolStripButton>(form, "zoomOut").PerformClick();
 					Assert.Equal(1.0, preview.Zoom);
 
-					ToolStripTextBox page = Field<ToolStripTextBox>(form, "textBox1");
+					ToolStripTextBox page = TestHelpers.Field<ToolStripTextBox>(form, "textBox1");
 					page.Text = "7";
 					PressEnter(page.TextBox);
 					Assert.Equal("1", page.Text);
@@ -121,12 +103,12 @@ public class ChartPreviewTests
 	[InlineData("999", int.MaxValue)]
 	public void PageNumberBoxKeepsThePageInRange(string typed, int expected)
 	{
-		OnSta(() => {
+		TestHelpers.OnSta(() => {
 			using (PrintPreviewForm preview = TextPreview(300)) {
 				preview.SetToolbarMode(ToolbarMode.TOOL_BUTTON_MODE_ON);
 				WithPreview(() => preview.ShowDialog(), form => {
 					int pages = PrintPages(form);
-					PageNumberBox box = Field<PageNumberBox>(form, "textBox1Read");
+					PageNumberBox box = TestHelpers.Field<PageNumberBox>(form, "textBox1Read");
 					box.Text = typed;
 					PressEnter(box);
 					Assert.Equal(Math.Min(expected, pages), form.GetCurrentPage());
@@ -143,7 +125,7 @@ public class ChartPreviewTests
 	[InlineData(0, 10000, true)]
 	public void TextPagePaginates(int lines, int paragraph, bool several)
 	{
-		OnSta(() => {
+		TestHelpers.OnSta(() => {
 			using (PrintPreviewForm preview = TextPreview(lines)) {
 				if (paragraph != 0) {
 					preview.SetContentText(new string('x', paragraph));

@@ -9,27 +9,6 @@ public class EditorTests
 {
 	private static readonly string OkButton = StringResolver.ResolveString(-925000109);
 
-	// ボタンを押し、出たメッセージを閉じてその文を返す
-	private static List<string> Click(Form form, string button)
-	{
-		List<string> messages = new List<string>();
-		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-		timer.Interval = 50;
-		timer.Tick += (s, e) => {
-			foreach (Form open in Application.OpenForms) {
-				MessageDialog2 dialog = open as MessageDialog2;
-				if (dialog != null && dialog.Visible) {
-					messages.Add(dialog.Message);
-					dialog.DialogResult = DialogResult.OK;
-				}
-			}
-		};
-		timer.Start();
-		((Button)form.Controls.Find(button, true)[0]).PerformClick();
-		timer.Dispose();
-		return messages;
-	}
-
 	// 名前と 1 回目の確率・回数は必須、範囲外の値は入力なしと同じ、2 回目の回数の空欄は 0
 	[Theory]
 	[InlineData("", "319.68", "10", "Please enter a name.")]
@@ -46,7 +25,7 @@ public class EditorTests
 			form.SetHighValue(high == null ? (decimal?)null : decimal.Parse(high, CultureInfo.InvariantCulture));
 			form.SetLimitValue(null);
 			form.Show();
-			List<string> messages = Click(form, OkButton);
+			List<string> messages = TestHelpers.Press(form, OkButton);
 			if (warning == null) {
 				Assert.Empty(messages);
 				Assert.Equal(DialogResult.OK, form.DialogResult);
@@ -68,8 +47,8 @@ public class EditorTests
 			form.Controls.Find("Return_Rate_TextBox", true)[0].Text = "30";
 			form.Controls.Find("Start_TextBox", true)[0].Text = "200";
 			form.Controls.Find("Start_Rate_TextBox", true)[0].Text = "90";
-			Assert.Empty(Click(form, "Calc_Button"));
-			Assert.Empty(Click(form, OkButton));
+			Assert.Empty(TestHelpers.Press(form, "Calc_Button"));
+			Assert.Empty(TestHelpers.Press(form, OkButton));
 			Assert.Equal(175m, form.GetResult());
 		}
 	}

@@ -10,40 +10,6 @@ using Xunit;
 // アイコン・レジストリ・ライセンスのクラス (PathPicker, RegistryImageLoader, LicenseManager ほか)
 public class IconLicenceTests
 {
-	// ウィンドウを作る処理を STA のスレッドで動かす
-	private static void OnSta(Action action)
-	{
-		Exception error = null;
-		Thread thread = new Thread(() => {
-			try { action(); } catch (Exception e) { error = e; }
-		});
-		thread.SetApartmentState(ApartmentState.STA);
-		thread.Start();
-		thread.Join();
-		if (error != null) throw new Exception(error.Message, error);
-	}
-
-	// ボタンを押し、出たメッセージを閉じてその文を返す
-	private static List<string> Press(Form form, string buttonName)
-	{
-		List<string> messages = new List<string>();
-		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-		timer.Interval = 50;
-		timer.Tick += (s, e) => {
-			foreach (Form open in Application.OpenForms) {
-				MessageDialog2 dialog = open as MessageDialog2;
-				if (dialog != null && dialog.Visible) {
-					messages.Add(dialog.Message);
-					dialog.DialogResult = DialogResult.OK;
-				}
-			}
-		};
-		timer.Start();
-		((Button)form.Controls.Find(buttonName, true)[0]).PerformClick();
-		timer.Dispose();
-		return messages;
-	}
-
 	// テスト用のキー (HKEY_CURRENT_USER の下)。終わったら消す
 	private const string TestRoot = @"Software\pstsmsp.Tests";
 
@@ -65,7 +31,7 @@ public class IconLicenceTests
 	[Fact]
 	public void PathPickerPathIsTheTypedText()
 	{
-		OnSta(() => {
+		TestHelpers.OnSta(() => {
 			using (PathPicker picker = new PathPicker()) {
 				picker.GetPathBox().Text = "/tmp/typed";
 				Assert.Equal("/tmp/typed", picker.GetPath());
@@ -171,7 +137,7 @@ public class IconLicenceTests
 	[InlineData("wrong", false)]
 	public void SignInDialogChecksThePassword(string password, bool accepted)
 	{
-		OnSta(() => {
+		TestHelpers.OnSta(() => {
 			LicenseManager manager = new LicenseManager();
 			manager.SetCustomOne("group");
 			manager.SetCustomTwo("user");
@@ -182,7 +148,7 @@ public class IconLicenceTests
 				dialog.Controls.Find(StringResolver.ResolveString(-925004367), true)[0].Text = "group";
 				dialog.Controls.Find(StringResolver.ResolveString(-925004306), true)[0].Text = "user";
 				dialog.Controls.Find(StringResolver.ResolveString(-925004296), true)[0].Text = password;
-				List<string> messages = Press(dialog, "btnConnect");
+				List<string> messages = TestHelpers.Press(dialog, "btnConnect");
 				Assert.Equal(accepted ? new string[0] : new[] { "The group, user name or password is incorrect." }, messages);
 				Assert.Equal(accepted, dialog.DialogResult == DialogResult.OK);
 				Assert.Equal(accepted ? "user" : string.Empty, dialog.GetSelectedName());
@@ -194,10 +160,10 @@ public class IconLicenceTests
 	[Fact]
 	public void ItemSelectionFormRefusesAnEmptyName()
 	{
-		OnSta(() => {
+		TestHelpers.OnSta(() => {
 			using (ItemSelectionForm form = new ItemSelectionForm()) {
 				form.Show();
-				Assert.Equal(new[] { "Please enter a name." }, Press(form, StringResolver.ResolveString(-925000109)));
+				Assert.Equal(new[] { "Please enter a name." }, TestHelpers.Press(form, StringResolver.ResolveString(-925000109)));
 				Assert.NotEqual(DialogResult.OK, form.DialogResult);
 			}
 		});

@@ -32,14 +32,9 @@ public class MainFormTests : IDisposable
 		get { return ErrorReporter.GetDataFolder() + AppConstants.ResourceText03 + AppConstants.ResourceText06; }
 	}
 
-	private static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-	}
-
 	private static void Click(MainForm form, string item)
 	{
-		Field<ToolStripMenuItem>(form, item).PerformClick();
+		TestHelpers.Field<ToolStripMenuItem>(form, item).PerformClick();
 	}
 
 	// 次に開くモーダル画面 (型名で探す) をタイマーから操作する
@@ -87,13 +82,14 @@ public class MainFormTests : IDisposable
 		return form;
 	}
 
-	// 保存の確認には「いいえ」と答えて閉じる
+	// 保存の確認には「いいえ」と答えて閉じる (止まらないアイドル タイマーも止める)
 	private static void Close(MainForm form)
 	{
 		using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.No)) {
 			form.Close();
 		}
 		form.Dispose();
+		TestHelpers.Field<System.Windows.Forms.Timer>(form, "idleTimer").Dispose();
 	}
 
 	// 編集 > 追加 で項目を 1 つ足す
@@ -113,7 +109,7 @@ public class MainFormTests : IDisposable
 
 	private static string[] Names(MainForm form)
 	{
-		DataTable table = Field<DataTable>(form, "mainTable");
+		DataTable table = TestHelpers.Field<DataTable>(form, "mainTable");
 		string[] names = new string[table.Rows.Count];
 		for (int i = 0; i < names.Length; i++) {
 			names[i] = table.Rows[i][ColumnNames.ayr].ToString();
@@ -147,7 +143,7 @@ public class MainFormTests : IDisposable
 
 		string message = null;
 		Answer("PromptDialog", f => {
-			message = Field<Label>(f, "messageLabel").Text;
+			message = TestHelpers.Field<Label>(f, "messageLabel").Text;
 			f.AcceptButton.PerformClick();
 		});
 		form = Start(null);
@@ -174,7 +170,7 @@ public class MainFormTests : IDisposable
 		AnswerFile(doc);
 		Click(form, "fileOpenItem");
 		Assert.Equal(new[] { "Alpha", "Beta" }, Names(form));
-		Assert.Equal(doc, Field<AppStatusBar>(form, "statusBar").GetMessageLabel().Text);
+		Assert.Equal(doc, TestHelpers.Field<AppStatusBar>(form, "statusBar").GetMessageLabel().Text);
 		Close(form);
 	}
 
@@ -202,7 +198,7 @@ public class MainFormTests : IDisposable
 		string path = Path.Combine(this.folder, "missing.txt");
 		MainForm form = Start(null);
 		Answer("PathPickerDialog", f => {
-			Field<PathPicker>(f, "picker").SetPath(path);
+			TestHelpers.Field<PathPicker>(f, "picker").SetPath(path);
 			f.AcceptButton.PerformClick();
 		});
 		using (Answer("MessageDialog2", f => f.DialogResult = DialogResult.OK)) {
@@ -233,7 +229,7 @@ public class MainFormTests : IDisposable
 	public void LicenseItemIsHiddenWhileUnlicensed()
 	{
 		MainForm form = Start(null);
-		Assert.False(Field<ToolStripMenuItem>(form, "licenseItem").Available);
+		Assert.False(TestHelpers.Field<ToolStripMenuItem>(form, "licenseItem").Available);
 		Close(form);
 	}
 
@@ -244,13 +240,13 @@ public class MainFormTests : IDisposable
 	public void OptionsDialogChangesTheViewOptions(bool ok)
 	{
 		MainForm form = Start(null);
-		InterestControl control = Field<InterestControl>(form, "interestControl");
+		InterestControl control = TestHelpers.Field<InterestControl>(form, "interestControl");
 		Answer("TableForm", f => {
-			Field<CheckBox>(f, "cumulativeCheckBox").Checked = false;
-			Field<DecimalUpDown>(f, "periodsBox").SetDecimal(12);
-			Field<ColorPicker>(f, "chartBackPicker").SetFirstColor(Color.Red);
-			Field<ColorPicker>(f, "areaBackPicker").SetFirstColor(Color.Blue);
-			Field<ColorPicker>(f, "seriesPicker").SetFirstColor(Color.Black);
+			TestHelpers.Field<CheckBox>(f, "cumulativeCheckBox").Checked = false;
+			TestHelpers.Field<DecimalUpDown>(f, "periodsBox").SetDecimal(12);
+			TestHelpers.Field<ColorPicker>(f, "chartBackPicker").SetFirstColor(Color.Red);
+			TestHelpers.Field<ColorPicker>(f, "areaBackPicker").SetFirstColor(Color.Blue);
+			TestHelpers.Field<ColorPicker>(f, "seriesPicker").SetFirstColor(Color.Black);
 			(ok ? f.AcceptButton : f.CancelButton).PerformClick();
 		});
 		Click(form, "tableItem");
@@ -270,7 +266,7 @@ public class MainFormTests : IDisposable
 		MainForm form = Start(null);
 		AddEntry(form, "Alpha");
 		Click(form, "resultsItem");
-		ResultListForm results = Field<ResultListForm>(form, "resultListForm");
+		ResultListForm results = TestHelpers.Field<ResultListForm>(form, "resultListForm");
 		Assert.True(results.Visible);
 		results.Close();
 		Assert.False(results.Visible);

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 
 // テストから見たリポジトリの場所
 internal static class TestPaths
@@ -13,5 +17,49 @@ internal static class TestPaths
 			}
 			return dir;
 		}
+	}
+}
+
+// テストで共通に使う手順
+internal static class TestHelpers
+{
+	// ウィンドウを作る処理を STA のスレッドで動かす
+	internal static void OnSta(Action action)
+	{
+		Exception error = null;
+		Thread thread = new Thread(() => {
+			try { action(); } catch (Exception e) { error = e; }
+		});
+		thread.SetApartmentState(ApartmentState.STA);
+		thread.Start();
+		thread.Join();
+		if (error != null) throw new Exception(error.Message, error);
+	}
+
+	internal static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+	}
+
+	// ボタンを押し、出たメッセージ (MessageDialog2) を閉じてその文を返す
+	internal static List<string> Press(Form form, string buttonName)
+	{
+		List<string> messages = new List<string>();
+		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+		timer.Interval = 50;
+		timer.Tick += (s, e) => {
+			foreach (Form open in Application.OpenForms) {
+				MessageDialog2 dialog = open as MessageDialog2;
+				if (dialog != null && dialog.Visible) {
+					messages.Add(dialog.Message);
+					dialog.DialogResult = DialogResult.OK;
+					return;
+				}
+			}
+		};
+		timer.Start();
+		((Button)form.Controls.Find(buttonName, true)[0]).PerformClick();
+		timer.Dispose();
+		return messages;
 	}
 }

@@ -6,11 +6,6 @@ using Xunit;
 
 public class TextEditorTests
 {
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-	}
-
 	// UndoableTextBox と同じ手順で置換モードの検索ダイアログを開き、欄を埋める
 	static FindReplaceForm Open(TextBox box, string find, string replace, bool matchCase, bool searchUp)
 	{
@@ -18,10 +13,10 @@ public class TextEditorTests
 		form.SetTargetTextBox(box);
 		form.SetReplaceMode(true);
 		form.Show();
-		Field<TextBox>(form, "findTextBox").Text = find;
-		Field<TextBox>(form, "replaceTextBox").Text = replace;
-		Field<CheckBox>(form, "matchCaseCheckBox").Checked = matchCase;
-		Field<CheckBox>(form, "searchUpCheckBox").Checked = searchUp;
+		TestHelpers.Field<TextBox>(form, "findTextBox").Text = find;
+		TestHelpers.Field<TextBox>(form, "replaceTextBox").Text = replace;
+		TestHelpers.Field<CheckBox>(form, "matchCaseCheckBox").Checked = matchCase;
+		TestHelpers.Field<CheckBox>(form, "searchUpCheckBox").Checked = searchUp;
 		return form;
 	}
 
@@ -42,7 +37,7 @@ public class TextEditorTests
 				}
 			};
 			timer.Start();
-			Field<Button>(form, button).PerformClick();
+			TestHelpers.Field<Button>(form, button).PerformClick();
 		}
 		return shown;
 	}

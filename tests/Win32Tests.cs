@@ -13,31 +13,13 @@ public class Win32Tests
 	[DllImport("libwin32.so")]
 	private static extern IntPtr Win32StandInLastCall();
 
-	// ウィンドウを作る処理を STA のスレッドで動かす
-	private static void OnSta(Action action)
-	{
-		Exception error = null;
-		Thread thread = new Thread(() => {
-			try { action(); } catch (Exception e) { error = e; }
-		});
-		thread.SetApartmentState(ApartmentState.STA);
-		thread.Start();
-		thread.Join();
-		if (error != null) throw new Exception(error.Message, error);
-	}
-
-	private static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-	}
-
 	// 半角の文字を打つと、ひらがな / カタカナ (全角) の読みが出る。文字を消すと TextEmptied
 	[Theory]
 	[InlineData(ConversionMode.HIRAGANA, '\uFF71', "あ")]
 	[InlineData(ConversionMode.KANA, '\uFF71', "ア")]
 	public void PhoneticTextBoxRaisesTheReading(ConversionMode mode, char typed, string reading)
 	{
-		OnSta(() => {
+		TestHelpers.OnSta(() => {
 			using (Form host = new Form())
 			using (PhoneticTextBox box = new PhoneticTextBox()) {
 				host.Controls.Add(box);
@@ -85,7 +67,7 @@ public class Win32Tests
 	[Fact]
 	public void PreviewScrollsWithTheWheel()
 	{
-		OnSta(() => {
+		TestHelpers.OnSta(() => {
 			System.Text.StringBuilder text = new System.Text.StringBuilder();
 			for (int i = 1; i <= 100; i++) {
 				text.Append("line " + i + "\r\n");
@@ -98,10 +80,10 @@ public class Win32Tests
 				timer.Tick += (s, e) => {
 					timer.Stop();
 					try {
-						PrintPreviewControl preview = Field<PrintPreviewControl>(form, "pnlipag");
+						PrintPreviewControl preview = TestHelpers.Field<PrintPreviewControl>(form, "pnlipag");
 						preview.Zoom = 2.0;
 						Application.DoEvents();
-						ScrollBar bar = Field<ScrollBar>(preview, "vbar");
+						ScrollBar bar = TestHelpers.Field<ScrollBar>(preview, "vbar");
 						MethodInfo wheel = typeof(PrintPreviewForm).GetMethod("OnMouseWheel", BindingFlags.NonPublic | BindingFlags.Instance);
 						wheel.Invoke(form, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120) });
 						Assert.Equal(200, bar.Value);

@@ -30,11 +30,6 @@ public class WorkspaceTests : IDisposable
 		return table;
 	}
 
-	private static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-	}
-
 	// 次に開くモーダル画面 (型名で探す) をタイマーから操作する
 	private static void Answer(string typeName, Action<Form> action)
 	{
@@ -64,7 +59,7 @@ public class WorkspaceTests : IDisposable
 
 	private static string[] Names(InterestControl control)
 	{
-		TreeNodeCollection nodes = Field<TreeView>(control, "m_target_treeview").Nodes;
+		TreeNodeCollection nodes = TestHelpers.Field<TreeView>(control, "m_target_treeview").Nodes;
 		string[] names = new string[nodes.Count];
 		for (int i = 0; i < names.Length; i++) {
 			names[i] = nodes[i].Text;
@@ -187,10 +182,10 @@ public class WorkspaceTests : IDisposable
 		Assert.Equal(left, table.Rows.Count);
 		Assert.Equal(left, Names(control).Length);
 		string shown = answer == DialogResult.OK ? string.Empty : "B";
-		Assert.Equal(shown, Field<Label>(control, "m_adjust_select_combo_label").Text);
-		Assert.Equal(answer == DialogResult.OK ? 0 : 3, Field<ListView>(control, "m_target_listview").Items.Count);
+		Assert.Equal(shown, TestHelpers.Field<Label>(control, "m_adjust_select_combo_label").Text);
+		Assert.Equal(answer == DialogResult.OK ? 0 : 3, TestHelpers.Field<ListView>(control, "m_target_listview").Items.Count);
 		foreach (string name in new[] { "m_combo_price_textbox", "m_all_price_textbox", "m_empty_min_percent_label", "m_empty_year_div_label" }) {
-			Assert.Equal(answer == DialogResult.OK, Field<Control>(control, name).Text.Length == 0);
+			Assert.Equal(answer == DialogResult.OK, TestHelpers.Field<Control>(control, name).Text.Length == 0);
 		}
 	}
 
@@ -206,7 +201,7 @@ public class WorkspaceTests : IDisposable
 			form.SetCalculator(new InterestControl());
 			form.SetSourceTable(table);
 			form.ReloadItems();
-			ListView list = Field<ListView>(form, "uListViewEx");
+			ListView list = TestHelpers.Field<ListView>(form, "uListViewEx");
 			Assert.Equal(2, list.Items.Count);
 			Assert.Equal(new[] { "A", "50.00%", "2.00x", "", "" }, Cells(list.Items[0]));
 			Assert.Equal(new[] { "B", "87.50%", "8.00x", "", "" }, Cells(list.Items[1]));
@@ -243,7 +238,7 @@ public class WorkspaceTests : IDisposable
 		InterestControl control = Show(MainTable(new object[] { "a", "A", 0, 2m, 1m, true }));
 		control.SetSelectedKey("a");
 		Answer("MessageDialog2", f => f.DialogResult = DialogResult.OK);
-		Field<ToolStripMenuItem>(control, "m_operate_copy_toolstripmenuitem").PerformClick();
+		TestHelpers.Field<ToolStripMenuItem>(control, "m_operate_copy_toolstripmenuitem").PerformClick();
 		Assert.Equal("Streak\tHit rate\tInverse\r\n1x\t100.00%\t1.00x\r\n2x\t50.00%\t2.00x\r\n3x\t25.00%\t4.00x\r\n", Clipboard.GetText());
 	}
 }

@@ -54,10 +54,10 @@ internal static class ErrorReporter
 	}
 	internal static void Warning(IWin32Window owner, string message) { ShowWarning(owner, message); }
 
-	// 保存の確認 (はい/いいえ/キャンセル)
-	internal static DialogResult AskSaveChanges(IWin32Window owner, string message)
+	// 文書を保存するかの確認 (はい/いいえ/キャンセル)
+	internal static DialogResult AskSaveChanges(IWin32Window owner, string title)
 	{
-		return ShowQuestion(owner, message, MessageBoxButtons.YesNoCancel);
+		return ShowQuestion(owner, "Do you want to save the changes to \"" + title + "\"?", MessageBoxButtons.YesNoCancel);
 	}
 
 	// OK/キャンセルの確認
