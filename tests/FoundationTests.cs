@@ -6,22 +6,8 @@ using System.Windows.Forms;
 using Xunit;
 
 // 最初に組み込んだ小さな部品 (日付の書式、一覧の右クリック、画像付きコンボ、ツリー、枠線など)
-public class FoundationTests : IDisposable
+public class FoundationTests : HostedTests
 {
-	private readonly Form host = new Form();
-
-	public void Dispose()
-	{
-		this.host.Dispose();
-	}
-
-	private T Show<T>(T control) where T : Control
-	{
-		this.host.Controls.Add(control);
-		this.host.Show();
-		return control;
-	}
-
 	// 保護されたイベント発生メソッド (OnOpening, OnMouseDown など) を呼ぶ
 	private static void Raise(object target, string method, EventArgs e)
 	{

@@ -4,22 +4,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
-public class ListControlTests : IDisposable
+public class ListControlTests : HostedTests
 {
-	private readonly Form host = new Form();
-
-	public void Dispose()
-	{
-		this.host.Dispose();
-	}
-
-	private T Show<T>(T control) where T : Control
-	{
-		this.host.Controls.Add(control);
-		this.host.Show();
-		return control;
-	}
-
 	private static string[] Texts(ListView list)
 	{
 		string[] texts = new string[list.Items.Count];

@@ -63,3 +63,21 @@ internal static class TestHelpers
 		return messages;
 	}
 }
+
+// コントロールを載せて表示するフォームを持つテストの基底
+public abstract class HostedTests : IDisposable
+{
+	protected readonly Form host = new Form();
+
+	public void Dispose()
+	{
+		this.host.Dispose();
+	}
+
+	protected T Show<T>(T control) where T : Control
+	{
+		this.host.Controls.Add(control);
+		this.host.Show();
+		return control;
+	}
+}
