@@ -174,6 +174,21 @@ public class MainFormTests : IDisposable
 		Close(form);
 	}
 
+	// 文書を渡して起動すると、選ばれていた項目の内容が出ている
+	[Fact]
+	public void StartingWithADocumentShowsItsSelectedEntry()
+	{
+		string doc = Path.Combine(this.folder, "c.pstsmsp");
+		DataSet data = ColumnNames.CreateDataSet();
+		data.Tables[AppConstants.ResourceText21].Rows.Add("k1", "Alpha", 1, 319.68m, 300m, DBNull.Value, 0m, true);
+		data.Tables[AppConstants.ResourceText24].Rows[0][ColumnNames.SelectedKey] = "k1";
+		ErrorReporter.WriteDataSet(doc, data);
+		MainForm form = Start(doc);
+		InterestControl control = TestHelpers.Field<InterestControl>(form, "interestControl");
+		Assert.Equal("Alpha", TestHelpers.Field<Label>(control, "m_adjust_select_combo_label").Text);
+		Close(form);
+	}
+
 	// 変更があるときの新規: いいえは捨てる、キャンセルと保存の取り消しは残す
 	[Theory]
 	[InlineData(DialogResult.No, 0)]

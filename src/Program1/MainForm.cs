@@ -1277,6 +1277,7 @@ internal sealed class MainForm : BaseForm
                 SuspendLayout();
                 borderPanel.Visible = true;
                 placeholderPanel.Visible = false;
+                interestControl.RefreshSelectedNode();  // Mono raises no AfterSelect for a node selected before the tree was shown
             }
             finally
             {
