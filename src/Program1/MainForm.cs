@@ -1277,7 +1277,7 @@ internal sealed class MainForm : BaseForm
                 SuspendLayout();
                 borderPanel.Visible = true;
                 placeholderPanel.Visible = false;
-                interestControl.RefreshSelectedNode();  // Mono raises no AfterSelect for a node selected before the tree was shown
+                interestControl.RefreshSelectedNode();  // on Mono the display run while the tree's window is created fails in ListView: show it again
             }
             finally
             {
