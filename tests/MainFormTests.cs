@@ -174,7 +174,7 @@ public class MainFormTests : IDisposable
 		Close(form);
 	}
 
-	// 文書を渡して起動すると、選ばれていた項目の内容が出ている
+	// 文書を渡して起動すると、選ばれていた項目の内容が出ていて、一覧は 3 列のまま (列幅合わせの補助列は残らない)
 	[Fact]
 	public void StartingWithADocumentShowsItsSelectedEntry()
 	{
@@ -186,6 +186,7 @@ public class MainFormTests : IDisposable
 		MainForm form = Start(doc);
 		InterestControl control = TestHelpers.Field<InterestControl>(form, "interestControl");
 		Assert.Equal("Alpha", TestHelpers.Field<Label>(control, "m_adjust_select_combo_label").Text);
+		Assert.Equal(3, TestHelpers.Field<ListView>(control, "m_target_listview").Columns.Count);
 		Close(form);
 	}
 

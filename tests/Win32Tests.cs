@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -61,6 +62,35 @@ public class Win32Tests
 		string before = Marshal.PtrToStringAnsi(Win32StandInLastCall());
 		Assert.True(PowerControl.ExecuteAction(action));
 		Assert.Equal(call ?? before, Marshal.PtrToStringAnsi(Win32StandInLastCall()));
+	}
+
+	// 「ブラウザ」は PATH 上のコマンドとして起動し、「Web サイト」の URL は xdg-open に渡す (どちらも PATH の先頭に置いた代わりが受ける)
+	[Fact]
+	public void ProgramsAreStartedAndAddressesGoToXdgOpen()
+	{
+		string bin = Path.Combine(Path.GetTempPath(), "Win32Tests-" + Guid.NewGuid().ToString("N"));
+		string log = Path.Combine(bin, "log");
+		string path = Environment.GetEnvironmentVariable("PATH");
+		Directory.CreateDirectory(bin);
+		foreach (string command in new[] { "sensible-browser", "xdg-open" }) {
+			File.WriteAllText(Path.Combine(bin, command), "#!/bin/sh\necho \"" + command + " $*\" >> '" + log + "'\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, command)).WaitForExit();
+		}
+		try {
+			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+			Assert.True(PowerControl.ExecuteAction("Browser"));
+			Assert.True(PowerControl.ExecuteAction("WebSite"));
+			for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < 2); i++) {
+				Thread.Sleep(50);
+			}
+			string[] lines = File.ReadAllLines(log);
+			Array.Sort(lines);
+			Assert.Equal(new[] { "sensible-browser ", "xdg-open " + AppConstants.ResourceText66 }, lines);
+		}
+		finally {
+			Environment.SetEnvironmentVariable("PATH", path);
+			Directory.Delete(bin, true);
+		}
 	}
 
 	// ホイールでプレビューが倍率 x 100 ずつ縦に動き、先頭より上には行かない

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -47,11 +48,11 @@ public class WorkspaceTests : IDisposable
 		timer.Start();
 	}
 
-	private InterestControl Show(DataTable table)
+	private InterestControl Show(DataTable table, int periods = 3)
 	{
 		InterestControl control = new InterestControl();
 		this.host.Controls.Add(control);
-		control.SetPeriods(3);
+		control.SetPeriods(periods);
 		control.SetData(table);
 		this.host.Show();
 		return control;
@@ -106,6 +107,19 @@ public class WorkspaceTests : IDisposable
 		if (rows > 0) {
 			Assert.Equal(DBNull.Value, table.Rows[0]["Rate1"]);
 		}
+	}
+
+	// 当たり率が低い項目も表示される: 推移の値が 0 になった行は 0.00% で逆数なし
+	[Fact]
+	public void LowRateEntryShowsItsScheduleDownToZero()
+	{
+		InterestControl control = Show(MainTable(new object[] { "a", "A", 0, 2m, 1m, true }, new object[] { "k1", "Low", 1, 100m, 10m, true }), 40);
+		control.SetSelectedKey("k1");
+		Assert.Equal("Low", TestHelpers.Field<Label>(control, "m_adjust_select_combo_label").Text);
+		Assert.Equal("9.56", TestHelpers.Field<Control>(control, "m_combo_price_textbox").Text);
+		ListView list = TestHelpers.Field<ListView>(control, "m_target_listview");
+		Assert.Equal(40, list.Items.Count);
+		Assert.Equal(new[] { "40x", "0.00%", "" }, list.Items[39].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(cell => cell.Text).ToArray());
 	}
 
 	// 追加と編集は入力画面の値を項目テーブルの行に書く

@@ -782,11 +782,14 @@ public sealed class InterestControl : UserControl
 				}
 				firstdown = firstdown / new decimal(100);
 				firstvalue = firstvalue * firstdown;
-				decimal firstinverse = new decimal(1) / firstvalue;
 				insert[StringResolver.ResolveString(-924978329)] = firstvalue * new decimal(100);
 				insert[StringResolver.ResolveString(-924978363)] = (firstvalue * new decimal(100)).ToString(StringResolver.ResolveString(-924978613)) + StringResolver.ResolveString(-924992593);
-				insert[StringResolver.ResolveString(-924978522)] = firstinverse;
-				insert[StringResolver.ResolveString(-924978555)] = firstinverse.ToString(StringResolver.ResolveString(-924978597)) + StringResolver.ResolveString(-924978772);
+				if (0 != firstvalue)
+				{
+					decimal firstinverse = new decimal(1) / firstvalue;
+					insert[StringResolver.ResolveString(-924978522)] = firstinverse;
+					insert[StringResolver.ResolveString(-924978555)] = firstinverse.ToString(StringResolver.ResolveString(-924978597)) + StringResolver.ResolveString(-924978772);
+				}
 			}
 			if (secondrate.HasValue)
 			{
@@ -801,11 +804,14 @@ public sealed class InterestControl : UserControl
 				}
 				seconddown = seconddown / new decimal(100);
 				secondvalue = secondvalue * seconddown;
-				decimal secondinverse = new decimal(1) / secondvalue;
 				insert[StringResolver.ResolveString(-924978457)] = secondvalue * new decimal(100);
 				insert[StringResolver.ResolveString(-924978494)] = (secondvalue * new decimal(100)).ToString(StringResolver.ResolveString(-924978613)) + StringResolver.ResolveString(-924992593);
-				insert[StringResolver.ResolveString(-924978636)] = secondinverse;
-				insert[StringResolver.ResolveString(-924978672)] = secondinverse.ToString(StringResolver.ResolveString(-924978597)) + StringResolver.ResolveString(-924978772);
+				if (0 != secondvalue)
+				{
+					decimal secondinverse = new decimal(1) / secondvalue;
+					insert[StringResolver.ResolveString(-924978636)] = secondinverse;
+					insert[StringResolver.ResolveString(-924978672)] = secondinverse.ToString(StringResolver.ResolveString(-924978597)) + StringResolver.ResolveString(-924978772);
+				}
 			}
 			dest.Rows.Add(insert);
 		}
@@ -872,9 +878,16 @@ public sealed class InterestControl : UserControl
 	//
 	private void ResizeListColumns()
 	{
-		ColumnHeader destinationcolumn = this.m_target_listview.Columns.Add(string.Empty);
-		this.m_target_listview.AutoResize();
-		this.m_target_listview.Columns.Remove(destinationcolumn);
+		ColumnHeader destinationcolumn = new ColumnHeader();
+		try
+		{
+			this.m_target_listview.Columns.Add(destinationcolumn);
+			this.m_target_listview.AutoResize();
+		}
+		finally
+		{
+			this.m_target_listview.Columns.Remove(destinationcolumn);
+		}
 	}
 
 	//計算した現在値を表示.

@@ -155,18 +155,37 @@ internal static class ErrorReporter
 		}
 	}
 
-	// Mono は Process.Start(パス/URL) を xdg-open に渡さないので、自分で渡す (端末からは切り離す)
+	// Mono は Process.Start(パス/URL) を xdg-open に渡さないので、Windows のシェルと同じく
+	// 実行ファイルと PATH 上のコマンドは起動し、それ以外 (文書・フォルダ・URL) は xdg-open に渡す (端末からは切り離す)
 	private static void Start(string target)
 	{
 		if (Environment.OSVersion.Platform != PlatformID.Unix) {
 			Process.Start(target);
 			return;
 		}
-		ProcessStartInfo info = new ProcessStartInfo("xdg-open", "\"" + target + "\"");
+		ProcessStartInfo info = IsProgram(target) ? new ProcessStartInfo(target) : new ProcessStartInfo("xdg-open", "\"" + target + "\"");
 		info.UseShellExecute = false;
 		info.RedirectStandardInput = info.RedirectStandardOutput = info.RedirectStandardError = true;
 		Process.Start(info);
 	}
+
+	// 実行できるファイルか、PATH 上のコマンドか
+	private static bool IsProgram(string target)
+	{
+		string path = target;
+		if (path.IndexOf('/') < 0) {
+			foreach (string folder in (Environment.GetEnvironmentVariable("PATH") ?? string.Empty).Split(':')) {
+				if (folder.Length != 0 && File.Exists(Path.Combine(folder, target))) {
+					path = Path.Combine(folder, target);
+					break;
+				}
+			}
+		}
+		return File.Exists(path) && access(path, 1) == 0;
+	}
+
+	[System.Runtime.InteropServices.DllImport("libc")]
+	private static extern int access(string path, int mode);
 
 	internal static void OpenWithProgram(string exe, string file)
 	{

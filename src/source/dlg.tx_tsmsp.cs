@@ -78,6 +78,8 @@ internal sealed class UndoableTextBox : System.Windows.Forms.TextBox
 		int_TabLength = 4;
 		this.edittextbox_ContextMenuStrip.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
 		this.ContextMenuStrip = this.edittextbox_ContextMenuStrip;
+		// Mono の TextBox が持つ既定のメニューより、このコントロールのメニューを出す
+		this.ContextMenu = null;
 		// 変数の初期化
 		m_bUndoRedoCollect = false;
 		m_bUndoRedoCanUndo = false;

@@ -121,6 +121,8 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
         this.contextMenu.RenderMode = ToolStripRenderMode.System;
         this.BuildEncodingMenu();
         this.ContextMenuStrip = this.contextMenu;
+        // Mono の TextBox が持つ既定のメニューより、このコントロールのメニューを出す
+        this.ContextMenu = null;
         this.SetEncoding(Encoding.GetEncoding(932));
         this.filePath = string.Empty;
         this.contextMenuEnabled = true;

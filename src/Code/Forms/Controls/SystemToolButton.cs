@@ -72,7 +72,8 @@ public sealed class SystemToolButton : System.Windows.Forms.Button
 		}
 
 		// try to locate the program
-		string toolPath = sysDir + toolFile;
+		// (the same lookup as PowerControl, which falls back to the command folder under Mono)
+		string toolPath = PowerControl.ResolveSystemPath( StringResolver.ResolveString( -924994878 ) );
 
 		if( false == File.Exists( toolPath ) )
 		{

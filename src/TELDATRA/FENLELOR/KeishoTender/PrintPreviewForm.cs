@@ -987,8 +987,10 @@ public sealed class PrintPreviewForm : Form
 				return;
 			}
 
-			// 印刷実行
+			// 印刷実行（プレビューの出力先を外してプリンタへ送り、プレビューを作り直す）
+			printDocument.PrintController = new StandardPrintController();
 			printDocument.Print();
+			pnlipag.InvalidatePreview();
 		}
 		catch
 		{
@@ -1452,7 +1454,8 @@ public sealed class PrintPreviewForm : Form
 				return;
 			}
 
-			// 印刷実行
+			// 印刷実行（プレビューの出力先を外してプリンタへ送る）
+			printDocument.PrintController = new StandardPrintController();
 			printDocument.Print();
 		}
 		catch
