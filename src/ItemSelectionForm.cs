@@ -118,7 +118,7 @@ public sealed class ItemSelectionForm : BaseDialog
 		string text = this.nameBox.Text;
 		if (text == string.Empty)
 		{
-			ErrorReporter.ri(this, StringResolver.ResolveString(-924994967));
+			ErrorReporter.ShowInfo(this, StringResolver.ResolveString(-924994967));
 			this.nameBox.Focus();
 			return false;
 		}

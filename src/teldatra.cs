@@ -138,7 +138,7 @@ internal sealed class DateRangePicker : UserControl
         }
         catch (Exception ex)
         {
-            ErrorReporter.rh(this, ex);
+            ErrorReporter.ShowError(this, ex);
         }
         finally
         {
@@ -1220,7 +1220,7 @@ public sealed class EditorDialog : BaseDialog
         string text = textBox.Text;
         if (text == string.Empty)
         {
-            ErrorReporter.ri(this, StringResolver.ResolveString(-924994967));
+            ErrorReporter.ShowInfo(this, StringResolver.ResolveString(-924994967));
             textBox.Focus();
             return false;
         }

@@ -371,7 +371,7 @@ public sealed class InterestControl : UserControl
 		}
 		catch (Exception exc)
 		{
-			ErrorReporter.rh(this, exc);
+			ErrorReporter.ShowError(this, exc);
 		}
 		finally
 		{
@@ -481,7 +481,7 @@ public sealed class InterestControl : UserControl
 		}
 		catch (Exception exc)
 		{
-			ErrorReporter.rh(this, exc);
+			ErrorReporter.ShowError(this, exc);
 		}
 	}
 
@@ -496,7 +496,7 @@ public sealed class InterestControl : UserControl
 		}
 		catch (Exception exc)
 		{
-			ErrorReporter.rh(this, exc);
+			ErrorReporter.ShowError(this, exc);
 		}
 		finally
 		{
@@ -515,7 +515,7 @@ public sealed class InterestControl : UserControl
 		}
 		catch (Exception exc)
 		{
-			ErrorReporter.rh(this, exc);
+			ErrorReporter.ShowError(this, exc);
 		}
 		finally
 		{
@@ -534,7 +534,7 @@ public sealed class InterestControl : UserControl
 		}
 		catch (Exception exc)
 		{
-			ErrorReporter.rh(this, exc);
+			ErrorReporter.ShowError(this, exc);
 		}
 		finally
 		{
@@ -553,7 +553,7 @@ public sealed class InterestControl : UserControl
 		}
 		catch (Exception exc)
 		{
-			ErrorReporter.rh(this, exc);
+			ErrorReporter.ShowError(this, exc);
 		}
 		finally
 		{
@@ -572,7 +572,7 @@ public sealed class InterestControl : UserControl
 		}
 		catch (Exception exc)
 		{
-			ErrorReporter.rh(this, exc);
+			ErrorReporter.ShowError(this, exc);
 		}
 		finally
 		{
@@ -591,7 +591,7 @@ public sealed class InterestControl : UserControl
 		}
 		catch (Exception exc)
 		{
-			ErrorReporter.rh(this, exc);
+			ErrorReporter.ShowError(this, exc);
 		}
 		finally
 		{
@@ -610,7 +610,7 @@ public sealed class InterestControl : UserControl
 		}
 		catch (Exception exc)
 		{
-			ErrorReporter.rh(this, exc);
+			ErrorReporter.ShowError(this, exc);
 		}
 		finally
 		{
@@ -629,7 +629,7 @@ public sealed class InterestControl : UserControl
 		}
 		catch (Exception exc)
 		{
-			ErrorReporter.rh(this, exc);
+			ErrorReporter.ShowError(this, exc);
 		}
 		finally
 		{
@@ -648,7 +648,7 @@ public sealed class InterestControl : UserControl
 		}
 		catch (Exception exc)
 		{
-			ErrorReporter.rh(this, exc);
+			ErrorReporter.ShowError(this, exc);
 		}
 		finally
 		{
@@ -1121,7 +1121,7 @@ public sealed class InterestControl : UserControl
 		{
 			form.Dispose();
 		}
-		string uniquekey = ErrorReporter.rh(this.m_source_table, ColumnNames.ayq);
+		string uniquekey = ErrorReporter.CreateUniqueID(this.m_source_table, ColumnNames.ayq);
 		int listorder = ErrorReporter.cuw(this.m_source_table, ColumnNames.ays);
 		string imagekey = StringResolver.ResolveString(-924978381);
 		if (enabled)
@@ -1261,7 +1261,7 @@ public sealed class InterestControl : UserControl
 		string message = string.Empty;
 		message = message + StringResolver.ResolveString(-925003664) + value + StringResolver.ResolveString(-925003704);
 		message += StringResolver.ResolveString(-924977428);
-		if (DialogResult.Cancel == ErrorReporter.ctz(this, message))
+		if (DialogResult.Cancel == ErrorReporter.ConfirmMessage(this, message))
 		{
 			return;
 		}
@@ -1337,9 +1337,9 @@ public sealed class InterestControl : UserControl
 	//
 	private void OperateOperateCopy()
 	{
-		string display = ErrorReporter.cux(this.m_target_listview);
+		string display = ErrorReporter.__ListView(this.m_target_listview, true, false);
 		Clipboard.SetText(display);
-		ErrorReporter.ri(this, StringResolver.ResolveString(-924977447));
+		ErrorReporter.ShowInfo(this, StringResolver.ResolveString(-924977447));
 	}
 
 	//リストビューの表示内容を保存.
@@ -1354,14 +1354,14 @@ public sealed class InterestControl : UserControl
 			return;
 		}
 		string savepath = saveDialog.FileName;
-		string content = ErrorReporter.cux(this.m_target_listview);
+		string content = ErrorReporter.__ListView(this.m_target_listview, true, false);
 		try
 		{
 			System.IO.File.WriteAllText(savepath, content, System.Text.Encoding.GetEncoding(932));
 		}
 		catch
 		{
-			ErrorReporter.rj(this, StringResolver.ResolveString(-924977610));
+			ErrorReporter.ShowError(this, StringResolver.ResolveString(-924977610));
 		}
 	}
 
@@ -1401,7 +1401,7 @@ public sealed class InterestControl : UserControl
 	//
 	private void OperateOperatePrint(Font dest_grid_font, Color dest_grid_color)
 	{
-		DataTable sourcetable = ErrorReporter.rh(this.m_target_listview);
+		DataTable sourcetable = ErrorReporter.__GetListView(this.m_target_listview);
 		TextAlignment[] displayaligns = new TextAlignment[4];
 		displayaligns[1] = TextAlignment.Right;
 		displayaligns[2] = TextAlignment.Right;

@@ -18,14 +18,6 @@ internal static class ErrorReporter
 	{
 		ShowDialog(owner, ex.Message, MessageBoxIcon.Hand);
 	}
-	internal static void rh(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
-	internal static void ErrorForm(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
-	internal static void ExceptionMessageBox(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
-	internal static void Message(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
-	internal static void ShowMessage(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
-	internal static void ReportError(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
-	internal static void ReportException(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
-	internal static void Error(IWin32Window owner, Exception ex) { ShowError(owner, ex); }
 
 	// エラーメッセージ
 	internal static void ShowError(IWin32Window owner, string message)
@@ -33,18 +25,12 @@ internal static class ErrorReporter
 		ShowDialog(owner, message, MessageBoxIcon.Hand);
 	}
 	internal static void ShowError(string message) { ShowError(null, message); }
-	internal static void MessageError(IWin32Window owner, string message) { ShowError(owner, message); }
-	internal static void rj(IWin32Window owner, string message) { ShowError(owner, message); }
-	internal static void Error(IWin32Window owner, string message) { ShowError(owner, message); }
 
 	// 情報メッセージ
 	internal static void ShowInfo(IWin32Window owner, string message)
 	{
 		ShowDialog(owner, message, MessageBoxIcon.Asterisk);
 	}
-	internal static void ShowInformation(IWin32Window owner, string message) { ShowInfo(owner, message); }
-	internal static void Message(IWin32Window owner, string message) { ShowInfo(owner, message); }
-	internal static void ri(IWin32Window owner, string message) { ShowInfo(owner, message); }
 	internal static void ShowMessage(string message) { ShowInfo(null, message); }
 
 	// 警告メッセージ
@@ -52,7 +38,6 @@ internal static class ErrorReporter
 	{
 		ShowDialog(owner, message, MessageBoxIcon.Exclamation);
 	}
-	internal static void Warning(IWin32Window owner, string message) { ShowWarning(owner, message); }
 
 	// 文書を保存するかの確認 (はい/いいえ/キャンセル)
 	internal static DialogResult AskSaveChanges(IWin32Window owner, string title)
@@ -65,9 +50,6 @@ internal static class ErrorReporter
 	{
 		return ShowQuestion(owner, message, MessageBoxButtons.OKCancel);
 	}
-	internal static DialogResult ConfirmOkCancel(IWin32Window owner, string message) { return ConfirmMessage(owner, message); }
-	internal static DialogResult ctz(IWin32Window owner, string message) { return ConfirmMessage(owner, message); }
-	internal static DialogResult ShowOkCancel(IWin32Window owner, string message) { return ConfirmMessage(owner, message); }
 
 	internal static DialogResult ShowQuestion(IWin32Window owner, string message, MessageBoxButtons buttons)
 	{
@@ -142,7 +124,6 @@ internal static class ErrorReporter
 			return false;
 		}
 	}
-	internal static void OpenPath(string path) { LaunchFileOrFolder(path); }
 
 	// target を開き、開けなければ fallback を開く
 	internal static void OpenLink(string target, string fallback)
@@ -210,7 +191,6 @@ internal static class ErrorReporter
 		} while (table.Select(column + " = '" + key + "'").Length > 0);
 		return key;
 	}
-	internal static string rh(DataTable table, string column) { return CreateUniqueID(table, column); }
 
 	// 列の最大値 + 1 (行がなければ 1)
 	internal static int cuw(DataTable table, string column)
@@ -247,7 +227,6 @@ internal static class ErrorReporter
 		}
 		return text.ToString();
 	}
-	internal static string cux(ListView listView) { return __ListView(listView, true, false); }
 
 	// リストの列と行をデータテーブルにする
 	internal static DataTable __GetListView(ListView listView, bool header, bool checkedOnly)
@@ -269,7 +248,6 @@ internal static class ErrorReporter
 		return table;
 	}
 	internal static DataTable __GetListView(ListView listView) { return __GetListView(listView, true, false); }
-	internal static DataTable rh(ListView listView) { return __GetListView(listView); }
 
 	#endregion
 

@@ -150,11 +150,11 @@ public sealed class AboutForm : BaseDialog
 		// ドメイン名を起動アドレスにします。
 		try
 		{
-			ErrorReporter.OpenPath(StringResolver.ResolveString(-925004560));
+			ErrorReporter.LaunchFileOrFolder(StringResolver.ResolveString(-925004560));
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.ReportError(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 	} 
 

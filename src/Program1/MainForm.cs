@@ -1715,7 +1715,7 @@ internal sealed class MainForm : BaseForm
             }
             if (0 < path.Length)
             {
-                ErrorReporter.OpenPath(path);
+                ErrorReporter.LaunchFileOrFolder(path);
             }
         }
         catch (Exception ex)
@@ -1958,7 +1958,7 @@ internal sealed class MainForm : BaseForm
         try
         {
             this.Cursor = Cursors.WaitCursor;
-            ErrorReporter.OpenPath(StringResolver.ResolveString(-925004560));
+            ErrorReporter.LaunchFileOrFolder(StringResolver.ResolveString(-925004560));
         }
         catch (Exception ex)
         {

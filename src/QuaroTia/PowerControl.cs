@@ -429,11 +429,11 @@ internal sealed partial class PowerControl
                         break;
                     case 7:
                         text = PowerControl.ResolveSystemPath(action);
-                        ErrorReporter.OpenPath(text);
+                        ErrorReporter.LaunchFileOrFolder(text);
                         break;
                     case 8:
                         text = PowerControl.ResolveSystemPath(action);
-                        ErrorReporter.OpenPath(text);
+                        ErrorReporter.LaunchFileOrFolder(text);
                         break;
                     case 9:
                         if (!PowerControl.OpenSupport())
@@ -471,25 +471,25 @@ internal sealed partial class PowerControl
                         }
                     case 19:
                         text = PowerControl.ResolveSystemPath(action);
-                        ErrorReporter.OpenPath(text);
+                        ErrorReporter.LaunchFileOrFolder(text);
                         break;
                     case 20:
                         text = PowerControl.ResolveSystemPath(action);
-                        ErrorReporter.OpenPath(text);
+                        ErrorReporter.LaunchFileOrFolder(text);
                         break;
                     case 21:
                         text = PowerControl.ResolveSystemPath(action);
-                        ErrorReporter.OpenPath(text);
+                        ErrorReporter.LaunchFileOrFolder(text);
                         break;
                     case 22:
                         text = PowerControl.ResolveSystemPath(action);
-                        ErrorReporter.OpenPath(text);
+                        ErrorReporter.LaunchFileOrFolder(text);
                         break;
                     case 23:
-                        ErrorReporter.OpenPath(AppConstants.ResourceText71);
+                        ErrorReporter.LaunchFileOrFolder(AppConstants.ResourceText71);
                         break;
                     case 24:
-                        ErrorReporter.OpenPath(AppConstants.ResourceText72);
+                        ErrorReporter.LaunchFileOrFolder(AppConstants.ResourceText72);
                         break;
                 }
             }

@@ -465,7 +465,7 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
                 if (!File.Exists(this.backupFilePath))
                 {
                     arg = StringResolver.ResolveString(-924981531);
-                    if (DialogResult.Cancel == ErrorReporter.ShowOkCancel(this, arg))
+                    if (DialogResult.Cancel == ErrorReporter.ConfirmMessage(this, arg))
                     {
                         return;
                     }
@@ -481,7 +481,7 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
         }
         catch (Exception exx)
         {
-            ErrorReporter.ReportException(this, exx);
+            ErrorReporter.ShowError(this, exx);
         }
         finally
         {
@@ -504,7 +504,7 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
         }
         catch (Exception exx)
         {
-            ErrorReporter.ReportException(this, exx);
+            ErrorReporter.ShowError(this, exx);
         }
         finally
         {
@@ -586,7 +586,7 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
         }
         catch (Exception exx)
         {
-            ErrorReporter.ReportException(this, exx);
+            ErrorReporter.ShowError(this, exx);
         }
         finally
         {

@@ -268,7 +268,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
 
             MoveItems(pslIdListView, printPslIdListView, checkedItems);
         } catch (System.Exception ex) {
-            ErrorReporter.rh(this, ex);
+            ErrorReporter.ShowError(this, ex);
         } finally {
             this.Cursor = System.Windows.Forms.Cursors.Default;
         }
@@ -294,7 +294,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
 
             MoveItems(printPslIdListView, pslIdListView, checkedItems);
         } catch (System.Exception ex) {
-            ErrorReporter.rh(this, ex);
+            ErrorReporter.ShowError(this, ex);
         } finally {
             this.Cursor = System.Windows.Forms.Cursors.Default;
         }
@@ -316,7 +316,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
 
             printPslIdListView.bif();
         } catch (System.Exception ex) {
-            ErrorReporter.rh(this, ex);
+            ErrorReporter.ShowError(this, ex);
         } finally {
             this.Cursor = System.Windows.Forms.Cursors.Default;
         }
@@ -338,7 +338,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
 
             printPslIdListView.big();
         } catch (System.Exception ex) {
-            ErrorReporter.rh(this, ex);
+            ErrorReporter.ShowError(this, ex);
         } finally {
             this.Cursor = System.Windows.Forms.Cursors.Default;
         }
@@ -365,7 +365,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
 
             MoveItem(pslIdListView, printPslIdListView, selectedItem);
         } catch (System.Exception ex) {
-            ErrorReporter.rh(this, ex);
+            ErrorReporter.ShowError(this, ex);
         } finally {
             this.Cursor = System.Windows.Forms.Cursors.Default;
         }
@@ -392,7 +392,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
 
             MoveItem(printPslIdListView, pslIdListView, selectedItem);
         } catch (System.Exception ex) {
-            ErrorReporter.rh(this, ex);
+            ErrorReporter.ShowError(this, ex);
         } finally {
             this.Cursor = System.Windows.Forms.Cursors.Default;
         }
@@ -405,7 +405,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
         try {
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
         } catch (System.Exception ex) {
-            ErrorReporter.rh(this, ex);
+            ErrorReporter.ShowError(this, ex);
         } finally {
             this.Cursor = System.Windows.Forms.Cursors.Default;
         }
@@ -418,7 +418,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
         try {
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
         } catch (System.Exception ex) {
-            ErrorReporter.rh(this, ex);
+            ErrorReporter.ShowError(this, ex);
         } finally {
             this.Cursor = System.Windows.Forms.Cursors.Default;
         }
@@ -431,7 +431,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
         try {
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
         } catch (System.Exception ex) {
-            ErrorReporter.rh(this, ex);
+            ErrorReporter.ShowError(this, ex);
         } finally {
             this.Cursor = System.Windows.Forms.Cursors.Default;
         }

@@ -256,7 +256,7 @@ public sealed class SettingsForm : BaseDialog
 		try {
 			colorPanel.SetFirstColor(orgColor);
 		} catch (Exception ex) {
-			ErrorReporter.ExceptionMessageBox(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 	}
 
@@ -292,7 +292,7 @@ public sealed class SettingsForm : BaseDialog
 				b1.Dispose();
 			}
 		} catch (Exception ex) {
-			ErrorReporter.ExceptionMessageBox(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		} finally {
 			this.Cursor = Cursors.Default;
 		}
@@ -304,7 +304,7 @@ public sealed class SettingsForm : BaseDialog
 			this.Cursor = Cursors.WaitCursor;
 			labelSamplePanel.Font = ev.GetSelectionFont();
 		} catch (Exception ex) {
-			ErrorReporter.ExceptionMessageBox(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		} finally {
 			this.Cursor = Cursors.Default;
 		}
@@ -316,7 +316,7 @@ public sealed class SettingsForm : BaseDialog
 			this.Cursor = Cursors.WaitCursor;
 			panelSelectedColor.Refresh();
 		} catch (Exception ex) {
-			ErrorReporter.ExceptionMessageBox(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		} finally {
 			this.Cursor = Cursors.Default;
 		}

@@ -32,7 +32,7 @@ internal sealed class ChartWithMenu : Chart
 			this.Cursor = Cursors.WaitCursor;
 			ShowPrintPreview(this);
 		} catch (Exception ex) {
-			ErrorReporter.ExceptionMessageBox(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		} finally {
 			this.Cursor = Cursors.Default;
 		}

@@ -255,7 +255,7 @@ public sealed class FileListDialog : BaseDialog
 
 					if( false == Directory.Exists( dirPath ) )
 					{
-						ErrorReporter.ShowInformation( this, dirPath + StringResolver.ResolveString( -924994406 ) );
+						ErrorReporter.ShowInfo( this, dirPath + StringResolver.ResolveString( -924994406 ) );
 						continue;
 					}
 

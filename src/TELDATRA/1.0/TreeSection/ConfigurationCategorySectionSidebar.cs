@@ -267,7 +267,7 @@ public sealed class ItemBrowserControl : UserControl
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.ErrorForm(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -285,7 +285,7 @@ public sealed class ItemBrowserControl : UserControl
 		}
 		catch (Exception exception)
 		{
-			ErrorReporter.ErrorForm(this, exception);
+			ErrorReporter.ShowError(this, exception);
 		}
 		finally
 		{
@@ -302,7 +302,7 @@ public sealed class ItemBrowserControl : UserControl
 		}
 		catch (Exception exception)
 		{
-			ErrorReporter.ErrorForm(this, exception);
+			ErrorReporter.ShowError(this, exception);
 		}
 		finally
 		{
@@ -319,7 +319,7 @@ public sealed class ItemBrowserControl : UserControl
 		}
 		catch (Exception exception)
 		{
-			ErrorReporter.ErrorForm(this, exception);
+			ErrorReporter.ShowError(this, exception);
 		}
 		finally
 		{
@@ -460,7 +460,7 @@ public sealed class ItemBrowserControl : UserControl
 		}
 		catch (Exception exception)
 		{
-			ErrorReporter.ErrorForm(this, exception);
+			ErrorReporter.ShowError(this, exception);
 		}
 		finally
 		{
@@ -476,7 +476,7 @@ public sealed class ItemBrowserControl : UserControl
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.ErrorForm(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -493,7 +493,7 @@ public sealed class ItemBrowserControl : UserControl
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.ErrorForm(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -517,7 +517,7 @@ public sealed class ItemBrowserControl : UserControl
 		}
 		catch (Exception exception)
 		{
-			ErrorReporter.ErrorForm(this, exception);
+			ErrorReporter.ShowError(this, exception);
 		}
 		finally
 		{

@@ -811,7 +811,7 @@ public sealed class PrintPreviewForm : Form
 		}
 		catch(Exception ex)
 		{
-			ErrorReporter.rh(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 	}
 
@@ -1758,7 +1758,7 @@ public sealed class PrintPreviewForm : Form
 		}
 		catch(Exception ex)
 		{
-			ErrorReporter.rh(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -1786,7 +1786,7 @@ public sealed class PrintPreviewForm : Form
 		}
 		catch(Exception ex)
 		{
-			ErrorReporter.rh(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{

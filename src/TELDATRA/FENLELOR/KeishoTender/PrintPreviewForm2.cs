@@ -246,7 +246,7 @@ internal sealed class PrintPreviewForm2 : Form
 			this.document.Print();
 		}
 		catch (Exception ex) {
-			ErrorReporter.Message(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 	}
 

@@ -97,20 +97,20 @@ public sealed class WeightedAverageForm : BaseDialog
 
 	private void Calc_Button_Click(object sender, EventArgs e)
 	{
-		decimal? value = returnTextBox.GetValue();
-		decimal? value2 = startTextBox.GetValue();
-		decimal? value3 = cautionTextBox.GetValue();
-		decimal? value4 = repairTextBox.GetValue();
-		decimal? value5 = eraserTextBox.GetValue();
-		decimal? value6 = dissTextBox.GetValue();
-		decimal? value7 = other3TextBox.GetValue();
-		decimal? value8 = returnRateTextBox.GetValue();
-		decimal? value9 = startRateTextBox.GetValue();
-		decimal? value10 = cautionRateTextBox.GetValue();
-		decimal? value11 = repairRateTextBox.GetValue();
-		decimal? value12 = eraserRateTextBox.GetValue();
-		decimal? value13 = dissRateTextBox.GetValue();
-		decimal? value14 = other3RateTextBox.GetValue();
+		decimal? value = returnTextBox.GetDecimal();
+		decimal? value2 = startTextBox.GetDecimal();
+		decimal? value3 = cautionTextBox.GetDecimal();
+		decimal? value4 = repairTextBox.GetDecimal();
+		decimal? value5 = eraserTextBox.GetDecimal();
+		decimal? value6 = dissTextBox.GetDecimal();
+		decimal? value7 = other3TextBox.GetDecimal();
+		decimal? value8 = returnRateTextBox.GetDecimal();
+		decimal? value9 = startRateTextBox.GetDecimal();
+		decimal? value10 = cautionRateTextBox.GetDecimal();
+		decimal? value11 = repairRateTextBox.GetDecimal();
+		decimal? value12 = eraserRateTextBox.GetDecimal();
+		decimal? value13 = dissRateTextBox.GetDecimal();
+		decimal? value14 = other3RateTextBox.GetDecimal();
 		if (!Data_Check(value, value8) || !Data_Check(value2, value9) || !Data_Check(value3, value10) || !Data_Check(value4, value11) || !Data_Check(value5, value12) || !Data_Check(value6, value13) || !Data_Check(value7, value14))
 		{
 			ErrorReporter.ShowError(StringResolver.ResolveString(-924980968));

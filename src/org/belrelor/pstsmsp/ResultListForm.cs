@@ -68,7 +68,7 @@ public sealed class ResultListForm : StatusBarForm
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.Message(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 	}
 	
@@ -90,7 +90,7 @@ public sealed class ResultListForm : StatusBarForm
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.Message(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -106,7 +106,7 @@ public sealed class ResultListForm : StatusBarForm
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.Message(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -122,7 +122,7 @@ public sealed class ResultListForm : StatusBarForm
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.Message(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -138,7 +138,7 @@ public sealed class ResultListForm : StatusBarForm
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.Message(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -154,7 +154,7 @@ public sealed class ResultListForm : StatusBarForm
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.Message(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -170,7 +170,7 @@ public sealed class ResultListForm : StatusBarForm
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.Message(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -186,7 +186,7 @@ public sealed class ResultListForm : StatusBarForm
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.Message(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -278,7 +278,7 @@ public sealed class ResultListForm : StatusBarForm
 			string message = string.Empty;
 			message += StringResolver.ResolveString(-924977491);
 			message += StringResolver.ResolveString(-924977428);
-			if (DialogResult.Cancel == ErrorReporter.ConfirmOkCancel(this, message)) { return false; }
+			if (DialogResult.Cancel == ErrorReporter.ConfirmMessage(this, message)) { return false; }
 		}
 		return true;
 	}
@@ -289,7 +289,7 @@ public sealed class ResultListForm : StatusBarForm
 		if (!this._ContainsCheckedItem(out check)) { return; }
 		string text = ErrorReporter.__ListView(this.uListViewEx, true, check);
 		Clipboard.SetText(text);
-		ErrorReporter.Message(this, StringResolver.ResolveString(-924977447));
+		ErrorReporter.ShowInfo(this, StringResolver.ResolveString(-924977447));
 	}
 	// TSVボタン
 	private void TsvSave()
@@ -308,7 +308,7 @@ public sealed class ResultListForm : StatusBarForm
 		}
 		catch
 		{
-			ErrorReporter.MessageError(this, StringResolver.ResolveString(-924977610));
+			ErrorReporter.ShowError(this, StringResolver.ResolveString(-924977610));
 		}
 	}
 	// 印刷

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// 数値入力のテキストボックス
 /// </summary>
 /// <remarks>
-/// 空欄、数値でない入力、範囲外の入力は GetDecimal/GetValue が null を返す。
+/// 空欄、数値でない入力、範囲外の入力は GetDecimal が null を返す。
 /// 呼び出し側が null を検査して警告する。入力欄を離れたとき、正しい値は書式を整え、
 /// AllowEmpty でない欄の空欄は直前の値に戻す。
 /// </remarks>
@@ -51,11 +51,6 @@ internal sealed class DecimalUpDown : TextBox
 			return null;
 		}
 		return value;
-	}
-
-	internal decimal? GetValue()
-	{
-		return GetDecimal();
 	}
 
 	private string Format(decimal value)

@@ -135,13 +135,13 @@ public sealed class ItemSelectionDialog : BaseDialog {
         try {
             this.Cursor = Cursors.WaitCursor;
             if (!this.LoginNameInput()) {
-                ErrorReporter.Error(this, StringResolver.ResolveString(-925004686));
+                ErrorReporter.ShowError(this, StringResolver.ResolveString(-925004686));
                 return;
             }
             this.DialogResult = DialogResult.OK;
             this.Close();
         } catch (System.Exception ex) {
-            ErrorReporter.Error(this, ex);
+            ErrorReporter.ShowError(this, ex);
         } finally {
             this.Cursor = Cursors.Default;
         }

@@ -395,14 +395,14 @@ public sealed class ValueEditorForm : BaseDialog {
     /// </summary>
     protected override bool ValidateSelection() {
         if (this.txtJdbcDriver.Text.Length == 0) {
-            ErrorReporter.Warning(this, StringResolver.ResolveString(-925005753));
+            ErrorReporter.ShowWarning(this, StringResolver.ResolveString(-925005753));
             this.txtJdbcDriver.Focus();
             return false;
         }
 
         decimal? wkMinimumPoolSize = this.edtMinimumPoolSize.GetDecimal();
         if (wkMinimumPoolSize == null) {
-            ErrorReporter.Warning(this, StringResolver.ResolveString(-924977242));
+            ErrorReporter.ShowWarning(this, StringResolver.ResolveString(-924977242));
             this.edtMinimumPoolSize.Focus();
             return false;
         }
@@ -410,7 +410,7 @@ public sealed class ValueEditorForm : BaseDialog {
         // 毎回のプールの動作単位指定を必須項目とする
         decimal? wkPoolCapacityStep = this.edtPoolCapacityStep.GetDecimal();
         if (wkPoolCapacityStep == null) {
-            ErrorReporter.Warning(this, StringResolver.ResolveString(-924977253));
+            ErrorReporter.ShowWarning(this, StringResolver.ResolveString(-924977253));
             this.edtPoolCapacityStep.Focus();
             return false;
         }

@@ -101,7 +101,7 @@ public sealed partial class PageBrowserControl : UserControl {
 			//Blank out the Body's text.
 			_visibleSplitter.Enabled = false;
 		} catch (Exception ex) {
-			ErrorReporter.ShowMessage(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 	}
 
@@ -146,7 +146,7 @@ public sealed partial class PageBrowserControl : UserControl {
 				_visibleSplitter.Enabled = true;
 			}
 		} catch (Exception ex) {
-			ErrorReporter.ShowMessage(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		} finally {
 			this.Cursor = Cursors.Default;
 		}
@@ -171,7 +171,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.ShowMessage(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -197,7 +197,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.ShowMessage(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -220,7 +220,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.ShowMessage(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -238,7 +238,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.ShowMessage(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -255,7 +255,7 @@ public sealed partial class PageBrowserControl : UserControl {
 			this.Cursor = Cursors.WaitCursor;
 			UpdateMessageBody();
 		} catch (Exception ex) {
-			ErrorReporter.ShowMessage(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		} finally {
 			this.Cursor = Cursors.Default;
 		}
@@ -293,7 +293,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.ShowMessage(this, ex);
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
