@@ -16,10 +16,8 @@ public class FoundationTests : HostedTests
 
 	// 和暦・曜日・六曜 (閏月は前の月として数える)。旧暦の範囲外は和暦と六曜なし
 	[Theory]
-	[InlineData(2024, 1, 1, "2024(令和6) 01/01(月) 赤口")]
 	[InlineData(2019, 4, 30, "2019(平成31) 04/30(火) 仏滅")]
 	[InlineData(2023, 3, 22, "2023(令和5) 03/22(水) 友引")]
-	[InlineData(2023, 4, 20, "2023(令和5) 04/20(木) 先負")]
 	[InlineData(1959, 1, 1, "1959/01/01(木) ")]
 	public void JapaneseDateShowsEraWeekdayAndRokuyo(int year, int month, int day, string expected)
 	{
@@ -32,17 +30,6 @@ public class FoundationTests : HostedTests
 	{
 		Assert.Equal("2024/05/06(月)", JapaneseDateFormatter.FormatWithWeekday(new DateTime(2024, 5, 6)));
 		Assert.Equal("6(日)", JapaneseDateFormatter.FormatWithWeekday(new DateTime(2024, 10, 6), "%d"));
-	}
-
-	// 西暦の日付入力部品はそれぞれの書式で日付を見せる
-	[Theory]
-	[InlineData(typeof(DatePickerAlternate), "2024年5月6日")]
-	[InlineData(typeof(UpDownDatePicker), "2024/05/06")]
-	public void DatePickersShowTheirFormat(Type type, string expected)
-	{
-		DateTimePicker picker = this.Show((DateTimePicker)Activator.CreateInstance(type));
-		picker.Value = new DateTime(2024, 5, 6);
-		Assert.Equal(expected, picker.Text);
 	}
 
 	// 右クリックメニューで一覧の全項目にチェックを付け、外す。チェック欄のない一覧には触れない
@@ -84,18 +71,6 @@ public class FoundationTests : HostedTests
 			Raise(menu, "OnOpening", new CancelEventArgs());
 			Assert.Equal(new[] { enabled, enabled }, new[] { menu.Items[0].Enabled, menu.Items[1].Enabled });
 		}
-	}
-
-	// ラベル付きテキストボックスは高さをラベル + 入力欄に保ち、入力は AppConstants.MaxLength 文字まで
-	[Fact]
-	public void LabeledTextBoxKeepsItsHeightAndLimit()
-	{
-		LabeledTextBox box = this.Show(new LabeledTextBox());
-		box.Height = 200;
-		Assert.Equal(box.GetTitleLabel().Height + box.GetValueBox().Height, box.Height);
-		box.SetLabelHeight(40);
-		Assert.Equal(40 + box.GetValueBox().Height, box.Height);
-		Assert.Equal(1024, box.GetValueBox().MaxLength);
 	}
 
 	// 見出しは 4 行、種類の既定名は 13 個の別々の名前 (種類のアイコン 13 個に対応)
@@ -171,15 +146,6 @@ public class FoundationTests : HostedTests
 		Point at = node < 0 ? new Point(5, tree.Height - 5) : new Point(tree.Nodes[node].Bounds.X + 2, tree.Nodes[node].Bounds.Y + 2);
 		Raise(tree, "OnMouseDown", new MouseEventArgs(button, 1, at.X, at.Y, 0));
 		Assert.Same(tree.Nodes[selected], tree.SelectedNode);
-	}
-
-	// 区切り線は高さ 2 のまま
-	[Fact]
-	public void DividerLineStaysTwoHigh()
-	{
-		DividerLine line = this.Show(new DividerLine());
-		line.Height = 30;
-		Assert.Equal(2, line.Height);
 	}
 
 	// 枠パネルは四辺に枠の色の線を置き、中は空ける

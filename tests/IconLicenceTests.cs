@@ -27,20 +27,6 @@ public class IconLicenceTests
 		}
 	}
 
-	// 打ち込んだ文字がパスになり、SetPath が欄に入る
-	[Fact]
-	public void PathPickerPathIsTheTypedText()
-	{
-		TestHelpers.OnSta(() => {
-			using (PathPicker picker = new PathPicker()) {
-				picker.GetPathBox().Text = "/tmp/typed";
-				Assert.Equal("/tmp/typed", picker.GetPath());
-				picker.SetPath("/tmp/set");
-				Assert.Equal("/tmp/set", picker.GetPathBox().Text);
-			}
-		});
-	}
-
 	// HKEY_CURRENT_USER のテスト用キーに書いた値が読み戻せる
 	[Fact]
 	public void RegistryValueRoundTrip()

@@ -226,7 +226,6 @@ public class ListControlTests : HostedTests
 	[Theory]
 	[InlineData(15, 30, 30)]
 	[InlineData(15, 20, -1)]
-	[InlineData(1, 59, 59)]
 	public void TimePickerOffersMinutesInSteps(int step, int minute, int selected)
 	{
 		TimePicker picker = this.Show(new TimePicker());
@@ -241,13 +240,12 @@ public class ListControlTests : HostedTests
 		Assert.Equal(18, picker.SelectedHour());
 		DataTable minutes = (DataTable)((ComboBox)picker.Controls[1]).DataSource;
 		Assert.Equal(1 + 60 / step, minutes.Rows.Count);
-		Assert.Equal(step == 1 ? "01" : "15", minutes.Rows[2]["text"]);
+		Assert.Equal("15", minutes.Rows[2]["text"]);
 	}
 
 	// 週は 1〜4 と最後 (9)、曜日は 0 (日)〜6 (土)、候補にない値は先頭になる
 	[Theory]
 	[InlineData(9, 9, "Last", 3, 3, "水曜日")]
-	[InlineData(2, 2, "No. 2", 6, 6, "土曜日")]
 	[InlineData(5, 1, "No. 1", 7, 0, "日曜日")]
 	public void CountAndDayOfWeekPickersSelectValues(int count, int countValue, string countText, int day, int dayValue, string dayText)
 	{

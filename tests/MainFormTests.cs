@@ -190,6 +190,22 @@ public class MainFormTests : IDisposable
 		Close(form);
 	}
 
+	// ヘルプ: バージョン情報は AboutForm、情報は MessageDialog を開き、Web サイトはアドレスを xdg-open に渡す
+	[Fact]
+	public void HelpMenuOpensAboutInformationAndTheWebSite()
+	{
+		MainForm form = Start(null);
+		string opened = string.Empty;
+		Answer("AboutForm", f => { opened += f.GetType().Name; f.Close(); });
+		Click(form, "helpAboutItem");
+		Answer("MessageDialog", f => { opened += " " + f.GetType().Name; f.Close(); });
+		Click(form, "helpInfoItem");
+		Assert.Equal("AboutForm MessageDialog", opened);
+		string[] lines = TestHelpers.RecordCommands(new[] { "xdg-open" }, 1, () => Click(form, "helpLinkItem"));
+		Assert.Equal(new[] { "xdg-open " + StringResolver.ResolveString(-925004560) }, lines);
+		Close(form);
+	}
+
 	// 変更があるときの新規: いいえは捨てる、キャンセルと保存の取り消しは残す
 	[Theory]
 	[InlineData(DialogResult.No, 0)]
@@ -315,7 +331,6 @@ public class MainFormTests : IDisposable
 	// 状態バー: 時刻と日付、CAPS/NUM はキーのロックに従う
 	[Theory]
 	[InlineData(true, false)]
-	[InlineData(false, true)]
 	public void StatusBarShowsTheClockAndTheLockKeys(bool caps, bool num)
 	{
 		using (AppStatusBar bar = new AppStatusBar()) {

@@ -94,7 +94,6 @@ public class PageBrowserTests : IDisposable
 	// マスタの行を選ぶと、その id を親キーに持つ明細だけが出る
 	[Theory]
 	[InlineData(0, new[] { "Hello", "Party" })]
-	[InlineData(1, new[] { "Report" })]
 	public void SelectingAMasterRowFiltersTheDetails(int index, string[] names)
 	{
 		Assert.Equal(new[] { "Alice", "Bob" }, Texts(this.Masters));

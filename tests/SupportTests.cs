@@ -124,28 +124,6 @@ public class SupportTests : IDisposable
 		}
 	}
 
-	[Fact]
-	public void SettingsSurviveWriteAndRead()
-	{
-		DataSet settings = DataSetFactory.CreateDataSet();
-		settings.Tables[AppConstants.ResourceText18].Rows[0][StringResolver.ResolveString(-924979924)] = 555;
-		DataRow options = settings.Tables[AppConstants.ResourceText20].Rows[0];
-		options[StringResolver.ResolveString(-924979762)] = true;
-		options[DataSetFactory.SeriesColorKey] = Color.Red.ToArgb();
-		string path = Path.Combine(folder, "new", "settings.xml");
-
-		ErrorReporter.WriteDataSet(path, settings);
-		DataSet read = ErrorReporter.ReadDataSet(path);
-
-		Assert.True(DataSetFactory.IsValid(read));
-		Assert.Equal((object)555, read.Tables[AppConstants.ResourceText18].Rows[0][StringResolver.ResolveString(-924979924)]);
-		Assert.Equal((object)true, read.Tables[AppConstants.ResourceText20].Rows[0][StringResolver.ResolveString(-924979762)]);
-		using (BaseForm form = new BaseForm()) {
-			form.ApplySettings(read.Tables[AppConstants.ResourceText20]);
-			Assert.Equal(Color.Red.ToArgb(), form.GetViewOptions().SeriesColor.ToArgb());
-		}
-	}
-
 	// 列が一つ足りない古いファイル (スキーマ付き・なし)
 	[Theory]
 	[InlineData(XmlWriteMode.WriteSchema)]

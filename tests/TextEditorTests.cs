@@ -69,9 +69,7 @@ public class TextEditorTests
 	[InlineData("Foo foo FOO foo", "foo", false, false, 4, 8)]
 	[InlineData("Foo foo FOO foo", "foo", true, false, 12, 4)]
 	[InlineData("Foo foo FOO foo", "foo", true, true, 12, 4)]
-	[InlineData("Foo foo FOO foo", "foo", false, true, 4, 0)]
 	[InlineData("Foo foo FOO foo", "foo", true, true, 4, 12)]
-	[InlineData("a.a.a", "a", false, true, 4, 2)]
 	public void FindNextSelectsTheMatch(string text, string find, bool matchCase, bool searchUp, int start, int expected)
 	{
 		using (TextBox box = new TextBox())

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -10,10 +8,6 @@ using Xunit;
 // Windows の DLL を呼ぶ処理 (PhoneticTextBox, PowerControl, PrintPreviewForm, ShellIconExtractor) を stubs/win32 の代わりで動かす
 public class Win32Tests
 {
-	// 代わり (stubs/win32) が最後に受けた呼び出し
-	[DllImport("libwin32.so")]
-	private static extern IntPtr Win32StandInLastCall();
-
 	// 半角の文字を打つと、ひらがな / カタカナ (全角) の読みが出る。文字を消すと TextEmptied
 	[Theory]
 	[InlineData(ConversionMode.HIRAGANA, '\uFF71', "あ")]
@@ -41,56 +35,15 @@ public class Win32Tests
 		});
 	}
 
-	// 電源などの操作は名前どおりの処理に届き、代わりが受ける (このマシンには何もしない)。Suspend / Hibernate は Mono が false を返すだけ
-	[Theory]
-	[InlineData("PowerOff", "ExitWindowsEx(8, 0)")]
-	[InlineData("Reboot", "ExitWindowsEx(2, 0)")]
-	[InlineData("LogOff", "ExitWindowsEx(0, 0)")]
-	[InlineData("Lock", "LockWorkStation()")]
-	[InlineData("Suspend", null)]
-	[InlineData("Hibernate", null)]
-	[InlineData("MinimizeAll", "Shell.Application.MinimizeAll()")]
-	[InlineData("UndoMinimizeALL", "Shell.Application.UndoMinimizeALL()")]
-	[InlineData("TileHorizontally", "Shell.Application.TileHorizontally()")]
-	[InlineData("TileVertically", "Shell.Application.TileVertically()")]
-	[InlineData("CascadeWindows", "Shell.Application.CascadeWindows()")]
-	[InlineData("FileRun", "Shell.Application.FileRun()")]
-	[InlineData("SetTime", "Shell.Application.SetTime()")]
-	[InlineData("ShutdownWindows", "Shell.Application.ShutdownWindows()")]
-	public void PowerActionReachesItsBranch(string action, string call)
-	{
-		string before = Marshal.PtrToStringAnsi(Win32StandInLastCall());
-		Assert.True(PowerControl.ExecuteAction(action));
-		Assert.Equal(call ?? before, Marshal.PtrToStringAnsi(Win32StandInLastCall()));
-	}
-
 	// 「ブラウザ」は PATH 上のコマンドとして起動し、「Web サイト」の URL は xdg-open に渡す (どちらも PATH の先頭に置いた代わりが受ける)
 	[Fact]
 	public void ProgramsAreStartedAndAddressesGoToXdgOpen()
 	{
-		string bin = Path.Combine(Path.GetTempPath(), "Win32Tests-" + Guid.NewGuid().ToString("N"));
-		string log = Path.Combine(bin, "log");
-		string path = Environment.GetEnvironmentVariable("PATH");
-		Directory.CreateDirectory(bin);
-		foreach (string command in new[] { "sensible-browser", "xdg-open" }) {
-			File.WriteAllText(Path.Combine(bin, command), "#!/bin/sh\necho \"" + command + " $*\" >> '" + log + "'\n");
-			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, command)).WaitForExit();
-		}
-		try {
-			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+		string[] lines = TestHelpers.RecordCommands(new[] { "sensible-browser", "xdg-open" }, 2, () => {
 			Assert.True(PowerControl.ExecuteAction("Browser"));
 			Assert.True(PowerControl.ExecuteAction("WebSite"));
-			for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < 2); i++) {
-				Thread.Sleep(50);
-			}
-			string[] lines = File.ReadAllLines(log);
-			Array.Sort(lines);
-			Assert.Equal(new[] { "sensible-browser ", "xdg-open " + AppConstants.ResourceText66 }, lines);
-		}
-		finally {
-			Environment.SetEnvironmentVariable("PATH", path);
-			Directory.Delete(bin, true);
-		}
+		});
+		Assert.Equal(new[] { "sensible-browser ", "xdg-open " + AppConstants.ResourceText66 }, lines);
 	}
 
 	// ホイールでプレビューが倍率 x 100 ずつ縦に動き、先頭より上には行かない

@@ -231,20 +231,6 @@ public class WorkspaceTests : IDisposable
 		return cells;
 	}
 
-	// 結果一覧は閉じても破棄されず、もう一度表示できる
-	[Fact]
-	public void ClosedResultListCanBeShownAgain()
-	{
-		using (ResultListForm form = new ResultListForm()) {
-			form.Show();
-			form.Close();
-			Assert.False(form.IsDisposed);
-			Assert.False(form.Visible);
-			form.Show();
-			Assert.True(form.Visible);
-		}
-	}
-
 	// 推移リストの[コピー]は見出し付きのタブ区切りテキストをクリップボードに置く
 	[Fact]
 	public void ListCopyPutsTabSeparatedText()

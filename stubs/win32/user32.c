@@ -40,19 +40,10 @@ extern void mono_field_get_value(void *obj, void *field, void *value);
 extern void *mono_property_get_value(void *prop, void *obj, void **params, void **exc);
 extern void mono_property_set_value(void *prop, void *obj, void **params, void **exc);
 
-static char last_call[128];
-
-/* 代わりに受けた呼び出しを表示して覚えておく */
+/* 代わりに受けた呼び出しを表示する */
 void Win32StandInRecord(const char *call)
 {
-	snprintf(last_call, sizeof(last_call), "%s", call);
-	fprintf(stderr, "stand-in: %s, nothing done\n", last_call);
-}
-
-/* 最後に受けた呼び出し */
-const char *Win32StandInLastCall(void)
-{
-	return last_call;
+	fprintf(stderr, "stand-in: %s, nothing done\n", call);
 }
 
 /* hwnd のコントロールのスクロールバー (なければ NULL) */

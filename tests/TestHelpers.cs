@@ -5,21 +5,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
-// テストから見たリポジトリの場所
-internal static class TestPaths
-{
-	internal static string Root
-	{
-		get {
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(dir, "README.md"))) {
-				dir = Path.GetDirectoryName(dir);
-			}
-			return dir;
-		}
-	}
-}
-
 // テストで共通に使う手順
 internal static class TestHelpers
 {
@@ -39,6 +24,33 @@ internal static class TestHelpers
 	internal static T Field<T>(object owner, string name)
 	{
 		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+	}
+
+	// PATH の先頭に呼ばれた名前と引数を書くだけのコマンドを置いて action を動かし、書かれた行 (expected 行まで待つ) を並べて返す
+	internal static string[] RecordCommands(string[] commands, int expected, Action action)
+	{
+		string bin = Path.Combine(Path.GetTempPath(), "commands-" + Guid.NewGuid().ToString("N"));
+		string log = Path.Combine(bin, "log");
+		string path = Environment.GetEnvironmentVariable("PATH");
+		Directory.CreateDirectory(bin);
+		foreach (string command in commands) {
+			File.WriteAllText(Path.Combine(bin, command), "#!/bin/sh\necho \"" + command + " $*\" >> '" + log + "'\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, command)).WaitForExit();
+		}
+		try {
+			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+			action();
+			for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < expected); i++) {
+				Thread.Sleep(50);
+			}
+			string[] lines = File.Exists(log) ? File.ReadAllLines(log) : new string[0];
+			Array.Sort(lines);
+			return lines;
+		}
+		finally {
+			Environment.SetEnvironmentVariable("PATH", path);
+			Directory.Delete(bin, true);
+		}
 	}
 
 	// ボタンを押し、出たメッセージ (MessageDialog2) を閉じてその文を返す
