@@ -18,27 +18,49 @@ internal sealed class HeaderPanel : Panel
 	}
 
 	// 上端の色 (StartColor)
-	internal void cdc(Color value) { this.startColor = value; this.Invalidate(); }
+	internal void cdc(Color value)
+	{
+		this.startColor = value;
+		this.Invalidate();
+	}
 
 	// 下端の色 (EndColor)
-	internal void cdd(Color value) { this.endColor = value; this.Invalidate(); }
+	internal void cdd(Color value)
+	{
+		this.endColor = value;
+		this.Invalidate();
+	}
 
 	// 枠線の色
-	internal void cde(Color value) { this.edgeColor = value; this.Invalidate(); }
+	internal void cde(Color value)
+	{
+		this.edgeColor = value;
+		this.Invalidate();
+	}
 
 	// 枠線を描くか
-	internal void cde(bool value) { this.edgeVisible = value; this.Invalidate(); }
+	internal void cde(bool value)
+	{
+		this.edgeVisible = value;
+		this.Invalidate();
+	}
 
 	// 背景を上から下へのグラデーションで塗る
 	protected override void OnPaintBackground(PaintEventArgs e)
 	{
-		if (this.Width <= 0 || this.Height <= 0) { return; }
+		if (this.Width <= 0 || this.Height <= 0)
+		{
+			return;
+		}
 		Rectangle rect = this.ClientRectangle;
-		using (LinearGradientBrush backBrush = new LinearGradientBrush(rect, this.startColor, this.endColor, LinearGradientMode.Vertical)) {
+		using (LinearGradientBrush backBrush = new LinearGradientBrush(rect, this.startColor, this.endColor, LinearGradientMode.Vertical))
+		{
 			e.Graphics.FillRectangle(backBrush, rect);
 		}
-		if (this.edgeVisible) {
-			using (Pen pen = new Pen(this.edgeColor)) {
+		if (this.edgeVisible)
+		{
+			using (Pen pen = new Pen(this.edgeColor))
+			{
 				e.Graphics.DrawRectangle(pen, 0, 0, this.Width - 1, this.Height - 1);
 			}
 		}

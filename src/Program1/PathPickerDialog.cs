@@ -2,24 +2,24 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// リンク先のパスを選ぶダイアログ
+/// Dialog for choosing the path of the link target
 /// </summary>
 internal sealed class PathPickerDialog : BaseDialog
 {
-	private PathPicker picker;
+    private PathPicker picker;
 
-	public PathPickerDialog()
-	{
-		this.picker = new PathPicker();
-		this.picker.Dock = DockStyle.Top;
-		this.Padding = new Padding(4, 12, 4, 0);
-		this.ClientSize = new Size(420, 130);
-		this.Controls.Add(this.picker);
-		this.Text = AppConstants.AppTitle;
-	}
+    public PathPickerDialog()
+    {
+        this.picker = new PathPicker();
+        this.picker.Dock = DockStyle.Top;
+        this.Padding = new Padding(4, 12, 4, 0);
+        this.ClientSize = new Size(420, 130);
+        this.Controls.Add(this.picker);
+        this.Text = AppConstants.AppTitle;
+    }
 
-	internal string GetPath()
-	{
-		return this.picker.GetPath();
-	}
+    internal string GetPath()
+    {
+        return this.picker.GetPath();
+    }
 }

@@ -1,11 +1,11 @@
 /// <summary>
-/// 画面内のウィンドウ配置
+/// Window placement within the screen
 /// </summary>
 internal enum WindowPlacement
 {
-	LeftHalf,
-	RightHalf,
-	TopHalf,
-	BottomHalf,
-	FullScreen,
+    LeftHalf,
+    RightHalf,
+    TopHalf,
+    BottomHalf,
+    FullScreen,
 }

@@ -1,9 +1,7 @@
-/// <summary>
-/// ExitWindowsEx のフラグ
-/// </summary>
+// ExitWindowsEx のフラグ
 internal enum ExitFlags : uint
 {
-	LogOff = 0,
-	Reboot = 2,
-	PowerOff = 8,
+    LogOff = 0,
+    Reboot = 2,
+    PowerOff = 8,
 }

@@ -19,7 +19,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 	{
 		//系列の色が未設定のときの色.
 		//
-		private static readonly Color DefaultSeriesColor = Color.FromArgb(65, 140, 240);
+		private static readonly Color DefaultSeriesColor = Color.Blue;
 
 		private readonly ChartAreaCollection chartAreas;
 		private readonly LegendCollection legends;

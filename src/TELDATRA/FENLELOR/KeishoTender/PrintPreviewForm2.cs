@@ -62,28 +62,84 @@ internal sealed class PrintPreviewForm2 : Form
 	}
 
 	// 罫線を引くか
-	internal void _SetLMode(bool value) { this.lineMode = value; }
-	internal void _SetHDataTable(object value) { this.table = (DataTable)value; }
-	internal void _SetHHAlign(TextAlignment[] value) { this.aligns = value; }
-	internal void _SetHColor(Color[,] value) { this.colors = value; }
-	internal void _SetPaperType(PaperKind value) { this.paperKind = value; }
-	internal void _SetLandscape(bool value) { this.landscape = value; }
+	internal void _SetLMode(bool value)
+	{
+		this.lineMode = value;
+	}
+
+	internal void _SetHDataTable(object value)
+	{
+		this.table = (DataTable)value;
+	}
+
+	internal void _SetHHAlign(TextAlignment[] value)
+	{
+		this.aligns = value;
+	}
+
+	internal void _SetHColor(Color[,] value)
+	{
+		this.colors = value;
+	}
+
+	internal void _SetPaperType(PaperKind value)
+	{
+		this.paperKind = value;
+	}
+
+	internal void _SetLandscape(bool value)
+	{
+		this.landscape = value;
+	}
+
 	// 色の指定がないセル (見出し) と表題の文字色
-	internal void _SetTextColor(Color value) { this.textColor = value; }
-	internal void _SetLineColor(Color value) { this.lineColor = value; }
+	internal void _SetTextColor(Color value)
+	{
+		this.textColor = value;
+	}
+
+	internal void _SetLineColor(Color value)
+	{
+		this.lineColor = value;
+	}
+
 	// 表題を印刷するか
-	internal void _SetupVisible(bool value) { this.titleVisible = value; }
-	internal void _SetupTitleString(string value) { this.title = value; }
-	internal void _SetupFont(Font value) { this.font = value; }
-	internal void _SetupMargins(Margins value) { this.margins = value; }
-	internal void _SetupHeaderFont(Font value) { this.headerFont = value; }
+	internal void _SetupVisible(bool value)
+	{
+		this.titleVisible = value;
+	}
+
+	internal void _SetupTitleString(string value)
+	{
+		this.title = value;
+	}
+
+	internal void _SetupFont(Font value)
+	{
+		this.font = value;
+	}
+
+	internal void _SetupMargins(Margins value)
+	{
+		this.margins = value;
+	}
+
+	internal void _SetupHeaderFont(Font value)
+	{
+		this.headerFont = value;
+	}
+
 	// 表題の大きさ (見出しのフォントの倍率)
-	internal void _SetupLogoScale(float value) { this.logoScale = value; }
+	internal void _SetupLogoScale(float value)
+	{
+		this.logoScale = value;
+	}
 
 	private void PrintPreviewForm2_Load(object sender, EventArgs e)
 	{
 		int y = 8;
-		foreach (Bitmap page in this.RenderPages()) {
+		foreach (Bitmap page in this.RenderPages())
+		{
 			PictureBox box = new PictureBox();
 			box.Image = page;
 			box.Bounds = new Rectangle(8, y, page.Width, page.Height);
@@ -99,9 +155,11 @@ internal sealed class PrintPreviewForm2 : Form
 	{
 		List<Bitmap> pages = new List<Bitmap>();
 		this.document_BeginPrint(this.document, new PrintEventArgs());
-		do {
+		do
+		{
 			pages.Add(this.RenderPage(1f));
-		} while (this.nextRow < this.grid.GetRows().Count);
+		}
+		while (this.nextRow < this.grid.GetRows().Count);
 		return pages;
 	}
 
@@ -109,7 +167,8 @@ internal sealed class PrintPreviewForm2 : Form
 	private Rectangle GetPageBounds()
 	{
 		Size size;
-		switch (this.paperKind) {
+		switch (this.paperKind)
+		{
 		case PaperKind.A3: size = new Size(1169, 1654); break;
 		case PaperKind.A5: size = new Size(583, 827); break;
 		case PaperKind.B4: size = new Size(984, 1390); break;
@@ -130,7 +189,8 @@ internal sealed class PrintPreviewForm2 : Form
 	// 印刷もプレビューと同じ画像 (300dpi) で描く (Mono の印刷は文字の位置がずれるため)
 	private void document_PrintPage(object sender, PrintPageEventArgs e)
 	{
-		using (Bitmap page = this.RenderPage(3f)) {
+		using (Bitmap page = this.RenderPage(3f))
+		{
 			e.Graphics.DrawImage(page, this.GetPageBounds());
 		}
 		e.HasMorePages = this.nextRow < this.grid.GetRows().Count;
@@ -144,26 +204,31 @@ internal sealed class PrintPreviewForm2 : Form
 		Rectangle page = this.GetPageBounds();
 		Bitmap image = new Bitmap((int)(page.Width * scale), (int)(page.Height * scale));
 		image.SetResolution(100f, 100f);
-		using (Graphics g = Graphics.FromImage(image)) {
+		using (Graphics g = Graphics.FromImage(image))
+		{
 			g.Clear(Color.White);
 			g.ScaleTransform(scale, scale);
 			Font bodyFont = this.font ?? this.Font;
 			Font headFont = this.headerFont ?? bodyFont;
 			Rectangle area = Rectangle.FromLTRB(this.margins.Left, this.margins.Top, page.Width - this.margins.Right, page.Height - this.margins.Bottom);
-			if (this.grid == null) {
+			if (this.grid == null)
+			{
 				this.grid = this.CreateGrid(g, bodyFont, headFont, area.Width);
 			}
 			float y = area.Top;
-			if (this.titleVisible) {
+			if (this.titleVisible)
+			{
 				using (Font titleFont = new Font(headFont.FontFamily, headFont.SizeInPoints * this.logoScale, headFont.Style, GraphicsUnit.Point))
-				using (SolidBrush brush = new SolidBrush(this.textColor)) {
+				using (SolidBrush brush = new SolidBrush(this.textColor))
+				{
 					g.DrawString(this.title, titleFont, brush, area.Left, y);
 					y += titleFont.GetHeight(g) * 1.5f;
 				}
 			}
 			y = this.DrawRow(g, 0, headFont, area.Left, y);
 			int first = this.nextRow;
-			while (this.nextRow < this.grid.GetRows().Count && (this.nextRow == first || y + this.grid.GetRows().GetItem(this.nextRow).GetLineSpacing() / POINT <= area.Bottom)) {
+			while (this.nextRow < this.grid.GetRows().Count && (this.nextRow == first || y + this.grid.GetRows().GetItem(this.nextRow).GetLineSpacing() / POINT <= area.Bottom))
+			{
 				y = this.DrawRow(g, this.nextRow, bodyFont, area.Left, y);
 				this.nextRow++;
 			}
@@ -177,10 +242,12 @@ internal sealed class PrintPreviewForm2 : Form
 		int rows = this.table.Rows.Count + 1;
 		int cols = this.table.Columns.Count;
 		CellGrid cellGrid = new CellGrid(rows, cols);
-		for (int r = 0; r < rows; r++) {
+		for (int r = 0; r < rows; r++)
+		{
 			Font f = r == 0 ? headFont : bodyFont;
 			cellGrid.GetRows().GetItem(r).SetLineSpacing(f.GetHeight(g) * 1.5f * POINT);
-			for (int c = 0; c < cols; c++) {
+			for (int c = 0; c < cols; c++)
+			{
 				Cell cell = cellGrid.GetCell(r, c);
 				cell.SetValue(r == 0 ? this.table.Columns[c].Caption : this.table.Rows[r - 1][c]);
 				Color color = this.colors != null && r < this.colors.GetLength(0) && c < this.colors.GetLength(1) ? this.colors[r, c] : Color.Empty;
@@ -190,10 +257,12 @@ internal sealed class PrintPreviewForm2 : Form
 			}
 		}
 		float scale = width / cellGrid.GetTotalColumnWidth();
-		for (int c = 0; c < cols; c++) {
+		for (int c = 0; c < cols; c++)
+		{
 			GridColumn column = cellGrid.GetColumns().GetColumn(c);
 			column.SetWidth(column.GetWidth() * scale);
-			if (this.aligns != null && c < this.aligns.Length) {
+			if (this.aligns != null && c < this.aligns.Length)
+			{
 				column.SetAlignment(this.aligns[c]);
 			}
 		}
@@ -205,18 +274,22 @@ internal sealed class PrintPreviewForm2 : Form
 	{
 		float height = this.grid.GetRows().GetItem(row).GetLineSpacing() / POINT;
 		using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
-		using (Pen pen = new Pen(this.lineColor, this.grid.GetPadding())) {
+		using (Pen pen = new Pen(this.lineColor, this.grid.GetPadding()))
+		{
 			format.LineAlignment = StringAlignment.Center;
 			format.Trimming = StringTrimming.EllipsisCharacter;
 			float x = left;
-			for (int c = 0; c < this.grid.GetColumns().Count; c++) {
+			for (int c = 0; c < this.grid.GetColumns().Count; c++)
+			{
 				GridColumn column = this.grid.GetColumns().GetColumn(c);
 				Cell cell = this.grid.GetCell(row, c);
 				format.Alignment = column.GetAlignment() == TextAlignment.Right ? StringAlignment.Far : column.GetAlignment() == TextAlignment.Center ? StringAlignment.Center : StringAlignment.Near;
-				using (SolidBrush brush = new SolidBrush(cell.GetForeColor())) {
+				using (SolidBrush brush = new SolidBrush(cell.GetForeColor()))
+				{
 					g.DrawString(cell.GetText(), f, brush, new RectangleF(x + CELL_PAD, top, column.GetWidth() - CELL_PAD * 2, height), format);
 				}
-				if (this.lineMode) {
+				if (this.lineMode)
+				{
 					g.DrawRectangle(pen, x, top, column.GetWidth(), height);
 				}
 				x += column.GetWidth();
@@ -227,25 +300,31 @@ internal sealed class PrintPreviewForm2 : Form
 
 	private void printButton_Click(object sender, EventArgs e)
 	{
-		try {
-			using (PrintDialog dialog = new PrintDialog()) {
+		try
+		{
+			using (PrintDialog dialog = new PrintDialog())
+			{
 				dialog.Document = this.document;
 				dialog.UseEXDialog = true;
-				if (dialog.ShowDialog(this) != DialogResult.OK) {
+				if (dialog.ShowDialog(this) != DialogResult.OK)
+				{
 					return;
 				}
 			}
 			PageSettings settings = this.document.DefaultPageSettings;
 			settings.Landscape = this.landscape;
 			settings.Margins = this.margins;
-			foreach (PaperSize size in this.document.PrinterSettings.PaperSizes) {
-				if (size.Kind == this.paperKind) {
+			foreach (PaperSize size in this.document.PrinterSettings.PaperSizes)
+			{
+				if (size.Kind == this.paperKind)
+				{
 					settings.PaperSize = size;
 				}
 			}
 			this.document.Print();
 		}
-		catch (Exception ex) {
+		catch (Exception ex)
+		{
 			ErrorReporter.ShowError(this, ex);
 		}
 	}
@@ -257,9 +336,11 @@ internal sealed class PrintPreviewForm2 : Form
 
 	protected override void Dispose(bool disposing)
 	{
-		if (disposing) {
+		if (disposing)
+		{
 			this.document.Dispose();
-			foreach (Control box in this.pagePanel.Controls) {
+			foreach (Control box in this.pagePanel.Controls)
+			{
 				((PictureBox)box).Image.Dispose();
 			}
 		}
