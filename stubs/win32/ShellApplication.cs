@@ -1,6 +1,6 @@
 // ShellApplication: stand-in for the COM object Shell.Application (shell32.dll), which Mono cannot create
 // (Type.GetTypeFromProgID throws NotImplementedException). Only the methods PowerControl.ExecuteAction calls by name.
-// Each one only records the call through the native stand-in (user32.c): no window of this machine is minimised or
+// Each one only prints the call through the native stand-in (user32.c): no window of this machine is minimised or
 // arranged and no dialog of the host opens.
 using System.Runtime.InteropServices;
 

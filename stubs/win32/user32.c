@@ -6,7 +6,7 @@
  *    reached through Mono's embedding API. Moving it moves the view at once, so the WM_VSCROLL /
  *    WM_HSCROLL that Windows needs afterwards has nothing left to do.
  *  - ExitWindowsEx / LockWorkStation (PowerControl). They answer as the machine would, but only
- *    record the call (Win32StandInRecord, also used by ShellApplication.cs): this machine is never
+ *    print the call (Win32StandInRecord, also used by ShellApplication.cs): this machine is never
  *    powered off, restarted, logged off or locked.
  */
 #include <stdint.h>
