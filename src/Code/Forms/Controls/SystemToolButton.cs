@@ -62,15 +62,6 @@ public sealed class SystemToolButton : System.Windows.Forms.Button
 		// set the tool tip
 		theToolTip.SetToolTip( this, StringResolver.ResolveString( -924994848 ) );
 
-		// build the program path from System32 path
-		string sysDir = Environment.GetFolderPath( Environment.SpecialFolder.System );
-		string toolFile = StringResolver.ResolveString( -924994827 );
-
-		if( false == sysDir.EndsWith( StringResolver.ResolveString( -924994870 ) ) )
-		{
-			sysDir += StringResolver.ResolveString( -924994870 );
-		}
-
 		// try to locate the program
 		// (the same lookup as PowerControl, which falls back to the command folder under Mono)
 		string toolPath = PowerControl.ResolveSystemPath( StringResolver.ResolveString( -924994878 ) );
