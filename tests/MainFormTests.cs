@@ -174,6 +174,48 @@ public class MainFormTests : IDisposable
 		Close(form);
 	}
 
+	// 読めない文書は起動でも 開く でもエラーを出し、その名前も空の文書も引き継がない
+	[Fact]
+	public void DamagedDocumentIsReportedAndNotTakenOver()
+	{
+		string damaged = Path.Combine(this.folder, "damaged.pstsmsp");
+		File.WriteAllText(damaged, "damaged");
+		MainForm form;
+		using (Answer("MessageDialog2", f => f.DialogResult = DialogResult.OK)) {
+			form = Start(damaged);
+		}
+		Assert.Equal(string.Empty, TestHelpers.Field<string>(form, "currentFileName"));
+		AddEntry(form, "Alpha");
+		Answer("MessageBoxForm", f => f.DialogResult = DialogResult.No);
+		AnswerFile(damaged);
+		using (Answer("MessageDialog2", f => f.DialogResult = DialogResult.OK)) {
+			Click(form, "fileOpenItem");
+		}
+		Assert.Equal(new[] { "Alpha" }, Names(form));
+		Assert.Equal(string.Empty, TestHelpers.Field<string>(form, "currentFileName"));
+		Close(form);
+	}
+
+	// 閉じるときの保存が入出力エラーで失敗したら閉じない
+	[Fact]
+	public void CloseIsCancelledWhenTheSaveFails()
+	{
+		string sub = Path.Combine(this.folder, "sub");
+		MainForm form = Start(null);
+		AddEntry(form, "Alpha");
+		AnswerFile(Path.Combine(sub, "d.pstsmsp"));
+		Click(form, "fileSaveAsItem");
+		Directory.Delete(sub, true);
+		File.WriteAllText(sub, string.Empty);
+		AddEntry(form, "Beta");
+		Answer("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
+		using (Answer("MessageDialog2", f => f.DialogResult = DialogResult.OK)) {
+			form.Close();
+		}
+		Assert.True(form.Visible);
+		Close(form);
+	}
+
 	// 文書を渡して起動すると、選ばれていた項目の内容が出ていて、一覧は 3 列のまま (列幅合わせの補助列は残らない)
 	[Fact]
 	public void StartingWithADocumentShowsItsSelectedEntry()

@@ -74,6 +74,16 @@ public class SupportTests : IDisposable
 		Assert.Equal(new[] { existing, missing }, Paths(saved));
 		Assert.Equal(new[] { existing, missing }, Paths(loaded));
 		Assert.Equal(new object[] { true, false }, loaded.Rows.Cast<DataRow>().Select(row => row[StringResolver.ResolveString(-924994389)]).ToArray());
+
+		// 一覧ファイルが書けなくても一覧は失われない
+		File.Delete(ListFile);
+		Directory.CreateDirectory(ListFile);
+		try {
+			Assert.Equal(new[] { existing, missing }, Paths(FileListStorage.SaveList(table)));
+		}
+		finally {
+			Directory.Delete(ListFile);
+		}
 	}
 
 	[Theory]

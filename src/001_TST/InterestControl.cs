@@ -1158,7 +1158,7 @@ public sealed class InterestControl : UserControl
 	internal void EditEntry()
 	{
 		TreeNode node = this.m_target_treeview.SelectedNode;
-		if (null == node)
+		if (null == node || false == this.m_f_target_button_valid)
 		{
 			return;
 		}
@@ -1351,9 +1351,11 @@ public sealed class InterestControl : UserControl
 		saveDialog.Filter = AppConstants.ResourceText13;
 		if (DialogResult.Cancel == saveDialog.ShowDialog(this))
 		{
+			saveDialog.Dispose();
 			return;
 		}
 		string savepath = saveDialog.FileName;
+		saveDialog.Dispose();
 		string content = ErrorReporter.__ListView(this.m_target_listview, true, false);
 		try
 		{
@@ -1436,8 +1438,8 @@ public sealed class InterestControl : UserControl
 			form._SetHHAlign(display_aligns);
 			form._SetHColor(text_colors);
 			form._SetPaperType(System.Drawing.Printing.PaperKind.A4);
-			form._SetTextColor(dest_grid_color);
-			form._SetLineColor(Color.DimGray);
+			form._SetTextColor(Color.DimGray);
+			form._SetLineColor(dest_grid_color);
 			form._SetupVisible(true);
 			form._SetupTitleString(this.m_adjust_select_combo_label.Text);
 			form._SetupFont(dest_grid_font);
@@ -1542,6 +1544,10 @@ public sealed class InterestControl : UserControl
 			if (ref_second_percent == StringResolver.ResolveString(-924978757) || ref_second_percent == StringResolver.ResolveString(-924978803))
 			{
 				ref_second_percent = StringResolver.ResolveString(-924978816);
+			}
+			if (new decimal(0) == decreasevalue)
+			{
+				return;
 			}
 			decimal secondinverse = new decimal(1) / decreasevalue;
 			ref_second_inverse = secondinverse.ToString(StringResolver.ResolveString(-924978395));

@@ -59,7 +59,7 @@ internal sealed class FileListStorage
 		}
 		catch
 		{
-			return ParseFileList(String.Empty);
+			return ParseFileList(BuildListText(datatable));
 		}
 	}
 

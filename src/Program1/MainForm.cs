@@ -939,7 +939,10 @@ internal sealed class MainForm : BaseForm
         {
             if (File.Exists(startupFileName))
             {
-                openFile(startupFileName);
+                if (false == openFile(startupFileName))
+                {
+                    initializeScreen_AtFirst();
+                }
                 endFileLoad();
                 setMenuItems(true);
             }
@@ -981,6 +984,7 @@ internal sealed class MainForm : BaseForm
                         //------------------------------
                         setRow[StringResolver.ResolveString(-924979762)] = autoSave;
                     }
+                    prompt.Dispose();
                 }
                 else
                 {
@@ -988,7 +992,10 @@ internal sealed class MainForm : BaseForm
                 }
                 if (allow)
                 {
-                    openFile(currentLpxFullName, currentLpxName);
+                    if (false == openFile(currentLpxFullName, currentLpxName))
+                    {
+                        initializeScreen_AtFirst();
+                    }
                     endFileLoad();
                     setMenuItems(true);
                 }
@@ -1138,10 +1145,12 @@ internal sealed class MainForm : BaseForm
             fd.Title = AppConstants.ResourceText39;
             if (DialogResult.Cancel == fd.ShowDialog(this))
             {
+                fd.Dispose();
                 return false;
             }
             temp1 = fd.FileName;
             temp2 = fd.SafeFileName;
+            fd.Dispose();
         }
         if (temp2 == string.Empty && temp1 != string.Empty)
         {
@@ -1163,9 +1172,10 @@ internal sealed class MainForm : BaseForm
                 documentDataSet = ColumnNames.Upgrade(newMap);
             }
         }
-        catch
+        catch (Exception ex)
         {
-            documentDataSet = ColumnNames.CreateDataSet();
+            ErrorReporter.ShowError(this, ex);
+            return false;
         }
         updateAfterDataChanged();
 
@@ -1219,7 +1229,7 @@ internal sealed class MainForm : BaseForm
         {
             ErrorReporter.WriteDataSet(temp1, documentDataSet);
         }
-        catch (UnauthorizedAccessException ex)
+        catch (Exception ex)
         {
             string m = ex.Message;
             ErrorReporter.ShowError(this, m);
@@ -1550,6 +1560,7 @@ internal sealed class MainForm : BaseForm
             dialog.SetTable(fileListTable);
             DialogResult result = dialog.ShowDialog(this);
             fileListTable = dialog.GetTable();
+            dialog.Dispose();
             if (DialogResult.Cancel == result)
             {
                 return;
@@ -1975,8 +1986,10 @@ internal sealed class MainForm : BaseForm
         try
         {
             this.Cursor = Cursors.WaitCursor;
-            MessageDialog node = new MessageDialog();
-            node.ShowDialog(this);
+            using (MessageDialog node = new MessageDialog())
+            {
+                node.ShowDialog(this);
+            }
         }
         catch (Exception ex)
         {

@@ -290,6 +290,7 @@ public sealed class SettingsForm : BaseDialog
 				backBrush.Dispose();
 				pen1.Dispose();
 				b1.Dispose();
+				sf.Dispose();
 			}
 		} catch (Exception ex) {
 			ErrorReporter.ShowError(this, ex);

@@ -261,8 +261,9 @@ public sealed class FileListDialog : BaseDialog
 
 					ErrorReporter.LaunchFileOrFolder( dirPath );
 				}
-				catch
+				catch( Exception ex )
 				{
+					ErrorReporter.ShowError( this, ex );
 				}
 			}
 		}

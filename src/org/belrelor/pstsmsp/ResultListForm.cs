@@ -299,8 +299,9 @@ public sealed class ResultListForm : StatusBarForm
 		SaveFileDialog sfd = new SaveFileDialog();
 		sfd.Title       = AppConstants.ResourceText40;
 		sfd.Filter      = AppConstants.ResourceText13;
-		if (DialogResult.Cancel == sfd.ShowDialog(this)) { return; }
+		if (DialogResult.Cancel == sfd.ShowDialog(this)) { sfd.Dispose(); return; }
 		string path = sfd.FileName;
+		sfd.Dispose();
 		string text = ErrorReporter.__ListView(this.uListViewEx, true, check);
 		try
 		{
