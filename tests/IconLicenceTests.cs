@@ -40,9 +40,19 @@ public class IconLicenceTests
 			Assert.True(registry.TryOpenKey(RegistryHive.CurrentUser, key, out opened));
 			Assert.Equal("value", registry.ReadValueFromKey(opened, "name"));
 			opened.Close();
+			Assert.True(registry.WriteDefaultValue(RegistryHive.CurrentUser, key, "default"));
+			Assert.Equal("default", registry.ReadValue(RegistryHive.CurrentUser, key));
 		} finally {
 			registry.DeleteKeyTree(RegistryHive.CurrentUser, TestRoot);
 		}
+	}
+
+	// HKEY_CLASSES_ROOT\CLSID がなければ関連付けのアイコンは空
+	[Fact]
+	public void ImageListIsEmptyWithoutTheClassRegistrations()
+	{
+		Assert.False(new RegistryImageLoader().KeyExists(RegistryHive.ClassesRoot, "CLSID"));
+		Assert.Empty(new RegistryImageLoader().GetImageList().Images);
 	}
 
 	// 特殊フォルダの名前はフォルダのパスに、知らない名前は例外に

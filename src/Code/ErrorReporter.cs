@@ -147,7 +147,9 @@ internal static class ErrorReporter
 		ProcessStartInfo info = IsProgram(target) ? new ProcessStartInfo(target) : new ProcessStartInfo("xdg-open", "\"" + target + "\"");
 		info.UseShellExecute = false;
 		info.RedirectStandardInput = info.RedirectStandardOutput = info.RedirectStandardError = true;
-		Process.Start(info);
+		Process process = Process.Start(info);
+		process.BeginOutputReadLine();
+		process.BeginErrorReadLine();
 	}
 
 	// 実行できるファイルか、PATH 上のコマンドか

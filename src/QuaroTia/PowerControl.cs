@@ -15,6 +15,9 @@ internal sealed partial class PowerControl
     [DllImport("kernel32.dll", EntryPoint = "GetCurrentProcess")]
     private static extern IntPtr GetCurrentProcess();
 
+    [DllImport("kernel32.dll", EntryPoint = "CloseHandle", SetLastError = true)]
+    private static extern bool CloseHandle(IntPtr handle);
+
     [DllImport("advapi32.dll", EntryPoint = "OpenProcessToken", SetLastError = true)]
     private static extern bool OpenProcessToken(IntPtr processHandle, uint desiredAccess, out IntPtr tokenHandle);
 
@@ -44,6 +47,7 @@ internal sealed partial class PowerControl
         privileges.PrivilegeCount = 1;
         PowerControl.LookupPrivilegeValue(null, StringResolver.ResolveString(-924982257), out privileges.Luid);
         PowerControl.AdjustTokenPrivileges(token, false, ref privileges, 0, IntPtr.Zero, IntPtr.Zero);
+        PowerControl.CloseHandle(token);
     }
 
     private static void InvokeShellMethod(string methodName, object[] arguments)

@@ -159,10 +159,12 @@ using System.Windows.Forms;
 			//Opens a file
 			if( DialogResult.Cancel == dialog.ShowDialog( this ) )
 			{
+				dialog.Dispose();
 				return;
 			}
 
 			thePathField.Text = dialog.FileName;
+			dialog.Dispose();
 		}
 		catch( Exception ex )
 		{
@@ -201,10 +203,12 @@ using System.Windows.Forms;
 			// opens a folder
 			if( DialogResult.Cancel == dialog.ShowDialog( this ) )
 			{
+				dialog.Dispose();
 				return;
 			}
 
 			thePathField.Text = dialog.SelectedPath;
+			dialog.Dispose();
 		}
 		catch( Exception ex )
 		{
@@ -229,8 +233,9 @@ using System.Windows.Forms;
 					ErrorReporter.ShowWarning( this, StringResolver.ResolveString( -925004952 ) );
 				}
 			}
-			catch
+			catch( Exception ex )
 			{
+				ErrorReporter.ShowError( this, ex );
 			}
 
 		}

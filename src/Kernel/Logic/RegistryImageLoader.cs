@@ -36,6 +36,7 @@ internal sealed partial class RegistryImageLoader
             {
                 return false;
             }
+            regKey.Close();
         }
         catch
         {
@@ -161,7 +162,9 @@ internal sealed partial class RegistryImageLoader
         RegistryKey regKey = this.GetBaseKey(baseKey);
         try
         {
-            object obj = regKey.GetValue(subKey);
+            regKey = regKey.OpenSubKey(subKey);
+            object obj = regKey.GetValue(string.Empty);
+            regKey.Close();
             return obj;
         }
         catch
@@ -206,11 +209,14 @@ internal sealed partial class RegistryImageLoader
         try
         {
             regKey.SetValue(string.Empty, obj);
-            regKey.Close();
         }
         catch
         {
             return false;
+        }
+        finally
+        {
+            regKey.Close();
         }
         return true;
     }
@@ -227,11 +233,14 @@ internal sealed partial class RegistryImageLoader
         try
         {
             regKey.SetValue(subKey, obj);
-            regKey.Close();
         }
         catch
         {
             return false;
+        }
+        finally
+        {
+            regKey.Close();
         }
         return true;
     }
@@ -314,7 +323,7 @@ internal sealed partial class RegistryImageLoader
             this.resultImageList.ColorDepth = ColorDepth.Depth32Bit;
         }
         this.resultImageList.Images.Clear();
-        for (int i = 0; i < geexComArr.Length; i++)
+        for (int i = 0; geexComArr != null && i < geexComArr.Length; i++)
         {
             IconEntry geexCom = geexComArr[i];
             if (geexCom.GetImage() != null)
@@ -369,6 +378,7 @@ internal sealed partial class RegistryImageLoader
                             // command キーである。
                             RegistryKey secondKey = subKey.OpenSubKey(subKeyName);
                             object command = secondKey.GetValue(string.Empty); // すでに (既定) が作られている
+                            secondKey.Close();
                             if (command != null)
                             {
                                 string cmd = command.ToString(); //コマンド。
@@ -419,6 +429,7 @@ internal sealed partial class RegistryImageLoader
                         string m = exx2.Message;
                     }
                 }
+                subKey.Close();
             }
             catch (Exception exx1)
             {
@@ -426,6 +437,7 @@ internal sealed partial class RegistryImageLoader
                 string m = exx1.Message;
             }
         }
+        rootKey.Close();
         IconEntry[] geexComArr = (IconEntry[])geexComArrList.ToArray( typeof(IconEntry) );
 
         return geexComArr;
@@ -459,6 +471,7 @@ internal sealed partial class RegistryImageLoader
             if (b)
             {
                 object command = subRegKey.GetValue(string.Empty); // すでに (既定) が作られている
+                subRegKey.Close();
                 if (command != null)
                 {
                     string cmd = command.ToString(); //コマンド。

@@ -83,6 +83,7 @@ internal sealed class ImageListComponent : Component
                         string str4 = exception.Message;
                     }
                 }
+                list2.Dispose();
                 if (image == null)
                 {
                     image = ShellIconExtractor.LoadIconImage(handle, str);
@@ -93,8 +94,8 @@ internal sealed class ImageListComponent : Component
                 image = ShellIconExtractor.LoadIconImage(handle, str);
             }
             list.Images.Add(str, (Image)image.Clone());
+            image.Dispose();
         }
-        image.Dispose();
         image = null;
         return list;
     }

@@ -23,6 +23,9 @@ internal static class IconExtractor
         {
             return null;
         }
-        return Icon.ExtractAssociatedIcon(exe).ToBitmap();
+        using (Icon icon = Icon.ExtractAssociatedIcon(exe))
+        {
+            return icon.ToBitmap();
+        }
     }
 }

@@ -105,7 +105,7 @@ public sealed class ImageComboBox : ComboBox
         {
             if (hasImage)
             {
-                Image image = null;
+                Image image = item.GetImage();
                 if (-1 != image_index && string.Empty == imageKey)
                 {
                     image = this.imageList.Images[image_index];

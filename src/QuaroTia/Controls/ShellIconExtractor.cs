@@ -61,7 +61,7 @@ internal sealed class ShellIconExtractor
         IntPtr intPtr;
         FileInfoRecord info = default(FileInfoRecord);
         ShellIconExtractor.SHGetSpecialFolderLocation(ownerHandle, folder, out intPtr);
-        ShellIconExtractor.SHGetFileInfo(intPtr, 0u, ref info, (uint)Marshal.SizeOf(info), 16649u);
+        ShellIconExtractor.SHGetFileInfo(intPtr, 0u, ref info, (uint)Marshal.SizeOf(info), 18185u);
         Icon icon = (Icon)Icon.FromHandle(info.FirstHandle).Clone();
         ShellIconExtractor.DestroyIcon(info.FirstHandle);
         StringBuilder stringBuilder = new StringBuilder(256);
@@ -108,6 +108,7 @@ internal sealed class ShellIconExtractor
             uint folderCode = GetFolderCode(folderName);
             Icon icon = GetSmallFolderIcon(ownerHandle, folderCode);
             Image result = icon.ToBitmap();
+            icon.Dispose();
             return result;
         }
         catch
@@ -119,6 +120,7 @@ internal sealed class ShellIconExtractor
                 {
                     Icon associatedIcon = IconLoader.ExtractIcon(path);
                     Image bitmap = associatedIcon.ToBitmap();
+                    associatedIcon.Dispose();
                     return bitmap;
                 }
                 throw new ApplicationException(StringResolver.ResolveString(-924982059));
