@@ -100,11 +100,15 @@ internal sealed class DateRangePicker : UserControl
             startPicker.Value = startDate.Value;
             startPicker.Checked = true;
         }
+        else
+        {
+            startPicker.Checked = false;
+        }
     }
 
     internal DateTime? EndDate()
     {
-        if (showCheckBoxes && !endPicker.Checked)
+        if (showCheckBoxes && !(PickerMode.Range == mode ? endPicker : startPicker).Checked)
         {
             return default(DateTime?);
         }
@@ -126,6 +130,10 @@ internal sealed class DateRangePicker : UserControl
         {
             endPicker.Value = endDate.Value;
             endPicker.Checked = true;
+        }
+        else
+        {
+            endPicker.Checked = false;
         }
     }
 

@@ -138,4 +138,47 @@ public class ChartPreviewTests
 			}
 		});
 	}
+
+	// プリンタへの印刷と同じくプレビューでない印刷
+	private sealed class PrinterController : PreviewPrintController
+	{
+		public override bool IsPreview { get { return false; } }
+	}
+
+	// 印刷でページを指定すると、その範囲のページだけを印刷する (プレビューは全ページのまま)
+	[Fact]
+	public void TextPagePrintsOnlyTheChosenPages()
+	{
+		TestHelpers.OnSta(() => {
+			using (PrintPreviewForm preview = TextPreview(300)) {
+				WithPreview(() => preview.ShowDialog(), form => {
+					PrintDocument document = form.GetDocument();
+					document.PrinterSettings.PrintRange = PrintRange.SomePages;
+					document.PrinterSettings.FromPage = 2;
+					document.PrinterSettings.ToPage = 3;
+					Assert.True(3 < PrintPages(form));
+					PrinterController controller = new PrinterController();
+					document.PrintController = controller;
+					document.Print();
+					Assert.Equal(2, controller.GetPreviewPageInfo().Length);
+				});
+			}
+		});
+	}
+
+	// RTF で渡した文章も、その文字列をページに並べて印刷する
+	[Fact]
+	public void RtfSourceIsPrintedAsItsText()
+	{
+		TestHelpers.OnSta(() => {
+			using (PrintPreviewForm preview = new PrintPreviewForm()) {
+				StringBuilder rtf = new StringBuilder(@"{\rtf1\ansi ");
+				for (int i = 1; i <= 300; i++) {
+					rtf.Append("line " + i + @"\par ");
+				}
+				preview.SetRtfSource(rtf.Append("}").ToString());
+				WithPreview(() => preview.ShowDialog(), form => Assert.True(1 < PrintPages(form)));
+			}
+		});
+	}
 }

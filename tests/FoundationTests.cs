@@ -86,6 +86,21 @@ public class FoundationTests : HostedTests
 		Assert.DoesNotContain(string.Empty, names);
 	}
 
+	// 情報ダイアログは渡された文を、渡されなければ見出しを出す
+	[Theory]
+	[InlineData("Saved.")]
+	[InlineData(null)]
+	public void MessageDialogShowsTheGivenMessageOrTheHeader(string message)
+	{
+		using (MessageDialog dialog = new MessageDialog()) {
+			if (message != null) {
+				dialog.SetMessage(message);
+			}
+			dialog.Show();
+			Assert.Equal(message ?? AppConstants.BuildHeaderText(), TestHelpers.Field<Label>(dialog, "MessageLabel").Text);
+		}
+	}
+
 	private static Bitmap Square(Color color)
 	{
 		Bitmap bitmap = new Bitmap(16, 16);

@@ -268,5 +268,10 @@ public class ListControlTests : HostedTests
 		picker.EndDate(new DateTime(2024, 5, 6));
 		Assert.Null(picker.StartDate());
 		Assert.Equal(new DateTime(2024, 5, 6), picker.EndDate().Value.Date);
+		picker.StartDate(new DateTime(2024, 5, 1));
+		picker.StartDate(null);
+		picker.EndDate(null);
+		Assert.Null(picker.StartDate());
+		Assert.Null(picker.EndDate());
 	}
 }

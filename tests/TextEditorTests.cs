@@ -108,6 +108,33 @@ public class TextEditorTests
 			Assert.Equal("bar", box.SelectedText);
 			Click(form, "replaceButton");
 			Assert.Equal("Foo bar FOO bar", box.Text);
+			// 大文字小文字を区別しないなら、選ばれている "FOO" をそのまま置き換える
+			TestHelpers.Field<CheckBox>(form, "matchCaseCheckBox").Checked = false;
+			box.Select(8, 3);
+			Click(form, "replaceButton");
+			Assert.Equal("Foo bar bar bar", box.Text);
+		}
+	}
+
+	// 検索と「TAB, ENTER の表示」を使わない間にメニューを作り直しても、使うようにすれば元の位置に戻る
+	[Fact]
+	public void MenuItemsReturnWhenFindAndTabDisplayAreEnabled()
+	{
+		using (UndoableTextBox box = new UndoableTextBox()) {
+			ContextMenuStrip menu = TestHelpers.Field<ContextMenuStrip>(box, "edittextbox_ContextMenuStrip");
+			string[] names = new string[menu.Items.Count];
+			for (int i = 0; i < names.Length; i++) {
+				names[i] = menu.Items[i].Name;
+			}
+			box.ReadOnly = true;
+			Assert.Equal(names.Length - 5, menu.Items.Count);
+			box.SetFindEnabled(true);
+			box.SetPrintEnabled(true);
+			string[] back = new string[menu.Items.Count];
+			for (int i = 0; i < back.Length; i++) {
+				back[i] = menu.Items[i].Name;
+			}
+			Assert.Equal(names, back);
 		}
 	}
 

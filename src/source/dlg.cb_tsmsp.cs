@@ -120,7 +120,7 @@ internal sealed class ZoomComboBox : ComboBox
 		this.Items.Add("50%");
 		this.Items.Add("100%");
 		this.Items.Add("200%");
-		this.Items.Add("100%");
+		this.Items.Add("300%");
 		this.Items.Add("400%");
 		this.Items.Add("75%");
 		this.Items.Add("150%");

@@ -103,11 +103,18 @@ internal sealed class MessageDialog : BaseForm
         {
             return;
         }
-		this.m_strMSG = AppConstants.BuildHeaderText();
+		if (null == this.m_strMSG)
+		{
+			this.m_strMSG = AppConstants.BuildHeaderText();
+		}
         this.MessageLabel.Text = this.m_strMSG;
         this.AcceptButton = this.OKButton;
         this.OKButton.DialogResult = DialogResult.OK;
         this.PictureBoxMessage.BackgroundImageLayout = ImageLayout.Center;
+        if (this.PictureBoxMessage.BackgroundImage != null)
+        {
+            this.PictureBoxMessage.BackgroundImage.Dispose();
+        }
         switch (this.m_intMessageBoxIcon)
         {
             case MessageBoxIcon.Hand:

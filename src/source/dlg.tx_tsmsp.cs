@@ -353,6 +353,11 @@ internal sealed class UndoableTextBox : System.Windows.Forms.TextBox
 			this.toolStripMenuItemFindText.Visible = true;
 			this.toolStripMenuItemFind.Enabled = true;
 			this.toolStripMenuItemFindText.Enabled = true;
+			// メニューから削除されていたら末尾に戻す
+			if (false == this.edittextbox_ContextMenuStrip.Items.Contains(this.toolStripMenuItemFind))
+			{
+				this.edittextbox_ContextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripSeparatorCut, this.toolStripMenuItemFind, this.toolStripMenuItemFindText });
+			}
 		}
     }
 
@@ -385,6 +390,13 @@ internal sealed class UndoableTextBox : System.Windows.Forms.TextBox
 			this.toolStripSeparatorTab.Visible = true;
 			this.toolStripMenuItemTabCodeEnter.Visible = true;
 			this.toolStripMenuItemTabCodeEnter.Enabled = true;
+			// メニューから削除されていたら [すべて選択] の後に戻す
+			if (false == this.edittextbox_ContextMenuStrip.Items.Contains(this.toolStripMenuItemTabCodeEnter))
+			{
+				int index = this.edittextbox_ContextMenuStrip.Items.IndexOf(this.toolStripMenuItemSelect) + 1;
+				this.edittextbox_ContextMenuStrip.Items.Insert(index, this.toolStripMenuItemTabCodeEnter);
+				this.edittextbox_ContextMenuStrip.Items.Insert(index, this.toolStripSeparatorTab);
+			}
 		}
 	}
 
@@ -452,6 +464,7 @@ internal sealed class UndoableTextBox : System.Windows.Forms.TextBox
 		dialog.SetTargetTextBox(this);
 		dialog.SetReplaceMode(replaceMode);
 		dialog.ShowDialog(this);
+		dialog.Dispose();
 	}
 
 	/// <summary>

@@ -252,6 +252,10 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     /// </summary>
     public void SetContextMenuEnabled(bool value){
         this.contextMenuEnabled = value;
+        if (this.ContextMenuStrip != null && this.ContextMenuStrip != this.contextMenu)
+        {
+            this.ContextMenuStrip.Dispose();
+        }
         if (this.contextMenuEnabled)
         {
             this.ContextMenuStrip = this.contextMenu;

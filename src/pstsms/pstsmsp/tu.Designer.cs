@@ -47,8 +47,6 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
         //--------------------------------
         pslIdListView.MouseDoubleClick += OnPslIdListDoubleClick;
         printPslIdListView.MouseDoubleClick += OnPrintPslIdListDoubleClick;
-        pslIdListView.MouseDoubleClick += OnPslIdListDoubleClick;
-        printPslIdListView.MouseDoubleClick += OnPrintPslIdListDoubleClick;
     }
 
     /// <summary>

@@ -396,10 +396,12 @@ public sealed class ItemBrowserControl : UserControl
 			dialog.Caption(iname);
 			if (DialogResult.Cancel == dialog.ShowDialog(this))
 			{
+				dialog.Dispose();
 				return false;
 			}
 
 			iname = dialog.Caption();
+			dialog.Dispose();
 			select.Text = iname;
 			selrow[ColumnName] = iname;
 

@@ -319,6 +319,8 @@ public sealed class PrintPreviewForm : Form
 
 		printRichTextBox = new PrintableRichTextBox();
 		dummyRichTextBox = new System.Windows.Forms.RichTextBox();
+		components.Add(printRichTextBox);
+		components.Add(dummyRichTextBox);
 
 		// オリジナルツールバーのイベント
 		closeButton.Click += new System.EventHandler(Close_Click);
@@ -573,6 +575,9 @@ public sealed class PrintPreviewForm : Form
 		{
 			printRichTextBox.Text = printRTF;
 		}
+
+		// 印刷するのはその文字列
+		printContentText = printRichTextBox.Text;
 	}
 
 	/// <summary>
@@ -918,6 +923,14 @@ public sealed class PrintPreviewForm : Form
 	/// </summary>
 	private void TextDocument_PrintPage(object sender, PrintPageEventArgs e)
 	{
+		// ページを指定した印刷では、FromPage より前のページは描かずに送り、ToPage で止める
+		PrintDocument document = (PrintDocument)sender;
+		bool somePages = document.PrinterSettings.PrintRange == PrintRange.SomePages && !document.PrintController.IsPreview;
+		bool skipped = somePages && textPageCount + 1 < document.PrinterSettings.FromPage;
+		if(skipped)
+		{
+			e.Graphics.SetClip(RectangleF.Empty);
+		}
 		System.Drawing.Font font = (printFont != null) ? printFont : this.Font;
 		Rectangle margin = e.MarginBounds;
 		RectangleF area = RectangleF.FromLTRB(margin.Left + printLeftMargin, margin.Top + printTopMargin, margin.Right - printRightMargin, margin.Bottom - printBottomMargin);
@@ -966,7 +979,15 @@ public sealed class PrintPreviewForm : Form
 			while(textPosition < printContentText.Length && top + lineHeight <= bottom);
 		}
 		textPageCount++;
-		e.HasMorePages = textPosition < printContentText.Length;
+		e.HasMorePages = textPosition < printContentText.Length && !(somePages && document.PrinterSettings.ToPage <= textPageCount);
+		if(skipped)
+		{
+			e.Graphics.ResetClip();
+			if(e.HasMorePages)
+			{
+				this.TextDocument_PrintPage(sender, e);
+			}
+		}
 	}
 
 	/// <summary>
@@ -992,8 +1013,9 @@ public sealed class PrintPreviewForm : Form
 			printDocument.Print();
 			pnlipag.InvalidatePreview();
 		}
-		catch
+		catch(Exception ex)
 		{
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{
@@ -1458,8 +1480,9 @@ public sealed class PrintPreviewForm : Form
 			printDocument.PrintController = new StandardPrintController();
 			printDocument.Print();
 		}
-		catch
+		catch(Exception ex)
 		{
+			ErrorReporter.ShowError(this, ex);
 		}
 		finally
 		{

@@ -64,6 +64,9 @@ sealed partial class PageBrowserControl {
 		if (disposing && components != null) {
 			components.Dispose();
 		}
+		if (disposing && _pageRenderer != null) {
+			_pageRenderer.Dispose();
+		}
 		base.Dispose(disposing);
 	}
 

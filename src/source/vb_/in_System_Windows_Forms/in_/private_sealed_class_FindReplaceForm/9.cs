@@ -429,7 +429,7 @@ internal sealed partial class FindReplaceForm : Form
 
 	internal bool ReplaceText(TextBox textBox, string searchText, string replaceText, int start, int length)
 	{
-		if (textBox.SelectedText != searchText)
+		if (false == string.Equals(textBox.SelectedText, searchText, matchCaseCheckBox.Checked ? System.StringComparison.Ordinal : System.StringComparison.OrdinalIgnoreCase))
 		{
 			if (FindText(textBox, searchText, start, length) == false)
 			{
@@ -478,7 +478,7 @@ internal sealed partial class FindReplaceForm : Form
 			}
 			else
 			{
-				count = 1;
+				count = System.Text.RegularExpressions.Regex.Matches(text, System.Text.RegularExpressions.Regex.Escape(searchText), matchCaseCheckBox.Checked ? System.Text.RegularExpressions.RegexOptions.None : System.Text.RegularExpressions.RegexOptions.IgnoreCase).Count;
 			}
 
 			if (found)
