@@ -18,9 +18,9 @@ public sealed class ItemBrowserControl : UserControl
 	private string				ct_string_c	= string.Empty;
 	private bool				ct_enabled	= false;
 
-	private event RecordEventHandler		ItemSelected;
+	private event ItemSelectedEventHandler		ItemSelected;
 	private event EventHandler				SelectionCleared;
-	private event PageEventHandler			NameChanged;
+	private event NameChangedEventHandler			NameChanged;
 
 	private IContainer				components = null;
 	private ResultListView			category;
@@ -38,12 +38,12 @@ public sealed class ItemBrowserControl : UserControl
 	private ImageList				list_icon_images;
 	private SectionHeader			section_header;
 
-	internal void AddItemSelected(RecordEventHandler handler)
+	internal void AddItemSelected(ItemSelectedEventHandler handler)
 	{
 		this.ItemSelected += handler;
 	}
 
-	internal void RemoveItemSelected(RecordEventHandler handler)
+	internal void RemoveItemSelected(ItemSelectedEventHandler handler)
 	{
 		this.ItemSelected -= handler;
 	}
@@ -58,12 +58,12 @@ public sealed class ItemBrowserControl : UserControl
 		this.SelectionCleared -= handler;
 	}
 
-	internal void AddNameChanged(PageEventHandler handler)
+	internal void AddNameChanged(NameChangedEventHandler handler)
 	{
 		this.NameChanged += handler;
 	}
 
-	internal void RemoveNameChanged(PageEventHandler handler)
+	internal void RemoveNameChanged(NameChangedEventHandler handler)
 	{
 		this.NameChanged -= handler;
 	}
@@ -137,9 +137,9 @@ public sealed class ItemBrowserControl : UserControl
 		this.category.SmallImageList		= list_icon_images;
 		this.category.ContextMenuStrip		= list_action_menu;
 		this.category.SelectedIndexChanged	+= new EventHandler(this.category_SelectedIndexChanged);
-		this.category.AddItemInserted(new AlertEventHandler(this.category_insertItemLabelEdit));
-		this.category.AddEditRequested(new KeyEventHandler(this.category_deleteItemLabelEdit));
-		this.category.AddItemRenamed(new WarningEventHandler(this.category_updateItemLabelEdit));
+		this.category.AddItemInserted(new ItemEventHandler(this.category_insertItemLabelEdit));
+		this.category.AddEditRequested(new EditRequestEventHandler(this.category_deleteItemLabelEdit));
+		this.category.AddItemRenamed(new TextEventHandler(this.category_updateItemLabelEdit));
 
 		this.category_new.Click			+= new EventHandler(this.category_new_Click);
 		this.category_rename.Click			+= new EventHandler(this.category_rename_Click);

@@ -1,1 +1,1 @@
-internal delegate void ItemEventHandler(object sender, SearchArgs args);
+internal delegate void ItemEventHandler(object sender, ItemEventArgs args);

@@ -16,7 +16,7 @@ internal sealed class ItemList : UserControl
 	private string				sortColumn	= string.Empty;
 	private bool				loading		= false;
 
-	private event ItemEventHandler	ItemRemoved;
+	private event SearchEventHandler	ItemRemoved;
 
 	public ItemList()
 	{
@@ -100,7 +100,7 @@ internal sealed class ItemList : UserControl
 		this.sortColumn = column;
 	}
 
-	internal void AddItemHandler(ItemEventHandler handler)
+	internal void AddItemHandler(SearchEventHandler handler)
 	{
 		this.ItemRemoved += handler;
 	}

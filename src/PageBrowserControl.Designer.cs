@@ -47,11 +47,11 @@ sealed partial class PageBrowserControl {
 		_selectPhone.DoGroupBy(StringResolver.ResolveString(-924975908));
 		_selectPhone.SetSortColumn(StringResolver.ResolveString(-924975917));
 		_selectPhone.GetListView().SelectedIndexChanged += new EventHandler(_selectPhone_SelectedIndexChanged);
-		_selectPhone.AddItemHandler(new ItemEventHandler(_selectPhone_ItemRemoved));
+		_selectPhone.AddItemHandler(new SearchEventHandler(_selectPhone_ItemRemoved));
 
-		_selectContact.AddItemSelected(new RecordEventHandler(_selectContact_ContactSelected));
+		_selectContact.AddItemSelected(new ItemSelectedEventHandler(_selectContact_ContactSelected));
 		_selectContact.AddSelectionCleared(new EventHandler(_selectContact_ContactCleared));
-		_selectContact.AddNameChanged(new PageEventHandler(_selectContact_NameChanged));
+		_selectContact.AddNameChanged(new NameChangedEventHandler(_selectContact_NameChanged));
 
 		_visibleSplitter.TextChanged += new EventHandler(_visibleSplitter_TextChanged);
 		_visibleSplitter.AddChangedHandler(new EventHandler(_visibleSplitter_Print));

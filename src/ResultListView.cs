@@ -84,21 +84,21 @@ public class ResultListView : ListView
 		}
 	}
 
-	private event AlertEventHandler ItemInserted;
-	private event KeyEventHandler EditRequested;
-	private event WarningEventHandler ItemRenamed;
+	private event ItemEventHandler ItemInserted;
+	private event EditRequestEventHandler EditRequested;
+	private event TextEventHandler ItemRenamed;
 
-	internal void AddItemInserted(AlertEventHandler handler)
+	internal void AddItemInserted(ItemEventHandler handler)
 	{
 		this.ItemInserted += handler;
 	}
 
-	internal void AddEditRequested(KeyEventHandler handler)
+	internal void AddEditRequested(EditRequestEventHandler handler)
 	{
 		this.EditRequested += handler;
 	}
 
-	internal void AddItemRenamed(WarningEventHandler handler)
+	internal void AddItemRenamed(TextEventHandler handler)
 	{
 		this.ItemRenamed += handler;
 	}

@@ -11,7 +11,7 @@ internal sealed class FontPicker : UserControl
 
 	private ComboBox nameComboBox;
 	private ComboBox sizeComboBox;
-	private ValueEventHandler fontChanged;
+	private FontChangedEventHandler fontChanged;
 
 	public FontPicker()
 	{
@@ -76,7 +76,7 @@ internal sealed class FontPicker : UserControl
 		return new Font(name, size);
 	}
 
-	internal void AddFontChangedHandler(ValueEventHandler handler)
+	internal void AddFontChangedHandler(FontChangedEventHandler handler)
 	{
 		this.fontChanged += handler;
 	}

@@ -38,7 +38,7 @@ public sealed class SettingsForm : BaseDialog
 
 		colorPanel.SetPickerMode(PickerMode2.ForeColor);
 		colorPanel.AddColorChangedHandler(new ChangeEventHandler(this.FontColorPanel_SelectionFont));
-		fontPanel.AddFontChangedHandler(new ValueEventHandler(this.fontPanel_SelectionFont));
+		fontPanel.AddFontChangedHandler(new FontChangedEventHandler(this.fontPanel_SelectionFont));
 
 		panelSelectedColor.Paint += new PaintEventHandler(this.panelSelectedColor_Paint);
 		this.Load += new EventHandler(SettingsForm_Load);

@@ -11,7 +11,7 @@ using Microsoft.VisualBasic;
 [DefaultEvent("Phonetic")]
 public sealed class PhoneticTextBox : System.Windows.Forms.TextBox
 {
-	private SelectionEventHandler handlerPhonetic;
+	private PhoneticEventHandler handlerPhonetic;
 	private EventHandler handlerTextEmptied;
 	private ConversionMode type;
 	private System.ComponentModel.IContainer components;
@@ -33,16 +33,16 @@ public sealed class PhoneticTextBox : System.Windows.Forms.TextBox
 		type = ConversionMode.HIRAGANA;
 	}
 
-	public void AddPhoneticHandler(SelectionEventHandler PE)
+	public void AddPhoneticHandler(PhoneticEventHandler PE)
 	{
 		lock( this ) {
-			this.handlerPhonetic = (SelectionEventHandler)Delegate.Combine(this.handlerPhonetic, PE);
+			this.handlerPhonetic = (PhoneticEventHandler)Delegate.Combine(this.handlerPhonetic, PE);
 		}
 	}
-	public void RemovePhoneticHandler(SelectionEventHandler PE)
+	public void RemovePhoneticHandler(PhoneticEventHandler PE)
 	{
 		lock (this) {
-			this.handlerPhonetic = (SelectionEventHandler)Delegate.Remove(this.handlerPhonetic, PE);
+			this.handlerPhonetic = (PhoneticEventHandler)Delegate.Remove(this.handlerPhonetic, PE);
 		}
 	}
 

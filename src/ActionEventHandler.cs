@@ -1,1 +1,0 @@
-internal delegate void ActionEventHandler(object sender, ItemState args);

@@ -1,1 +1,0 @@
-internal delegate void AlertEventHandler(object sender, ItemEventArgs args);

@@ -1,0 +1,1 @@
+internal delegate void ColorEventHandler(object sender, ColorEventArgs args);

@@ -1,0 +1,1 @@
+internal delegate void EditRequestEventHandler(object sender, EditRequestEventArgs args);

@@ -1,0 +1,1 @@
+internal delegate void ItemSelectedEventHandler(object sender, ItemSelectedEventArgs args);

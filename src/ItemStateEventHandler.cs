@@ -1,0 +1,1 @@
+internal delegate void ItemStateEventHandler(object sender, ItemState args);

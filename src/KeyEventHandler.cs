@@ -1,1 +1,0 @@
-internal delegate void KeyEventHandler(object sender, EditRequestEventArgs args);

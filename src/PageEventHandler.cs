@@ -1,1 +1,0 @@
-internal delegate void PageEventHandler(object sender, NameChangedEventArgs args);

@@ -1,0 +1,1 @@
+public delegate void PhoneticEventHandler(object sender, PhoneticEventArgs args);

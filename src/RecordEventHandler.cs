@@ -1,1 +1,0 @@
-internal delegate void RecordEventHandler(object sender, ItemSelectedEventArgs args);

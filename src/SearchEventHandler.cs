@@ -1,0 +1,1 @@
+internal delegate void SearchEventHandler(object sender, SearchArgs args);

@@ -1,1 +1,0 @@
-internal delegate void ViewEventHandler(object sender, ColorEventArgs args);

@@ -1,1 +1,0 @@
-internal delegate void WarningEventHandler(object sender, TextEventArgs args);
