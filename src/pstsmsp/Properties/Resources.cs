@@ -6,20 +6,19 @@ using System.Resources;
 /// </summary>
 [System.CodeDom.Compiler.GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
 [System.Diagnostics.DebuggerNonUserCode]
-internal sealed class Resources2
+internal sealed class Resources
 {
 	private static ResourceManager resourceManager;
 	private static CultureInfo resourceCulture;
 
-	internal Resources2()
+	internal Resources()
 	{
 	}
 
 	internal static ResourceManager GetResourceManager()
 	{
 		if (object.ReferenceEquals(resourceManager, null)) {
-			ResourceManager manager = new ResourceManager("pstsmsp.Properties.Resources", typeof(Resources2).Assembly);
-			resourceManager = manager;
+			resourceManager = new ResourceManager("pstsmsp.Properties.Resources", typeof(Resources).Assembly);
 		}
 		return resourceManager;
 	}
