@@ -20,7 +20,7 @@ internal sealed class ColorPicker : UserControl
 		ColorPalette.SilverColor, ColorPalette.OliveColor, ColorPalette.WhiteColor };
 
 	private ImageComboBox colorComboBox;
-	private PickerMode2 mode = PickerMode2.AllColors;
+	private ColorListMode mode = ColorListMode.AllColors;
 	private bool canSelectEmptyColor = false;
 	private ChangeEventHandler colorChanged;
 
@@ -46,7 +46,7 @@ internal sealed class ColorPicker : UserControl
 		set { this.canSelectEmptyColor = value; this.FillItems(this.GetSelectedColor()); }
 	}
 
-	internal void SetPickerMode(PickerMode2 value)
+	internal void SetPickerMode(ColorListMode value)
 	{
 		this.mode = value;
 		this.FillItems(this.GetSelectedColor());
@@ -80,7 +80,7 @@ internal sealed class ColorPicker : UserControl
 		if (this.canSelectEmptyColor) {
 			this.AddItem(Color.Empty);
 		}
-		if (this.mode == PickerMode2.AllColors) {
+		if (this.mode == ColorListMode.AllColors) {
 			foreach (Color c in BackColors) this.AddItem(c);
 		}
 		foreach (Color c in ForeColors) this.AddItem(c);
@@ -134,7 +134,7 @@ internal sealed class ColorPicker : UserControl
 /// <summary>
 /// 色の一覧の種類
 /// </summary>
-internal enum PickerMode2
+internal enum ColorListMode
 {
 	/// <summary>パレットの全色</summary>
 	AllColors,

@@ -69,7 +69,7 @@ internal sealed class FontPicker : UserControl
 	/// <summary>
 	/// 選ばれたフォント
 	/// </summary>
-	internal Font GetSelectedFontInformation()
+	internal Font GetSelectedFont()
 	{
 		string name = this.nameComboBox.SelectedIndex < 0 ? this.Font.Name : (string)this.nameComboBox.SelectedItem;
 		float size = this.sizeComboBox.SelectedIndex < 0 ? this.Font.Size : (float)this.sizeComboBox.SelectedItem;
@@ -84,7 +84,7 @@ internal sealed class FontPicker : UserControl
 	private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
 	{
 		if (this.fontChanged != null) {
-			this.fontChanged(this, new FontChangedEventArgs(this.GetSelectedFontInformation()));
+			this.fontChanged(this, new FontChangedEventArgs(this.GetSelectedFont()));
 		}
 	}
 }

@@ -22,8 +22,8 @@ public sealed class SettingsForm : BaseDialog
 	private ColorPicker colorPanel;
 	private System.Windows.Forms.Label labelFontColor;
 	private System.Windows.Forms.GroupBox boxColorPanel;
-	private BorderPanel observeSampleFlatPanel;
-	private BorderPanel selectColorPanel;
+	private BorderPanel sampleBorderPanel;
+	private BorderPanel colorBorderPanel;
 	private System.Windows.Forms.Panel panelSelectedColor;
 	private System.Drawing.Color orgColor;
 	/// <summary>
@@ -36,9 +36,9 @@ public sealed class SettingsForm : BaseDialog
 		this.Text = "Print with Settings";
 		labelSamplePanel.Text = "AaBbYyZz 0123456789";
 
-		colorPanel.SetPickerMode(PickerMode2.ForeColor);
-		colorPanel.AddColorChangedHandler(new ChangeEventHandler(this.FontColorPanel_SelectionFont));
-		fontPanel.AddFontChangedHandler(new FontChangedEventHandler(this.fontPanel_SelectionFont));
+		colorPanel.SetPickerMode(ColorListMode.ForeColor);
+		colorPanel.AddColorChangedHandler(new ChangeEventHandler(this.colorPanel_ColorChanged));
+		fontPanel.AddFontChangedHandler(new FontChangedEventHandler(this.fontPanel_FontChanged));
 
 		panelSelectedColor.Paint += new PaintEventHandler(this.panelSelectedColor_Paint);
 		this.Load += new EventHandler(SettingsForm_Load);
@@ -65,18 +65,18 @@ public sealed class SettingsForm : BaseDialog
 	{
 		this.fontPanel = new FontPicker();
 		this.boxSamplePanel = new System.Windows.Forms.GroupBox();
-		this.observeSampleFlatPanel = new BorderPanel();
+		this.sampleBorderPanel = new BorderPanel();
 		this.labelSamplePanel = new System.Windows.Forms.Label();
 		this.labelFontUIName = new System.Windows.Forms.Label();
 		this.colorPanel = new ColorPicker();
 		this.labelFontColor = new System.Windows.Forms.Label();
 		this.boxColorPanel = new System.Windows.Forms.GroupBox();
-		this.selectColorPanel = new BorderPanel();
+		this.colorBorderPanel = new BorderPanel();
 		this.panelSelectedColor = new System.Windows.Forms.Panel();
 		this.boxSamplePanel.SuspendLayout();
-		this.observeSampleFlatPanel.SuspendLayout();
+		this.sampleBorderPanel.SuspendLayout();
 		this.boxColorPanel.SuspendLayout();
-		this.selectColorPanel.SuspendLayout();
+		this.colorBorderPanel.SuspendLayout();
 		this.SuspendLayout();
 		// 
 		// cancelButton
@@ -107,7 +107,7 @@ public sealed class SettingsForm : BaseDialog
 		// 
 		// boxSamplePanel
 		// 
-		this.boxSamplePanel.Controls.Add(this.observeSampleFlatPanel);
+		this.boxSamplePanel.Controls.Add(this.sampleBorderPanel);
 		this.boxSamplePanel.Location = new System.Drawing.Point(8, 56);
 		this.boxSamplePanel.Name = "sample_panel";
 		this.boxSamplePanel.Size = new System.Drawing.Size(360, 96);
@@ -115,14 +115,14 @@ public sealed class SettingsForm : BaseDialog
 		this.boxSamplePanel.TabStop = false;
 		this.boxSamplePanel.Text = "Font sample";
 		// 
-		// observeSampleFlatPanel
+		// sampleBorderPanel
 		// 
-		this.observeSampleFlatPanel.SetBorderColor(Color.LightSlateGray);
-		this.observeSampleFlatPanel.Controls.Add(this.labelSamplePanel);
-		this.observeSampleFlatPanel.Location = new System.Drawing.Point(8, 16);
-		this.observeSampleFlatPanel.Name = "sample_flat_panel";
-		this.observeSampleFlatPanel.Size = new System.Drawing.Size(344, 72);
-		this.observeSampleFlatPanel.TabIndex = 0;
+		this.sampleBorderPanel.SetBorderColor(Color.LightSlateGray);
+		this.sampleBorderPanel.Controls.Add(this.labelSamplePanel);
+		this.sampleBorderPanel.Location = new System.Drawing.Point(8, 16);
+		this.sampleBorderPanel.Name = "sample_flat_panel";
+		this.sampleBorderPanel.Size = new System.Drawing.Size(344, 72);
+		this.sampleBorderPanel.TabIndex = 0;
 		// 
 		// labelSamplePanel
 		// 
@@ -167,7 +167,7 @@ public sealed class SettingsForm : BaseDialog
 		// 
 		// boxColorPanel
 		// 
-		this.boxColorPanel.Controls.Add(this.selectColorPanel);
+		this.boxColorPanel.Controls.Add(this.colorBorderPanel);
 		this.boxColorPanel.Location = new System.Drawing.Point(376, 56);
 		this.boxColorPanel.Name = "select_box";
 		this.boxColorPanel.Size = new System.Drawing.Size(144, 96);
@@ -175,15 +175,15 @@ public sealed class SettingsForm : BaseDialog
 		this.boxColorPanel.TabStop = false;
 		this.boxColorPanel.Text = "Color sample";
 		// 
-		// selectColorPanel
+		// colorBorderPanel
 		// 
-		this.selectColorPanel.BackColor = System.Drawing.Color.White;
-		this.selectColorPanel.SetBorderColor(Color.LightSlateGray);
-		this.selectColorPanel.Controls.Add(this.panelSelectedColor);
-		this.selectColorPanel.Location = new System.Drawing.Point(8, 16);
-		this.selectColorPanel.Name = "select_flat_panel";
-		this.selectColorPanel.Size = new System.Drawing.Size(128, 72);
-		this.selectColorPanel.TabIndex = 0;
+		this.colorBorderPanel.BackColor = System.Drawing.Color.White;
+		this.colorBorderPanel.SetBorderColor(Color.LightSlateGray);
+		this.colorBorderPanel.Controls.Add(this.panelSelectedColor);
+		this.colorBorderPanel.Location = new System.Drawing.Point(8, 16);
+		this.colorBorderPanel.Name = "select_flat_panel";
+		this.colorBorderPanel.Size = new System.Drawing.Size(128, 72);
+		this.colorBorderPanel.TabIndex = 0;
 		// 
 		// panelSelectedColor
 		// 
@@ -215,9 +215,9 @@ public sealed class SettingsForm : BaseDialog
 		this.Controls.SetChildIndex(this.cancelButton, 0);
 		this.Controls.SetChildIndex(this.divider, 0);
 		this.boxSamplePanel.ResumeLayout(false);
-		this.observeSampleFlatPanel.ResumeLayout(false);
+		this.sampleBorderPanel.ResumeLayout(false);
 		this.boxColorPanel.ResumeLayout(false);
-		this.selectColorPanel.ResumeLayout(false);
+		this.colorBorderPanel.ResumeLayout(false);
 		this.ResumeLayout(false);
 
 	}
@@ -227,7 +227,7 @@ public sealed class SettingsForm : BaseDialog
 	/// <returns>フォント書式情報</returns>
 	internal Font GetSelectedFont()
 	{
-		return fontPanel.GetSelectedFontInformation();
+		return fontPanel.GetSelectedFont();
 	}
 	/// <summary>
 	/// 表示中のフォント情報を設定
@@ -267,29 +267,29 @@ public sealed class SettingsForm : BaseDialog
 
 		try {
 			this.Cursor = Cursors.WaitCursor;
-			Color c1 = colorPanel.GetSelectedColor();
-			Color c2 = System.Drawing.Color.DimGray;
-			Color c3 = System.Drawing.Color.Black;
+			Color color = colorPanel.GetSelectedColor();
+			Color borderColor = System.Drawing.Color.DimGray;
+			Color textColor = System.Drawing.Color.Black;
 
-			RectangleF rect1 = new RectangleF(0, 0, panelSelectedColor.Width, panelSelectedColor.Height);
-			RectangleF rect2 = new RectangleF(1, 1, panelSelectedColor.Width - 2, panelSelectedColor.Height - 2);
+			RectangleF bounds = new RectangleF(0, 0, panelSelectedColor.Width, panelSelectedColor.Height);
+			RectangleF textBounds = new RectangleF(1, 1, panelSelectedColor.Width - 2, panelSelectedColor.Height - 2);
 
 			Graphics g = ev.Graphics;
-			System.Drawing.Drawing2D.LinearGradientBrush backBrush = new System.Drawing.Drawing2D.LinearGradientBrush(rect1, Color.White, c1, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
-			Pen pen1 = new Pen(c2);
-			Brush b1 = new SolidBrush(c3);
+			System.Drawing.Drawing2D.LinearGradientBrush backBrush = new System.Drawing.Drawing2D.LinearGradientBrush(bounds, Color.White, color, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
+			Pen borderPen = new Pen(borderColor);
+			Brush textBrush = new SolidBrush(textColor);
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Center;
 			sf.LineAlignment = StringAlignment.Center;
 
 			try {
-				g.FillRectangle(backBrush, rect1);
-				g.DrawRectangle(pen1, 0, 0, panelSelectedColor.Width - 1, panelSelectedColor.Height - 1);
-				g.DrawString("Sample", panelSelectedColor.Font, b1, rect2, sf);
+				g.FillRectangle(backBrush, bounds);
+				g.DrawRectangle(borderPen, 0, 0, panelSelectedColor.Width - 1, panelSelectedColor.Height - 1);
+				g.DrawString("Sample", panelSelectedColor.Font, textBrush, textBounds, sf);
 			} finally {
 				backBrush.Dispose();
-				pen1.Dispose();
-				b1.Dispose();
+				borderPen.Dispose();
+				textBrush.Dispose();
 				sf.Dispose();
 			}
 		} catch (Exception ex) {
@@ -299,7 +299,7 @@ public sealed class SettingsForm : BaseDialog
 		}
 	}
 
-	private void fontPanel_SelectionFont(object sender, FontChangedEventArgs ev)
+	private void fontPanel_FontChanged(object sender, FontChangedEventArgs ev)
 	{
 		try {
 			this.Cursor = Cursors.WaitCursor;
@@ -311,7 +311,7 @@ public sealed class SettingsForm : BaseDialog
 		}
 	}
 
-	private void FontColorPanel_SelectionFont(object sender, RefreshEventArgs ev)
+	private void colorPanel_ColorChanged(object sender, RefreshEventArgs ev)
 	{
 		try {
 			this.Cursor = Cursors.WaitCursor;
