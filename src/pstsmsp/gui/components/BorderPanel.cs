@@ -11,7 +11,7 @@ public sealed class BorderPanel : Panel
 	private System.Windows.Forms.Panel paintPanelLeft;
 	private System.Windows.Forms.Panel paintPanelBottom;
 	private System.Windows.Forms.Panel paintPanelRight;
-	private Color painColor;
+	private Color borderColor;
 	private System.ComponentModel.IContainer components = null;
 
 	/// <summary>
@@ -50,7 +50,7 @@ public sealed class BorderPanel : Panel
 	/// <returns>Color値</returns>
 	public Color GetBorderColor()
 	{
-		return painColor;
+		return borderColor;
 	}
 	/// <summary>
 	/// パネルカラーの設定
@@ -58,12 +58,12 @@ public sealed class BorderPanel : Panel
 	/// <param name="newColor">Color値</param>
 	public void SetBorderColor(Color newColor)
 	{
-		painColor = newColor;
+		borderColor = newColor;
 
-		paintPanelTop.BackColor = painColor;
-		paintPanelLeft.BackColor = painColor;
-		paintPanelBottom.BackColor = painColor;
-		paintPanelRight.BackColor = painColor;
+		paintPanelTop.BackColor = borderColor;
+		paintPanelLeft.BackColor = borderColor;
+		paintPanelBottom.BackColor = borderColor;
+		paintPanelRight.BackColor = borderColor;
 	}
 	/// <summary>
 	/// 使用中リソースのクリア

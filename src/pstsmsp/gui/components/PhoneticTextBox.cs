@@ -13,7 +13,7 @@ public sealed class PhoneticTextBox : System.Windows.Forms.TextBox
 {
 	private PhoneticEventHandler handlerPhonetic;
 	private EventHandler handlerTextEmptied;
-	private ConversionMode type;
+	private ConversionMode conversionMode;
 	private System.ComponentModel.IContainer components;
 
 	[DllImport("User32.dll", CharSet=CharSet.Auto)]
@@ -30,76 +30,76 @@ public sealed class PhoneticTextBox : System.Windows.Forms.TextBox
 	public PhoneticTextBox() : base()
 	{
 		InitializeComponent();
-		type = ConversionMode.HIRAGANA;
+		conversionMode = ConversionMode.HIRAGANA;
 	}
 
-	public void AddPhoneticHandler(PhoneticEventHandler PE)
+	public void AddPhoneticHandler(PhoneticEventHandler handler)
 	{
 		lock( this ) {
-			this.handlerPhonetic = (PhoneticEventHandler)Delegate.Combine(this.handlerPhonetic, PE);
+			this.handlerPhonetic = (PhoneticEventHandler)Delegate.Combine(this.handlerPhonetic, handler);
 		}
 	}
-	public void RemovePhoneticHandler(PhoneticEventHandler PE)
+	public void RemovePhoneticHandler(PhoneticEventHandler handler)
 	{
 		lock (this) {
-			this.handlerPhonetic = (PhoneticEventHandler)Delegate.Remove(this.handlerPhonetic, PE);
-		}
-	}
-
-	public void AddTextEmptiedHandler(EventHandler ev)
-	{
-		lock (this) {
-			this.handlerTextEmptied = (EventHandler)Delegate.Combine(this.handlerTextEmptied, ev);
+			this.handlerPhonetic = (PhoneticEventHandler)Delegate.Remove(this.handlerPhonetic, handler);
 		}
 	}
 
-	public void RemoveTextEmptiedHandler(EventHandler ev)
+	public void AddTextEmptiedHandler(EventHandler handler)
 	{
 		lock (this) {
-			this.handlerTextEmptied = (EventHandler)Delegate.Remove(this.handlerTextEmptied, ev);
+			this.handlerTextEmptied = (EventHandler)Delegate.Combine(this.handlerTextEmptied, handler);
+		}
+	}
+
+	public void RemoveTextEmptiedHandler(EventHandler handler)
+	{
+		lock (this) {
+			this.handlerTextEmptied = (EventHandler)Delegate.Remove(this.handlerTextEmptied, handler);
 		}
 	}
 
 	public ConversionMode GetConversionMode()
 	{
-		return type;
+		return conversionMode;
 	}
 
 	public void SetConversionMode(ConversionMode value)
 	{
-		type = value;
+		conversionMode = value;
 	}
 
 	protected override void WndProc(ref System.Windows.Forms.Message m) 
 	{
 		try {
-			DefaultWndProc(ref m);
+			RaisePhoneticForMessage(ref m);
 			base.WndProc(ref m);
-		} catch (Exception sex) {
-			throw sex;
+		} catch (Exception ex) {
+			throw ex;
 		}
 	}
 
-	private void DefaultWndProc(ref System.Windows.Forms.Message m)
+	private void RaisePhoneticForMessage(ref System.Windows.Forms.Message m)
 	{
 		switch (m.Msg) {
 			case 0x10F:
-				string newTextFirst = string.Empty;
+				string phoneticText = string.Empty;
 				int hImc0 = ImmGetContext(this.Handle);
-				int size0 = ImmGetCompositionString(hImc0, 2048, null, 0);
-				if (0 < size0) {
-					StringBuilder sb0 = new StringBuilder(size0);
-					ImmGetCompositionString(hImc0, 2048, sb0, sb0.Capacity);
+				int resultSize = ImmGetCompositionString(hImc0, 2048, null, 0);
+				if (0 < resultSize) {
+					StringBuilder resultText = new StringBuilder(resultSize);
+					ImmGetCompositionString(hImc0, 2048, resultText, resultText.Capacity);
 				}
-				int size = ImmGetCompositionString(hImc0, 512, null, 0);
-				if (0 < size) {
-					StringBuilder sb = new StringBuilder(size);
-					ImmGetCompositionString(hImc0, 512, sb, sb.Capacity);
-					newTextFirst = sb.ToString().Substring(0, (size / 2));
-					newTextFirst = Convert(newTextFirst);
-					PhoneticEventArgs eFirst = new PhoneticEventArgs();
-					eFirst.phoneticText = newTextFirst;
-					OnPhonetic(eFirst);
+				int readingSize = ImmGetCompositionString(hImc0, 512, null, 0);
+				if (0 < readingSize) {
+					StringBuilder readingText = new StringBuilder(readingSize);
+					ImmGetCompositionString(hImc0, 512, readingText, readingText.Capacity);
+					phoneticText = readingText.ToString().Substring(0, (readingSize / 2));
+					phoneticText = Convert(phoneticText);
+					PhoneticEventArgs eReading = new PhoneticEventArgs();
+					eReading.phoneticText = phoneticText;
+					OnPhonetic(eReading);
 				}
 				ImmReleaseContext(this.Handle, hImc0);
 				break;
@@ -109,9 +109,9 @@ public sealed class PhoneticTextBox : System.Windows.Forms.TextBox
 					IntPtr key = m.WParam;
 					if (key.ToInt32() >= 0x20) {
 						PhoneticEventArgs e = new PhoneticEventArgs();
-						newTextFirst = ((char)m.WParam.ToInt32()).ToString();
-						newTextFirst = Convert(newTextFirst);
-						e.phoneticText = newTextFirst;
+						phoneticText = ((char)m.WParam.ToInt32()).ToString();
+						phoneticText = Convert(phoneticText);
+						e.phoneticText = phoneticText;
 						OnPhonetic(e);
 					}
 				}
@@ -139,22 +139,22 @@ public sealed class PhoneticTextBox : System.Windows.Forms.TextBox
 
 	private string Convert(string raw)
 	{
-		string val = string.Empty;
+		string converted = string.Empty;
 		try {
-			switch (type) {
+			switch (conversionMode) {
 				case ConversionMode.None:
-					val = raw;
+					converted = raw;
 					break;
 				case ConversionMode.HIRAGANA:
-					val = Strings.StrConv(Strings.StrConv(raw, VbStrConv.Wide, 1041), VbStrConv.Hiragana, 1041);
+					converted = Strings.StrConv(Strings.StrConv(raw, VbStrConv.Wide, 1041), VbStrConv.Hiragana, 1041);
 					break;
 				case ConversionMode.KANA:
-					val = Strings.StrConv(raw, VbStrConv.Wide, 1041);
+					converted = Strings.StrConv(raw, VbStrConv.Wide, 1041);
 					break;
 			}
 		} catch {
 		}
-		return val;
+		return converted;
 	}
 
 	protected override void Dispose(bool disposing)

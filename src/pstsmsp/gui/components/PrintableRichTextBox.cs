@@ -63,46 +63,37 @@ internal sealed class PrintableRichTextBox : RichTextBox
 	/// <returns>システムコール</returns>
 	internal int FormatRange(int charFrom, int charTo, PrintPageEventArgs e)
 	{
-		PrintOffset offset = new PrintOffset();
-		offset.X = charFrom;
-		offset.Y = charTo;
+		CharRange range = new CharRange();
+		range.Min = charFrom;
+		range.Max = charTo;
 
 		PrintRect marginRect = new PrintRect();
-		Rectangle rect = e.MarginBounds;
-		marginRect.Top = Convert.ToInt32(rect.Top * 14.40);
-		rect = e.MarginBounds;
-		marginRect.Bottom = Convert.ToInt32(rect.Bottom * 14.40);
-		rect = e.MarginBounds;
-		marginRect.Left = Convert.ToInt32(rect.Left * 14.40);
-		rect = e.MarginBounds;
-		marginRect.Right = Convert.ToInt32(rect.Right * 14.40);
+		Rectangle marginBounds = e.MarginBounds;
+		marginRect.Top = Convert.ToInt32(marginBounds.Top * 14.40);
+		marginRect.Bottom = Convert.ToInt32(marginBounds.Bottom * 14.40);
+		marginRect.Left = Convert.ToInt32(marginBounds.Left * 14.40);
+		marginRect.Right = Convert.ToInt32(marginBounds.Right * 14.40);
 
 		PrintRect pageRect = new PrintRect();
-		Rectangle pb = e.PageBounds;
-		pageRect.Top = Convert.ToInt32(pb.Top * 14.40);
-		pb = e.PageBounds;
-		pageRect.Bottom = Convert.ToInt32(pb.Bottom * 14.40);
-		pb = e.PageBounds;
-		pageRect.Left = Convert.ToInt32(pb.Left * 14.40);
-		pageRect.Right = Convert.ToInt32(e.PageBounds.Right * 14.40);
+		Rectangle pageBounds = e.PageBounds;
+		pageRect.Top = Convert.ToInt32(pageBounds.Top * 14.40);
+		pageRect.Bottom = Convert.ToInt32(pageBounds.Bottom * 14.40);
+		pageRect.Left = Convert.ToInt32(pageBounds.Left * 14.40);
+		pageRect.Right = Convert.ToInt32(pageBounds.Right * 14.40);
 
 		IntPtr hdc = e.Graphics.GetHdc();
 		FormatRangeData fr = new FormatRangeData();
-		fr.Offset = offset;
+		fr.Range = range;
 		fr.Hdc = hdc;
 		fr.HdcTarget = hdc;
 		fr.MarginRect = marginRect;
 		fr.PageRect = pageRect;
 
 		// システム関数へ処理を依頼するために使用するポインタ
-		IntPtr lParam = IntPtr.Zero;
-		IntPtr wParam = IntPtr.Zero;
-		IntPtr ret = IntPtr.Zero;
-		wParam = new IntPtr(1);
-		lParam = IntPtr.Zero;
-		lParam = Marshal.AllocCoTaskMem(Marshal.SizeOf( fr ) );
+		IntPtr wParam = new IntPtr(1);
+		IntPtr lParam = Marshal.AllocCoTaskMem(Marshal.SizeOf( fr ) );
 		Marshal.StructureToPtr( fr, lParam, false );
-		ret = SendMessage(this.Handle, 0x0439, wParam, lParam);
+		IntPtr ret = SendMessage(this.Handle, 0x0439, wParam, lParam);
 		Marshal.FreeCoTaskMem(lParam);
 		e.Graphics.ReleaseHdc(hdc);
 		return ret.ToInt32();
@@ -110,10 +101,10 @@ internal sealed class PrintableRichTextBox : RichTextBox
 
 	// 整数の範囲指定
 	[StructLayout(LayoutKind.Sequential)]
-	private struct PrintOffset
+	private struct CharRange
 	{
-		internal int X;
-		internal int Y;
+		internal int Min;
+		internal int Max;
 	}
 
 	[StructLayout(LayoutKind.Sequential)]
@@ -133,6 +124,6 @@ internal sealed class PrintableRichTextBox : RichTextBox
 		internal IntPtr HdcTarget;
 		internal PrintRect MarginRect;
 		internal PrintRect PageRect;
-		internal PrintOffset Offset;
+		internal CharRange Range;
 	}
 }
