@@ -24,21 +24,21 @@ internal sealed class FileListStorage
 	// 保存されたファイル一覧を読み込みます。
 	internal static String LoadListText()
 	{
-		String key_list = String.Empty;
+		String list_text = String.Empty;
 		try
 		{
 			string file = ErrorReporter.GetInstallFolder() + AppConstants.ResourceText04 + AppConstants.ResourceText07;
 
 			if (File.Exists(file))
 			{
-				key_list = File.ReadAllText(file);
+				list_text = File.ReadAllText(file);
 			}
 		}
 		catch
 		{
 		}
 
-		return key_list;
+		return list_text;
 	}
 
 	// ファイル一覧を保存し、保存した内容から一覧を作ります。
@@ -46,16 +46,14 @@ internal sealed class FileListStorage
 	{
 		try
 		{
-			string key_string = BuildListText(datatable);
+			string list_text = BuildListText(datatable);
 
 			// 一覧を書き戻す
 			string file = ErrorReporter.GetInstallFolder() + AppConstants.ResourceText04 + AppConstants.ResourceText07;
-			File.WriteAllText(file, key_string);
+			File.WriteAllText(file, list_text);
 
 			// 記録された文字列からDataTableを再生成する
-			DataTable returned_table = ParseFileList(key_string);
-
-			return returned_table;
+			return ParseFileList(list_text);
 		}
 		catch
 		{
@@ -64,29 +62,29 @@ internal sealed class FileListStorage
 	}
 
 	// ファイルを一覧に追加します。
-	internal static DataTable AddEntry(DataTable dt, string key)
+	internal static DataTable AddEntry(DataTable dt, string file_name)
 	{
 		DataTable result = dt.Copy();
 
-		if (key == null)
+		if (file_name == null)
 		{
 			return result;
 		}
 
-		if (key.Trim().Length == 0)
+		if (file_name.Trim().Length == 0)
 		{
 			return result;
 		}
 
-		DataRow[] dr = dt.Select(StringResolver.ResolveString(-924994381) + key.Replace("'", "''") + StringResolver.ResolveString(-924994430));
-		if (0 < dr.Length)
+		DataRow[] found_rows = dt.Select(StringResolver.ResolveString(-924994381) + file_name.Replace("'", "''") + StringResolver.ResolveString(-924994430));
+		if (0 < found_rows.Length)
 		{
 			return result;
 		}
 
 		DataRow row = result.NewRow();
 		row[StringResolver.ResolveString(-924994233)] = false;
-		row[StringResolver.ResolveString(-924994214)] = key;
+		row[StringResolver.ResolveString(-924994214)] = file_name;
 		row[StringResolver.ResolveString(-924994389)] = true;
 
 		result.Rows.Add(row);
@@ -95,42 +93,42 @@ internal sealed class FileListStorage
 	}
 
 	// 文字列からファイル一覧を作ります。
-	internal static DataTable ParseFileList(String key_list)
+	internal static DataTable ParseFileList(String list_text)
 	{
-		DataTable new_key_list = new DataTable(AppConstants.ResourceText19);
+		DataTable file_list = new DataTable(AppConstants.ResourceText19);
 
-		new_key_list.Columns.Add(StringResolver.ResolveString(-924994233), typeof(Boolean));
-		new_key_list.Columns.Add(StringResolver.ResolveString(-924994214), typeof(String));
-		new_key_list.Columns.Add(StringResolver.ResolveString(-924994389), typeof(Boolean));
+		file_list.Columns.Add(StringResolver.ResolveString(-924994233), typeof(Boolean));
+		file_list.Columns.Add(StringResolver.ResolveString(-924994214), typeof(String));
+		file_list.Columns.Add(StringResolver.ResolveString(-924994389), typeof(Boolean));
 
-		String trim = key_list.Trim();
-		trim = trim.Replace(StringResolver.ResolveString(-924999693), StringResolver.ResolveString(-925005424));
-		trim = trim.Replace('\r', '\n');
+		String text = list_text.Trim();
+		text = text.Replace(StringResolver.ResolveString(-924999693), StringResolver.ResolveString(-925005424));
+		text = text.Replace('\r', '\n');
 
-		String[] list = trim.Split('\n');
+		String[] lines = text.Split('\n');
 
-		foreach (String key in list)
+		foreach (String line in lines)
 		{
-			String key2 = key;								// ファイル名
-			key2 = key2.Trim();
-			if (key2.Length == 0)
+			String file_name = line;								// ファイル名
+			file_name = file_name.Trim();
+			if (file_name.Length == 0)
 			{
 				continue;
 			}
 
 			// ファイルの有無
-			bool existence = File.Exists(key2);
+			bool existence = File.Exists(file_name);
 
-			DataRow dr = new_key_list.NewRow();
-			dr[StringResolver.ResolveString(-924994233)] = false;
-			dr[StringResolver.ResolveString(-924994214)] = key2;
+			DataRow row = file_list.NewRow();
+			row[StringResolver.ResolveString(-924994233)] = false;
+			row[StringResolver.ResolveString(-924994214)] = file_name;
 			// ファイルが無ければ無効表示
-			dr[StringResolver.ResolveString(-924994389)] = existence;
+			row[StringResolver.ResolveString(-924994389)] = existence;
 
-			new_key_list.Rows.Add(dr);
+			file_list.Rows.Add(row);
 		}
 
-		return new_key_list;
+		return file_list;
 	}
 
 	//-------------
@@ -138,30 +136,29 @@ internal sealed class FileListStorage
 	//-------------
 
 	// DataTableを、保存用文字列に変換する。
-	internal static String BuildListText(DataTable TABLE)
+	internal static String BuildListText(DataTable table)
 	{
 		StringBuilder sb = new StringBuilder();
-		for (int j = 0; j < TABLE.Rows.Count; j++)
+		for (int j = 0; j < table.Rows.Count; j++)
 		{
-			DataRow searched_row = TABLE.Rows[j];
+			DataRow row = table.Rows[j];
 
 			// 除外されていないものだけを出力
-			bool exclusion = Convert.ToBoolean(searched_row[StringResolver.ResolveString(-924994233)]);
+			bool exclusion = Convert.ToBoolean(row[StringResolver.ResolveString(-924994233)]);
 			if (exclusion == false)
 			{
-				String search = searched_row[StringResolver.ResolveString(-924994214)].ToString();
+				String file_name = row[StringResolver.ResolveString(-924994214)].ToString();
 
 				String separator = StringResolver.ResolveString(-924999693);
-				if (TABLE.Rows.Count - 1 == j)
+				if (table.Rows.Count - 1 == j)
 				{
 					separator = String.Empty;
 				}
 
-				sb.Append(search + separator);
+				sb.Append(file_name + separator);
 			}
 		}
-		String key_string = sb.ToString();
-		return key_string;
+		return sb.ToString();
 	}
 	#endregion
 }

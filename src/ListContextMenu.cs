@@ -14,8 +14,8 @@ public sealed class ListContextMenu : ContextMenuStrip
 	private IContainer components;				// コンポーネント
 	private ImageList imageList_context;
 	private ToolStripMenuItem menu_check;
-	private ToolStripMenuItem menu_remove;
-	private System.Windows.Forms.ListView listview_popup;
+	private ToolStripMenuItem menu_uncheck;
+	private System.Windows.Forms.ListView listview_target;
 
 	#endregion
 
@@ -28,12 +28,11 @@ public sealed class ListContextMenu : ContextMenuStrip
 		InitializeComponentEx();
 
 		menu_check = new ToolStripMenuItem();     // チェックの選択メニュー     
-		menu_remove = new ToolStripMenuItem();   // チェックの解除メニュー
+		menu_uncheck = new ToolStripMenuItem();   // チェックの解除メニュー
 
 		// メニュー追加
-		System.Windows.Forms.ToolStripItemCollection item_collection = this.Items;	   // ポップアップメニューのアイテムコレクション
-		item_collection.AddRange(new ToolStripItem[] { menu_check
-											   , menu_remove
+		this.Items.AddRange(new ToolStripItem[] { menu_check
+											   , menu_uncheck
 		});
 
 		// 表示のスタイル
@@ -42,17 +41,17 @@ public sealed class ListContextMenu : ContextMenuStrip
 		// メニューの名前と表示文字
 		menu_check.Name = StringResolver.ResolveString(-925005208);
 		menu_check.Text = StringResolver.ResolveString(-925005195);
-		menu_remove.Name = StringResolver.ResolveString(-925005220);
-		menu_remove.Text = StringResolver.ResolveString(-925005397);
+		menu_uncheck.Name = StringResolver.ResolveString(-925005220);
+		menu_uncheck.Text = StringResolver.ResolveString(-925005397);
 
 		// ポップアップに対してイメージを設定
 		menu_check.Image = imageList_context.Images[StringResolver.ResolveString(-925005390)];
-		menu_remove.Image = imageList_context.Images[StringResolver.ResolveString(-925005440)];
+		menu_uncheck.Image = imageList_context.Images[StringResolver.ResolveString(-925005440)];
 
 		// イベント登録
 		this.Opening += new System.ComponentModel.CancelEventHandler(this.context_Opening);
 		menu_check.Click += new System.EventHandler(this.check_menu_Click);
-		menu_remove.Click += new System.EventHandler(this.remove_menu_Click);
+		menu_uncheck.Click += new System.EventHandler(this.uncheck_menu_Click);
 	}
 
 	#endregion
@@ -96,12 +95,12 @@ public sealed class ListContextMenu : ContextMenuStrip
 	//------------
 	internal System.Windows.Forms.ListView GetTargetListView()
 	{
-		return listview_popup;
+		return listview_target;
 	}
 
 	internal void SetTargetListView(System.Windows.Forms.ListView value)
 	{
-		listview_popup = value;
+		listview_target = value;
 	}
 
 	#endregion
@@ -113,22 +112,22 @@ public sealed class ListContextMenu : ContextMenuStrip
 	//------------
 	private void context_Opening(object sender, CancelEventArgs e)					// 項目が0の場合は押せないようにする
 	{
-		if (listview_popup == null)
+		if (listview_target == null)
 		{
 			menu_check.Enabled = false;
-			menu_remove.Enabled = false;
+			menu_uncheck.Enabled = false;
 			return;
 		}
 
-		if (listview_popup.Items.Count == 0)
+		if (listview_target.Items.Count == 0)
 		{
 			menu_check.Enabled = false;
-			menu_remove.Enabled = false;
+			menu_uncheck.Enabled = false;
 		}
 		else
 		{
 			menu_check.Enabled = true;
-			menu_remove.Enabled = true;
+			menu_uncheck.Enabled = true;
 		}
 	}
 
@@ -137,7 +136,7 @@ public sealed class ListContextMenu : ContextMenuStrip
 		SetAllChecked(true);
 	}
 
-	private void remove_menu_Click(object sender, System.EventArgs e)					// リストビューの全てのチェックを外す
+	private void uncheck_menu_Click(object sender, System.EventArgs e)					// リストビューの全てのチェックを外す
 	{
 		SetAllChecked(false);
 	}
@@ -149,20 +148,20 @@ public sealed class ListContextMenu : ContextMenuStrip
 	//--------------
 	// 他機能
 	//--------------
-	internal void SetAllChecked(bool para)											// 全項目のチェック状態を設定
+	internal void SetAllChecked(bool check)											// 全項目のチェック状態を設定
 	{
-		if (listview_popup == null)
+		if (listview_target == null)
 		{
 			return;
 		}
 
-		if (listview_popup.CheckBoxes == false)
+		if (listview_target.CheckBoxes == false)
 		{
 			return;
 		}
-		for (int j = 0; j < listview_popup.Items.Count; j++)
+		for (int j = 0; j < listview_target.Items.Count; j++)
 		{
-			listview_popup.Items[j].Checked = para;
+			listview_target.Items[j].Checked = check;
 		}
 	}
 	#endregion

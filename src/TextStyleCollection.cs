@@ -33,9 +33,9 @@ internal sealed class TextStyleCollection : System.Collections.CollectionBase
     {
         if (value == null) throw new ArgumentNullException(StringResolver.ResolveString(-925005286));
 
-        foreach (TextStyle m in value)
+        foreach (TextStyle style in value)
         {
-            Add(m);
+            Add(style);
         }
     }
 
@@ -54,8 +54,7 @@ internal sealed class TextStyleCollection : System.Collections.CollectionBase
 	// 指定した位置にスタイル情報をリストに挿入します。
     public void Insert(int index, TextStyle value)
     {
-        TextStyle t = value;
-        List.Insert(index, t);
+        List.Insert(index, value);
     }
 
 	// 条件に一致したスタイル情報がリストに存在するかどうかを返します。

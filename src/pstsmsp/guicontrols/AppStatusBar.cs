@@ -23,8 +23,7 @@ public sealed class AppStatusBar : System.Windows.Forms.StatusStrip
 	{
 		//デザイナ
 		InitializeComponent();
-		ToolStripItemCollection items = this.Items;
-		items.AddRange( new ToolStripItem[] {messageLabel, statusProgress, capsLockLabel, numLockLabel, dateLabel, timeLabel});
+		this.Items.AddRange( new ToolStripItem[] {messageLabel, statusProgress, capsLockLabel, numLockLabel, dateLabel, timeLabel});
 	}
 
 	/// <summary>
