@@ -4,15 +4,15 @@ using System.Runtime.InteropServices;
 
 internal struct FileInfoRecord
 {
-	internal IntPtr FirstHandle;
+	internal IntPtr IconHandle;
 
-	internal IntPtr SecondHandle;
+	internal IntPtr IconIndex;
 
-	internal uint Flags;
+	internal uint Attributes;
 
 	[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
-	internal string FullPath;
+	internal string DisplayName;
 
 	[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
-	internal string Description;
+	internal string TypeName;
 }

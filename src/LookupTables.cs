@@ -3,11 +3,11 @@ using System.Collections.Generic;
 
 internal sealed class LookupTables
 {
-	internal static Dictionary<string, int> FirstCodeMap;
+	internal static Dictionary<string, int> FolderCodeIndex;
 
-	internal static Dictionary<string, int> SecondCodeMap;
+	internal static Dictionary<string, int> SpecialFolderIndex;
 
-	internal static Dictionary<string, int> ThirdCodeMap;
+	internal static Dictionary<string, int> SystemPathIndex;
 
-	internal static Dictionary<string, int> FourthCodeMap;
+	internal static Dictionary<string, int> ActionIndex;
 }

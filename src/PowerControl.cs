@@ -53,15 +53,15 @@ internal sealed partial class PowerControl
     private static void InvokeShellMethod(string methodName, object[] arguments)
     {
         // Mono は COM のオブジェクトを作れないので、代わり (stubs/win32/ShellApplication.cs) を使う
-        Type typeFromProgID = (Environment.OSVersion.Platform == PlatformID.Win32NT) ? Type.GetTypeFromProgID(StringResolver.ResolveString(-924982255)) : typeof(ShellApplication);
-        object shell = Activator.CreateInstance(typeFromProgID);
-        typeFromProgID.InvokeMember(methodName, BindingFlags.InvokeMethod, null, shell, arguments);
+        Type shellType = (Environment.OSVersion.Platform == PlatformID.Win32NT) ? Type.GetTypeFromProgID(StringResolver.ResolveString(-924982255)) : typeof(ShellApplication);
+        object shell = Activator.CreateInstance(shellType);
+        shellType.InvokeMember(methodName, BindingFlags.InvokeMethod, null, shell, arguments);
     }
 
     private static bool HasSupportInfo()
     {
-        string text = string.Empty;
-        return PowerControl.TryGetSupportInfo(out text);
+        string supportInfo = string.Empty;
+        return PowerControl.TryGetSupportInfo(out supportInfo);
     }
 
     private static bool TryGetSupportInfo(out string supportInfo)
@@ -110,12 +110,12 @@ internal sealed partial class PowerControl
 
     private static bool OpenSupport()
     {
-        string text = string.Empty;
-        if (!PowerControl.TryGetSupportInfo(out text))
+        string supportInfo = string.Empty;
+        if (!PowerControl.TryGetSupportInfo(out supportInfo))
         {
             return false;
         }
-        ErrorReporter.OpenLink(text, StringResolver.ResolveString(-924982345));
+        ErrorReporter.OpenLink(supportInfo, StringResolver.ResolveString(-924982345));
         return true;
     }
 
@@ -125,8 +125,7 @@ internal sealed partial class PowerControl
         {
             IntPtr message = new IntPtr(274);
             IntPtr command = new IntPtr(61760);
-            IntPtr zero = IntPtr.Zero;
-            PowerControl.SendMessage(windowHandle, message, command, zero);
+            PowerControl.SendMessage(windowHandle, message, command, IntPtr.Zero);
             return true;
         }
         catch
@@ -167,91 +166,89 @@ internal sealed partial class PowerControl
         PowerControl.LockWorkStation();
     }
 
-    private static void InvokeComActionOne()
+    private static void MinimizeAll()
     {
         string command = StringResolver.ResolveString(-924982386);
         PowerControl.InvokeShellMethod(command, new object[0]);
     }
 
-    private static void InvokeComActionTwo()
+    private static void UndoMinimizeAll()
     {
         string command = StringResolver.ResolveString(-924982380);
         PowerControl.InvokeShellMethod(command, new object[0]);
     }
 
-    internal static void InvokeComActionThree()
+    internal static void TileHorizontally()
     {
         string command = StringResolver.ResolveString(-924982275);
         PowerControl.InvokeShellMethod(command, new object[0]);
     }
 
-    private static void InvokeComActionFour()
+    private static void TileVertically()
     {
         string command = StringResolver.ResolveString(-924982328);
         PowerControl.InvokeShellMethod(command, new object[0]);
     }
 
-    private static void InvokeComActionFive()
+    private static void CascadeWindows()
     {
         string command = StringResolver.ResolveString(-924982313);
         PowerControl.InvokeShellMethod(command, new object[0]);
     }
 
-    private static void InvokeComActionSix()
+    private static void FileRun()
     {
         string command = StringResolver.ResolveString(-924982495);
         PowerControl.InvokeShellMethod(command, new object[0]);
     }
 
-    private static void InvokeComActionSeven()
+    private static void FindFiles()
     {
         string command = StringResolver.ResolveString(-924982513);
         PowerControl.InvokeShellMethod(command, new object[0]);
     }
 
-    private static void InvokeComActionEight()
+    private static void FindComputer()
     {
         string command = StringResolver.ResolveString(-924982502);
         PowerControl.InvokeShellMethod(command, new object[0]);
     }
 
-    private static void InvokeComActionWithTarget(string target)
+    private static void Explore(string target)
     {
         string command = StringResolver.ResolveString(-924982424);
-        string methodName = command;
-        object[] array = new object[1];
-        array[0] = target;
-        PowerControl.InvokeShellMethod(methodName, array);
+        object[] arguments = new object[1];
+        arguments[0] = target;
+        PowerControl.InvokeShellMethod(command, arguments);
     }
 
-    private static void InvokeComActionWithFile(string target)
+    private static void OpenControlPanelItem(string target)
     {
         string command = StringResolver.ResolveString(-924982415);
-        string methodName = command;
-        object[] array = new object[1];
-        array[0] = target;
-        PowerControl.InvokeShellMethod(methodName, array);
+        object[] arguments = new object[1];
+        arguments[0] = target;
+        PowerControl.InvokeShellMethod(command, arguments);
     }
 
-    private static void InvokeComActionNine()
+    private static void SetTime()
     {
         string command = StringResolver.ResolveString(-924982457);
         PowerControl.InvokeShellMethod(command, new object[0]);
     }
 
-    private static void InvokeComActionTen()
+    private static void TrayProperties()
     {
         string command = StringResolver.ResolveString(-924982443);
         PowerControl.InvokeShellMethod(command, new object[0]);
     }
 
-    private static void InvokeComActionEleven()
+    private static void ShutdownWindows()
     {
         string command = StringResolver.ResolveString(-924982618);
         PowerControl.InvokeShellMethod(command, new object[0]);
     }
 
-    private static void InvokeComActionTwelve()
+    private static void EjectPC()
     {
         string command = StringResolver.ResolveString(-924982602);
         PowerControl.InvokeShellMethod(command, new object[0]);
@@ -264,7 +261,7 @@ internal sealed partial class PowerControl
         string key;
         if ((key = name) != null)
         {
-            if (LookupTables.ThirdCodeMap == null)
+            if (LookupTables.SystemPathIndex == null)
             {
                 var dictionary = new Dictionary<string, int>(9);
                 dictionary.Add(StringResolver.ResolveString(-925004846), 0);
@@ -276,10 +273,10 @@ internal sealed partial class PowerControl
                 dictionary.Add(StringResolver.ResolveString(-924982721), 6);
                 dictionary.Add(StringResolver.ResolveString(-924982775), 7);
                 dictionary.Add(StringResolver.ResolveString(-924994878), 8);
-                LookupTables.ThirdCodeMap = dictionary;
+                LookupTables.SystemPathIndex = dictionary;
             }
             int index;
-            if (LookupTables.ThirdCodeMap.TryGetValue(key, out index))
+            if (LookupTables.SystemPathIndex.TryGetValue(key, out index))
             {
                 switch (index)
                 {
@@ -371,11 +368,11 @@ internal sealed partial class PowerControl
 
     internal static bool ExecuteAction(string action)
     {
-        string text = string.Empty;
+        string path = string.Empty;
         string key;
         if ((key = action) != null)
         {
-            if (LookupTables.FourthCodeMap == null)
+            if (LookupTables.ActionIndex == null)
             {
                 var dictionary = new Dictionary<string, int>(25);
                 dictionary.Add(StringResolver.ResolveString(-924982977), 0);
@@ -403,10 +400,10 @@ internal sealed partial class PowerControl
                 dictionary.Add(StringResolver.ResolveString(-924982569), 22);
                 dictionary.Add(StringResolver.ResolveString(-925004846), 23);
                 dictionary.Add(StringResolver.ResolveString(-924982645), 24);
-                LookupTables.FourthCodeMap = dictionary;
+                LookupTables.ActionIndex = dictionary;
             }
             int index;
-            if (LookupTables.FourthCodeMap.TryGetValue(key, out index))
+            if (LookupTables.ActionIndex.TryGetValue(key, out index))
             {
                 switch (index)
                 {
@@ -429,15 +426,15 @@ internal sealed partial class PowerControl
                         PowerControl.Lock();
                         break;
                     case 6:
-                        PowerControl.InvokeComActionOne();
+                        PowerControl.MinimizeAll();
                         break;
                     case 7:
-                        text = PowerControl.ResolveSystemPath(action);
-                        ErrorReporter.LaunchFileOrFolder(text);
+                        path = PowerControl.ResolveSystemPath(action);
+                        ErrorReporter.LaunchFileOrFolder(path);
                         break;
                     case 8:
-                        text = PowerControl.ResolveSystemPath(action);
-                        ErrorReporter.LaunchFileOrFolder(text);
+                        path = PowerControl.ResolveSystemPath(action);
+                        ErrorReporter.LaunchFileOrFolder(path);
                         break;
                     case 9:
                         if (!PowerControl.OpenSupport())
@@ -446,19 +443,19 @@ internal sealed partial class PowerControl
                         }
                         break;
                     case 11:
-                        PowerControl.InvokeComActionTwo();
+                        PowerControl.UndoMinimizeAll();
                         break;
                     case 12:
-                        PowerControl.InvokeComActionThree();
+                        PowerControl.TileHorizontally();
                         break;
                     case 13:
-                        PowerControl.InvokeComActionFour();
+                        PowerControl.TileVertically();
                         break;
                     case 14:
-                        PowerControl.InvokeComActionFive();
+                        PowerControl.CascadeWindows();
                         break;
                     case 15:
-                        PowerControl.InvokeComActionSix();
+                        PowerControl.FileRun();
                         break;
                     case 16:
                         PowerControl.InvokeShellMethod(StringResolver.ResolveString(-924982457), new object[0]);
@@ -467,27 +464,23 @@ internal sealed partial class PowerControl
                         PowerControl.InvokeShellMethod(StringResolver.ResolveString(-924982618), new object[0]);
                         break;
                     case 18:
-                        {
-                            string target = AppConstants.ResourceText66;
-                            string fallback = AppConstants.ResourceText67;
-                            ErrorReporter.OpenLink(target, fallback);
-                            break;
-                        }
+                        ErrorReporter.OpenLink(AppConstants.ResourceText66, AppConstants.ResourceText67);
+                        break;
                     case 19:
-                        text = PowerControl.ResolveSystemPath(action);
-                        ErrorReporter.LaunchFileOrFolder(text);
+                        path = PowerControl.ResolveSystemPath(action);
+                        ErrorReporter.LaunchFileOrFolder(path);
                         break;
                     case 20:
-                        text = PowerControl.ResolveSystemPath(action);
-                        ErrorReporter.LaunchFileOrFolder(text);
+                        path = PowerControl.ResolveSystemPath(action);
+                        ErrorReporter.LaunchFileOrFolder(path);
                         break;
                     case 21:
-                        text = PowerControl.ResolveSystemPath(action);
-                        ErrorReporter.LaunchFileOrFolder(text);
+                        path = PowerControl.ResolveSystemPath(action);
+                        ErrorReporter.LaunchFileOrFolder(path);
                         break;
                     case 22:
-                        text = PowerControl.ResolveSystemPath(action);
-                        ErrorReporter.LaunchFileOrFolder(text);
+                        path = PowerControl.ResolveSystemPath(action);
+                        ErrorReporter.LaunchFileOrFolder(path);
                         break;
                     case 23:
                         ErrorReporter.LaunchFileOrFolder(AppConstants.ResourceText71);

@@ -34,63 +34,62 @@ internal sealed class ShellIconExtractor
 
     private static Icon GetLargeFolderIcon(IntPtr ownerHandle, uint folder)
     {
-        IntPtr intPtr;
+        IntPtr itemIdList;
         FileInfoRecord info = default(FileInfoRecord);
-        ShellIconExtractor.SHGetSpecialFolderLocation(ownerHandle, folder, out intPtr);
-        ShellIconExtractor.SHGetFileInfo(intPtr, 0u, ref info, (uint)Marshal.SizeOf(info), 264u);
-        Icon result = (Icon)Icon.FromHandle(info.FirstHandle).Clone();
-        ShellIconExtractor.DestroyIcon(info.FirstHandle);
-        ShellIconExtractor.CoTaskMemFree(intPtr);
+        ShellIconExtractor.SHGetSpecialFolderLocation(ownerHandle, folder, out itemIdList);
+        ShellIconExtractor.SHGetFileInfo(itemIdList, 0u, ref info, (uint)Marshal.SizeOf(info), 264u);
+        Icon result = (Icon)Icon.FromHandle(info.IconHandle).Clone();
+        ShellIconExtractor.DestroyIcon(info.IconHandle);
+        ShellIconExtractor.CoTaskMemFree(itemIdList);
         return result;
     }
 
     private static Icon GetSmallFolderIcon(IntPtr ownerHandle, uint folder)
     {
-        IntPtr intPtr;
+        IntPtr itemIdList;
         FileInfoRecord info = default(FileInfoRecord);
-        ShellIconExtractor.SHGetSpecialFolderLocation(ownerHandle, folder, out intPtr);
-        ShellIconExtractor.SHGetFileInfo(intPtr, 0u, ref info, (uint)Marshal.SizeOf(info), 16649u);
-        Icon result = (Icon)Icon.FromHandle(info.FirstHandle).Clone();
-        ShellIconExtractor.DestroyIcon(info.FirstHandle);
-        ShellIconExtractor.CoTaskMemFree(intPtr);
+        ShellIconExtractor.SHGetSpecialFolderLocation(ownerHandle, folder, out itemIdList);
+        ShellIconExtractor.SHGetFileInfo(itemIdList, 0u, ref info, (uint)Marshal.SizeOf(info), 16649u);
+        Icon result = (Icon)Icon.FromHandle(info.IconHandle).Clone();
+        ShellIconExtractor.DestroyIcon(info.IconHandle);
+        ShellIconExtractor.CoTaskMemFree(itemIdList);
         return result;
     }
 
     private static IconEntry CreateIconEntry(IntPtr ownerHandle, uint folder)
     {
-        IntPtr intPtr;
+        IntPtr itemIdList;
         FileInfoRecord info = default(FileInfoRecord);
-        ShellIconExtractor.SHGetSpecialFolderLocation(ownerHandle, folder, out intPtr);
-        ShellIconExtractor.SHGetFileInfo(intPtr, 0u, ref info, (uint)Marshal.SizeOf(info), 18185u);
-        Icon icon = (Icon)Icon.FromHandle(info.FirstHandle).Clone();
-        ShellIconExtractor.DestroyIcon(info.FirstHandle);
+        ShellIconExtractor.SHGetSpecialFolderLocation(ownerHandle, folder, out itemIdList);
+        ShellIconExtractor.SHGetFileInfo(itemIdList, 0u, ref info, (uint)Marshal.SizeOf(info), 18185u);
+        Icon icon = (Icon)Icon.FromHandle(info.IconHandle).Clone();
+        ShellIconExtractor.DestroyIcon(info.IconHandle);
         StringBuilder stringBuilder = new StringBuilder(256);
         try
         {
-            ShellIconExtractor.SHGetPathFromIDList(intPtr, stringBuilder);
+            ShellIconExtractor.SHGetPathFromIDList(itemIdList, stringBuilder);
         }
         catch
         {
         }
-        string fullPath = info.FullPath;
-        string description = info.Description;
+        string displayName = info.DisplayName;
+        string typeName = info.TypeName;
         string path = stringBuilder.ToString();
-        ShellIconExtractor.CoTaskMemFree(intPtr);
-        IconEntry result = new IconEntry(icon, fullPath, path, description, (int)folder);
-        return result;
+        ShellIconExtractor.CoTaskMemFree(itemIdList);
+        return new IconEntry(icon, displayName, path, typeName, (int)folder);
     }
 
     internal static IconEntry[] EnumerateIcons(IntPtr ownerHandle)
     {
-        ArrayList arrayList = new ArrayList();
+        ArrayList entries = new ArrayList();
         int index = 0;
         do
         {
             uint folder = (uint)index;
             try
             {
-                IconEntry value = ShellIconExtractor.CreateIconEntry(ownerHandle, folder);
-                arrayList.Add(value);
+                IconEntry entry = ShellIconExtractor.CreateIconEntry(ownerHandle, folder);
+                entries.Add(entry);
             }
             catch
             {
@@ -98,7 +97,7 @@ internal sealed class ShellIconExtractor
             index++;
         }
         while (index <= 99);
-        return (IconEntry[])arrayList.ToArray(typeof(IconEntry));
+        return (IconEntry[])entries.ToArray(typeof(IconEntry));
     }
 
     internal static Image LoadIconImage(IntPtr ownerHandle, string folderName)
@@ -139,7 +138,7 @@ internal sealed class ShellIconExtractor
         string key;
         if ((key = folderName) != null)
         {
-            if (LookupTables.FirstCodeMap == null)
+            if (LookupTables.FolderCodeIndex == null)
             {
                 var dictionary = new Dictionary<string, int>(22);
                 dictionary.Add(StringResolver.ResolveString(-924981733), 0);
@@ -164,10 +163,10 @@ internal sealed class ShellIconExtractor
                 dictionary.Add(StringResolver.ResolveString(-924982098), 19);
                 dictionary.Add(StringResolver.ResolveString(-924982081), 20);
                 dictionary.Add(StringResolver.ResolveString(-924982093), 21);
-                LookupTables.FirstCodeMap = dictionary;
+                LookupTables.FolderCodeIndex = dictionary;
             }
             int index;
-            if (LookupTables.FirstCodeMap.TryGetValue(key, out index))
+            if (LookupTables.FolderCodeIndex.TryGetValue(key, out index))
             {
                 switch (index)
                 {
@@ -247,17 +246,17 @@ internal sealed class ShellIconExtractor
     internal sealed class IconEntry
     {
         private Icon icon;
-        private string fullPath;
+        private string displayName;
         private string folderPath;
-        private string description;
+        private string typeName;
         private int folderId;
 
-        internal IconEntry(Icon icon, string fullPath, string folderPath, string description, int folderId)
+        internal IconEntry(Icon icon, string displayName, string folderPath, string typeName, int folderId)
         {
             this.icon = icon;
-            this.fullPath = fullPath;
+            this.displayName = displayName;
             this.folderPath = folderPath;
-            this.description = description;
+            this.typeName = typeName;
             this.folderId = folderId;
         }
     }

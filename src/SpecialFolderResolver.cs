@@ -9,7 +9,7 @@ internal sealed class SpecialFolderResolver
         string key;
         if ((key = folderName) != null)
         {
-            if (LookupTables.SecondCodeMap == null)
+            if (LookupTables.SpecialFolderIndex == null)
             {
                 var dictionary = new Dictionary<string, int>(24);
                 dictionary.Add(StringResolver.ResolveString(-924981733), 0);
@@ -36,10 +36,10 @@ internal sealed class SpecialFolderResolver
                 dictionary.Add(StringResolver.ResolveString(-924982093), 21);
                 dictionary.Add(StringResolver.ResolveString(-924982138), 22);
                 dictionary.Add(StringResolver.ResolveString(-924982035), 23);
-                LookupTables.SecondCodeMap = dictionary;
+                LookupTables.SpecialFolderIndex = dictionary;
             }
             int index;
-            if (LookupTables.SecondCodeMap.TryGetValue(key, out index))
+            if (LookupTables.SpecialFolderIndex.TryGetValue(key, out index))
             {
                 switch (index)
                 {
