@@ -21,9 +21,9 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     private ToolStripSeparator executeSeparator;
     private ToolStripMenuItem encodingMenuItem;
     /// <summary>
-    /// 文字列の再入力などの読み込みが実行されたとき発行するコールバック
+    /// 印刷が選ばれたとき発行するコールバック
     /// </summary>
-    private EventHandler changeHandler;
+    private EventHandler printHandler;
     /// <summary>
     /// タブ文字のスペース文字数。
     /// </summary>
@@ -108,7 +108,7 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
         this.executeMenuItem.Size = new System.Drawing.Size(32, 19);
         this.executeMenuItem.Text = StringResolver.ResolveString(-925001234);
         this.executeMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P)));
-        this.executeMenuItem.Click += new EventHandler(this.ExecuteMenuItem_Click);
+        this.executeMenuItem.Click += new EventHandler(this.PrintMenuItem_Click);
 
         this.executeSeparator = new ToolStripSeparator();
 
@@ -181,32 +181,32 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     #endregion
 
     /// <summary>
-    /// 文字列の再入力などの読み込みが実行されたとき発行するコールバックを定義する。
+    /// 印刷が選ばれたとき発行するコールバックを定義する。
     /// </summary>
-    internal void AddChangeHandler(EventHandler value)
+    internal void AddPrintHandler(EventHandler value)
     {
-        EventHandler temp1 = this.changeHandler;
-        EventHandler temp2;
+        EventHandler current = this.printHandler;
+        EventHandler previous;
         do
         {
-            temp2 = temp1;
-            EventHandler temp3 = (EventHandler)System.Delegate.Combine(temp2, value);
-            temp1 = System.Threading.Interlocked.CompareExchange(ref this.changeHandler, temp3, temp2);
-        } while ((object)temp1 != (object)temp2);
+            previous = current;
+            EventHandler updated = (EventHandler)System.Delegate.Combine(previous, value);
+            current = System.Threading.Interlocked.CompareExchange(ref this.printHandler, updated, previous);
+        } while ((object)current != (object)previous);
     }
 
     /// <summary>
-    /// 定義された文字列の再入力などの読み込みが実行されたとき発行するコールバックを取り消す。
+    /// 定義された印刷が選ばれたとき発行するコールバックを取り消す。
     /// </summary>
-    internal void RemoveChangeHandler(EventHandler value){
-        EventHandler temp1 = this.changeHandler;
-        EventHandler temp2;
+    internal void RemovePrintHandler(EventHandler value){
+        EventHandler current = this.printHandler;
+        EventHandler previous;
         do
         {
-            temp2 = temp1;
-            EventHandler temp3 = (EventHandler)System.Delegate.Remove(temp2, value);
-            temp1 = System.Threading.Interlocked.CompareExchange(ref this.changeHandler, temp3, temp2);
-        } while ((object)temp1 != (object)temp2);
+            previous = current;
+            EventHandler updated = (EventHandler)System.Delegate.Remove(previous, value);
+            current = System.Threading.Interlocked.CompareExchange(ref this.printHandler, updated, previous);
+        } while ((object)current != (object)previous);
     }
 
     /// <summary>
@@ -334,7 +334,7 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     /// <summary>
     /// ファイルを開きなおす処理を実行する。
     /// </summary>
-    internal void RaiseSaveRequested()
+    internal void ReopenWithProgram()
     {
         this.OpenFileMenuItem_Click(this, new System.EventArgs());
     }
@@ -342,9 +342,9 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     /// <summary>
     /// コールバック CallBack を実行する。
     /// </summary>
-    internal void RaiseChanged()
+    internal void RaisePrintRequested()
     {
-        this.ExecuteMenuItem_Click(this, new System.EventArgs());
+        this.PrintMenuItem_Click(this, new System.EventArgs());
     }
 
     /// <summary>
@@ -363,13 +363,13 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     /// <summary>
     /// 検索・置換ダイアログを表示する。
     /// </summary>
-    /// <param name="e">置換モードにするかどうか</param>
-    private void ShowFindReplaceDialog(bool e)
+    /// <param name="replaceMode">置換モードにするかどうか</param>
+    private void ShowFindReplaceDialog(bool replaceMode)
     {
-        FindReplaceForm f = new FindReplaceForm();
-        f.SetTargetTextBox(this);
-        f.SetReplaceMode(e);
-        f.ShowDialog(this);
+        FindReplaceForm form = new FindReplaceForm();
+        form.SetTargetTextBox(this);
+        form.SetReplaceMode(replaceMode);
+        form.ShowDialog(this);
     }
 
     /// <summary>
@@ -377,11 +377,11 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     /// </summary>
     internal void SetTabStops(int value)
     {
-        IntPtr p0 = this.Handle;
-        const int p1 = 0x00CB;
-        const int p2 = 1;
-        int[] p3 = new int[]{ value };
-        EncodingTextBox.SendMessage(p0, p1, p2, p3);
+        IntPtr handle = this.Handle;
+        const int EM_SETTABSTOPS = 0x00CB;
+        const int tabStopCount = 1;
+        int[] tabStops = new int[]{ value };
+        EncodingTextBox.SendMessage(handle, EM_SETTABSTOPS, tabStopCount, tabStops);
     }
 
     /// <summary>
@@ -415,15 +415,15 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     /// <summary>
     /// EM_SETTABSTOPS タブ位置を設定する。
     /// </summary>
-    /// <param name="mtb"></param>
+    /// <param name="control"></param>
     /// <param name="value"></param>
-    internal static void SetControlTabStops( Control mtb, int value )
+    internal static void SetControlTabStops( Control control, int value )
     {
-        IntPtr p0 = mtb.Handle;
-        const int p1 = 0x00CB;
-        const int p2 = 1;
-        int[] p3 = new int[] { value };
-        EncodingTextBox.SendMessage(p0, p1, p2, p3);
+        IntPtr handle = control.Handle;
+        const int EM_SETTABSTOPS = 0x00CB;
+        const int tabStopCount = 1;
+        int[] tabStops = new int[] { value };
+        EncodingTextBox.SendMessage(handle, EM_SETTABSTOPS, tabStopCount, tabStops);
     }
 
     /// <summary>
@@ -445,7 +445,7 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
         {
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             string exe = StringResolver.ResolveString(-924981570);
-            string arg = string.Empty;
+            string message = string.Empty;
 
 
             // パスが設定されていない時は、既定のプログラムでファイルを開く。
@@ -460,16 +460,16 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
                 // 最初に開かれたファイルが存在するはず。
                 if (!File.Exists(this.filePath))
                 {
-                    arg = StringResolver.ResolveString(-924981620);
-                    ErrorReporter.ShowWarning(this, arg);
+                    message = StringResolver.ResolveString(-924981620);
+                    ErrorReporter.ShowWarning(this, message);
                     return;
                 }
 
                 // 設定されたパスが存在しない場合がある。
                 if (!File.Exists(this.backupFilePath))
                 {
-                    arg = StringResolver.ResolveString(-924981531);
-                    if (DialogResult.Cancel == ErrorReporter.ConfirmMessage(this, arg))
+                    message = StringResolver.ResolveString(-924981531);
+                    if (DialogResult.Cancel == ErrorReporter.ConfirmMessage(this, message))
                     {
                         return;
                     }
@@ -496,14 +496,14 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     /// <summary>
     /// 定義されたコールバックを実行する。
     /// </summary>
-    private void ExecuteMenuItem_Click( object sender, System.EventArgs e )
+    private void PrintMenuItem_Click( object sender, System.EventArgs e )
     {
         try
         {
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            if (this.changeHandler != null)
+            if (this.printHandler != null)
             {
-                this.changeHandler(sender, e);
+                this.printHandler(sender, e);
             }
         }
         catch (Exception exx)
@@ -523,51 +523,51 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     {
         // いずれにしてもメニュー内のアイテムを再構築する。
         this.encodingMenuItem.DropDownItems.Clear();
-        ArrayList vsh = new ArrayList();
+        ArrayList presetEncodings = new ArrayList();
         // 規定の決められた文字列 エンコーディング
-        System.Text.Encoding es_Shift_jis = Encoding.GetEncoding(932);
-        vsh.Add( es_Shift_jis );
-        System.Text.Encoding es_euc_jp = Encoding.GetEncoding( 51932 );
-        vsh.Add( es_euc_jp );
-        System.Text.Encoding es_iso2022jp_to_jis = Encoding.GetEncoding( 50220 );
-        vsh.Add( es_iso2022jp_to_jis );
-        System.Text.Encoding es_UTF7 = System.Text.Encoding.UTF7;
-        vsh.Add( es_UTF7 );
-        System.Text.Encoding es_UTF8 = System.Text.Encoding.UTF8;
-        vsh.Add( es_UTF8 );
-        System.Text.Encoding es_Unicode = System.Text.Encoding.Unicode;
-        vsh.Add( es_Unicode );
-        System.Text.Encoding es_UTF32 = System.Text.Encoding.UTF32;
-        vsh.Add( es_UTF32 );
-        vsh.TrimToSize();
+        System.Text.Encoding shiftJis = Encoding.GetEncoding(932);
+        presetEncodings.Add( shiftJis );
+        System.Text.Encoding eucJp = Encoding.GetEncoding( 51932 );
+        presetEncodings.Add( eucJp );
+        System.Text.Encoding iso2022Jp = Encoding.GetEncoding( 50220 );
+        presetEncodings.Add( iso2022Jp );
+        System.Text.Encoding utf7 = System.Text.Encoding.UTF7;
+        presetEncodings.Add( utf7 );
+        System.Text.Encoding utf8 = System.Text.Encoding.UTF8;
+        presetEncodings.Add( utf8 );
+        System.Text.Encoding utf16 = System.Text.Encoding.Unicode;
+        presetEncodings.Add( utf16 );
+        System.Text.Encoding utf32 = System.Text.Encoding.UTF32;
+        presetEncodings.Add( utf32 );
+        presetEncodings.TrimToSize();
         // 決められた文字セットを入力する。
-        foreach( System.Text.Encoding eG in (System.Text.Encoding[])vsh.ToArray( typeof( System.Text.Encoding ) )){
-            ToolStripMenuItem es = new ToolStripMenuItem();
-            es.Text = eG.EncodingName;
-            es.Tag = eG;
-            es.Click += new System.EventHandler( this.EncodingMenuItem_Click );
-            this.encodingMenuItem.DropDownItems.Add( es );
+        foreach( System.Text.Encoding preset in (System.Text.Encoding[])presetEncodings.ToArray( typeof( System.Text.Encoding ) )){
+            ToolStripMenuItem presetItem = new ToolStripMenuItem();
+            presetItem.Text = preset.EncodingName;
+            presetItem.Tag = preset;
+            presetItem.Click += new System.EventHandler( this.EncodingMenuItem_Click );
+            this.encodingMenuItem.DropDownItems.Add( presetItem );
         }
         {
-            ToolStripSeparator es2 = new ToolStripSeparator();
-            this.encodingMenuItem.DropDownItems.Add( es2 );
+            ToolStripSeparator separator = new ToolStripSeparator();
+            this.encodingMenuItem.DropDownItems.Add( separator );
         }
         // その他、システムに定義された文字セットを入力する。
         {
-            ToolStripMenuItem os = new ToolStripMenuItem();
-            os.Text = StringResolver.ResolveString(-924981748);
+            ToolStripMenuItem othersMenuItem = new ToolStripMenuItem();
+            othersMenuItem.Text = StringResolver.ResolveString(-924981748);
 
-            this.encodingMenuItem.DropDownItems.Add( os );
-            foreach( System.Text.EncodingInfo eg2 in System.Text.Encoding.GetEncodings() ){
-                string ei_DisplayName = eg2.DisplayName;
-                int ei_CodePage = eg2.CodePage;
-                System.Text.Encoding encod_ei_CodePage = System.Text.Encoding.GetEncoding( ei_CodePage );
-                if( !vsh.Contains( encod_ei_CodePage ) ){
-                    ToolStripMenuItem os2 = new ToolStripMenuItem();
-                    os2.Text = ei_DisplayName;
-                    os2.Tag = encod_ei_CodePage;
-                    os2.Click += new System.EventHandler( this.EncodingMenuItem_Click );
-                    os.DropDownItems.Add( os2 );
+            this.encodingMenuItem.DropDownItems.Add( othersMenuItem );
+            foreach( System.Text.EncodingInfo info in System.Text.Encoding.GetEncodings() ){
+                string displayName = info.DisplayName;
+                int codePage = info.CodePage;
+                System.Text.Encoding other = System.Text.Encoding.GetEncoding( codePage );
+                if( !presetEncodings.Contains( other ) ){
+                    ToolStripMenuItem otherItem = new ToolStripMenuItem();
+                    otherItem.Text = displayName;
+                    otherItem.Tag = other;
+                    otherItem.Click += new System.EventHandler( this.EncodingMenuItem_Click );
+                    othersMenuItem.DropDownItems.Add( otherItem );
                 }
             }
         }
@@ -581,10 +581,9 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
         try
         {
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            ToolStripMenuItem smi = (ToolStripMenuItem)sender;
-            if( smi.Tag != null ){
-                System.Text.Encoding tmp_enc = (System.Text.Encoding)smi.Tag;
-                this.SetEncoding( tmp_enc );
+            ToolStripMenuItem item = (ToolStripMenuItem)sender;
+            if( item.Tag != null ){
+                this.SetEncoding( (System.Text.Encoding)item.Tag );
                 this.ReloadFromFile();
             }
         }
@@ -605,8 +604,7 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
         if( this.encoding == null )return;
         if( !File.Exists( this.filePath ) )return;
 
-        string tmp_txt = File.ReadAllText( this.filePath, this.encoding );
-        this.Text = tmp_txt;
+        this.Text = File.ReadAllText( this.filePath, this.encoding );
     }
 
     /// <summary>
@@ -615,25 +613,25 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     private void CheckEncodingItems( ToolStripMenuItem menuItem )
     {
         Type dataType;
-        System.Text.Encoding encBuf;
-        ToolStripMenuItem sMI;
-        foreach( object anItem_ in menuItem.DropDownItems ){
-            dataType = anItem_.GetType();
+        System.Text.Encoding itemEncoding;
+        ToolStripMenuItem item;
+        foreach( object entry in menuItem.DropDownItems ){
+            dataType = entry.GetType();
             if( typeof( ToolStripMenuItem ) == dataType ){
-                sMI = (ToolStripMenuItem)anItem_;
-                if( sMI.Tag != null ){
-                    encBuf = (System.Text.Encoding)sMI.Tag;
-                    if (this.encoding == encBuf)
+                item = (ToolStripMenuItem)entry;
+                if( item.Tag != null ){
+                    itemEncoding = (System.Text.Encoding)item.Tag;
+                    if (this.encoding == itemEncoding)
                     {
-                        sMI.Checked = true;
+                        item.Checked = true;
                     }
                     else
                     {
-                        sMI.Checked = false;
+                        item.Checked = false;
                     }
                 }
-                if( 0 < sMI.DropDownItems.Count ){
-                    this.CheckEncodingItems(sMI);
+                if( 0 < item.DropDownItems.Count ){
+                    this.CheckEncodingItems(item);
                 }
             }
         }
@@ -650,10 +648,10 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     /// <summary>
     /// Ctrl＋Z キーでアンドゥ、Ctrl＋Y キーでリドゥ を実行する。
     /// </summary>
-    protected override bool ProcessCmdKey(ref Message e, Keys keyCode )
+    protected override bool ProcessCmdKey(ref Message msg, Keys keyData )
     {
         // アンドゥ
-        if ( (keyCode & Keys.Control) == Keys.Control && (keyCode & Keys.KeyCode) == Keys.Z ) {
+        if ( (keyData & Keys.Control) == Keys.Control && (keyData & Keys.KeyCode) == Keys.Z ) {
             if (!this.ReadOnly && this.Enabled)
             {
                 this.Undo();
@@ -661,14 +659,14 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
             return true; // Keyeventargs.Handled
         }
         // リドゥ
-        if ( (keyCode & Keys.Control) == Keys.Control && (keyCode & Keys.KeyCode) == Keys.Y ) {
+        if ( (keyData & Keys.Control) == Keys.Control && (keyData & Keys.KeyCode) == Keys.Y ) {
             if (!this.ReadOnly && this.Enabled)
             {
                 this.Redo();
             }
             return true; // Keyeventargs.Handled
         }
-        return base.ProcessCmdKey( ref e, keyCode );
+        return base.ProcessCmdKey( ref msg, keyData );
     }
 
     /// <summary>
@@ -731,10 +729,10 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
         }
         this.isUndoRedoing = true;
         this.undoIndex--;
-        int x = this.undoIndex;
-        this.Text = this.undoStates[x].Text;
-        this.SelectionStart = this.undoStates[x].SelectionStart;
-        this.SelectionLength = this.undoStates[x].SelectionLength;
+        int index = this.undoIndex;
+        this.Text = this.undoStates[index].Text;
+        this.SelectionStart = this.undoStates[index].SelectionStart;
+        this.SelectionLength = this.undoStates[index].SelectionLength;
         this.ScrollToCaret();
     }
 
@@ -749,10 +747,10 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
         }
         this.isUndoRedoing = true;
         this.undoIndex++;
-        int x = this.undoIndex;
-        this.Text = this.undoStates[x].Text;
-        this.SelectionStart = this.undoStates[x].SelectionStart;
-        this.SelectionLength = this.undoStates[x].SelectionLength;
+        int index = this.undoIndex;
+        this.Text = this.undoStates[index].Text;
+        this.SelectionStart = this.undoStates[index].SelectionStart;
+        this.SelectionLength = this.undoStates[index].SelectionLength;
         this.ScrollToCaret();
     }
 
@@ -767,17 +765,17 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
             return;
         }
         // 現在位置より後ろの履歴を捨てる
-        ArrayList t_ie_1 = new ArrayList();
+        ArrayList states = new ArrayList();
         for(int i = 0; i <= this.undoIndex; i++){
-            t_ie_1.Add(this.undoStates[i]);
+            states.Add(this.undoStates[i]);
         }
         this.undoIndex++;
-        EncodingTextBox.UndoState ie = new EncodingTextBox.UndoState();
-        ie.SelectionLength = this.SelectionLength;
-        ie.SelectionStart = this.SelectionStart;
-        ie.Text = this.Text;
-        t_ie_1.Add(ie);
-        this.undoStates = (EncodingTextBox.UndoState[])t_ie_1.ToArray(typeof(EncodingTextBox.UndoState));
+        EncodingTextBox.UndoState state = new EncodingTextBox.UndoState();
+        state.SelectionLength = this.SelectionLength;
+        state.SelectionStart = this.SelectionStart;
+        state.Text = this.Text;
+        states.Add(state);
+        this.undoStates = (EncodingTextBox.UndoState[])states.ToArray(typeof(EncodingTextBox.UndoState));
         this.undoLastIndex = this.undoIndex;
     }
 
