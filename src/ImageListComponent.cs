@@ -55,45 +55,45 @@ internal sealed class ImageListComponent : Component
     {
         ImageList list = new ImageList();
         list.ColorDepth = ColorDepth.Depth32Bit;
-        string[] strArray = new string[] {
+        string[] folderNames = new string[] {
             "CLOSE", "TRASH", "INBOX", "OUTBOX", "SENT", "SENDING", "Unread", "DRAFT", "Mail", "NEW_MAIL",
             "RULE", "MAIL", "FOLDER_CLOSED", "FOLDER_OPENED", "FOLDER_CONTAINS_SELECTED", "PST_ROOT", "PST_CLOSED", "PST_OPENED"
         };
         Image image = null;
-        foreach (string str in strArray)
+        foreach (string folderName in folderNames)
         {
-            if ("PST_CLOSED" == str)
+            if ("PST_CLOSED" == folderName)
             {
                 image = null;
-                string[] strArray2 = new string[] { AppConstants.ConfigKeys.ConfigKeyTen, AppConstants.ConfigKeys.ConfigKeyEleven };
+                string[] classIds = new string[] { AppConstants.ConfigKeys.ConfigKeyTen, AppConstants.ConfigKeys.ConfigKeyEleven };
                 RegistryImageLoader loader = new RegistryImageLoader();
-                ImageList list2 = loader.BuildImageList(false, strArray2);
-                foreach (string str2 in strArray2)
+                ImageList registryImages = loader.BuildImageList(false, classIds);
+                foreach (string classId in classIds)
                 {
-                    string str3 = str2.ToUpper();
+                    string key = classId.ToUpper();
                     try
                     {
-                        if (list2.Images.ContainsKey(str3))
+                        if (registryImages.Images.ContainsKey(key))
                         {
-                            image = (Image)list2.Images[str3].Clone();
+                            image = (Image)registryImages.Images[key].Clone();
                         }
                     }
-                    catch (Exception exception)
+                    catch (Exception ex)
                     {
-                        string str4 = exception.Message;
+                        string message = ex.Message;
                     }
                 }
-                list2.Dispose();
+                registryImages.Dispose();
                 if (image == null)
                 {
-                    image = ShellIconExtractor.LoadIconImage(handle, str);
+                    image = ShellIconExtractor.LoadIconImage(handle, folderName);
                 }
             }
             else
             {
-                image = ShellIconExtractor.LoadIconImage(handle, str);
+                image = ShellIconExtractor.LoadIconImage(handle, folderName);
             }
-            list.Images.Add(str, (Image)image.Clone());
+            list.Images.Add(folderName, (Image)image.Clone());
             image.Dispose();
         }
         image = null;
@@ -114,27 +114,27 @@ internal sealed class ImageListComponent : Component
 
     private ImageList GetDefaultIcons()
     {
-        return this.LoadIcons((string[])null);
+        return this.LoadIcons(null);
     }
 
-    private ImageList LoadIcons(string[] s)
+    private ImageList LoadIcons(string[] files)
     {
-        if (s == null)
+        if (files == null)
         {
-            s = new string[] { 
+            files = new string[] { 
                 "張り紙.png", "関数.png", "フォルダ閉.png", "フォルダ開.png", "フォルダ開ラベル付.png", "閉じたPST.png", "開いたPST.png", "完了済みタスク.png", "設定済みタスク.png"
              };
         }
         ImageList list = new ImageList();
         list.ColorDepth = ColorDepth.Depth32Bit;
-        foreach (string str in s)
+        foreach (string file in files)
         {
             try
             {
-                Icon icon = this.LoadIcon(str);
+                Icon icon = this.LoadIcon(file);
                 if (icon != null)
                 {
-                    list.Images.Add(str, icon);
+                    list.Images.Add(file, icon);
                 }
             }
             catch
@@ -146,93 +146,89 @@ internal sealed class ImageListComponent : Component
 
     private Icon LoadIcon(string file)
     {
-        string name = PowerControl.ResolveSystemPath(file);
-        return IconLoader.LoadIcon(name);
+        return IconLoader.LoadIcon(PowerControl.ResolveSystemPath(file));
     }
 
     private Image LoadBitmap(string file)
     {
-        Icon icon2 = this.LoadIcon(file);
-        return icon2.ToBitmap();
+        return this.LoadIcon(file).ToBitmap();
     }
 
     internal static Icon LoadIconFile(string file)
     {
-        string name = PowerControl.ResolveSystemPath(file);
-        return IconLoader.LoadIcon(name);
+        return IconLoader.LoadIcon(PowerControl.ResolveSystemPath(file));
     }
 
     internal static Image LoadBitmapFile(string file)
     {
-        Icon icon2 = LoadIconFile(file);
-        return icon2.ToBitmap();
+        return LoadIconFile(file).ToBitmap();
     }
 
     private ImageList CreateFolderLineImageList()
     {
         Image image;
-        string[] strArray = new string[] { AppConstants.ConfigKeys.ConfigKeySeven, AppConstants.ConfigKeys.ConfigKeyNine, AppConstants.ConfigKeys.ConfigKeyEight };
-        string[] strArray2 = new string[] { "FOLDER_LN_N.png", "FOLDER_LN_L.png", "FOLDER_LN_R.png" };
+        string[] classIds = new string[] { AppConstants.ConfigKeys.ConfigKeySeven, AppConstants.ConfigKeys.ConfigKeyNine, AppConstants.ConfigKeys.ConfigKeyEight };
+        string[] fileNames = new string[] { "FOLDER_LN_N.png", "FOLDER_LN_L.png", "FOLDER_LN_R.png" };
         IconCatalog catalog = new IconCatalog();
         RegistryImageLoader loader = new RegistryImageLoader();
-        ImageList list = loader.CreateImageList(strArray);
-        ImageList list2 = new ImageList();
-        list2.ColorDepth = ColorDepth.Depth32Bit;
-        for (int i = 0; i < strArray.Length; i++)
+        ImageList registryImages = loader.CreateImageList(classIds);
+        ImageList lineImages = new ImageList();
+        lineImages.ColorDepth = ColorDepth.Depth32Bit;
+        for (int i = 0; i < classIds.Length; i++)
         {
-            string key = strArray[i].ToUpper();
-            string str2 = strArray2[i];
+            string key = classIds[i].ToUpper();
+            string fileName = fileNames[i];
             image = null;
             try
             {
-                if (list.Images.ContainsKey(key))
+                if (registryImages.Images.ContainsKey(key))
                 {
-                    image = (Image)list.Images[key].Clone();
+                    image = (Image)registryImages.Images[key].Clone();
                 }
                 if (image == null)
                 {
                     image = catalog.GetPrimaryImage();
                 }
-                list2.Images.Add(str2, image);
+                lineImages.Images.Add(fileName, image);
             }
-            catch (Exception exception)
+            catch (Exception ex)
             {
-                string str3 = exception.Message;
+                string message = ex.Message;
             }
         }
         loader = null;
-        list.Dispose();
-        list = null;
-        return list2;
+        registryImages.Dispose();
+        registryImages = null;
+        return lineImages;
     }
 
     internal ImageList CreateCombinedImageList(IntPtr handle)
     {
         ImageList iconList = this.GetDefaultIcons();
-        ImageList list2 = this.CreateFolderLineImageList();
-        ImageList list3 = new ImageList();
-        list3.ColorDepth = ColorDepth.Depth32Bit;
+        ImageList lineImages = this.CreateFolderLineImageList();
+        ImageList combined = new ImageList();
+        combined.ColorDepth = ColorDepth.Depth32Bit;
         for (int i = 0; i < this.imageList.Images.Count; i++)
         {
-            list3.Images.Add(this.imageList.Images.Keys[i], (Image)this.imageList.Images[i].Clone());
+            combined.Images.Add(this.imageList.Images.Keys[i], (Image)this.imageList.Images[i].Clone());
         }
         for (int j = 0; j < iconList.Images.Count; j++)
         {
-            list3.Images.Add(iconList.Images.Keys[j], (Image)iconList.Images[j].Clone());
+            combined.Images.Add(iconList.Images.Keys[j], (Image)iconList.Images[j].Clone());
         }
-        for (int k = 0; k < list2.Images.Count; k++)
+        for (int k = 0; k < lineImages.Images.Count; k++)
         {
-            list3.Images.Add(list2.Images.Keys[k], (Image)list2.Images[k].Clone());
+            combined.Images.Add(lineImages.Images.Keys[k], (Image)lineImages.Images[k].Clone());
         }
         Image image = ShellIconExtractor.LoadIconImage(handle, "CLOSE");
-        list3.Images.Add("PIL_LONGVIEW", (Image)image.Clone());
+        combined.Images.Add("PIL_LONGVIEW", (Image)image.Clone());
         iconList.Dispose();
         iconList = null;
-        list2.Dispose();
-        list2 = null;
+        lineImages.Dispose();
+        lineImages = null;
         image.Dispose();
         image = null;
-        return list3;
+        return combined;
     }
 }
 #pragma warning restore

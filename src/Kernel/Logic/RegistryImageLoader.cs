@@ -177,14 +177,13 @@ internal sealed partial class RegistryImageLoader
     /// サブ グループのオブジェクトを取得する
     /// </summary>
     /// <param name="registryKey">親となるキー</param>
-    /// <param name="subKey">欲しいサブ グループのキー</param>
+    /// <param name="valueName">欲しいサブ グループのキー</param>
     /// <returns>結果</returns>
-    internal object ReadValueFromKey( RegistryKey registryKey, string subKey)
+    internal object ReadValueFromKey( RegistryKey registryKey, string valueName)
     {
         try
         {
-            object obj = registryKey.GetValue(subKey);
-            return obj;
+            return registryKey.GetValue(valueName);
         }
         catch
         {
@@ -225,14 +224,14 @@ internal sealed partial class RegistryImageLoader
     /// 指定した名前でオブジェクトを設置する。
     /// </summary>
     /// <param name="regKey">RegistryKey</param>
-    /// <param name="subKey">データ名</param>
+    /// <param name="valueName">データ名</param>
     /// <param name="obj">オブジェクト</param>
     /// <returns>成功したか</returns>
-    internal bool WriteValueToKey(RegistryKey regKey, string subKey, object obj)
+    internal bool WriteValueToKey(RegistryKey regKey, string valueName, object obj)
     {
         try
         {
-            regKey.SetValue(subKey, obj);
+            regKey.SetValue(valueName, obj);
         }
         catch
         {
@@ -255,14 +254,14 @@ internal sealed partial class RegistryImageLoader
     /// <returns>成功したか否か</returns>
     internal bool WriteValue(RegistryHive baseKey, string subKey, string valueName, object obj)
     {
-        RegistryKey sk = this.CreateKey(baseKey, subKey);
-        if (sk == null)
+        RegistryKey key = this.CreateKey(baseKey, subKey);
+        if (key == null)
         {
             return false;
         }
         try
         {
-            sk.SetValue(valueName, obj);
+            key.SetValue(valueName, obj);
             return true;
         }
         catch
@@ -271,7 +270,7 @@ internal sealed partial class RegistryImageLoader
         }
         finally
         {
-            sk.Close();
+            key.Close();
         }
     }
 
@@ -315,7 +314,7 @@ internal sealed partial class RegistryImageLoader
     /// <returns>ImageList</returns>
     internal ImageList GetImageList()
     {
-        IconEntry[] geexComArr = this.LoadIconEntries();
+        IconEntry[] entries = this.LoadIconEntries();
         // 32 ビットの ImageList を作成する。
         if (this.resultImageList == null)
         {
@@ -323,12 +322,12 @@ internal sealed partial class RegistryImageLoader
             this.resultImageList.ColorDepth = ColorDepth.Depth32Bit;
         }
         this.resultImageList.Images.Clear();
-        for (int i = 0; geexComArr != null && i < geexComArr.Length; i++)
+        for (int i = 0; entries != null && i < entries.Length; i++)
         {
-            IconEntry geexCom = geexComArr[i];
-            if (geexCom.GetImage() != null)
+            IconEntry entry = entries[i];
+            if (entry.GetImage() != null)
             {
-                this.resultImageList.Images.Add(geexCom.GetKey(), geexCom.GetImage());
+                this.resultImageList.Images.Add(entry.GetKey(), entry.GetImage());
             }
         }
         return this.resultImageList;
@@ -350,13 +349,13 @@ internal sealed partial class RegistryImageLoader
             this.entryImageList.Images.Clear();
         }
         this.entryImageList.ColorDepth = ColorDepth.Depth32Bit;
-        ArrayList geexComArrList = new ArrayList();
-        string commandKey = StringResolver.ResolveString(-924977057);
+        ArrayList entryList = new ArrayList();
+        string defaultIconKey = StringResolver.ResolveString(-924977057);
         string rootKeyName = StringResolver.ResolveString(-924981335);
         RegistryKey rootKey = null;
         // ルート キーを取得する。
-        bool b = this.TryOpenKey(RegistryHive.ClassesRoot, rootKeyName, out rootKey);
-        if (!b)
+        bool opened = this.TryOpenKey(RegistryHive.ClassesRoot, rootKeyName, out rootKey);
+        if (!opened)
         {
             return null;
         }
@@ -373,40 +372,40 @@ internal sealed partial class RegistryImageLoader
                     try
                     {
                         string subKeyName = subKeyNames[k];
-                        if (subKeyName == commandKey)
+                        if (subKeyName == defaultIconKey)
                         {
-                            // command キーである。
-                            RegistryKey secondKey = subKey.OpenSubKey(subKeyName);
-                            object command = secondKey.GetValue(string.Empty); // すでに (既定) が作られている
-                            secondKey.Close();
-                            if (command != null)
+                            // DefaultIcon キーである。
+                            RegistryKey defaultIconRegKey = subKey.OpenSubKey(subKeyName);
+                            object value = defaultIconRegKey.GetValue(string.Empty); // すでに (既定) が作られている
+                            defaultIconRegKey.Close();
+                            if (value != null)
                             {
-                                string cmd = command.ToString(); //コマンド。
+                                string iconLocation = value.ToString(); //アイコンの場所。
                                 // ToString はこんな具合になっている => "<実行ファイルのパス>,1"
-                                IconEntry geexCom = new IconEntry();
-                                geexCom.SetKey(keyName);
-                                geexCom.SetCommand(cmd);
+                                IconEntry entry = new IconEntry();
+                                entry.SetKey(keyName);
+                                entry.SetIconLocation(iconLocation);
                                 // コマンドの末端にある , が邪魔だから消す。
-                                string[] cmds = cmd.Split(',');
-                                if (0 < cmds.Length)
+                                string[] parts = iconLocation.Split(',');
+                                if (0 < parts.Length)
                                 {
-                                    string exe = cmds[0].Trim();
+                                    string exe = parts[0].Trim();
                                     if (File.Exists(exe))
                                     {
                                         // アイコン番号。
                                         int iconIndex = 0;
                                         // アイコンのインデックス番号を取得する。
-                                        if (1 < cmds.Length)
+                                        if (1 < parts.Length)
                                         {
                                             // 数字が","の後ろにあるので分離する。
-                                            string iArg = cmds[1].Trim();
-                                            if (int.TryParse(iArg, out iconIndex))
+                                            string indexText = parts[1].Trim();
+                                            if (int.TryParse(indexText, out iconIndex))
                                             {
                                                 if (IconExtractor.ExtractIcon(exe, iconIndex, entryImageList, keyName))
                                                 {
                                                     int lastIndex = this.entryImageList.Images.Count - 1;
                                                     // アイコンを取得する。
-                                                    geexCom.SetImage(this.entryImageList.Images[lastIndex]);
+                                                    entry.SetImage(this.entryImageList.Images[lastIndex]);
                                                 }
                                             }
                                         }
@@ -414,11 +413,11 @@ internal sealed partial class RegistryImageLoader
                                         {
                                             int lastIndex = this.entryImageList.Images.Count - 1;
                                             // アイコンを取得する。
-                                            geexCom.SetImage(this.entryImageList.Images[lastIndex]);
+                                            entry.SetImage(this.entryImageList.Images[lastIndex]);
                                         }
                                     }
                                 }
-                                geexComArrList.Add(geexCom);
+                                entryList.Add(entry);
                                 break;
                             }
                         }
@@ -426,7 +425,7 @@ internal sealed partial class RegistryImageLoader
                     catch (Exception exx2)
                     {
                         // へんなエラーが出ると、そのクラスが使用できなくなるみたいだから、対策してあるよ。
-                        string m = exx2.Message;
+                        string message = exx2.Message;
                     }
                 }
                 subKey.Close();
@@ -434,95 +433,93 @@ internal sealed partial class RegistryImageLoader
             catch (Exception exx1)
             {
                 // へんなエラーが出ると、そのクラスが使用できなくなるみたいだから、対策してあるよ。
-                string m = exx1.Message;
+                string message = exx1.Message;
             }
         }
         rootKey.Close();
-        IconEntry[] geexComArr = (IconEntry[])geexComArrList.ToArray( typeof(IconEntry) );
-
-        return geexComArr;
+        return (IconEntry[])entryList.ToArray( typeof(IconEntry) );
     }
 
-    internal ImageList CreateImageList( string[] commands )
+    internal ImageList CreateImageList( string[] classIds )
     {
-        return this.BuildImageList(true, commands);
+        return this.BuildImageList(true, classIds);
     }
 
-    internal ImageList BuildImageList(bool mk_def_ico, string[] commands)
+    internal ImageList BuildImageList(bool useDefaultIcon, string[] classIds)
     {
         // ImageList 作成。
-        ImageList ImgList = new ImageList();
-        ImgList.ColorDepth = ColorDepth.Depth32Bit;
-        IconCatalog oCa = new IconCatalog();
-        for (int i = 0; i < commands.Length; i++)
+        ImageList imageList = new ImageList();
+        imageList.ColorDepth = ColorDepth.Depth32Bit;
+        IconCatalog catalog = new IconCatalog();
+        for (int i = 0; i < classIds.Length; i++)
         {
-            Image img = null;
+            Image image = null;
 
-            string subKeyName = commands[i];
+            string subKeyName = classIds[i];
 
             // コマンドを取得する。
             string rootKeyPath = StringResolver.ResolveString(-924981335);
-            string commandKey = StringResolver.ResolveString(-924977057);
-            string subKey = rootKeyPath + StringResolver.ResolveString(-924994870) + subKeyName + StringResolver.ResolveString(-924994870) + commandKey;
+            string defaultIconKey = StringResolver.ResolveString(-924977057);
+            string subKey = rootKeyPath + StringResolver.ResolveString(-924994870) + subKeyName + StringResolver.ResolveString(-924994870) + defaultIconKey;
 
             RegistryKey subRegKey = null;
 
-            bool b = this.TryOpenKey(RegistryHive.ClassesRoot, subKey, out subRegKey);
-            if (b)
+            bool opened = this.TryOpenKey(RegistryHive.ClassesRoot, subKey, out subRegKey);
+            if (opened)
             {
-                object command = subRegKey.GetValue(string.Empty); // すでに (既定) が作られている
+                object value = subRegKey.GetValue(string.Empty); // すでに (既定) が作られている
                 subRegKey.Close();
-                if (command != null)
+                if (value != null)
                 {
-                    string cmd = command.ToString(); //コマンド。
+                    string iconLocation = value.ToString(); //アイコンの場所。
                     // ToString はこんな具合になっている => "<実行ファイルのパス>,1"
 
                     // コマンドの末端にある , が邪魔だから消す。
-                    string[] cmds = cmd.Split(',');
-                    if (0 < cmds.Length)
+                    string[] parts = iconLocation.Split(',');
+                    if (0 < parts.Length)
                     {
-                        string exe = cmds[0].Trim();
+                        string exe = parts[0].Trim();
                         if (File.Exists(exe))
                         {
                             // アイコン番号。
                             int iconIndex = 0;
                             // アイコンのインデックス番号を取得する。
-                            if (1 < cmds.Length)
+                            if (1 < parts.Length)
                             {
                                 // 数字が","の後ろにあるので分離する。
-                                string iArg = cmds[1].Trim();
-                                if (int.TryParse(iArg, out iconIndex))
+                                string indexText = parts[1].Trim();
+                                if (int.TryParse(indexText, out iconIndex))
                                 {
-                                    img = IconExtractor.ExtractIcon(exe, iconIndex);
+                                    image = IconExtractor.ExtractIcon(exe, iconIndex);
                                 }
                             }
                             else
                             {
-                                img = IconExtractor.ExtractIcon(exe, iconIndex);
+                                image = IconExtractor.ExtractIcon(exe, iconIndex);
                             }
                         }
                     }
                 }
             }
-            if (mk_def_ico)
+            if (useDefaultIcon)
             {
-                if (img == null)
+                if (image == null)
                 {
                     // 取得できなかった場合は、デフォルトアイコンを使用する。
-                    img = oCa.GetPrimaryImage();
+                    image = catalog.GetPrimaryImage();
                 }
-                ImgList.Images.Add(subKeyName, img);
+                imageList.Images.Add(subKeyName, image);
             }
             else
             {
-                if (img != null)
+                if (image != null)
                 {
                     // 取得できていないと、ImageList に要素追加できないから。
-                    ImgList.Images.Add(subKeyName, img);
+                    imageList.Images.Add(subKeyName, image);
                 }
             }
         }
-        return ImgList;
+        return imageList;
     }
 
 
@@ -538,9 +535,9 @@ internal sealed partial class RegistryImageLoader
         private string key;
 
         /// <summary>
-        /// ファイルを開くためのコマンド
+        /// アイコンの場所 (実行ファイルのパス,番号)
         /// </summary>
-        private string command;
+        private string iconLocation;
 
         /// <summary>
         /// オブジェクトに関連付けられたアイコン
@@ -558,13 +555,13 @@ internal sealed partial class RegistryImageLoader
         /// 初期化させてください
         /// </summary>
         /// <param name="key">キー名</param>
-        /// <param name="command">コマンド</param>
-        /// <param name="Image">Image</param>
-        internal IconEntry(string key, string command, Image Image)
+        /// <param name="iconLocation">アイコンの場所</param>
+        /// <param name="image">Image</param>
+        internal IconEntry(string key, string iconLocation, Image image)
         {
             this.key = key;
-            this.command = command;
-            this.image = Image;
+            this.iconLocation = iconLocation;
+            this.image = image;
         }
 
         internal string GetKey()
@@ -577,9 +574,9 @@ internal sealed partial class RegistryImageLoader
             this.key = value;
         }
 
-        internal void SetCommand(string value)
+        internal void SetIconLocation(string value)
         {
-            this.command = value;
+            this.iconLocation = value;
         }
 
         internal Image GetImage()
