@@ -29,47 +29,47 @@ public sealed class DropDownItem
         this.toolTip = string.Empty;
     }
 
-    public DropDownItem(string n) : this(n, -1, 0, null)
+    public DropDownItem(string text) : this(text, -1, 0, null)
     {
     }
 
-    public DropDownItem(string n, int imageIndex) : this(n, imageIndex, 0, null)
+    public DropDownItem(string text, int imageIndex) : this(text, imageIndex, 0, null)
     {
     }
 
-    public DropDownItem(string n, string imageKey) : this(n, imageKey, 0, null)
+    public DropDownItem(string text, string imageKey) : this(text, imageKey, 0, null)
     {
     }
 
-    public DropDownItem(string n, int indentWidth, object t) : this(n, -1, indentWidth, t)
+    public DropDownItem(string text, int indentWidth, object tag) : this(text, -1, indentWidth, tag)
     {
     }
 
-    public DropDownItem(string n, int imageIndex, int indentWidth) : this(n, imageIndex, indentWidth, null)
+    public DropDownItem(string text, int imageIndex, int indentWidth) : this(text, imageIndex, indentWidth, null)
     {
     }
 
-    public DropDownItem(string n, string imageKey, int indentWidth) : this(n, imageKey, indentWidth, null)
+    public DropDownItem(string text, string imageKey, int indentWidth) : this(text, imageKey, indentWidth, null)
     {
     }
 
-    public DropDownItem(string n, int imageIndex, int indentWidth, object t)
+    public DropDownItem(string text, int imageIndex, int indentWidth, object tag)
     {
-        this.text = n;
+        this.text = text;
         this.imageIndex = imageIndex;
         this.imageKey = string.Empty;
         this.indentWidth = indentWidth;
-        this.tag = t;
+        this.tag = tag;
         this.toolTip = string.Empty;
     }
 
-    public DropDownItem(string n, string imageKey, int indentWidth, object t)
+    public DropDownItem(string text, string imageKey, int indentWidth, object tag)
     {
-        this.text = n;
+        this.text = text;
         this.imageIndex = -1;
         this.imageKey = imageKey;
         this.indentWidth = indentWidth;
-        this.tag = t;
+        this.tag = tag;
         this.toolTip = string.Empty;
     }
 
@@ -78,9 +78,9 @@ public sealed class DropDownItem
         return this.text;
     }
 
-    public void SetText(string n)
+    public void SetText(string text)
     {
-        this.text = n;
+        this.text = text;
     }
 
     public int GetImageIndex()
@@ -154,9 +154,9 @@ public sealed class DropDownItem
         return this.tag;
     }
 
-    public void SetTag(object t)
+    public void SetTag(object tag)
     {
-        this.tag = t;
+        this.tag = tag;
     }
 
     public string GetToolTip()
@@ -164,9 +164,9 @@ public sealed class DropDownItem
         return this.toolTip;
     }
 
-    public void SetToolTip(string nmSid)
+    public void SetToolTip(string toolTip)
     {
-        this.toolTip = nmSid;
+        this.toolTip = toolTip;
     }
 
     public ImageComboBox GetOwner()
@@ -204,9 +204,9 @@ public sealed class DropDownItem
         return this.image;
     }
 
-    internal void SetImage(Image img)
+    internal void SetImage(Image image)
     {
-        this.image = img;
+        this.image = image;
     }
 }
 #pragma warning restore

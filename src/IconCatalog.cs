@@ -42,8 +42,7 @@ internal sealed class IconCatalog : Component
 
 	internal Image GetPrimaryImage()
 	{
-		Image result = (Image)this.primaryImages.Images[0].Clone();
-		return result;
+		return (Image)this.primaryImages.Images[0].Clone();
 	}
 
 	internal void CopyImagesTo(ImageList target)
@@ -56,32 +55,27 @@ internal sealed class IconCatalog : Component
 		target.Images.Clear();
 		if (includePrimary)
 		{
-			Image value = (Image)this.primaryImages.Images[0].Clone();
-			target.Images.Add(value);
+			target.Images.Add((Image)this.primaryImages.Images[0].Clone());
 		}
 		for (int i = 0; i < this.defaultImages.Images.Count; i++)
 		{
-			Image value2 = (Image)this.defaultImages.Images[i].Clone();
-			target.Images.Add(value2);
+			target.Images.Add((Image)this.defaultImages.Images[i].Clone());
 		}
 	}
 
 	internal Image GetShapeImage()
 	{
-		Image result = (Image)this.shapeImages.Images[0].Clone();
-		return result;
+		return (Image)this.shapeImages.Images[0].Clone();
 	}
 
 	internal Image GetBadgeImage()
 	{
-		Image result = (Image)this.badgeImages.Images[0].Clone();
-		return result;
+		return (Image)this.badgeImages.Images[0].Clone();
 	}
 
 	internal Image GetHeaderImage()
 	{
-		Image result = (Image)this.headerImages.Images[0].Clone();
-		return result;
+		return (Image)this.headerImages.Images[0].Clone();
 	}
 
 	internal Image GetKindImage(IconKind kind)
@@ -134,9 +128,9 @@ internal sealed class IconCatalog : Component
 		imageList.ColorDepth = ColorDepth.Depth32Bit;
 		for (int i = 0; i < this.sequenceImages.Images.Count; i++)
 		{
-			Image value = this.GetSequenceImage(i);
+			Image image = this.GetSequenceImage(i);
 			string key = (i + 1).ToString();
-			imageList.Images.Add(key, value);
+			imageList.Images.Add(key, image);
 		}
 		return imageList;
 	}
@@ -146,8 +140,7 @@ internal sealed class IconCatalog : Component
 		Image result;
 		try
 		{
-			Image image = (Image)this.sequenceImages.Images[index].Clone();
-			result = image;
+			result = (Image)this.sequenceImages.Images[index].Clone();
 		}
 		catch
 		{

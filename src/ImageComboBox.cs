@@ -60,7 +60,7 @@ public sealed class ImageComboBox : ComboBox
         int width = 0;
         DropDownItem item = null;
         int offset = 2;
-        int image_index = -1;
+        int imageIndex = -1;
         string imageKey = string.Empty;
         string text = string.Empty;
         bool hasImage = true;
@@ -72,12 +72,12 @@ public sealed class ImageComboBox : ComboBox
         {
             item = (DropDownItem)this.Items[e.Index];
             text = item.GetText();
-            image_index = item.GetImageIndex();
+            imageIndex = item.GetImageIndex();
             imageKey = item.GetImageKey();
 
-            if (0 <= image_index && image_index < this.imageList.Images.Count)
+            if (0 <= imageIndex && imageIndex < this.imageList.Images.Count)
             {
-                item.SetImage(this.imageList.Images[image_index]);
+                item.SetImage(this.imageList.Images[imageIndex]);
             }
             else if (imageKey != null && 0 < imageKey.Length && this.imageList.Images.ContainsKey(imageKey))
             {
@@ -106,11 +106,11 @@ public sealed class ImageComboBox : ComboBox
             if (hasImage)
             {
                 Image image = item.GetImage();
-                if (-1 != image_index && string.Empty == imageKey)
+                if (-1 != imageIndex && string.Empty == imageKey)
                 {
-                    image = this.imageList.Images[image_index];
+                    image = this.imageList.Images[imageIndex];
                 }
-                if (-1 == image_index && string.Empty != imageKey)
+                if (-1 == imageIndex && string.Empty != imageKey)
                 {
                     image = this.imageList.Images[imageKey];
                 }
