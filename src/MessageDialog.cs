@@ -11,11 +11,11 @@ internal sealed class MessageDialog : BaseForm
     /// <summary>
     /// 格納先の変数。
     /// </summary>
-    private string m_strMSG;
+    private string m_message;
     /// <summary>
     /// 格納先の変数。
     /// </summary>
-    private MessageBoxIcon m_intMessageBoxIcon;
+    private MessageBoxIcon m_messageBoxIcon;
     /// <summary>
     /// 必要なデザイナ変数です。
     /// </summary>
@@ -67,7 +67,7 @@ internal sealed class MessageDialog : BaseForm
     /// <returns></returns>
     public string GetMessage()
     {
-        return m_strMSG;
+        return m_message;
     }
     /// <summary>
     /// 変数のプロパティです。
@@ -75,7 +75,7 @@ internal sealed class MessageDialog : BaseForm
     /// <param name="value"></param>
     public void SetMessage(string value)
     {
-        m_strMSG = value;
+        m_message = value;
     }
     /// <summary>
     /// 変数のプロパティです。
@@ -83,7 +83,7 @@ internal sealed class MessageDialog : BaseForm
     /// <returns></returns>
 	public MessageBoxIcon GetIcon()
     {
-        return m_intMessageBoxIcon;
+        return m_messageBoxIcon;
     }
     /// <summary>
     /// 変数のプロパティです。
@@ -91,7 +91,7 @@ internal sealed class MessageDialog : BaseForm
     /// <param name="value"></param>
 	public void SetIcon(MessageBoxIcon value)
     {
-        m_intMessageBoxIcon = value;
+        m_messageBoxIcon = value;
     }
     /// <summary>
     /// dlgMessageShow_Load メッセージを表示します。
@@ -103,11 +103,11 @@ internal sealed class MessageDialog : BaseForm
         {
             return;
         }
-		if (null == this.m_strMSG)
+		if (null == this.m_message)
 		{
-			this.m_strMSG = AppConstants.BuildHeaderText();
+			this.m_message = AppConstants.BuildHeaderText();
 		}
-        this.MessageLabel.Text = this.m_strMSG;
+        this.MessageLabel.Text = this.m_message;
         this.AcceptButton = this.OKButton;
         this.OKButton.DialogResult = DialogResult.OK;
         this.PictureBoxMessage.BackgroundImageLayout = ImageLayout.Center;
@@ -115,19 +115,19 @@ internal sealed class MessageDialog : BaseForm
         {
             this.PictureBoxMessage.BackgroundImage.Dispose();
         }
-        switch (this.m_intMessageBoxIcon)
+        switch (this.m_messageBoxIcon)
         {
             case MessageBoxIcon.Hand:
-                this.PictureBoxMessage.BackgroundImage = (Image) System.Drawing.SystemIcons.Error.ToBitmap();
+                this.PictureBoxMessage.BackgroundImage = System.Drawing.SystemIcons.Error.ToBitmap();
                 break;
             case MessageBoxIcon.Exclamation:
-                this.PictureBoxMessage.BackgroundImage = (Image) System.Drawing.SystemIcons.Exclamation.ToBitmap();
+                this.PictureBoxMessage.BackgroundImage = System.Drawing.SystemIcons.Exclamation.ToBitmap();
                 break;
             case MessageBoxIcon.Asterisk:
-                this.PictureBoxMessage.BackgroundImage = (Image) System.Drawing.SystemIcons.Information.ToBitmap();
+                this.PictureBoxMessage.BackgroundImage = System.Drawing.SystemIcons.Information.ToBitmap();
                 break;
             default:
-                this.PictureBoxMessage.BackgroundImage = (Image) System.Drawing.SystemIcons.Information.ToBitmap();
+                this.PictureBoxMessage.BackgroundImage = System.Drawing.SystemIcons.Information.ToBitmap();
                 break;
         }
     }

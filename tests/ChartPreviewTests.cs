@@ -32,7 +32,7 @@ public class ChartPreviewTests
 			timer.Interval = 50;
 			timer.Tick += (s, e) => {
 				foreach (Form open_form in Application.OpenForms) {
-					MessageDialog2 dialog = open_form as MessageDialog2;
+					MessageBoxDialog dialog = open_form as MessageBoxDialog;
 					if (dialog != null && dialog.Visible) {
 						error = error ?? new Exception(dialog.Message);
 						dialog.DialogResult = DialogResult.OK;

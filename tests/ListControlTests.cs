@@ -76,7 +76,7 @@ public class ListControlTests : HostedTests
 		timer.Interval = 50;
 		timer.Tick += delegate {
 			foreach (Form form in Application.OpenForms) {
-				MessageDialog2 box = form as MessageDialog2;
+				MessageBoxDialog box = form as MessageBoxDialog;
 				if (box != null && box.Visible) {
 					message = box.Message;
 					box.DialogResult = DialogResult.OK;

@@ -181,14 +181,14 @@ public class MainFormTests : IDisposable
 		string damaged = Path.Combine(this.folder, "damaged.pstsmsp");
 		File.WriteAllText(damaged, "damaged");
 		MainForm form;
-		using (Answer("MessageDialog2", f => f.DialogResult = DialogResult.OK)) {
+		using (Answer("MessageBoxDialog", f => f.DialogResult = DialogResult.OK)) {
 			form = Start(damaged);
 		}
 		Assert.Equal(string.Empty, TestHelpers.Field<string>(form, "currentFileName"));
 		AddEntry(form, "Alpha");
 		Answer("MessageBoxForm", f => f.DialogResult = DialogResult.No);
 		AnswerFile(damaged);
-		using (Answer("MessageDialog2", f => f.DialogResult = DialogResult.OK)) {
+		using (Answer("MessageBoxDialog", f => f.DialogResult = DialogResult.OK)) {
 			Click(form, "fileOpenItem");
 		}
 		Assert.Equal(new[] { "Alpha" }, Names(form));
@@ -209,7 +209,7 @@ public class MainFormTests : IDisposable
 		File.WriteAllText(sub, string.Empty);
 		AddEntry(form, "Beta");
 		Answer("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
-		using (Answer("MessageDialog2", f => f.DialogResult = DialogResult.OK)) {
+		using (Answer("MessageBoxDialog", f => f.DialogResult = DialogResult.OK)) {
 			form.Close();
 		}
 		Assert.True(form.Visible);
@@ -275,7 +275,7 @@ public class MainFormTests : IDisposable
 			TestHelpers.Field<PathPicker>(f, "picker").SetPath(path);
 			f.AcceptButton.PerformClick();
 		});
-		using (Answer("MessageDialog2", f => f.DialogResult = DialogResult.OK)) {
+		using (Answer("MessageBoxDialog", f => f.DialogResult = DialogResult.OK)) {
 			Click(form, "linkItem");
 		}
 		Close(form);

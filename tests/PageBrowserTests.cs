@@ -34,7 +34,7 @@ public class PageBrowserTests : IDisposable
 		this.timer.Interval = 50;
 		this.timer.Tick += delegate {
 			foreach (Form form in Application.OpenForms) {
-				MessageDialog2 dialog = form as MessageDialog2;
+				MessageBoxDialog dialog = form as MessageBoxDialog;
 				if (dialog != null && dialog.Visible) {
 					this.errors.Add(dialog.Message);
 					dialog.DialogResult = DialogResult.OK;

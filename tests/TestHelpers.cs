@@ -53,7 +53,7 @@ internal static class TestHelpers
 		}
 	}
 
-	// ボタンを押し、出たメッセージ (MessageDialog2) を閉じてその文を返す
+	// ボタンを押し、出たメッセージ (MessageBoxDialog) を閉じてその文を返す
 	internal static List<string> Press(Form form, string buttonName)
 	{
 		List<string> messages = new List<string>();
@@ -61,7 +61,7 @@ internal static class TestHelpers
 		timer.Interval = 50;
 		timer.Tick += (s, e) => {
 			foreach (Form open in Application.OpenForms) {
-				MessageDialog2 dialog = open as MessageDialog2;
+				MessageBoxDialog dialog = open as MessageBoxDialog;
 				if (dialog != null && dialog.Visible) {
 					messages.Add(dialog.Message);
 					dialog.DialogResult = DialogResult.OK;

@@ -28,7 +28,7 @@ public class TextEditorTests
 			timer.Interval = 50;
 			timer.Tick += delegate {
 				foreach (Form f in Application.OpenForms) {
-					MessageDialog2 message = f as MessageDialog2;
+					MessageBoxDialog message = f as MessageBoxDialog;
 					if (message != null) {
 						shown = message.Message;
 						message.DialogResult = DialogResult.OK;

@@ -237,7 +237,7 @@ public class WorkspaceTests : IDisposable
 	{
 		InterestControl control = Show(MainTable(new object[] { "a", "A", 0, 2m, 1m, true }));
 		control.SetSelectedKey("a");
-		Answer("MessageDialog2", f => f.DialogResult = DialogResult.OK);
+		Answer("MessageBoxDialog", f => f.DialogResult = DialogResult.OK);
 		TestHelpers.Field<ToolStripMenuItem>(control, "m_operate_copy_toolstripmenuitem").PerformClick();
 		Assert.Equal("Streak\tHit rate\tInverse\r\n1x\t100.00%\t1.00x\r\n2x\t50.00%\t2.00x\r\n3x\t25.00%\t4.00x\r\n", Clipboard.GetText());
 	}

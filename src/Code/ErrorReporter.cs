@@ -58,7 +58,7 @@ internal static class ErrorReporter
 
 	private static void ShowDialog(IWin32Window owner, string message, MessageBoxIcon icon)
 	{
-		using (MessageDialog2 dialog = new MessageDialog2()) {
+		using (MessageBoxDialog dialog = new MessageBoxDialog()) {
 			dialog.Message = message;
 			dialog.Icon = icon;
 			dialog.ShowDialog(owner);

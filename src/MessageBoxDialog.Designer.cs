@@ -1,13 +1,13 @@
 using System.Windows.Forms;
 
-partial class MessageDialog2
+partial class MessageBoxDialog
 {
 
 	private System.ComponentModel.IContainer components;
 	private System.Windows.Forms.Button _ButtonOk;
 	private System.Windows.Forms.Label _LabelMessage;
 	private System.Windows.Forms.Panel _panelIcon;
-	private DividerLine _groupText;
+	private DividerLine _dividerLine;
 
 	protected override void Dispose(bool disposing)
 	{
@@ -23,7 +23,7 @@ partial class MessageDialog2
 		this._ButtonOk = new System.Windows.Forms.Button();
 		this._LabelMessage = new System.Windows.Forms.Label();
 		this._panelIcon = new System.Windows.Forms.Panel();
-		this._groupText = new DividerLine();
+		this._dividerLine = new DividerLine();
 		this.SuspendLayout();
 		this._ButtonOk.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 		this._ButtonOk.Location = new System.Drawing.Point(426, 111);
@@ -41,16 +41,16 @@ partial class MessageDialog2
 		this._panelIcon.Name = StringResolver.ResolveString(-924999555);
 		this._panelIcon.Size = new System.Drawing.Size(32, 32);
 		this._panelIcon.TabIndex = 2;
-		this._groupText.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-		this._groupText.Location = new System.Drawing.Point(8, 103);
-		this._groupText.Name = StringResolver.ResolveString(-925000265);
-		this._groupText.Size = new System.Drawing.Size(498, 2);
-		this._groupText.TabIndex = 3;
-		this._groupText.TabStop = false;
+		this._dividerLine.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+		this._dividerLine.Location = new System.Drawing.Point(8, 103);
+		this._dividerLine.Name = StringResolver.ResolveString(-925000265);
+		this._dividerLine.Size = new System.Drawing.Size(498, 2);
+		this._dividerLine.TabIndex = 3;
+		this._dividerLine.TabStop = false;
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		this.ClientSize = new System.Drawing.Size(514, 148);
-		this.Controls.Add(this._groupText);
+		this.Controls.Add(this._dividerLine);
 		this.Controls.Add(this._panelIcon);
 		this.Controls.Add(this._LabelMessage);
 		this.Controls.Add(this._ButtonOk);

@@ -1,12 +1,12 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-internal sealed partial class MessageDialog2 : BaseForm
+internal sealed partial class MessageBoxDialog : BaseForm
 {
 	private string _bodyText;
 	private MessageBoxIcon _messageIcon;
 
-	public MessageDialog2()
+	public MessageBoxDialog()
 	{
 		InitializeComponent();
 		this.Text = AppConstants.AppTitle;
@@ -15,7 +15,7 @@ internal sealed partial class MessageDialog2 : BaseForm
 		FormBorderStyle = FormBorderStyle.FixedDialog;
 		MaximizeBox = false;
 		MinimizeBox = false;
-		Load += new System.EventHandler(MessageDialog2_Load);
+		Load += new System.EventHandler(MessageBoxDialog_Load);
 	}
 
 	public string Message
@@ -42,7 +42,7 @@ internal sealed partial class MessageDialog2 : BaseForm
 		}
 	}
 
-	private void MessageDialog2_Load(object sender, System.EventArgs e)
+	private void MessageBoxDialog_Load(object sender, System.EventArgs e)
 	{
 		if (this.DesignMode)
 		{
