@@ -2,7 +2,7 @@ using System.Collections.Generic;
 internal sealed class CellGrid {
     private TextStyleCollection rows;
     private GridColumnCollection columns;
-    private float padding;
+    private float lineWidth;
     private Cell[,] cells;
 
     /// <summary>
@@ -12,7 +12,7 @@ internal sealed class CellGrid {
         rows = new TextStyleCollection();
         columns = new GridColumnCollection();
         cells = null;
-        padding = 0;
+        lineWidth = 0;
     }
 
     /// <summary>
@@ -29,7 +29,7 @@ internal sealed class CellGrid {
             columns.AddColumn(new GridColumn());
 
         CreateCells();
-        padding = 0;
+        lineWidth = 0;
     }
 
     /// <summary>
@@ -94,15 +94,15 @@ internal sealed class CellGrid {
     /// <summary>
     /// 全体の罫線線太さ
     /// </summary>
-    public float GetPadding() {
-        return padding;
+    public float GetLineWidth() {
+        return lineWidth;
     }
 
     /// <summary>
     /// 全体の罫線線太さ
     /// </summary>
-    public void SetPadding(float value) {
-        padding = value;
+    public void SetLineWidth(float value) {
+        lineWidth = value;
     }
 
     /// <summary>
@@ -165,7 +165,7 @@ internal sealed class CellGrid {
         if (cells.GetLength(0) == r && cells.GetLength(1) == c) {
             return;                        //大きさが同じならそのまま (作り直すと GetCell ごとに全セルを複製する)
         }
-        Cell[,] oldCell = cells;           //既存データを一時保管
+        Cell[,] oldCells = cells;           //既存データを一時保管
 
         //--------------------------------
         //Cell配列を再生成
@@ -182,19 +182,19 @@ internal sealed class CellGrid {
         //--------------------------------
         // 古いCellから更新可能なデータを取得
         //--------------------------------
-        int orr = oldCell.GetLength(0);
-        int occ = oldCell.GetLength(1);
-        for (int ii = 0; ii < orr; ii++) {
+        int oldRows = oldCells.GetLength(0);
+        int oldColumns = oldCells.GetLength(1);
+        for (int ii = 0; ii < oldRows; ii++) {
             if (r <= ii) {
                 break;
             }
-            for (int jj = 0; jj < occ; jj++) {
+            for (int jj = 0; jj < oldColumns; jj++) {
                 if (c <= jj) {
                     break;
                 }
-                cells[ii, jj].SetValue(oldCell[ii, jj].GetValue());
-                cells[ii, jj].SetForeColor(oldCell[ii, jj].GetForeColor());
-                cells[ii, jj].SetBackColor(oldCell[ii, jj].GetBackColor());
+                cells[ii, jj].SetValue(oldCells[ii, jj].GetValue());
+                cells[ii, jj].SetForeColor(oldCells[ii, jj].GetForeColor());
+                cells[ii, jj].SetBackColor(oldCells[ii, jj].GetBackColor());
             }
         }
     }
@@ -341,8 +341,7 @@ internal sealed class CellGridCollection: System.Collections.CollectionBase {
     /// 項目を挿入する。
     /// </summary>
     public void InsertGrid(int index, CellGrid value) {
-        CellGrid item = value;
-        List.Insert(index, item);
+        List.Insert(index, value);
     }
 
     /// <summary>
@@ -547,8 +546,7 @@ internal sealed class GridColumnCollection: System.Collections.CollectionBase {
     /// 項目を挿入する。
     /// </summary>
     public void InsertColumn(int index, GridColumn value) {
-        GridColumn item = value;
-        List.Insert(index, item);
+        List.Insert(index, value);
     }
 
     /// <summary>

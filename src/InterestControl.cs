@@ -1430,22 +1430,22 @@ public sealed class InterestControl : UserControl
 	//
 	private void OperateOperatePrint(DataTable source_table, TextAlignment[] display_aligns, Color[,] text_colors, Font dest_grid_font, Color dest_grid_color)
 	{
-		PrintPreviewForm2 form = new PrintPreviewForm2();
+		TablePrintPreviewForm form = new TablePrintPreviewForm();
 		try
 		{
-			form._SetLMode(true);
-			form._SetHDataTable((object)source_table);
-			form._SetHHAlign(display_aligns);
-			form._SetHColor(text_colors);
-			form._SetPaperType(System.Drawing.Printing.PaperKind.A4);
-			form._SetTextColor(Color.DimGray);
-			form._SetLineColor(dest_grid_color);
-			form._SetupVisible(true);
-			form._SetupTitleString(this.m_adjust_select_combo_label.Text);
-			form._SetupFont(dest_grid_font);
-			form._SetupMargins(new System.Drawing.Printing.Margins(AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin));
-			form._SetupHeaderFont(dest_grid_font);
-			form._SetupLogoScale(2.0f);
+			form.SetLineMode(true);
+			form.SetDataTable((object)source_table);
+			form.SetAlignments(display_aligns);
+			form.SetColors(text_colors);
+			form.SetPaperKind(System.Drawing.Printing.PaperKind.A4);
+			form.SetTextColor(Color.DimGray);
+			form.SetLineColor(dest_grid_color);
+			form.SetTitleVisible(true);
+			form.SetTitle(this.m_adjust_select_combo_label.Text);
+			form.SetBodyFont(dest_grid_font);
+			form.SetMargins(new System.Drawing.Printing.Margins(AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin));
+			form.SetHeaderFont(dest_grid_font);
+			form.SetTitleScale(2.0f);
 			form.StartPosition = FormStartPosition.CenterScreen;
 			form.ShowDialog(this);
 		}

@@ -396,23 +396,23 @@ public sealed class ResultListForm : StatusBarForm
 	// ドキュメント印刷
 	private void Print(DataTable dataTable, TextAlignment[] halign, Color[,] colors, Font font, Color fcolor)
 	{
-		PrintPreviewForm2 p = new PrintPreviewForm2();
+		TablePrintPreviewForm p = new TablePrintPreviewForm();
 		try
 		{
-			p._SetLMode(true);
-			p._SetHDataTable(dataTable);
-			p._SetHHAlign(halign);
-			p._SetHColor(colors);
-			p._SetPaperType(PaperKind.A4);
-			p._SetLandscape(true);
-			p._SetTextColor(fcolor);
-			p._SetLineColor(Color.DimGray);
-			p._SetupVisible(true);
-			p._SetupTitleString(this.Text);
-			p._SetupFont(font);
-			p._SetupMargins(new Margins(AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin));
-			p._SetupHeaderFont(font);
-			p._SetupLogoScale(2f);
+			p.SetLineMode(true);
+			p.SetDataTable(dataTable);
+			p.SetAlignments(halign);
+			p.SetColors(colors);
+			p.SetPaperKind(PaperKind.A4);
+			p.SetLandscape(true);
+			p.SetTextColor(fcolor);
+			p.SetLineColor(Color.DimGray);
+			p.SetTitleVisible(true);
+			p.SetTitle(this.Text);
+			p.SetBodyFont(font);
+			p.SetMargins(new Margins(AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin));
+			p.SetHeaderFont(font);
+			p.SetTitleScale(2f);
 			p.StartPosition = FormStartPosition.CenterScreen;
 			p.ShowDialog(this);
 		}

@@ -11,7 +11,7 @@ public class TablePrintTests
 	private const int MARGIN = 60;
 
 	// 3 列 rows 行の表: 見出しは文字色 (赤)、行は色の配列 (青)、罫線は緑
-	private static PrintPreviewForm2 Preview(int rows)
+	private static TablePrintPreviewForm Preview(int rows)
 	{
 		DataTable table = new DataTable();
 		table.Columns.Add("A");
@@ -22,16 +22,16 @@ public class TablePrintTests
 			table.Rows.Add("ab", "ab", "ab");
 			colors[r + 1, 0] = colors[r + 1, 1] = colors[r + 1, 2] = Color.Blue;
 		}
-		PrintPreviewForm2 form = new PrintPreviewForm2();
-		form._SetLMode(true);
-		form._SetHDataTable(table);
-		form._SetHHAlign(new TextAlignment[] { TextAlignment.Left, TextAlignment.Right, TextAlignment.Center });
-		form._SetHColor(colors);
-		form._SetPaperType(PaperKind.A4);
-		form._SetTextColor(Color.Red);
-		form._SetLineColor(Color.Lime);
-		form._SetupFont(new Font(FontFamily.GenericSansSerif, 9f));
-		form._SetupMargins(new Margins(MARGIN, MARGIN, MARGIN, MARGIN));
+		TablePrintPreviewForm form = new TablePrintPreviewForm();
+		form.SetLineMode(true);
+		form.SetDataTable(table);
+		form.SetAlignments(new TextAlignment[] { TextAlignment.Left, TextAlignment.Right, TextAlignment.Center });
+		form.SetColors(colors);
+		form.SetPaperKind(PaperKind.A4);
+		form.SetTextColor(Color.Red);
+		form.SetLineColor(Color.Lime);
+		form.SetBodyFont(new Font(FontFamily.GenericSansSerif, 9f));
+		form.SetMargins(new Margins(MARGIN, MARGIN, MARGIN, MARGIN));
 		return form;
 	}
 
@@ -70,7 +70,7 @@ public class TablePrintTests
 	public void PreviewSplitsRowsIntoPagesEachUnderTheHeader()
 	{
 		List<Bitmap> pages = new List<Bitmap>();
-		using (PrintPreviewForm2 form = Preview(80))
+		using (TablePrintPreviewForm form = Preview(80))
 		using (Timer timer = new Timer()) {
 			timer.Interval = 50;
 			timer.Tick += (s, e) => {
@@ -104,7 +104,7 @@ public class TablePrintTests
 	public void ColumnsAreAlignedAsAsked()
 	{
 		Bitmap page;
-		using (PrintPreviewForm2 form = Preview(3)) {
+		using (TablePrintPreviewForm form = Preview(3)) {
 			page = form.RenderPages()[0];
 		}
 		List<int> ys = RuledRows(page);

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 /// ページは RenderPage で画像に描き、プレビューはそれを並べ、PrintDocument の PrintPage は
 /// それを印刷する (PrintPreviewControl はプリンタがないと動かないため自前で並べる)。
 /// </remarks>
-internal sealed class PrintPreviewForm2 : Form
+internal sealed class TablePrintPreviewForm : Form
 {
 	// セルの左右の余白 (1/100 インチ)
 	private const float CELL_PAD = 4f;
@@ -32,14 +32,14 @@ internal sealed class PrintPreviewForm2 : Form
 	private Font font;						// 行のフォント
 	private Font headerFont;				// 見出しのフォント
 	private Margins margins = new Margins(AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin);
-	private float logoScale = 1f;			// 表題の大きさ (見出しのフォントの倍率)
+	private float titleScale = 1f;			// 表題の大きさ (見出しのフォントの倍率)
 
 	private PrintDocument document;
 	private CellGrid grid;					// 行0 = 見出し
 	private int nextRow;					// 次のページの最初の行
 	private Panel pagePanel;
 
-	public PrintPreviewForm2()
+	public TablePrintPreviewForm()
 	{
 		this.document = new PrintDocument();
 		this.document.BeginPrint += new PrintEventHandler(this.document_BeginPrint);
@@ -58,84 +58,84 @@ internal sealed class PrintPreviewForm2 : Form
 		this.ClientSize = new Size(900, 680);
 		this.ShowInTaskbar = false;
 		this.Text = "Print Preview";
-		this.Load += new EventHandler(this.PrintPreviewForm2_Load);
+		this.Load += new EventHandler(this.TablePrintPreviewForm_Load);
 	}
 
 	// 罫線を引くか
-	internal void _SetLMode(bool value)
+	internal void SetLineMode(bool value)
 	{
 		this.lineMode = value;
 	}
 
-	internal void _SetHDataTable(object value)
+	internal void SetDataTable(object value)
 	{
 		this.table = (DataTable)value;
 	}
 
-	internal void _SetHHAlign(TextAlignment[] value)
+	internal void SetAlignments(TextAlignment[] value)
 	{
 		this.aligns = value;
 	}
 
-	internal void _SetHColor(Color[,] value)
+	internal void SetColors(Color[,] value)
 	{
 		this.colors = value;
 	}
 
-	internal void _SetPaperType(PaperKind value)
+	internal void SetPaperKind(PaperKind value)
 	{
 		this.paperKind = value;
 	}
 
-	internal void _SetLandscape(bool value)
+	internal void SetLandscape(bool value)
 	{
 		this.landscape = value;
 	}
 
 	// 色の指定がないセル (見出し) と表題の文字色
-	internal void _SetTextColor(Color value)
+	internal void SetTextColor(Color value)
 	{
 		this.textColor = value;
 	}
 
-	internal void _SetLineColor(Color value)
+	internal void SetLineColor(Color value)
 	{
 		this.lineColor = value;
 	}
 
 	// 表題を印刷するか
-	internal void _SetupVisible(bool value)
+	internal void SetTitleVisible(bool value)
 	{
 		this.titleVisible = value;
 	}
 
-	internal void _SetupTitleString(string value)
+	internal void SetTitle(string value)
 	{
 		this.title = value;
 	}
 
-	internal void _SetupFont(Font value)
+	internal void SetBodyFont(Font value)
 	{
 		this.font = value;
 	}
 
-	internal void _SetupMargins(Margins value)
+	internal void SetMargins(Margins value)
 	{
 		this.margins = value;
 	}
 
-	internal void _SetupHeaderFont(Font value)
+	internal void SetHeaderFont(Font value)
 	{
 		this.headerFont = value;
 	}
 
 	// 表題の大きさ (見出しのフォントの倍率)
-	internal void _SetupLogoScale(float value)
+	internal void SetTitleScale(float value)
 	{
-		this.logoScale = value;
+		this.titleScale = value;
 	}
 
-	private void PrintPreviewForm2_Load(object sender, EventArgs e)
+	private void TablePrintPreviewForm_Load(object sender, EventArgs e)
 	{
 		int y = 8;
 		foreach (Bitmap page in this.RenderPages())
@@ -218,7 +218,7 @@ internal sealed class PrintPreviewForm2 : Form
 			float y = area.Top;
 			if (this.titleVisible)
 			{
-				using (Font titleFont = new Font(headFont.FontFamily, headFont.SizeInPoints * this.logoScale, headFont.Style, GraphicsUnit.Point))
+				using (Font titleFont = new Font(headFont.FontFamily, headFont.SizeInPoints * this.titleScale, headFont.Style, GraphicsUnit.Point))
 				using (SolidBrush brush = new SolidBrush(this.textColor))
 				{
 					g.DrawString(this.title, titleFont, brush, area.Left, y);
@@ -274,7 +274,7 @@ internal sealed class PrintPreviewForm2 : Form
 	{
 		float height = this.grid.GetRows().GetItem(row).GetLineSpacing() / POINT;
 		using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
-		using (Pen pen = new Pen(this.lineColor, this.grid.GetPadding()))
+		using (Pen pen = new Pen(this.lineColor, this.grid.GetLineWidth()))
 		{
 			format.LineAlignment = StringAlignment.Center;
 			format.Trimming = StringTrimming.EllipsisCharacter;
