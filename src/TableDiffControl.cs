@@ -2,8 +2,8 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Button rightButton;
     private System.Windows.Forms.Button leftButton;
-    private System.Windows.Forms.Button rightAllButton;
-    private System.Windows.Forms.Button leftAllButton;
+    private System.Windows.Forms.Button moveDownButton;
+    private System.Windows.Forms.Button moveUpButton;
     private ResultListView pslIdListView;
     private ResultListView printPslIdListView;
     private System.Windows.Forms.ImageList imageList;
@@ -29,21 +29,21 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
 
         leftButton.ImageList = imageList;
         rightButton.ImageList = imageList;
-        leftAllButton.ImageList = imageList;
-        rightAllButton.ImageList = imageList;
+        moveUpButton.ImageList = imageList;
+        moveDownButton.ImageList = imageList;
 
         leftButton.ImageKey = "Left";
         rightButton.ImageKey = "Right";
-        leftAllButton.ImageKey = "LeftAll";
-        rightAllButton.ImageKey = "RightAll";
+        moveUpButton.ImageKey = "LeftAll";
+        moveDownButton.ImageKey = "RightAll";
 
         sourceTable = null;
 
         //--------------------------------
         leftButton.Click += OnLeftButtonClick;
         rightButton.Click += OnRightButtonClick;
-        leftAllButton.Click += OnLeftAllButtonClick;
-        rightAllButton.Click += OnRightAllButtonClick;
+        moveUpButton.Click += OnMoveUpButtonClick;
+        moveDownButton.Click += OnMoveDownButtonClick;
         //--------------------------------
         pslIdListView.MouseDoubleClick += OnPslIdListDoubleClick;
         printPslIdListView.MouseDoubleClick += OnPrintPslIdListDoubleClick;
@@ -69,8 +69,8 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
         //--------------------------------
         rightButton = new System.Windows.Forms.Button();
         leftButton = new System.Windows.Forms.Button();
-        rightAllButton = new System.Windows.Forms.Button();
-        leftAllButton = new System.Windows.Forms.Button();
+        moveDownButton = new System.Windows.Forms.Button();
+        moveUpButton = new System.Windows.Forms.Button();
         //--------------------------------
         imageList = new System.Windows.Forms.ImageList(components);
         //--------------------------------
@@ -96,17 +96,17 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
         leftButton.TabIndex = 9;
         leftButton.UseVisualStyleBackColor = true;
 
-        rightAllButton.Location = new System.Drawing.Point(488, 172);
-        rightAllButton.Name = "cmdRightAll";
-        rightAllButton.Size = new System.Drawing.Size(28, 28);
-        rightAllButton.TabIndex = 13;
-        rightAllButton.UseVisualStyleBackColor = true;
+        moveDownButton.Location = new System.Drawing.Point(488, 172);
+        moveDownButton.Name = "cmdRightAll";
+        moveDownButton.Size = new System.Drawing.Size(28, 28);
+        moveDownButton.TabIndex = 13;
+        moveDownButton.UseVisualStyleBackColor = true;
 
-        leftAllButton.Location = new System.Drawing.Point(488, 108);
-        leftAllButton.Name = "cmdLeftAll";
-        leftAllButton.Size = new System.Drawing.Size(28, 28);
-        leftAllButton.TabIndex = 12;
-        leftAllButton.UseVisualStyleBackColor = true;
+        moveUpButton.Location = new System.Drawing.Point(488, 108);
+        moveUpButton.Name = "cmdLeftAll";
+        moveUpButton.Size = new System.Drawing.Size(28, 28);
+        moveUpButton.TabIndex = 12;
+        moveUpButton.UseVisualStyleBackColor = true;
         //--------------------------------
         imageList.ImageStream = (System.Windows.Forms.ImageListStreamer)(resources.GetObject("pnlImageList.ImageStream"));
         imageList.TransparentColor = System.Drawing.Color.Transparent;
@@ -145,8 +145,8 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
         //--------------------------------
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-        this.Controls.Add(rightAllButton);
-        this.Controls.Add(leftAllButton);
+        this.Controls.Add(moveDownButton);
+        this.Controls.Add(moveUpButton);
         this.Controls.Add(rightButton);
         this.Controls.Add(leftButton);
         this.Controls.Add(pslIdListView);
@@ -301,7 +301,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
     /// <summary>
     /// # 出力するPslIDのリストの選択行を処理する #
     /// </summary>
-    private void OnLeftAllButtonClick(object sender, System.EventArgs e) {
+    private void OnMoveUpButtonClick(object sender, System.EventArgs e) {
         try {
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
@@ -323,7 +323,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
     /// <summary>
     /// # 出力するPslIDのリストの選択行を処理する #
     /// </summary>
-    private void OnRightAllButtonClick(object sender, System.EventArgs e) {
+    private void OnMoveDownButtonClick(object sender, System.EventArgs e) {
         try {
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
