@@ -10,19 +10,19 @@ internal sealed class PageNumberBox : TextBox
 	private int lastPage;
 
 	// 最終ページを設定する
-	internal void bux(int value)
+	internal void SetLastPage(int value)
 	{
 		this.lastPage = value;
 	}
 
 	// 現在のページを設定する
-	internal void buw(int value)
+	internal void SetPage(int value)
 	{
 		this.Text = Math.Max(1, Math.Min(value, this.lastPage)).ToString();
 	}
 
 	// 現在のページを読む
-	internal int buw()
+	internal int GetPage()
 	{
 		int value;
 		int.TryParse(this.Text, out value);
@@ -49,6 +49,6 @@ internal sealed class PageNumberBox : TextBox
 	protected override void OnValidating(CancelEventArgs e)
 	{
 		base.OnValidating(e);
-		this.buw(this.buw());
+		this.SetPage(this.GetPage());
 	}
 }

@@ -110,7 +110,7 @@ public sealed class PrintPreviewForm : Form
 	/// <summary>
 	/// 印刷文字の大きさ
 	/// </summary>
-	FontMode printPrintMojiSize;
+	FontMode printFontMode;
 
 	/// <summary>
 	/// 印刷文章（テキスト）
@@ -140,7 +140,7 @@ public sealed class PrintPreviewForm : Form
 	/// <summary>
 	/// 印刷行書式
 	/// </summary>
-	Alignment printGyosShoki;
+	Alignment printAlignment;
 
 	/// <summary>
 	/// 印刷ヘッダ文字列
@@ -209,7 +209,7 @@ public sealed class PrintPreviewForm : Form
 	/// <summary>
 	/// プレビュー本体
 	/// </summary>
-	private System.Windows.Forms.PrintPreviewControl pnlipag;
+	private System.Windows.Forms.PrintPreviewControl previewControl;
 
 	/// <summary>
 	/// プレビュー用の標準ツールバー
@@ -220,13 +220,13 @@ public sealed class PrintPreviewForm : Form
 	private System.Windows.Forms.ToolStripButton print;
 	private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 	private System.Windows.Forms.ToolStripButton zoomIn;
-	private System.Windows.Forms.ToolStripComboBox toolStripComboBox1;
+	private System.Windows.Forms.ToolStripComboBox toolStripZoomComboBox;
 	private System.Windows.Forms.ToolStripButton zoomOut;
 	private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
 	private System.Windows.Forms.ToolStripButton GotoFirstPage;
 	private System.Windows.Forms.ToolStripButton gotoPriorPage;
-	private System.Windows.Forms.ToolStripTextBox textBox1;
-	private System.Windows.Forms.ToolStripLabel textBox1Label1;
+	private System.Windows.Forms.ToolStripTextBox pageTextBox;
+	private System.Windows.Forms.ToolStripLabel pageCountLabel;
 	private System.Windows.Forms.ToolStripButton gotoNextPage;
 	private System.Windows.Forms.ToolStripButton gotoLastPage;
 	private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
@@ -253,7 +253,7 @@ public sealed class PrintPreviewForm : Form
 	private System.Windows.Forms.Panel panelPage;
 	private System.Windows.Forms.Button priorPageButton;
 	private System.Windows.Forms.Button nextPageButton;
-	private PageNumberBox textBox1Read;
+	private PageNumberBox pageNumberBox;
 
 	/// <summary>
 	/// プレビューの拡大倍率を表示するオリジナルツールバーのズームボックス
@@ -303,7 +303,7 @@ public sealed class PrintPreviewForm : Form
 		printTabSpace = 4;
 
 		// 印刷行書式
-		printGyosShoki = default(Alignment);
+		printAlignment = default(Alignment);
 
 		// ヘッダ・フッタ・マージン
 		printHeaderText = string.Empty;
@@ -330,10 +330,10 @@ public sealed class PrintPreviewForm : Form
 		zoomInButton.Click += new System.EventHandler(ZoomIn_Click);
 		zoomOutButton.Click += new System.EventHandler(ZoomOut_Click);
 		printButton.Click += new System.EventHandler(PrintButton_Click);
-		textBox1Read.Validated += new System.EventHandler(PageNumberBox_Validated);
-		zoomLateComboBox.SelectedIndexChanged += new System.EventHandler(ZoomComboBox_SelectedIndexChanged);
-		zoomLateComboBox.Validated += new System.EventHandler(ZoomComboBox_Validated);
-		pnlipag.Click += new System.EventHandler(PreviewControl_Click);
+		pageNumberBox.Validated += new System.EventHandler(PageNumberBox_Validated);
+		zoomComboBox.SelectedIndexChanged += new System.EventHandler(ZoomComboBox_SelectedIndexChanged);
+		zoomComboBox.Validated += new System.EventHandler(ZoomComboBox_Validated);
+		previewControl.Click += new System.EventHandler(PreviewControl_Click);
 		this.Load += new System.EventHandler(preview_Load);
 
 		documentName = AppConstants.AppTitle;
@@ -344,7 +344,7 @@ public sealed class PrintPreviewForm : Form
 	/// </summary>
 	private void PreviewControl_Click(object sender, System.EventArgs e)
 	{
-		textBox1.Focus();
+		pageTextBox.Focus();
 		this.ApplyPageText();
 	}
 
@@ -378,8 +378,8 @@ public sealed class PrintPreviewForm : Form
 	internal void SetPageCount(int value)
 	{
 		pageCount = value; 
-		textBox1Read.bux(pageCount);
-		textBox1Label1.Text = "総頁数/" + pageCount.ToString() + "頁まで"; 
+		pageNumberBox.SetLastPage(pageCount);
+		pageCountLabel.Text = "総頁数/" + pageCount.ToString() + "頁まで"; 
 	}
 
 	/// <summary>
@@ -396,11 +396,11 @@ public sealed class PrintPreviewForm : Form
 	internal void SetCurrentPage(int value)
 	{
 		currentPage = value; 
-		textBox1Read.buw(currentPage);
-		pnlipag.StartPage = currentPage - 1;
+		pageNumberBox.SetPage(currentPage);
+		previewControl.StartPage = currentPage - 1;
 
 		// ページ番号
-		textBox1.Text = currentPage.ToString();
+		pageTextBox.Text = currentPage.ToString();
 	}
 
 	/// <summary>
@@ -417,7 +417,7 @@ public sealed class PrintPreviewForm : Form
 	internal void SetDocument(PrintDocument value)
 	{
 		printDocument = value;
-		pnlipag.Document = printDocument;
+		previewControl.Document = printDocument;
 	}
 
 	/// <summary>
@@ -475,7 +475,7 @@ public sealed class PrintPreviewForm : Form
 	/// </summary>
 	internal FontMode GetFontMode()
 	{
-		return printPrintMojiSize;
+		return printFontMode;
 	}
 
 	/// <summary>
@@ -483,7 +483,7 @@ public sealed class PrintPreviewForm : Form
 	/// </summary>
 	internal void SetFontMode(FontMode value)
 	{
-		printPrintMojiSize = value; 
+		printFontMode = value; 
 	}
 
 	/// <summary>
@@ -519,7 +519,7 @@ public sealed class PrintPreviewForm : Form
 	internal void SetBodyFont(System.Drawing.Font value)
 	{
 		printFont = value;
-		if(printPrintMojiSize == FontMode.ichinji)
+		if(printFontMode == FontMode.ichinji)
 		{
 			// テキストボックスへ設定
 			dummyRichTextBox.Font = printFont;
@@ -601,7 +601,7 @@ public sealed class PrintPreviewForm : Form
 	/// </summary>
 	internal Alignment GetViewMode()
 	{
-		return printGyosShoki;
+		return printAlignment;
 	}
 
 	/// <summary>
@@ -609,7 +609,7 @@ public sealed class PrintPreviewForm : Form
 	/// </summary>
 	internal void SetViewMode(Alignment value)
 	{
-		printGyosShoki = value;
+		printAlignment = value;
 	}
 
 	/// <summary>
@@ -812,7 +812,7 @@ public sealed class PrintPreviewForm : Form
 			this.KeyPreview = true;
 
 			// プレビューのフォーカス破棄
-			pnlipag.TabStop = false;
+			previewControl.TabStop = false;
 		}
 		catch(Exception ex)
 		{
@@ -849,7 +849,7 @@ public sealed class PrintPreviewForm : Form
 		}
 
 		// ズーム倍率の選択肢
-		zoomLateComboBox.PopulateItems();
+		zoomComboBox.PopulateItems();
 
 		//------------------
 		// 印刷オブジェクト
@@ -857,7 +857,7 @@ public sealed class PrintPreviewForm : Form
 		this.printDocument = document;
 		printDocument.DefaultPageSettings.Landscape = printPaperLandscape;		// 印刷縦横
 	
-		pnlipag.Document = printDocument;
+		previewControl.Document = printDocument;
 
 		// 印刷リスナ
 		printDocument.EndPrint += new PrintEventHandler(PrintDocument_EndPrint);
@@ -1011,7 +1011,7 @@ public sealed class PrintPreviewForm : Form
 			// 印刷実行（プレビューの出力先を外してプリンタへ送り、プレビューを作り直す）
 			printDocument.PrintController = new StandardPrintController();
 			printDocument.Print();
-			pnlipag.InvalidatePreview();
+			previewControl.InvalidatePreview();
 		}
 		catch(Exception ex)
 		{
@@ -1037,16 +1037,16 @@ public sealed class PrintPreviewForm : Form
 
 			if(toolButtonMode == ToolbarMode.TOOL_BUTTON_MODE_OFF)
 			{
-				zoomLateComboBox.SelectedIndex = toolStripComboBox1.SelectedIndex;
+				zoomComboBox.SelectedIndex = toolStripZoomComboBox.SelectedIndex;
 			}
 
 			// 倍率表示
-			Int32 zoomRatio = zoomLateComboBox.GetZoomPercent();
+			Int32 zoomRatio = zoomComboBox.GetZoomPercent();
 			
 			if(zoomRatio < 0)
 			{
 				// 自動調整を解除
-				pnlipag.AutoZoom = false;
+				previewControl.AutoZoom = false;
 				zoomRatio = 100;
 			} 
 			else
@@ -1055,12 +1055,11 @@ public sealed class PrintPreviewForm : Form
 				zoomRatio = zoomRatio + ZOOM_STEP;
 			}
 
-			zoomLateComboBox.SetZoomPercent(zoomRatio);
-			pnlipag.Zoom = zoomLateComboBox.GetZoomFactor();
+			zoomComboBox.SetZoomPercent(zoomRatio);
+			previewControl.Zoom = zoomComboBox.GetZoomFactor();
 
 			// パーセント値にして表示
-			Int32 zoomRatioSend = System.Convert.ToInt32(pnlipag.Zoom * 100);
-			toolStripComboBox1.Text = zoomRatioSend.ToString("n0") + "%";
+			toolStripZoomComboBox.Text = System.Convert.ToInt32(previewControl.Zoom * 100).ToString("n0") + "%";
 		}
 		catch
 		{
@@ -1083,15 +1082,15 @@ public sealed class PrintPreviewForm : Form
 			// ボタン変更
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
-			if(zoomLateComboBox.GetZoomFactor() < 0d)
+			if(zoomComboBox.GetZoomFactor() < 0d)
 			{
 				// 自動調整に設定
-				pnlipag.AutoZoom = true;
+				previewControl.AutoZoom = true;
 			} 
 			else
 			{
-				pnlipag.AutoZoom = false;
-				pnlipag.Zoom = zoomLateComboBox.GetZoomFactor();
+				previewControl.AutoZoom = false;
+				previewControl.Zoom = zoomComboBox.GetZoomFactor();
 			}
 		}
 		catch
@@ -1115,15 +1114,15 @@ public sealed class PrintPreviewForm : Form
 			// ボタン変更
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
-			if(zoomLateComboBox.GetZoomFactor() < 0d)
+			if(zoomComboBox.GetZoomFactor() < 0d)
 			{
 				// 自動調整に設定
-				pnlipag.AutoZoom = true;
+				previewControl.AutoZoom = true;
 			} 
 			else
 			{
-				pnlipag.AutoZoom = false;
-				pnlipag.Zoom = zoomLateComboBox.GetZoomFactor();
+				previewControl.AutoZoom = false;
+				previewControl.Zoom = zoomComboBox.GetZoomFactor();
 			}
 		}
 		catch
@@ -1149,16 +1148,16 @@ public sealed class PrintPreviewForm : Form
 
 			if(toolButtonMode == ToolbarMode.TOOL_BUTTON_MODE_OFF)
 			{
-				zoomLateComboBox.SelectedIndex = toolStripComboBox1.SelectedIndex;
+				zoomComboBox.SelectedIndex = toolStripZoomComboBox.SelectedIndex;
 			}
 
 			// 倍率表示
-			Int32 zoomRatio = zoomLateComboBox.GetZoomPercent();
+			Int32 zoomRatio = zoomComboBox.GetZoomPercent();
 
 			if(zoomRatio < 0)
 			{
 				// 自動調整を解除
-				pnlipag.AutoZoom = false;
+				previewControl.AutoZoom = false;
 				zoomRatio = 100;
 			} 
 			else
@@ -1167,12 +1166,11 @@ public sealed class PrintPreviewForm : Form
 				zoomRatio = zoomRatio - ZOOM_STEP;
 			}
 
-			zoomLateComboBox.SetZoomPercent(zoomRatio);
-			pnlipag.Zoom = zoomLateComboBox.GetZoomFactor();
+			zoomComboBox.SetZoomPercent(zoomRatio);
+			previewControl.Zoom = zoomComboBox.GetZoomFactor();
 
 			// パーセント値にして表示
-			Int32 zoomRatioSend = System.Convert.ToInt32(pnlipag.Zoom * 100);
-			toolStripComboBox1.Text = zoomRatioSend.ToString("n0") + "%";
+			toolStripZoomComboBox.Text = System.Convert.ToInt32(previewControl.Zoom * 100).ToString("n0") + "%";
 		}
 		catch
 		{
@@ -1223,7 +1221,7 @@ public sealed class PrintPreviewForm : Form
 		{
 			// ボタン変更
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-			this.SetCurrentPage(textBox1Read.buw());
+			this.SetCurrentPage(pageNumberBox.GetPage());
 			this.UpdatePageChangeButton();
 		}
 		catch
@@ -1281,7 +1279,7 @@ public sealed class PrintPreviewForm : Form
 				return;
 			}
 
-			pnlipag.InvalidatePreview();
+			previewControl.InvalidatePreview();
 		}
 		catch
 		{
@@ -1403,13 +1401,13 @@ public sealed class PrintPreviewForm : Form
 		}
 		else
 		{
-			IntPtr handle = pnlipag.Handle;
+			IntPtr handle = previewControl.Handle;
 			ScrollInfo scrollInfo = default(ScrollInfo);
-			scrollInfo.Size = Marshal.SizeOf((object)scrollInfo);
+			scrollInfo.Size = Marshal.SizeOf(scrollInfo);
 			scrollInfo.Mask = ScrollInfoMask.SIF_POS;
 
 			// スクロール量はズーム倍率に合わせる
-			int scrollAmount = System.Convert.ToInt32(pnlipag.Zoom * 100d);
+			int scrollAmount = System.Convert.ToInt32(previewControl.Zoom * 100d);
 			GetScrollInfo(handle, ScrollBarKind.SB_VERT, ref scrollInfo);
 			if(e.Delta > 0)
 			{
@@ -1556,24 +1554,24 @@ public sealed class PrintPreviewForm : Form
 		closeToolButton.Click += new System.EventHandler(Close_Click);
 
 		// ズーム倍率の選択肢
-		toolStripComboBox1.Items.Clear();
-		for(int index = 0; index < zoomLateComboBox.Items.Count; index++)
+		toolStripZoomComboBox.Items.Clear();
+		for(int index = 0; index < zoomComboBox.Items.Count; index++)
 		{
-			toolStripComboBox1.Items.Add(zoomLateComboBox.Items[index].ToString());
+			toolStripZoomComboBox.Items.Add(zoomComboBox.Items[index].ToString());
 		}
-		toolStripComboBox1.SelectedIndex = ZoomComboBox.AutoFitIndex;
-		toolStripComboBox1.MaxLength = 3;
+		toolStripZoomComboBox.SelectedIndex = ZoomComboBox.AutoFitIndex;
+		toolStripZoomComboBox.MaxLength = 3;
 
 		// ページ番号
-		textBox1.Text = "1";
-		textBox1.MaxLength = 9;
+		pageTextBox.Text = "1";
+		pageTextBox.MaxLength = 9;
 
-		toolStripComboBox1.SelectedIndexChanged += new System.EventHandler(ToolStripZoomComboBox_SelectedIndexChanged);
-		toolStripComboBox1.Validating += new System.ComponentModel.CancelEventHandler(ToolStripZoomComboBox_Validating);
-		toolStripComboBox1.KeyPress += new KeyPressEventHandler(ToolStripZoomComboBox_KeyPress);
-		textBox1.TextChanged += new System.EventHandler(PageTextBox_TextChanged);
-		textBox1.KeyPress += new KeyPressEventHandler(PageTextBox_KeyPress);
-		textBox1.Validating += new System.ComponentModel.CancelEventHandler(PageTextBox_Validating);
+		toolStripZoomComboBox.SelectedIndexChanged += new System.EventHandler(ToolStripZoomComboBox_SelectedIndexChanged);
+		toolStripZoomComboBox.Validating += new System.ComponentModel.CancelEventHandler(ToolStripZoomComboBox_Validating);
+		toolStripZoomComboBox.KeyPress += new KeyPressEventHandler(ToolStripZoomComboBox_KeyPress);
+		pageTextBox.TextChanged += new System.EventHandler(PageTextBox_TextChanged);
+		pageTextBox.KeyPress += new KeyPressEventHandler(PageTextBox_KeyPress);
+		pageTextBox.Validating += new System.ComponentModel.CancelEventHandler(PageTextBox_Validating);
 	}
 
 	/// <summary>
@@ -1619,7 +1617,7 @@ public sealed class PrintPreviewForm : Form
 	/// </summary>
 	private void NormalizeZoomText()
 	{
-		string zoomText = toolStripComboBox1.Text;
+		string zoomText = toolStripZoomComboBox.Text;
 		if(ZoomComboBox.AutoFitItem == zoomText)
 		{
 			return;
@@ -1642,7 +1640,7 @@ public sealed class PrintPreviewForm : Form
 			zoomRatio = 400;
 		}
 
-		toolStripComboBox1.Text = zoomRatio.ToString() + "%";
+		toolStripZoomComboBox.Text = zoomRatio.ToString() + "%";
 	}
 
 	/// <summary>
@@ -1650,11 +1648,11 @@ public sealed class PrintPreviewForm : Form
 	/// </summary>
 	private void ApplyZoomText()
 	{
-		string zoomText = toolStripComboBox1.Text;
+		string zoomText = toolStripZoomComboBox.Text;
 		if(ZoomComboBox.AutoFitItem == zoomText)
 		{
 			// 自動調整に設定
-			pnlipag.AutoZoom = true;
+			previewControl.AutoZoom = true;
 			return;
 		}
 
@@ -1675,9 +1673,9 @@ public sealed class PrintPreviewForm : Form
 		}
 
 		decimal zoom = (decimal)zoomRatio / 100m;
-		pnlipag.AutoZoom = false;
-		pnlipag.Zoom = (double)zoom;
-		toolStripComboBox1.Text = zoomRatio.ToString() + "%";
+		previewControl.AutoZoom = false;
+		previewControl.Zoom = (double)zoom;
+		toolStripZoomComboBox.Text = zoomRatio.ToString() + "%";
 	}
 
 	/// <summary>
@@ -1685,7 +1683,7 @@ public sealed class PrintPreviewForm : Form
 	/// </summary>
 	private void PageTextBox_TextChanged(object sender, System.EventArgs e)
 	{
-		string pageText = textBox1.Text;
+		string pageText = pageTextBox.Text;
 		int page = 0;
 		if(!int.TryParse(pageText, out page))
 		{
@@ -1728,14 +1726,14 @@ public sealed class PrintPreviewForm : Form
 	private bool ApplyPageText()
 	{
 		bool isValid = true;
-		string pageText = textBox1.Text;
+		string pageText = pageTextBox.Text;
 		int page = 0;
 
 		if(!int.TryParse(pageText, out page))
 		{
 			isValid = false;
 			page = currentPage;
-			textBox1.Text = page.ToString();
+			pageTextBox.Text = page.ToString();
 		}
 		if(page < 1)
 		{
@@ -1752,9 +1750,9 @@ public sealed class PrintPreviewForm : Form
 		{
 			this.SetCurrentPage(page);
 		}
-		if(page.ToString() != textBox1.Text)
+		if(page.ToString() != pageTextBox.Text)
 		{
-			textBox1.Text = page.ToString();
+			pageTextBox.Text = page.ToString();
 		}
 
 		this.UpdatePageChangeButton();
@@ -1829,7 +1827,7 @@ public sealed class PrintPreviewForm : Form
 		// 印刷横
 		aDocument.DefaultPageSettings.Landscape = true;
 
-		this.pnlipag.Document = aDocument;
+		this.previewControl.Document = aDocument;
 
 		this.ShowDialog();
 	}
@@ -1856,19 +1854,19 @@ public sealed class PrintPreviewForm : Form
 	{
 		this.components = new System.ComponentModel.Container();
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PrintPreviewForm));
-		this.pnlipag = new System.Windows.Forms.PrintPreviewControl();
+		this.previewControl = new System.Windows.Forms.PrintPreviewControl();
 		this.toolStripActiveReports = new System.Windows.Forms.ToolStrip();
 		this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
 		this.print = new System.Windows.Forms.ToolStripButton();
 		this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
 		this.zoomIn = new System.Windows.Forms.ToolStripButton();
-		this.toolStripComboBox1 = new System.Windows.Forms.ToolStripComboBox();
+		this.toolStripZoomComboBox = new System.Windows.Forms.ToolStripComboBox();
 		this.zoomOut = new System.Windows.Forms.ToolStripButton();
 		this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 		this.GotoFirstPage = new System.Windows.Forms.ToolStripButton();
 		this.gotoPriorPage = new System.Windows.Forms.ToolStripButton();
-		this.textBox1 = new System.Windows.Forms.ToolStripTextBox();
-		this.textBox1Label1 = new System.Windows.Forms.ToolStripLabel();
+		this.pageTextBox = new System.Windows.Forms.ToolStripTextBox();
+		this.pageCountLabel = new System.Windows.Forms.ToolStripLabel();
 		this.gotoNextPage = new System.Windows.Forms.ToolStripButton();
 		this.gotoLastPage = new System.Windows.Forms.ToolStripButton();
 		this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
@@ -1884,11 +1882,11 @@ public sealed class PrintPreviewForm : Form
 		this.panelPage = new System.Windows.Forms.Panel();
 		this.priorPageButton = new System.Windows.Forms.Button();
 		this.nextPageButton = new System.Windows.Forms.Button();
-		this.textBox1Read = new PageNumberBox();
+		this.pageNumberBox = new PageNumberBox();
 		this.panelZoom = new System.Windows.Forms.Panel();
 		this.zoomInButton = new System.Windows.Forms.Button();
 		this.zoomOutButton = new System.Windows.Forms.Button();
-		this.zoomLateComboBox = new ZoomComboBox();
+		this.zoomComboBox = new ZoomComboBox();
 		this.panelPrint = new System.Windows.Forms.Panel();
 		this.printButton = new System.Windows.Forms.Button();
 		this.panel3 = new System.Windows.Forms.Panel();
@@ -1901,14 +1899,14 @@ public sealed class PrintPreviewForm : Form
 		this.panelPrint.SuspendLayout();
 		this.SuspendLayout();
 		// 
-		// pnlipag
+		// previewControl
 		// 
-		this.pnlipag.Dock = System.Windows.Forms.DockStyle.Fill;
-		this.pnlipag.Location = new System.Drawing.Point(0, 55);
-		this.pnlipag.Name = "pnlipag";
-		this.pnlipag.Size = new System.Drawing.Size(792, 511);
-		this.pnlipag.TabIndex = 2;
-		this.pnlipag.TabStop = false;
+		this.previewControl.Dock = System.Windows.Forms.DockStyle.Fill;
+		this.previewControl.Location = new System.Drawing.Point(0, 55);
+		this.previewControl.Name = "pnlipag";
+		this.previewControl.Size = new System.Drawing.Size(792, 511);
+		this.previewControl.TabIndex = 2;
+		this.previewControl.TabStop = false;
 		// 
 		// toolStripActiveReports
 		// 
@@ -1918,13 +1916,13 @@ public sealed class PrintPreviewForm : Form
 		this.print,
 		this.toolStripSeparator2,
 		this.zoomOut,
-		this.toolStripComboBox1,
+		this.toolStripZoomComboBox,
 		this.zoomIn,
 		this.toolStripSeparator3,
 		this.GotoFirstPage,
 		this.gotoPriorPage,
-		this.textBox1,
-		this.textBox1Label1,
+		this.pageTextBox,
+		this.pageCountLabel,
 		this.gotoNextPage,
 		this.gotoLastPage,
 		this.toolStripSeparator4,
@@ -1966,10 +1964,10 @@ public sealed class PrintPreviewForm : Form
 		this.zoomIn.Size = new System.Drawing.Size(23, 23);
 		this.zoomIn.Text = "拡大";
 		// 
-		// toolStripComboBox1
+		// toolStripZoomComboBox
 		// 
-		this.toolStripComboBox1.Name = "toolStripComboBox1";
-		this.toolStripComboBox1.Size = new System.Drawing.Size(75, 26);
+		this.toolStripZoomComboBox.Name = "toolStripComboBox1";
+		this.toolStripZoomComboBox.Size = new System.Drawing.Size(75, 26);
 		// 
 		// zoomOut
 		// 
@@ -2003,18 +2001,18 @@ public sealed class PrintPreviewForm : Form
 		this.gotoPriorPage.Size = new System.Drawing.Size(23, 23);
 		this.gotoPriorPage.Text = "前ページ";
 		// 
-		// textBox1
+		// pageTextBox
 		// 
-		this.textBox1.Name = "textBox1";
-		this.textBox1.Size = new System.Drawing.Size(75, 26);
-		this.textBox1.Text = "0";
-		this.textBox1.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+		this.pageTextBox.Name = "textBox1";
+		this.pageTextBox.Size = new System.Drawing.Size(75, 26);
+		this.pageTextBox.Text = "0";
+		this.pageTextBox.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 		// 
-		// textBox1Label1
+		// pageCountLabel
 		// 
-		this.textBox1Label1.Name = "textBox1Label1";
-		this.textBox1Label1.Size = new System.Drawing.Size(81, 23);
-		this.textBox1Label1.Text = "/   ページ";
+		this.pageCountLabel.Name = "textBox1Label1";
+		this.pageCountLabel.Size = new System.Drawing.Size(81, 23);
+		this.pageCountLabel.Text = "/   ページ";
 		// 
 		// gotoNextPage
 		// 
@@ -2133,7 +2131,7 @@ public sealed class PrintPreviewForm : Form
 		// 
 		this.panelPage.Controls.Add(this.priorPageButton);
 		this.panelPage.Controls.Add(this.nextPageButton);
-		this.panelPage.Controls.Add(this.textBox1Read);
+		this.panelPage.Controls.Add(this.pageNumberBox);
 		this.panelPage.Dock = System.Windows.Forms.DockStyle.Left;
 		this.panelPage.Location = new System.Drawing.Point(252, 0);
 		this.panelPage.Name = "panelPage";
@@ -2162,23 +2160,23 @@ public sealed class PrintPreviewForm : Form
 		this.nextPageButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 		this.nextPageButton.UseVisualStyleBackColor = true;
 		// 
-		// textBox1Read
+		// pageNumberBox
 		// 
-		this.textBox1Read.ImeMode = System.Windows.Forms.ImeMode.Disable;
-		this.textBox1Read.Location = new System.Drawing.Point(92, 4);
-		this.textBox1Read.Name = "textBox1Read";
-		this.textBox1Read.bux(0);
-		this.textBox1Read.buw(0);
-		this.textBox1Read.Size = new System.Drawing.Size(76, 19);
-		this.textBox1Read.TabIndex = 1;
-		this.textBox1Read.Text = "0";
-		this.textBox1Read.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+		this.pageNumberBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
+		this.pageNumberBox.Location = new System.Drawing.Point(92, 4);
+		this.pageNumberBox.Name = "textBox1Read";
+		this.pageNumberBox.SetLastPage(0);
+		this.pageNumberBox.SetPage(0);
+		this.pageNumberBox.Size = new System.Drawing.Size(76, 19);
+		this.pageNumberBox.TabIndex = 1;
+		this.pageNumberBox.Text = "0";
+		this.pageNumberBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 		// 
 		// panelZoom
 		// 
 		this.panelZoom.Controls.Add(this.zoomInButton);
 		this.panelZoom.Controls.Add(this.zoomOutButton);
-		this.panelZoom.Controls.Add(this.zoomLateComboBox);
+		this.panelZoom.Controls.Add(this.zoomComboBox);
 		this.panelZoom.Dock = System.Windows.Forms.DockStyle.Left;
 		this.panelZoom.Location = new System.Drawing.Point(76, 0);
 		this.panelZoom.Name = "panelZoom";
@@ -2207,18 +2205,18 @@ public sealed class PrintPreviewForm : Form
 		this.zoomOutButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 		this.zoomOutButton.UseVisualStyleBackColor = true;
 		// 
-		// zoomLateComboBox
+		// zoomComboBox
 		// 
-		this.zoomLateComboBox.Font = new System.Drawing.Font("ＭＳ 明朝", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-		this.zoomLateComboBox.FormattingEnabled = true;
-		this.zoomLateComboBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
-		this.zoomLateComboBox.Location = new System.Drawing.Point(64, 4);
-		this.zoomLateComboBox.SetZoomPercent(100);
-		this.zoomLateComboBox.MaxLength = 4;
-		this.zoomLateComboBox.Name = "zoomLateComboBox";
-		this.zoomLateComboBox.Size = new System.Drawing.Size(52, 20);
-		this.zoomLateComboBox.TabIndex = 1;
-		this.zoomLateComboBox.Text = "100%";
+		this.zoomComboBox.Font = new System.Drawing.Font("ＭＳ 明朝", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+		this.zoomComboBox.FormattingEnabled = true;
+		this.zoomComboBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
+		this.zoomComboBox.Location = new System.Drawing.Point(64, 4);
+		this.zoomComboBox.SetZoomPercent(100);
+		this.zoomComboBox.MaxLength = 4;
+		this.zoomComboBox.Name = "zoomLateComboBox";
+		this.zoomComboBox.Size = new System.Drawing.Size(52, 20);
+		this.zoomComboBox.TabIndex = 1;
+		this.zoomComboBox.Text = "100%";
 		// 
 		// panelPrint
 		// 
@@ -2254,7 +2252,7 @@ public sealed class PrintPreviewForm : Form
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		this.ClientSize = new System.Drawing.Size(792, 566);
-		this.Controls.Add(this.pnlipag);
+		this.Controls.Add(this.previewControl);
 		this.Controls.Add(this.toolStripActiveReports);
 		this.Controls.Add(this.panel3);
 		this.Controls.Add(this.panelPreviewOriginal);
@@ -2278,5 +2276,5 @@ public sealed class PrintPreviewForm : Form
 	/// <summary>
 	/// オリジナルツールバーのプレビューの拡大倍率を表示するComboBox
 	/// </summary>
-	private ZoomComboBox zoomLateComboBox;
+	private ZoomComboBox zoomComboBox;
 }

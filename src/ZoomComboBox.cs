@@ -56,10 +56,10 @@ internal sealed class ZoomComboBox : ComboBox
 	{
 		this.SuspendLayout();
 		// 
-		// CBFontSize
+		// ZoomComboBox
 		// 
-		this.Validating += new System.ComponentModel.CancelEventHandler(this.CBFontSize_Validating);
-		this.Enter += new System.EventHandler(this.CBFontSize_Enter);
+		this.Validating += new System.ComponentModel.CancelEventHandler(this.ZoomComboBox_Validating);
+		this.Enter += new System.EventHandler(this.ZoomComboBox_Enter);
 		this.ResumeLayout(false);
 	}
 	#endregion
@@ -80,16 +80,16 @@ internal sealed class ZoomComboBox : ComboBox
 	/// <param name="value"></param>
 	public void SetZoomPercent(int value)
 	{
-		int set_value = value;
-		if (set_value < 25)
+		int percent = value;
+		if (percent < 25)
 		{
-			set_value = 25;
+			percent = 25;
 		}
-		if (400 < set_value)
+		if (400 < percent)
 		{
-			set_value = 400;
+			percent = 400;
 		}
-		this.Text = set_value.ToString() + "%";
+		this.Text = percent.ToString() + "%";
 	}
 
 	/// <summary>
@@ -98,9 +98,7 @@ internal sealed class ZoomComboBox : ComboBox
 	/// <returns></returns>
 	internal double GetZoomFactor()
 	{
-		int i = this.GetNumber();
-		double d = System.Convert.ToDouble(i) / 100;
-		return d;
+		return System.Convert.ToDouble(this.GetNumber()) / 100;
 	}
 
 	/// <summary>
@@ -139,8 +137,7 @@ internal sealed class ZoomComboBox : ComboBox
 		}
 		string str = this.Text.Trim();
 		str = str.TrimEnd('%');
-		int i = System.Convert.ToInt32(str);
-		return i;
+		return System.Convert.ToInt32(str);
 	}
 
 	#endregion
@@ -149,7 +146,7 @@ internal sealed class ZoomComboBox : ComboBox
 	/// <summary>
 	/// フォーカスが取得されたときに発生します。
 	/// </summary>
-	private void CBFontSize_Enter(object sender, EventArgs e)
+	private void ZoomComboBox_Enter(object sender, EventArgs e)
 	{
 		this.Tag = this.Text;
 	}
@@ -157,7 +154,7 @@ internal sealed class ZoomComboBox : ComboBox
 	/// <summary>
 	/// 検証が完了したときに発生します。
 	/// </summary>
-	private void CBFontSize_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+	private void ZoomComboBox_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 	{
 		string str = this.Text.Trim();
 		if (AutoFitItem == str)
@@ -178,16 +175,16 @@ internal sealed class ZoomComboBox : ComboBox
 			this.Text = this.Tag.ToString();
 			return;
 		}
-		int intSize = System.Convert.ToInt32(str);
-		if (intSize < 25)
+		int percent = System.Convert.ToInt32(str);
+		if (percent < 25)
 		{
-			intSize = 25;
+			percent = 25;
 		}
-		if (400 < intSize)
+		if (400 < percent)
 		{
-			intSize = 400;
+			percent = 400;
 		}
-		this.Text = intSize.ToString() + "%";
+		this.Text = percent.ToString() + "%";
 	}
 	#endregion
 }

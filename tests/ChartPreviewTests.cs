@@ -79,14 +79,14 @@ public class ChartPreviewTests
 					Assert.Equal(1, PrintPages(form));
 					Assert.Equal(1, form.GetPageCount());
 
-					PrintPreviewControl preview = TestHelpers.Field<PrintPreviewControl>(form, "pnlipag");
+					PrintPreviewControl preview = TestHelpers.Field<PrintPreviewControl>(form, "previewControl");
 					TestHelpers.Field<ToolStripButton>(form, "zoomIn").PerformClick();
 					TestHelpers.Field<ToolStripButton>(form, "zoomIn").PerformClick();
 					Assert.Equal(1.25, preview.Zoom);
 					TestHelpers.Field<ToolStripButton>(form, "zoomOut").PerformClick();
 					Assert.Equal(1.0, preview.Zoom);
 
-					ToolStripTextBox page = TestHelpers.Field<ToolStripTextBox>(form, "textBox1");
+					ToolStripTextBox page = TestHelpers.Field<ToolStripTextBox>(form, "pageTextBox");
 					page.Text = "7";
 					PressEnter(page.TextBox);
 					Assert.Equal("1", page.Text);
@@ -108,7 +108,7 @@ public class ChartPreviewTests
 				preview.SetToolbarMode(ToolbarMode.TOOL_BUTTON_MODE_ON);
 				WithPreview(() => preview.ShowDialog(), form => {
 					int pages = PrintPages(form);
-					PageNumberBox box = TestHelpers.Field<PageNumberBox>(form, "textBox1Read");
+					PageNumberBox box = TestHelpers.Field<PageNumberBox>(form, "pageNumberBox");
 					box.Text = typed;
 					PressEnter(box);
 					Assert.Equal(Math.Min(expected, pages), form.GetCurrentPage());

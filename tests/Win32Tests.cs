@@ -63,7 +63,7 @@ public class Win32Tests
 				timer.Tick += (s, e) => {
 					timer.Stop();
 					try {
-						PrintPreviewControl preview = TestHelpers.Field<PrintPreviewControl>(form, "pnlipag");
+						PrintPreviewControl preview = TestHelpers.Field<PrintPreviewControl>(form, "previewControl");
 						preview.Zoom = 2.0;
 						Application.DoEvents();
 						ScrollBar bar = TestHelpers.Field<ScrollBar>(preview, "vbar");
