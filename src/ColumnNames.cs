@@ -10,14 +10,14 @@ internal static class ColumnNames
 	internal static readonly string SelectedKey = "SelectedKey";
 
 	// 項目テーブル
-	internal static readonly string ayq = "Key";		// 一意のキー
-	internal static readonly string ayr = "Name";		// 名前
-	internal static readonly string ays = "Order";		// 表示順
-	internal static readonly string ayt = "B1";		// 1 段目の分母
-	internal static readonly string ayv = "N1";		// 1 段目の回数
-	internal static readonly string ayu = "B2";		// 2 段目の分母
-	internal static readonly string ayw = "N2";		// 2 段目の回数
-	internal static readonly string ayy = "Enabled";	// 有効
+	internal static readonly string Key = "Key";		// 一意のキー
+	internal static readonly string Name = "Name";		// 名前
+	internal static readonly string Order = "Order";		// 表示順
+	internal static readonly string FirstOdds = "B1";		// 1 段目の分母
+	internal static readonly string FirstTries = "N1";		// 1 段目の回数
+	internal static readonly string SecondOdds = "B2";		// 2 段目の分母
+	internal static readonly string SecondTries = "N2";		// 2 段目の回数
+	internal static readonly string Enabled = "Enabled";	// 有効
 
 	internal static DataSet CreateDataSet()
 	{
@@ -27,15 +27,15 @@ internal static class ColumnNames
 		header.Rows.Add(header.NewRow());
 
 		DataTable main = dataSet.Tables.Add(AppConstants.ResourceText21);
-		main.Columns.Add(ayq, typeof(string));
-		main.Columns.Add(ayr, typeof(string)).DefaultValue = string.Empty;
-		main.Columns.Add(ays, typeof(int)).DefaultValue = 0;
-		main.Columns.Add(ayt, typeof(decimal));
-		main.Columns.Add(ayv, typeof(decimal));
-		main.Columns.Add(ayu, typeof(decimal));
-		main.Columns.Add(ayw, typeof(decimal));
-		main.Columns.Add(ayy, typeof(bool)).DefaultValue = true;
-		main.PrimaryKey = new DataColumn[] { main.Columns[ayq] };
+		main.Columns.Add(Key, typeof(string));
+		main.Columns.Add(Name, typeof(string)).DefaultValue = string.Empty;
+		main.Columns.Add(Order, typeof(int)).DefaultValue = 0;
+		main.Columns.Add(FirstOdds, typeof(decimal));
+		main.Columns.Add(FirstTries, typeof(decimal));
+		main.Columns.Add(SecondOdds, typeof(decimal));
+		main.Columns.Add(SecondTries, typeof(decimal));
+		main.Columns.Add(Enabled, typeof(bool)).DefaultValue = true;
+		main.PrimaryKey = new DataColumn[] { main.Columns[Key] };
 		return dataSet;
 	}
 

@@ -18,28 +18,28 @@ internal sealed class HeaderPanel : Panel
 	}
 
 	// 上端の色 (StartColor)
-	internal void cdc(Color value)
+	internal void SetStartColor(Color value)
 	{
 		this.startColor = value;
 		this.Invalidate();
 	}
 
 	// 下端の色 (EndColor)
-	internal void cdd(Color value)
+	internal void SetEndColor(Color value)
 	{
 		this.endColor = value;
 		this.Invalidate();
 	}
 
 	// 枠線の色
-	internal void cde(Color value)
+	internal void SetEdgeColor(Color value)
 	{
 		this.edgeColor = value;
 		this.Invalidate();
 	}
 
 	// 枠線を描くか
-	internal void cde(bool value)
+	internal void SetEdgeVisible(bool value)
 	{
 		this.edgeVisible = value;
 		this.Invalidate();

@@ -401,7 +401,7 @@ public sealed class InterestControl : UserControl
 			string label = e.Label;
 			TreeNode node = e.Node;
 			DataRow row = e.Node.Tag as DataRow;
-			row[ColumnNames.ayr] = label;
+			row[ColumnNames.Name] = label;
 			node.Text = label;
 			this.OperateInvalidateDisplay(node);
 		}
@@ -694,11 +694,11 @@ public sealed class InterestControl : UserControl
 
 			//ソートしたデータソースからノードを作成.
 			//
-			string sort = ColumnNames.ays;
+			string sort = ColumnNames.Order;
 			foreach (DataRow addrow in this.m_source_table.Select(string.Empty, sort))
 			{
-				string dispayname = addrow[ColumnNames.ayr].ToString();
-				string enabled = addrow[ColumnNames.ayy].ToString();
+				string dispayname = addrow[ColumnNames.Name].ToString();
+				string enabled = addrow[ColumnNames.Enabled].ToString();
 				bool enabledbool = false;
 				bool.TryParse(enabled, out enabledbool);
 				string imagekey = StringResolver.ResolveString(-924978381);
@@ -851,7 +851,7 @@ public sealed class InterestControl : UserControl
 				string axisx = addrow[StringResolver.ResolveString(-924978412)].ToString();
 				string firstdisplay = addrow[StringResolver.ResolveString(-924978363)].ToString();
 				string firstinverse = addrow[StringResolver.ResolveString(-924978555)].ToString();
-				this.m_target_listview.AddRange(false, new string[] { axisx, firstdisplay, firstinverse });
+				this.m_target_listview.AddRow(false, new string[] { axisx, firstdisplay, firstinverse });
 			}
 
 			//列幅を調整.
@@ -966,7 +966,7 @@ public sealed class InterestControl : UserControl
 		if (null != this.m_target_treeview.SelectedNode)
 		{
 			DataRow row = (DataRow)this.m_target_treeview.SelectedNode.Tag;
-			dest = row[ColumnNames.ayq].ToString();
+			dest = row[ColumnNames.Key].ToString();
 		}
 		return dest;
 	}
@@ -980,7 +980,7 @@ public sealed class InterestControl : UserControl
 		{
 			TreeNode node = this.m_target_treeview.Nodes[loop];
 			DataRow row = (DataRow)node.Tag;
-			if (uvalue == row[ColumnNames.ayq].ToString())
+			if (uvalue == row[ColumnNames.Key].ToString())
 			{
 				this.m_target_treeview.SelectedNode = node;
 				node.EnsureVisible();
@@ -1010,36 +1010,36 @@ public sealed class InterestControl : UserControl
 				//ノードのタグ値を取得.
 				//
 				DataRow row = (DataRow)node_value.Tag;
-				string uniquekey = row[ColumnNames.ayq].ToString();
-				string displayname = row[ColumnNames.ayr].ToString();
+				string uniquekey = row[ColumnNames.Key].ToString();
+				string displayname = row[ColumnNames.Name].ToString();
 				decimal? lowvalue = new decimal?();
 				decimal? highvalue = new decimal?();
 				decimal? stepvalue = new decimal?();
 				decimal? limitvalue = new decimal?();
 				try
 				{
-					lowvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.ayt]));
+					lowvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.FirstOdds]));
 				}
 				catch
 				{
 				}
 				try
 				{
-					highvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.ayv]));
+					highvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.FirstTries]));
 				}
 				catch
 				{
 				}
 				try
 				{
-					stepvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.ayu]));
+					stepvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.SecondOdds]));
 				}
 				catch
 				{
 				}
 				try
 				{
-					limitvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.ayw]));
+					limitvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.SecondTries]));
 				}
 				catch
 				{
@@ -1121,29 +1121,29 @@ public sealed class InterestControl : UserControl
 		{
 			form.Dispose();
 		}
-		string uniquekey = ErrorReporter.CreateUniqueID(this.m_source_table, ColumnNames.ayq);
-		int listorder = ErrorReporter.cuw(this.m_source_table, ColumnNames.ays);
+		string uniquekey = ErrorReporter.CreateUniqueID(this.m_source_table, ColumnNames.Key);
+		int listorder = ErrorReporter.cuw(this.m_source_table, ColumnNames.Order);
 		string imagekey = StringResolver.ResolveString(-924978381);
 		if (enabled)
 		{
 			imagekey = StringResolver.ResolveString(-924978426);
 		}
 		DataRow insert = this.m_source_table.NewRow();
-		insert[ColumnNames.ayq] = uniquekey;
-		insert[ColumnNames.ayr] = valuetext;
-		insert[ColumnNames.ays] = listorder;
-		insert[ColumnNames.ayt] = (object)lowvalue ?? DBNull.Value;
-		insert[ColumnNames.ayv] = (object)highvalue ?? DBNull.Value;
+		insert[ColumnNames.Key] = uniquekey;
+		insert[ColumnNames.Name] = valuetext;
+		insert[ColumnNames.Order] = listorder;
+		insert[ColumnNames.FirstOdds] = (object)lowvalue ?? DBNull.Value;
+		insert[ColumnNames.FirstTries] = (object)highvalue ?? DBNull.Value;
 		if (!stepvalue.HasValue)
 		{
-			insert[ColumnNames.ayu] = DBNull.Value;
+			insert[ColumnNames.SecondOdds] = DBNull.Value;
 		}
 		else
 		{
-			insert[ColumnNames.ayu] = stepvalue;
+			insert[ColumnNames.SecondOdds] = stepvalue;
 		}
-		insert[ColumnNames.ayw] = (object)limitvalue ?? DBNull.Value;
-		insert[ColumnNames.ayy] = enabled;
+		insert[ColumnNames.SecondTries] = (object)limitvalue ?? DBNull.Value;
+		insert[ColumnNames.Enabled] = enabled;
 		this.m_source_table.Rows.Add(insert);
 		TreeNode node = this.m_target_treeview.Nodes.Add(valuetext);
 		node.Tag = insert;
@@ -1163,41 +1163,41 @@ public sealed class InterestControl : UserControl
 			return;
 		}
 		DataRow row = (DataRow)node.Tag;
-		string valuetext = System.Convert.ToString(row[ColumnNames.ayr]);
+		string valuetext = System.Convert.ToString(row[ColumnNames.Name]);
 		decimal? lowvalue = new decimal?();
 		decimal? highvalue = new decimal?();
 		decimal? stepvalue = new decimal?();
 		decimal? limitvalue = new decimal?();
 		try
 		{
-			lowvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.ayt]));
+			lowvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.FirstOdds]));
 		}
 		catch
 		{
 		}
 		try
 		{
-			highvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.ayv]));
+			highvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.FirstTries]));
 		}
 		catch
 		{
 		}
 		try
 		{
-			stepvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.ayu]));
+			stepvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.SecondOdds]));
 		}
 		catch
 		{
 		}
 		try
 		{
-			limitvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.ayw]));
+			limitvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.SecondTries]));
 		}
 		catch
 		{
 		}
 		bool enabled = false;
-		string enabledstring = System.Convert.ToString(row[ColumnNames.ayy]);
+		string enabledstring = System.Convert.ToString(row[ColumnNames.Enabled]);
 		bool.TryParse(enabledstring, out enabled);
 		ValueEditorForm form = new ValueEditorForm();
 		try
@@ -1228,19 +1228,19 @@ public sealed class InterestControl : UserControl
 		{
 			imagekey = StringResolver.ResolveString(-924978426);
 		}
-		row[ColumnNames.ayr] = valuetext;
-		row[ColumnNames.ayt] = (object)lowvalue ?? DBNull.Value;
-		row[ColumnNames.ayv] = (object)highvalue ?? DBNull.Value;
+		row[ColumnNames.Name] = valuetext;
+		row[ColumnNames.FirstOdds] = (object)lowvalue ?? DBNull.Value;
+		row[ColumnNames.FirstTries] = (object)highvalue ?? DBNull.Value;
 		if (!stepvalue.HasValue)
 		{
-			row[ColumnNames.ayu] = DBNull.Value;
+			row[ColumnNames.SecondOdds] = DBNull.Value;
 		}
 		else
 		{
-			row[ColumnNames.ayu] = stepvalue;
+			row[ColumnNames.SecondOdds] = stepvalue;
 		}
-		row[ColumnNames.ayw] = (object)limitvalue ?? DBNull.Value;
-		row[ColumnNames.ayy] = enabled;
+		row[ColumnNames.SecondTries] = (object)limitvalue ?? DBNull.Value;
+		row[ColumnNames.Enabled] = enabled;
 		node.Text = valuetext;
 		node.ImageKey = imagekey;
 		node.SelectedImageKey = imagekey;
@@ -1257,7 +1257,7 @@ public sealed class InterestControl : UserControl
 			return;
 		}
 		DataRow row = (DataRow)node.Tag;
-		string value = row[ColumnNames.ayr].ToString();
+		string value = row[ColumnNames.Name].ToString();
 		string message = string.Empty;
 		message = message + StringResolver.ResolveString(-925003664) + value + StringResolver.ResolveString(-925003704);
 		message += StringResolver.ResolveString(-924977428);
@@ -1480,7 +1480,7 @@ public sealed class InterestControl : UserControl
 		{
 			TreeNode node = this.m_target_treeview.Nodes[loop];
 			DataRow row = (DataRow)node.Tag;
-			row[ColumnNames.ays] = node.Index;
+			row[ColumnNames.Order] = node.Index;
 		}
 	}
 
@@ -1858,7 +1858,7 @@ public sealed class InterestControl : UserControl
 		this.m_target_listview.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
 		this.m_target_listview.HideSelection = false;
 		this.m_target_listview.Location = new System.Drawing.Point(0, 32);
-		this.m_target_listview.__SetupMinimun(70);
+		this.m_target_listview.SetMinimumWidth(70);
 		this.m_target_listview.MultiSelect = false;
 		this.m_target_listview.Name = StringResolver.ResolveString(-924979073);
 		this.m_target_listview.Size = new System.Drawing.Size(164, 316);
@@ -1884,13 +1884,13 @@ public sealed class InterestControl : UserControl
 		// 
 		this.m_target_header_panel.Controls.Add(this.m_listview_header_label);
 		this.m_target_header_panel.Dock = System.Windows.Forms.DockStyle.Top;
-		this.m_target_header_panel.cdd(System.Drawing.Color.LightSteelBlue);
+		this.m_target_header_panel.SetEndColor(System.Drawing.Color.LightSteelBlue);
 		this.m_target_header_panel.Location = new System.Drawing.Point(0, 0);
 		this.m_target_header_panel.Name = StringResolver.ResolveString(-924975188);
-		this.m_target_header_panel.cde(System.Drawing.Color.LightSteelBlue);
-		this.m_target_header_panel.cde(false);
+		this.m_target_header_panel.SetEdgeColor(System.Drawing.Color.LightSteelBlue);
+		this.m_target_header_panel.SetEdgeVisible(false);
 		this.m_target_header_panel.Size = new System.Drawing.Size(164, 32);
-		this.m_target_header_panel.cdc(System.Drawing.Color.White);
+		this.m_target_header_panel.SetStartColor(System.Drawing.Color.White);
 		this.m_target_header_panel.TabIndex = 1;
 		// 
 		// m_listview_header_label

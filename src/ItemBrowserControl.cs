@@ -213,7 +213,7 @@ public sealed class ItemBrowserControl : UserControl
 				string id	= row[ColumnReference].ToString();
 				string name	= row[ColumnName     ].ToString();
 
-				item = this.category.AddRange(false, new string[] { name });
+				item = this.category.AddRow(false, new string[] { name });
 
 				item.Tag = row;
 				item.ImageIndex = 0;
@@ -450,7 +450,7 @@ public sealed class ItemBrowserControl : UserControl
 		ListViewItem item = this.category.SelectedItems[0];
 		string itemtext = item.Text;
 
-		this.category.BeginEdit(item, true);
+		this.category.RemoveItem(item, true);
 	}
 
 	private void action_Opening(object sender, CancelEventArgs e)

@@ -46,7 +46,7 @@ internal sealed class ItemList : UserControl
 
 			foreach (DataRow row in this.table.Select(string.Empty, this.sortColumn))
 			{
-				ListViewItem item = this.listView.AddRange(false, row[ColumnName].ToString());
+				ListViewItem item = this.listView.AddRow(false, row[ColumnName].ToString());
 				item.Tag = row;
 				item.ImageIndex = 0;
 
@@ -117,7 +117,7 @@ internal sealed class ItemList : UserControl
 
 		ListViewItem item = this.listView.SelectedItems[0];
 		string key = ((DataRow)item.Tag)[ColumnUniqueId].ToString();
-		this.listView.BeginEdit(item, true);
+		this.listView.RemoveItem(item, true);
 
 		if (this.ItemRemoved != null)
 		{

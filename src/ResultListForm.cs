@@ -166,7 +166,7 @@ public sealed class ResultListForm : StatusBarForm
 		try
 		{
 			this.Cursor = Cursors.WaitCursor;
-			this.uListViewEx.selectAll(true);
+			this.uListViewEx.CheckAll(true);
 		}
 		catch (Exception ex)
 		{
@@ -182,7 +182,7 @@ public sealed class ResultListForm : StatusBarForm
 		try
 		{
 			this.Cursor = Cursors.WaitCursor;
-			this.uListViewEx.selectAll(false);
+			this.uListViewEx.CheckAll(false);
 		}
 		catch (Exception ex)
 		{
@@ -216,8 +216,8 @@ public sealed class ResultListForm : StatusBarForm
 			ch4.TextAlign    = HorizontalAlignment.Right;
 			
 			// 編集
-			string filter = ColumnNames.ayy + StringResolver.ResolveString(-924977339);
-			string sort   = ColumnNames.ays;
+			string filter = ColumnNames.Enabled + StringResolver.ResolveString(-924977339);
+			string sort   = ColumnNames.Order;
 			foreach (DataRow row in this.dataTable.Select(filter, sort))
 			{
 				// Decimal型に変換
@@ -225,11 +225,11 @@ public sealed class ResultListForm : StatusBarForm
 				decimal? 冷確状態_設定前受信温度 = null;
 				decimal? 冷確状態_開閉扉前状態 = null;
 				decimal? 冷確状態_開閉扉後状態 = null;
-				try { 冷確状態_設定前冷却速度 = Convert.ToDecimal(row[ColumnNames.ayt]); } catch { }
-				try { 冷確状態_設定前受信温度 = Convert.ToDecimal(row[ColumnNames.ayv]); } catch { }
-				try { 冷確状態_開閉扉前状態 = Convert.ToDecimal(row[ColumnNames.ayu]); } catch { }
-				try { 冷確状態_開閉扉後状態 = Convert.ToDecimal(row[ColumnNames.ayw]); } catch { }
-				string item       = row[ColumnNames.ayr].ToString();
+				try { 冷確状態_設定前冷却速度 = Convert.ToDecimal(row[ColumnNames.FirstOdds]); } catch { }
+				try { 冷確状態_設定前受信温度 = Convert.ToDecimal(row[ColumnNames.FirstTries]); } catch { }
+				try { 冷確状態_開閉扉前状態 = Convert.ToDecimal(row[ColumnNames.SecondOdds]); } catch { }
+				try { 冷確状態_開閉扉後状態 = Convert.ToDecimal(row[ColumnNames.SecondTries]); } catch { }
+				string item       = row[ColumnNames.Name].ToString();
 				string item1      = string.Empty;
 				string item2      = string.Empty;
 				string item3      = string.Empty;
@@ -239,7 +239,7 @@ public sealed class ResultListForm : StatusBarForm
 				if (0 < item2.Length) { item2 += StringResolver.ResolveString(-924992593); }
 				if (0 < item3.Length) { item3 += StringResolver.ResolveString(-924977320); }
 				if (0 < item4.Length) { item4 += StringResolver.ResolveString(-924977320); }
-				this.uListViewEx.AddRange(false, item, item1, item3, item2, item4);	// Listにだけ設定
+				this.uListViewEx.AddRow(false, item, item1, item3, item2, item4);	// Listにだけ設定
 			}
 			
 			// 1項目目自動幅調整！！
@@ -500,7 +500,7 @@ public sealed class ResultListForm : StatusBarForm
 		this.uListViewEx.HeaderStyle                  = ColumnHeaderStyle.Nonclickable;
 		this.uListViewEx.HideSelection                = false;
 		this.uListViewEx.Location                     = new Point(4, 32);
-		this.uListViewEx.__SetupMinimun(70);
+		this.uListViewEx.SetMinimumWidth(70);
 		this.uListViewEx.MultiSelect                  = false;
 		this.uListViewEx.Name                         = StringResolver.ResolveString(-924977553);
 		this.uListViewEx.Size                         = new Size(280, 204);

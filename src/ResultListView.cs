@@ -16,7 +16,7 @@ public class ResultListView : ListView
 	}
 
 	// 行を追加する
-	internal ListViewItem AddRange(bool check, params string[] cells)
+	internal ListViewItem AddRow(bool check, params string[] cells)
 	{
 		ListViewItem item = new ListViewItem(cells);
 		item.Checked = check;
@@ -41,13 +41,13 @@ public class ResultListView : ListView
 	}
 
 	// 最小の列幅
-	internal void __SetupMinimun(int width)
+	internal void SetMinimumWidth(int width)
 	{
 		this.minimumWidth = width;
 	}
 
 	// すべての行をチェック/チェック解除する
-	internal void selectAll(bool check)
+	internal void CheckAll(bool check)
 	{
 		foreach (ListViewItem item in this.Items) {
 			item.Checked = check;
@@ -55,10 +55,10 @@ public class ResultListView : ListView
 	}
 
 	// 行を消す (row = true なら Tag の DataRow もその表から消す)
-	internal void BeginEdit(ListViewItem item, bool row)
+	internal void RemoveItem(ListViewItem item, bool removeRow)
 	{
 		DataRow tag = item.Tag as DataRow;
-		if (row && tag != null) {
+		if (removeRow && tag != null) {
 			tag.Table.Rows.Remove(tag);
 		}
 		item.Remove();
@@ -104,23 +104,23 @@ public class ResultListView : ListView
 	}
 
 	// 表の一行を一行 (Tag = DataRow) にして並べ直す
-	internal void bie(DataTable table)
+	internal void LoadTable(DataTable table)
 	{
 		this.Items.Clear();
 		foreach (DataRow row in table.Rows) {
 			string[] cells = Array.ConvertAll(row.ItemArray, Convert.ToString);
-			this.AddRange(false, cells).Tag = row;
+			this.AddRow(false, cells).Tag = row;
 		}
 	}
 
 	// 選択行を一つ上へ
-	internal void bif()
+	internal void MoveSelectedUp()
 	{
 		this.MoveSelected(-1);
 	}
 
 	// 選択行を一つ下へ
-	internal void big()
+	internal void MoveSelectedDown()
 	{
 		this.MoveSelected(1);
 	}

@@ -211,13 +211,13 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
         //--------------------------------
         //DataTableから行を作ってリストビューに追加する
         //--------------------------------
-        pslIdListView.bie(pslIdQueryTable);
+        pslIdListView.LoadTable(pslIdQueryTable);
         pslIdListView.AutoResize();
 
         //--------------------------------
         //DataTableから行を作ってリストビューに追加する
         //--------------------------------
-        printPslIdListView.bie(pslPrintQueryTable);
+        printPslIdListView.LoadTable(pslPrintQueryTable);
         printPslIdListView.AutoResize();
     }
 
@@ -312,7 +312,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
                 return;
             }
 
-            printPslIdListView.bif();
+            printPslIdListView.MoveSelectedUp();
         } catch (System.Exception ex) {
             ErrorReporter.ShowError(this, ex);
         } finally {
@@ -334,7 +334,7 @@ public sealed class TableDiffControl: System.Windows.Forms.UserControl {
                 return;
             }
 
-            printPslIdListView.big();
+            printPslIdListView.MoveSelectedDown();
         } catch (System.Exception ex) {
             ErrorReporter.ShowError(this, ex);
         } finally {

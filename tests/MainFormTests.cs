@@ -112,7 +112,7 @@ public class MainFormTests : IDisposable
 		DataTable table = TestHelpers.Field<DataTable>(form, "mainTable");
 		string[] names = new string[table.Rows.Count];
 		for (int i = 0; i < names.Length; i++) {
-			names[i] = table.Rows[i][ColumnNames.ayr].ToString();
+			names[i] = table.Rows[i][ColumnNames.Name].ToString();
 		}
 		return names;
 	}
@@ -129,8 +129,8 @@ public class MainFormTests : IDisposable
 		string doc = Path.Combine(this.folder, "a.pstsmsp");
 		DataSet ds = ColumnNames.CreateDataSet();
 		DataRow row = ds.Tables[AppConstants.ResourceText21].NewRow();
-		row[ColumnNames.ayq] = "k1";
-		row[ColumnNames.ayr] = "Alpha";
+		row[ColumnNames.Key] = "k1";
+		row[ColumnNames.Name] = "Alpha";
 		ds.Tables[AppConstants.ResourceText21].Rows.Add(row);
 		ErrorReporter.WriteDataSet(doc, ds);
 

@@ -20,12 +20,12 @@ public class WorkspaceTests : IDisposable
 		DataTable table = ColumnNames.CreateDataSet().Tables[AppConstants.ResourceText21];
 		foreach (object[] r in rows) {
 			DataRow row = table.NewRow();
-			row[ColumnNames.ayq] = r[0];
-			row[ColumnNames.ayr] = r[1];
-			row[ColumnNames.ays] = r[2];
-			row[ColumnNames.ayt] = r[3];
-			row[ColumnNames.ayv] = r[4];
-			row[ColumnNames.ayy] = r[5];
+			row[ColumnNames.Key] = r[0];
+			row[ColumnNames.Name] = r[1];
+			row[ColumnNames.Order] = r[2];
+			row[ColumnNames.FirstOdds] = r[3];
+			row[ColumnNames.FirstTries] = r[4];
+			row[ColumnNames.Enabled] = r[5];
 			table.Rows.Add(row);
 		}
 		return table;
