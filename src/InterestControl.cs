@@ -13,7 +13,7 @@ public sealed class InterestControl : UserControl
 	{
 		//メンバ変数の初期化.
 		//
-		this.m_f_target_button_valid = true;
+		this.m_f_editing_enabled = true;
 
 		//コンポーネントの初期化.
 		//
@@ -23,12 +23,12 @@ public sealed class InterestControl : UserControl
 		//
 		this.m_main_panel.Dock = DockStyle.Fill;
 		this.m_display_panel.Dock = DockStyle.Fill;
-		this.m_rightpanel_panel.BringToFront();
+		this.m_rates_panel.BringToFront();
 		this.m_chart_chart.BringToFront();
-		this.m_rightpanel_panel.Dock = DockStyle.Top;
+		this.m_rates_panel.Dock = DockStyle.Top;
 		this.m_chart_chart.Dock = DockStyle.Fill;
-		this.m_adjust_context_menustrip.RenderMode = ToolStripRenderMode.System;
-		this.m_target_treeview.ContextMenuStrip = this.m_adjust_context_menustrip;
+		this.m_node_context_menustrip.RenderMode = ToolStripRenderMode.System;
+		this.m_target_treeview.ContextMenuStrip = this.m_node_context_menustrip;
 		this.m_target_operate_context_menustrip.RenderMode = ToolStripRenderMode.System;
 		this.m_target_listview.ContextMenuStrip = this.m_target_operate_context_menustrip;
 
@@ -39,57 +39,57 @@ public sealed class InterestControl : UserControl
 
 		//ヘッダ部のラベルの表示色を初期化.
 		//
-		this.m_empty_right_panel.ForeColor = Color.White;
-		Font dest_font = this.m_empty_right_panel.Font;
+		this.m_entry_header_panel.ForeColor = Color.White;
+		Font dest_font = this.m_entry_header_panel.Font;
 		Font bold_font = new Font(dest_font.Name, dest_font.Size, FontStyle.Bold);
-		this.m_empty_right_panel.Font = bold_font;
-		this.m_adjust_select_combo_label.Font = bold_font;
-		this.m_empty_year_div_label.Font = bold_font;
-		this.m_adjust_uncombo_taxexclude_label.Font = bold_font;
+		this.m_entry_header_panel.Font = bold_font;
+		this.m_name_label.Font = bold_font;
+		this.m_first_odds_label.Font = bold_font;
+		this.m_second_tries_label.Font = bold_font;
 
-		Color fr_color = this.m_empty_right_panel.ForeColor;
-		this.m_adjust_select_combo_label.BackColor = Color.Transparent;
-		this.m_empty_year_div_label.BackColor = Color.Transparent;
-		this.m_empty_year_label.BackColor = Color.Transparent;
-		this.m_empty_min_percent_label.BackColor = Color.Transparent;
-		this.m_adjust_uncombo_taxexclude_label.BackColor = Color.Transparent;
-		this.m_adjust_select_combo_label.ForeColor = fr_color;
-		this.m_empty_year_div_label.ForeColor = fr_color;
-		this.m_empty_year_label.ForeColor = fr_color;
-		this.m_empty_min_percent_label.ForeColor = fr_color;
-		this.m_adjust_uncombo_taxexclude_label.ForeColor = fr_color;
-		this.m_adjust_select_combo_label.TabStop = false;
-		this.m_empty_year_div_label.TabStop = false;
-		this.m_empty_year_label.TabStop = false;
-		this.m_empty_min_percent_label.TabStop = false;
-		this.m_adjust_uncombo_taxexclude_label.TabStop = false;
+		Color fr_color = this.m_entry_header_panel.ForeColor;
+		this.m_name_label.BackColor = Color.Transparent;
+		this.m_first_odds_label.BackColor = Color.Transparent;
+		this.m_second_odds_label.BackColor = Color.Transparent;
+		this.m_first_tries_label.BackColor = Color.Transparent;
+		this.m_second_tries_label.BackColor = Color.Transparent;
+		this.m_name_label.ForeColor = fr_color;
+		this.m_first_odds_label.ForeColor = fr_color;
+		this.m_second_odds_label.ForeColor = fr_color;
+		this.m_first_tries_label.ForeColor = fr_color;
+		this.m_second_tries_label.ForeColor = fr_color;
+		this.m_name_label.TabStop = false;
+		this.m_first_odds_label.TabStop = false;
+		this.m_second_odds_label.TabStop = false;
+		this.m_first_tries_label.TabStop = false;
+		this.m_second_tries_label.TabStop = false;
 
 		//テキストボックスの表示色を初期化.
 		//
-		this.m_rightpanel_panel.BackColor = SystemColors.Window;
-		this.m_rightpanel_panel.ForeColor = SystemColors.WindowText;
-		this.m_combo_price_textbox.TextAlign = HorizontalAlignment.Right;
-		this.m_all_price_textbox.TextAlign = HorizontalAlignment.Right;
-		this.m_turn_price_textbox.TextAlign = HorizontalAlignment.Right;
-		this.m_turn_rate_textbox.TextAlign = HorizontalAlignment.Right;
-		Color textbox_back_color = this.m_rightpanel_panel.BackColor;
-		Color textbox_text_color = this.m_rightpanel_panel.ForeColor;
-		this.m_combo_price_textbox.ReadOnly = true;
-		this.m_all_price_textbox.ReadOnly = true;
-		this.m_turn_price_textbox.ReadOnly = true;
-		this.m_turn_rate_textbox.ReadOnly = true;
-		this.m_combo_price_textbox.BackColor = textbox_back_color;
-		this.m_all_price_textbox.BackColor = textbox_back_color;
-		this.m_turn_price_textbox.BackColor = textbox_back_color;
-		this.m_turn_rate_textbox.BackColor = textbox_back_color;
-		this.m_combo_price_textbox.ForeColor = textbox_text_color;
-		this.m_all_price_textbox.ForeColor = textbox_text_color;
-		this.m_turn_price_textbox.ForeColor = textbox_text_color;
-		this.m_turn_rate_textbox.ForeColor = textbox_text_color;
-		this.m_combo_price_textbox.TabStop = false;
-		this.m_all_price_textbox.TabStop = false;
-		this.m_turn_price_textbox.TabStop = false;
-		this.m_turn_rate_textbox.TabStop = false;
+		this.m_rates_panel.BackColor = SystemColors.Window;
+		this.m_rates_panel.ForeColor = SystemColors.WindowText;
+		this.m_first_rate_textbox.TextAlign = HorizontalAlignment.Right;
+		this.m_first_inverse_textbox.TextAlign = HorizontalAlignment.Right;
+		this.m_second_rate_textbox.TextAlign = HorizontalAlignment.Right;
+		this.m_second_inverse_textbox.TextAlign = HorizontalAlignment.Right;
+		Color textbox_back_color = this.m_rates_panel.BackColor;
+		Color textbox_text_color = this.m_rates_panel.ForeColor;
+		this.m_first_rate_textbox.ReadOnly = true;
+		this.m_first_inverse_textbox.ReadOnly = true;
+		this.m_second_rate_textbox.ReadOnly = true;
+		this.m_second_inverse_textbox.ReadOnly = true;
+		this.m_first_rate_textbox.BackColor = textbox_back_color;
+		this.m_first_inverse_textbox.BackColor = textbox_back_color;
+		this.m_second_rate_textbox.BackColor = textbox_back_color;
+		this.m_second_inverse_textbox.BackColor = textbox_back_color;
+		this.m_first_rate_textbox.ForeColor = textbox_text_color;
+		this.m_first_inverse_textbox.ForeColor = textbox_text_color;
+		this.m_second_rate_textbox.ForeColor = textbox_text_color;
+		this.m_second_inverse_textbox.ForeColor = textbox_text_color;
+		this.m_first_rate_textbox.TabStop = false;
+		this.m_first_inverse_textbox.TabStop = false;
+		this.m_second_rate_textbox.TabStop = false;
+		this.m_second_inverse_textbox.TabStop = false;
 
 		//グラフの外観を初期化.
 		//
@@ -110,7 +110,7 @@ public sealed class InterestControl : UserControl
 		//
 		this.m_is_cumulative = true;
 		this.m_source_table = null;
-		this.m_saving_selected_text = null;
+		this.m_saved_selected_key = null;
 
 		//グラフの色を初期化.
 		//
@@ -120,7 +120,7 @@ public sealed class InterestControl : UserControl
 
 		//コントロールのイベントを登録.
 		//
-		this.m_adjust_context_menustrip.Opening += new System.ComponentModel.CancelEventHandler(this.DoEventContextMenuStripOpening);
+		this.m_node_context_menustrip.Opening += new System.ComponentModel.CancelEventHandler(this.DoEventContextMenuStripOpening);
 		this.m_node_new_toolstripmenuitem.Click += new System.EventHandler(this.DoEventNodeNewToolStripMenuItemClick);
 		this.m_node_edit_toolstripmenuitem.Click += new System.EventHandler(this.DoEventNodeEditToolStripMenuItemClick);
 		this.m_node_delete_toolstripmenuitem.Click += new System.EventHandler(this.DoEventNodeDeleteToolStripMenuItemClick);
@@ -259,9 +259,9 @@ public sealed class InterestControl : UserControl
 		if (null != this.m_source_table)
 		{
 			this.DisplayList();
-			if (null != this.m_saving_selected_text)
+			if (null != this.m_saved_selected_key)
 			{
-				this.SelectNodeByKey(this.m_saving_selected_text);
+				this.SelectNodeByKey(this.m_saved_selected_key);
 			}
 		}
 	}
@@ -270,13 +270,13 @@ public sealed class InterestControl : UserControl
 	//
 	internal string GetSelectedKey()
 	{
-		this.m_saving_selected_text = this.GetSelectedNodeKey();
-		return this.m_saving_selected_text;
+		this.m_saved_selected_key = this.GetSelectedNodeKey();
+		return this.m_saved_selected_key;
 	}
 	internal void SetSelectedKey(string uvalue)
 	{
-		this.m_saving_selected_text = uvalue;
-		this.SelectNodeByKey(this.m_saving_selected_text);
+		this.m_saved_selected_key = uvalue;
+		this.SelectNodeByKey(this.m_saved_selected_key);
 	}
 
 	//選択ノードを取得.
@@ -367,7 +367,7 @@ public sealed class InterestControl : UserControl
 		try
 		{
 			this.Cursor = Cursors.WaitCursor;
-			this.OperateInvalidateDisplay(e.Node);
+			this.DisplayNode(e.Node);
 		}
 		catch (Exception exc)
 		{
@@ -403,7 +403,7 @@ public sealed class InterestControl : UserControl
 			DataRow row = e.Node.Tag as DataRow;
 			row[ColumnNames.Name] = label;
 			node.Text = label;
-			this.OperateInvalidateDisplay(node);
+			this.DisplayNode(node);
 		}
 		catch
 		{
@@ -473,7 +473,7 @@ public sealed class InterestControl : UserControl
 			}
 			else
 			{
-				this.m_node_edit_toolstripmenuitem.Enabled = this.m_f_target_button_valid;
+				this.m_node_edit_toolstripmenuitem.Enabled = this.m_f_editing_enabled;
 				this.m_node_delete_toolstripmenuitem.Enabled = true;
 				this.m_node_up_toolstripmenuitem.Enabled = true;
 				this.m_node_down_toolstripmenuitem.Enabled = true;
@@ -587,7 +587,7 @@ public sealed class InterestControl : UserControl
 		try
 		{
 			this.Cursor = Cursors.WaitCursor;
-			this.OperateOperateCopy();
+			this.CopyList();
 		}
 		catch (Exception exc)
 		{
@@ -606,7 +606,7 @@ public sealed class InterestControl : UserControl
 		try
 		{
 			this.Cursor = Cursors.WaitCursor;
-			this.OperateOperateSave();
+			this.SaveList();
 		}
 		catch (Exception exc)
 		{
@@ -625,7 +625,7 @@ public sealed class InterestControl : UserControl
 		try
 		{
 			this.Cursor = Cursors.WaitCursor;
-			this.OperateOperatePrint();
+			this.PrintList();
 		}
 		catch (Exception exc)
 		{
@@ -644,7 +644,7 @@ public sealed class InterestControl : UserControl
 		try
 		{
 			this.Cursor = Cursors.WaitCursor;
-			this.OperateOperatePrintWithSettings();
+			this.PrintListWithSettings();
 		}
 		catch (Exception exc)
 		{
@@ -697,7 +697,7 @@ public sealed class InterestControl : UserControl
 			string sort = ColumnNames.Order;
 			foreach (DataRow addrow in this.m_source_table.Select(string.Empty, sort))
 			{
-				string dispayname = addrow[ColumnNames.Name].ToString();
+				string displayname = addrow[ColumnNames.Name].ToString();
 				string enabled = addrow[ColumnNames.Enabled].ToString();
 				bool enabledbool = false;
 				bool.TryParse(enabled, out enabledbool);
@@ -706,7 +706,7 @@ public sealed class InterestControl : UserControl
 				{
 					imagekey = StringResolver.ResolveString(-924978426);
 				}
-				TreeNode node = this.m_target_treeview.Nodes.Add(dispayname);
+				TreeNode node = this.m_target_treeview.Nodes.Add(displayname);
 				node.Tag = addrow;
 				node.ImageKey = imagekey;
 				node.SelectedImageKey = imagekey;
@@ -763,16 +763,16 @@ public sealed class InterestControl : UserControl
 		dest.Columns.Add(StringResolver.ResolveString(-924978672), typeof(string));
 		decimal firstvalue = new decimal(1);
 		decimal secondvalue = new decimal(1);
-		for (int addyear = 0; addyear < uvalue_count; addyear++)
+		for (int index = 0; index < uvalue_count; index++)
 		{
-			int year = addyear + 1;
+			int streak = index + 1;
 			DataRow insert = dest.NewRow();
-			insert[StringResolver.ResolveString(-925003483)] = year;
-			insert[StringResolver.ResolveString(-924978412)] = year.ToString() + StringResolver.ResolveString(-924977320);
+			insert[StringResolver.ResolveString(-925003483)] = streak;
+			insert[StringResolver.ResolveString(-924978412)] = streak.ToString() + StringResolver.ResolveString(-924977320);
 			if (firstrate.HasValue)
 			{
 				decimal firstdown;
-				if (addyear == 0)
+				if (index == 0)
 				{
 					firstdown = new decimal(100);
 				}
@@ -794,7 +794,7 @@ public sealed class InterestControl : UserControl
 			if (secondrate.HasValue)
 			{
 				decimal seconddown;
-				if (addyear == 0)
+				if (index == 0)
 				{
 					seconddown = new decimal(100);
 				}
@@ -820,7 +820,7 @@ public sealed class InterestControl : UserControl
 
 	//推移テーブルを構築してリストビューに表示.
 	//
-	private bool BuildSalesAssetsTable(string uvalue_key, string uvalue_name, string uvalue_first_rate, string uvalue_second_rate, int uvalue_count, out DataTable ref_source_table, out DataTable ref_display_table)
+	private bool DisplayScheduleTable(string uvalue_key, string uvalue_name, string uvalue_first_rate, string uvalue_second_rate, int uvalue_count, out DataTable ref_source_table, out DataTable ref_display_table)
 	{
 		ref_source_table = null;
 		ref_display_table = null;
@@ -896,10 +896,10 @@ public sealed class InterestControl : UserControl
 	{
 		if ((false == uvalue_first.HasValue) || (false == uvalue_second.HasValue))
 		{
-			this.m_combo_price_textbox.Text = string.Empty;
-			this.m_turn_price_textbox.Text = string.Empty;
-			this.m_all_price_textbox.Text = string.Empty;
-			this.m_turn_rate_textbox.Text = string.Empty;
+			this.m_first_rate_textbox.Text = string.Empty;
+			this.m_second_rate_textbox.Text = string.Empty;
+			this.m_first_inverse_textbox.Text = string.Empty;
+			this.m_second_inverse_textbox.Text = string.Empty;
 			return;
 		}
 		string first_percent = string.Empty;
@@ -907,10 +907,10 @@ public sealed class InterestControl : UserControl
 		string first_inverse = string.Empty;
 		string second_inverse = string.Empty;
 		this.ComputeRates(uvalue_first, uvalue_second, uvalue_third, uvalue_fourth, out first_percent, out second_percent, out first_inverse, out second_inverse);
-		this.m_combo_price_textbox.Text = first_percent;
-		this.m_turn_price_textbox.Text = second_percent;
-		this.m_all_price_textbox.Text = first_inverse;
-		this.m_turn_rate_textbox.Text = second_inverse;
+		this.m_first_rate_textbox.Text = first_percent;
+		this.m_second_rate_textbox.Text = second_percent;
+		this.m_first_inverse_textbox.Text = first_inverse;
+		this.m_second_inverse_textbox.Text = second_inverse;
 	}
 
 	//グラフを表示.
@@ -944,18 +944,18 @@ public sealed class InterestControl : UserControl
 	//
 	internal void ClearDetails()
 	{
-		this.m_adjust_select_combo_label.Text = string.Empty;
-		this.m_empty_year_div_label.Text = string.Empty;
-		this.m_empty_min_percent_label.Text = string.Empty;
-		this.m_empty_year_label.Text = string.Empty;
-		this.m_adjust_uncombo_taxexclude_label.Text = string.Empty;
-		this.m_combo_price_textbox.Text = string.Empty;
-		this.m_all_price_textbox.Text = string.Empty;
-		this.m_turn_price_textbox.Text = string.Empty;
+		this.m_name_label.Text = string.Empty;
+		this.m_first_odds_label.Text = string.Empty;
+		this.m_first_tries_label.Text = string.Empty;
+		this.m_second_odds_label.Text = string.Empty;
+		this.m_second_tries_label.Text = string.Empty;
+		this.m_first_rate_textbox.Text = string.Empty;
+		this.m_first_inverse_textbox.Text = string.Empty;
+		this.m_second_rate_textbox.Text = string.Empty;
 		this.DisplayCurrentValue(null, null, null, null);
-		DataTable dest1, dest2;
-		this.BuildSalesAssetsTable(string.Empty, string.Empty, string.Empty, string.Empty, 0, out dest1, out dest2);
-		this.DisplayGraph((DataTable)null);
+		DataTable sourcetable, displaytable;
+		this.DisplayScheduleTable(string.Empty, string.Empty, string.Empty, string.Empty, 0, out sourcetable, out displaytable);
+		this.DisplayGraph(null);
 	}
 
 	//選択ノードのキー文字列を取得.
@@ -992,7 +992,7 @@ public sealed class InterestControl : UserControl
 
 	//選択ノードの内容を表示.
 	//
-	private void OperateInvalidateDisplay(TreeNode node_value)
+	private void DisplayNode(TreeNode node_value)
 	{
 		if (true == this.m_f_program_node_selected)
 		{
@@ -1047,32 +1047,32 @@ public sealed class InterestControl : UserControl
 
 				//ヘッダ部を表示.
 				//
-				this.m_adjust_select_combo_label.Text = displayname;
-				this.m_empty_year_div_label.Text = string.Empty;
+				this.m_name_label.Text = displayname;
+				this.m_first_odds_label.Text = string.Empty;
 				if (lowvalue.HasValue)
 				{
-					this.m_empty_year_div_label.Text = StringResolver.ResolveString(-925005555) + lowvalue.Value.ToString(InterestControl.AmountFormat);
+					this.m_first_odds_label.Text = StringResolver.ResolveString(-925005555) + lowvalue.Value.ToString(InterestControl.AmountFormat);
 				}
-				this.m_empty_min_percent_label.Text = string.Empty;
+				this.m_first_tries_label.Text = string.Empty;
 				if (highvalue.HasValue)
 				{
-					this.m_empty_min_percent_label.Text = highvalue.Value.ToString(InterestControl.FirstRateFormat) + StringResolver.ResolveString(-924977320);
+					this.m_first_tries_label.Text = highvalue.Value.ToString(InterestControl.FirstRateFormat) + StringResolver.ResolveString(-924977320);
 				}
-				this.m_empty_year_label.Text = string.Empty;
+				this.m_second_odds_label.Text = string.Empty;
 				if (stepvalue.HasValue)
 				{
-					this.m_empty_year_label.Text = StringResolver.ResolveString(-925005555) + stepvalue.Value.ToString(InterestControl.AmountFormat);
+					this.m_second_odds_label.Text = StringResolver.ResolveString(-925005555) + stepvalue.Value.ToString(InterestControl.AmountFormat);
 				}
-				this.m_adjust_uncombo_taxexclude_label.Text = string.Empty;
+				this.m_second_tries_label.Text = string.Empty;
 				if (limitvalue.HasValue)
 				{
-					this.m_adjust_uncombo_taxexclude_label.Text = limitvalue.Value.ToString(InterestControl.SecondRateFormat) + StringResolver.ResolveString(-924977320);
+					this.m_second_tries_label.Text = limitvalue.Value.ToString(InterestControl.SecondRateFormat) + StringResolver.ResolveString(-924977320);
 				}
 				this.DisplayCurrentValue(lowvalue, highvalue, stepvalue, limitvalue);
-				string textboxfirst = this.m_combo_price_textbox.Text;
-				string textboxsecond = this.m_turn_price_textbox.Text;
+				string textboxfirst = this.m_first_rate_textbox.Text;
+				string textboxsecond = this.m_second_rate_textbox.Text;
 				DataTable refsourcetable, refdisplaytable;
-				this.BuildSalesAssetsTable(uniquekey, displayname, textboxfirst, textboxsecond, this.m_periods, out refsourcetable, out refdisplaytable);
+				this.DisplayScheduleTable(uniquekey, displayname, textboxfirst, textboxsecond, this.m_periods, out refsourcetable, out refdisplaytable);
 				this.DisplayGraph(refdisplaytable);
 			}
 			catch
@@ -1158,7 +1158,7 @@ public sealed class InterestControl : UserControl
 	internal void EditEntry()
 	{
 		TreeNode node = this.m_target_treeview.SelectedNode;
-		if (null == node || false == this.m_f_target_button_valid)
+		if (null == node || false == this.m_f_editing_enabled)
 		{
 			return;
 		}
@@ -1244,7 +1244,7 @@ public sealed class InterestControl : UserControl
 		node.Text = valuetext;
 		node.ImageKey = imagekey;
 		node.SelectedImageKey = imagekey;
-		this.OperateInvalidateDisplay(node);
+		this.DisplayNode(node);
 	}
 
 	//選択エントリを削除.
@@ -1268,7 +1268,7 @@ public sealed class InterestControl : UserControl
 		this.m_source_table.Rows.Remove(row);
 		this.m_target_treeview.Nodes.Remove(node);
 		this.ClearDetails();
-		this.OperateInvalidateDisplay(this.m_target_treeview.SelectedNode);
+		this.DisplayNode(this.m_target_treeview.SelectedNode);
 	}
 
 	//選択エントリを上へ移動.
@@ -1335,7 +1335,7 @@ public sealed class InterestControl : UserControl
 
 	//リストビューの表示内容をコピー.
 	//
-	private void OperateOperateCopy()
+	private void CopyList()
 	{
 		string display = ErrorReporter.__ListView(this.m_target_listview, true, false);
 		Clipboard.SetText(display);
@@ -1344,7 +1344,7 @@ public sealed class InterestControl : UserControl
 
 	//リストビューの表示内容を保存.
 	//
-	private void OperateOperateSave()
+	private void SaveList()
 	{
 		System.Windows.Forms.SaveFileDialog saveDialog = new System.Windows.Forms.SaveFileDialog();
 		saveDialog.Title = AppConstants.ResourceText40;
@@ -1369,14 +1369,14 @@ public sealed class InterestControl : UserControl
 
 	//リストビューの表示内容をプレビュー印刷.
 	//
-	private void OperateOperatePrint()
+	private void PrintList()
 	{
-		this.OperateOperatePrint(this.Font, Color.Silver);
+		this.PrintList(this.Font, Color.Silver);
 	}
 
 	//フォントと罫線色を選んでプレビュー印刷.
 	//
-	private void OperateOperatePrintWithSettings()
+	private void PrintListWithSettings()
 	{
 		Font grid_font = this.Font;
 		Color grid_color = Color.Silver;
@@ -1396,12 +1396,12 @@ public sealed class InterestControl : UserControl
 		{
 			form.Dispose();
 		}
-		this.OperateOperatePrint(grid_font, grid_color);
+		this.PrintList(grid_font, grid_color);
 	}
 
 	//リストビューの表示内容をプレビュー印刷.
 	//
-	private void OperateOperatePrint(Font dest_grid_font, Color dest_grid_color)
+	private void PrintList(Font dest_grid_font, Color dest_grid_color)
 	{
 		DataTable sourcetable = ErrorReporter.__GetListView(this.m_target_listview);
 		TextAlignment[] displayaligns = new TextAlignment[4];
@@ -1423,25 +1423,25 @@ public sealed class InterestControl : UserControl
 				textcolors[displayrowindex, displaycolumnindex] = destcolor;
 			}
 		}
-		this.OperateOperatePrint(sourcetable, displayaligns, textcolors, dest_grid_font, dest_grid_color);
+		this.PrintList(sourcetable, displayaligns, textcolors, dest_grid_font, dest_grid_color);
 	}
 
 	//プレビュー印刷画面を表示.
 	//
-	private void OperateOperatePrint(DataTable source_table, TextAlignment[] display_aligns, Color[,] text_colors, Font dest_grid_font, Color dest_grid_color)
+	private void PrintList(DataTable source_table, TextAlignment[] display_aligns, Color[,] text_colors, Font dest_grid_font, Color dest_grid_color)
 	{
 		PrintPreviewForm2 form = new PrintPreviewForm2();
 		try
 		{
 			form._SetLMode(true);
-			form._SetHDataTable((object)source_table);
+			form._SetHDataTable(source_table);
 			form._SetHHAlign(display_aligns);
 			form._SetHColor(text_colors);
 			form._SetPaperType(System.Drawing.Printing.PaperKind.A4);
 			form._SetTextColor(Color.DimGray);
 			form._SetLineColor(dest_grid_color);
 			form._SetupVisible(true);
-			form._SetupTitleString(this.m_adjust_select_combo_label.Text);
+			form._SetupTitleString(this.m_name_label.Text);
 			form._SetupFont(dest_grid_font);
 			form._SetupMargins(new System.Drawing.Printing.Margins(AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin));
 			form._SetupHeaderFont(dest_grid_font);
@@ -1459,14 +1459,14 @@ public sealed class InterestControl : UserControl
 	//
 	internal void RefreshSelectedNode()
 	{
-		this.OperateInvalidateDisplay(this.m_target_treeview.SelectedNode);
+		this.DisplayNode(this.m_target_treeview.SelectedNode);
 	}
 
 	//編集操作の可否を設定.
 	//
 	internal void SetEditingEnabled(bool enabled)
 	{
-		this.m_f_target_button_valid = enabled;
+		this.m_f_editing_enabled = enabled;
 		this.m_node_new_toolstripmenuitem.Enabled = enabled;
 		this.m_node_edit_toolstripmenuitem.Enabled = enabled;
 	}
@@ -1581,52 +1581,52 @@ public sealed class InterestControl : UserControl
 		this.m_main_panel = new System.Windows.Forms.Panel();
 		this.m_display_panel = new BorderPanel();
 		this.m_chart_chart = new ChartWithMenu();
-		this.m_rightpanel_panel = new System.Windows.Forms.Panel();
-		this.m_graph_label = new System.Windows.Forms.Label();
-		this.m_turn_operate_label = new System.Windows.Forms.Label();
-		this.m_turn_rate_label = new System.Windows.Forms.Label();
-		this.m_turn_rate_textbox = new System.Windows.Forms.TextBox();
-		this.m_turn_year_label = new System.Windows.Forms.Label();
-		this.m_all_label = new System.Windows.Forms.Label();
-		this.m_adjust_label = new System.Windows.Forms.Label();
-		this.m_simulation_start_label = new System.Windows.Forms.Label();
-		this.m_all_price_textbox = new System.Windows.Forms.TextBox();
-		this.m_turn_price_textbox = new System.Windows.Forms.TextBox();
-		this.m_combo_price_textbox = new System.Windows.Forms.TextBox();
-		this.m_combo_year_label = new System.Windows.Forms.Label();
-		this.m_combo_axis_label = new System.Windows.Forms.Label();
-		this.m_combo_price_label = new System.Windows.Forms.Label();
+		this.m_rates_panel = new System.Windows.Forms.Panel();
+		this.m_second_stage_label = new System.Windows.Forms.Label();
+		this.m_first_stage_label = new System.Windows.Forms.Label();
+		this.m_second_inverse_unit_label = new System.Windows.Forms.Label();
+		this.m_second_inverse_textbox = new System.Windows.Forms.TextBox();
+		this.m_second_inverse_caption_label = new System.Windows.Forms.Label();
+		this.m_first_inverse_unit_label = new System.Windows.Forms.Label();
+		this.m_second_rate_unit_label = new System.Windows.Forms.Label();
+		this.m_first_rate_unit_label = new System.Windows.Forms.Label();
+		this.m_first_inverse_textbox = new System.Windows.Forms.TextBox();
+		this.m_second_rate_textbox = new System.Windows.Forms.TextBox();
+		this.m_first_rate_textbox = new System.Windows.Forms.TextBox();
+		this.m_first_inverse_caption_label = new System.Windows.Forms.Label();
+		this.m_second_rate_caption_label = new System.Windows.Forms.Label();
+		this.m_first_rate_caption_label = new System.Windows.Forms.Label();
 		this.m_target_listview_splitter = new System.Windows.Forms.Splitter();
 		this.m_target_listview_left_panel = new System.Windows.Forms.Panel();
 		this.m_target_listview = new ResultListView();
-		this.m_second_header = new System.Windows.Forms.ColumnHeader();
-		this.m_tax_exclude_header = new System.Windows.Forms.ColumnHeader();
-		this.m_tax_include_header = new System.Windows.Forms.ColumnHeader();
+		this.m_streak_header = new System.Windows.Forms.ColumnHeader();
+		this.m_rate_header = new System.Windows.Forms.ColumnHeader();
+		this.m_inverse_header = new System.Windows.Forms.ColumnHeader();
 		this.m_target_header_panel = new HeaderPanel();
 		this.m_listview_header_label = new System.Windows.Forms.Label();
 		this.m_node_imagelist = new System.Windows.Forms.ImageList(this.components);
-		this.m_adjust_context_menustrip = new System.Windows.Forms.ContextMenuStrip(this.components);
+		this.m_node_context_menustrip = new System.Windows.Forms.ContextMenuStrip(this.components);
 		this.m_node_new_toolstripmenuitem = new System.Windows.Forms.ToolStripMenuItem();
 		this.m_node_edit_toolstripmenuitem = new System.Windows.Forms.ToolStripMenuItem();
 		this.m_node_delete_toolstripmenuitem = new System.Windows.Forms.ToolStripMenuItem();
-		this.m_toolitemseperator055_toolstripseparator = new System.Windows.Forms.ToolStripSeparator();
+		this.m_node_toolstripseparator = new System.Windows.Forms.ToolStripSeparator();
 		this.m_node_up_toolstripmenuitem = new System.Windows.Forms.ToolStripMenuItem();
 		this.m_node_down_toolstripmenuitem = new System.Windows.Forms.ToolStripMenuItem();
-		this.m_empty_right_panel = new System.Windows.Forms.Panel();
-		this.m_empty_year_pluse4_label = new System.Windows.Forms.Label();
-		this.m_empty_year_label = new System.Windows.Forms.Label();
-		this.m_empty_max_percent_label = new System.Windows.Forms.Label();
-		this.m_empty_min_percent_label = new System.Windows.Forms.Label();
-		this.m_empty_max_percent_div_label = new System.Windows.Forms.Label();
-		this.m_empty_year_div_label = new System.Windows.Forms.Label();
-		this.m_adjust_comny_label = new System.Windows.Forms.Label();
-		this.m_adjust_select_combo_label = new System.Windows.Forms.Label();
-		this.m_adjust_uncombo_taxexclude_label = new System.Windows.Forms.Label();
-		this.m_adjust_end_label = new System.Windows.Forms.Label();
+		this.m_entry_header_panel = new System.Windows.Forms.Panel();
+		this.m_first_tries_caption_label = new System.Windows.Forms.Label();
+		this.m_second_odds_label = new System.Windows.Forms.Label();
+		this.m_second_odds_caption_label = new System.Windows.Forms.Label();
+		this.m_first_tries_label = new System.Windows.Forms.Label();
+		this.m_second_tries_caption_label = new System.Windows.Forms.Label();
+		this.m_first_odds_label = new System.Windows.Forms.Label();
+		this.m_first_odds_caption_label = new System.Windows.Forms.Label();
+		this.m_name_label = new System.Windows.Forms.Label();
+		this.m_second_tries_label = new System.Windows.Forms.Label();
+		this.m_name_caption_label = new System.Windows.Forms.Label();
 		this.m_target_operate_context_menustrip = new System.Windows.Forms.ContextMenuStrip(this.components);
 		this.m_operate_copy_toolstripmenuitem = new System.Windows.Forms.ToolStripMenuItem();
 		this.m_operate_save_toolstripmenuitem = new System.Windows.Forms.ToolStripMenuItem();
-		this.m_toolitemseperator016_toolstripseparator = new System.Windows.Forms.ToolStripSeparator();
+		this.m_operate_toolstripseparator = new System.Windows.Forms.ToolStripSeparator();
 		this.m_operate_print_toolstripmenuitem = new System.Windows.Forms.ToolStripMenuItem();
 		this.m_operate_print_setting_toolstripmenuitem = new System.Windows.Forms.ToolStripMenuItem();
 		this.m_target_treeview = new RightClickTreeView();
@@ -1634,11 +1634,11 @@ public sealed class InterestControl : UserControl
 		this.m_main_panel.SuspendLayout();
 		this.m_display_panel.SuspendLayout();
 		((System.ComponentModel.ISupportInitialize)(this.m_chart_chart)).BeginInit();
-		this.m_rightpanel_panel.SuspendLayout();
+		this.m_rates_panel.SuspendLayout();
 		this.m_target_listview_left_panel.SuspendLayout();
 		this.m_target_header_panel.SuspendLayout();
-		this.m_adjust_context_menustrip.SuspendLayout();
-		this.m_empty_right_panel.SuspendLayout();
+		this.m_node_context_menustrip.SuspendLayout();
+		this.m_entry_header_panel.SuspendLayout();
 		this.m_target_operate_context_menustrip.SuspendLayout();
 		this.SuspendLayout();
 		// 
@@ -1664,7 +1664,7 @@ public sealed class InterestControl : UserControl
 		// 
 		this.m_display_panel.SetBorderColor(System.Drawing.Color.LightSlateGray);
 		this.m_display_panel.Controls.Add(this.m_chart_chart);
-		this.m_display_panel.Controls.Add(this.m_rightpanel_panel);
+		this.m_display_panel.Controls.Add(this.m_rates_panel);
 		this.m_display_panel.Location = new System.Drawing.Point(184, 4);
 		this.m_display_panel.Name = StringResolver.ResolveString(-924978702);
 		this.m_display_panel.Size = new System.Drawing.Size(384, 336);
@@ -1689,145 +1689,145 @@ public sealed class InterestControl : UserControl
 		title1.Name = StringResolver.ResolveString(-924978919);
 		this.m_chart_chart.Titles.Add(title1);
 		// 
-		// m_rightpanel_panel
+		// m_rates_panel
 		// 
-		this.m_rightpanel_panel.Controls.Add(this.m_graph_label);
-		this.m_rightpanel_panel.Controls.Add(this.m_turn_operate_label);
-		this.m_rightpanel_panel.Controls.Add(this.m_turn_rate_label);
-		this.m_rightpanel_panel.Controls.Add(this.m_turn_rate_textbox);
-		this.m_rightpanel_panel.Controls.Add(this.m_turn_year_label);
-		this.m_rightpanel_panel.Controls.Add(this.m_all_label);
-		this.m_rightpanel_panel.Controls.Add(this.m_adjust_label);
-		this.m_rightpanel_panel.Controls.Add(this.m_simulation_start_label);
-		this.m_rightpanel_panel.Controls.Add(this.m_all_price_textbox);
-		this.m_rightpanel_panel.Controls.Add(this.m_turn_price_textbox);
-		this.m_rightpanel_panel.Controls.Add(this.m_combo_price_textbox);
-		this.m_rightpanel_panel.Controls.Add(this.m_combo_year_label);
-		this.m_rightpanel_panel.Controls.Add(this.m_combo_axis_label);
-		this.m_rightpanel_panel.Controls.Add(this.m_combo_price_label);
-		this.m_rightpanel_panel.Dock = System.Windows.Forms.DockStyle.Top;
-		this.m_rightpanel_panel.Location = new System.Drawing.Point(0, 0);
-		this.m_rightpanel_panel.Name = StringResolver.ResolveString(-924978836);
-		this.m_rightpanel_panel.Size = new System.Drawing.Size(384, 58);
-		this.m_rightpanel_panel.TabIndex = 0;
+		this.m_rates_panel.Controls.Add(this.m_second_stage_label);
+		this.m_rates_panel.Controls.Add(this.m_first_stage_label);
+		this.m_rates_panel.Controls.Add(this.m_second_inverse_unit_label);
+		this.m_rates_panel.Controls.Add(this.m_second_inverse_textbox);
+		this.m_rates_panel.Controls.Add(this.m_second_inverse_caption_label);
+		this.m_rates_panel.Controls.Add(this.m_first_inverse_unit_label);
+		this.m_rates_panel.Controls.Add(this.m_second_rate_unit_label);
+		this.m_rates_panel.Controls.Add(this.m_first_rate_unit_label);
+		this.m_rates_panel.Controls.Add(this.m_first_inverse_textbox);
+		this.m_rates_panel.Controls.Add(this.m_second_rate_textbox);
+		this.m_rates_panel.Controls.Add(this.m_first_rate_textbox);
+		this.m_rates_panel.Controls.Add(this.m_first_inverse_caption_label);
+		this.m_rates_panel.Controls.Add(this.m_second_rate_caption_label);
+		this.m_rates_panel.Controls.Add(this.m_first_rate_caption_label);
+		this.m_rates_panel.Dock = System.Windows.Forms.DockStyle.Top;
+		this.m_rates_panel.Location = new System.Drawing.Point(0, 0);
+		this.m_rates_panel.Name = StringResolver.ResolveString(-924978836);
+		this.m_rates_panel.Size = new System.Drawing.Size(384, 58);
+		this.m_rates_panel.TabIndex = 0;
 		// 
-		// m_graph_label
+		// m_second_stage_label
 		// 
-		this.m_graph_label.Location = new System.Drawing.Point(8, 32);
-		this.m_graph_label.Name = StringResolver.ResolveString(-924978846);
-		this.m_graph_label.Size = new System.Drawing.Size(56, 19);
-		this.m_graph_label.TabIndex = 7;
-		this.m_graph_label.Text = StringResolver.ResolveString(-924978832);
-		this.m_graph_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_second_stage_label.Location = new System.Drawing.Point(8, 32);
+		this.m_second_stage_label.Name = StringResolver.ResolveString(-924978846);
+		this.m_second_stage_label.Size = new System.Drawing.Size(56, 19);
+		this.m_second_stage_label.TabIndex = 7;
+		this.m_second_stage_label.Text = StringResolver.ResolveString(-924978832);
+		this.m_second_stage_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_turn_operate_label
+		// m_first_stage_label
 		// 
-		this.m_turn_operate_label.Location = new System.Drawing.Point(8, 8);
-		this.m_turn_operate_label.Name = StringResolver.ResolveString(-924978879);
-		this.m_turn_operate_label.Size = new System.Drawing.Size(56, 19);
-		this.m_turn_operate_label.TabIndex = 0;
-		this.m_turn_operate_label.Text = StringResolver.ResolveString(-924978857);
-		this.m_turn_operate_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_first_stage_label.Location = new System.Drawing.Point(8, 8);
+		this.m_first_stage_label.Name = StringResolver.ResolveString(-924978879);
+		this.m_first_stage_label.Size = new System.Drawing.Size(56, 19);
+		this.m_first_stage_label.TabIndex = 0;
+		this.m_first_stage_label.Text = StringResolver.ResolveString(-924978857);
+		this.m_first_stage_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_turn_rate_label
+		// m_second_inverse_unit_label
 		// 
-		this.m_turn_rate_label.Location = new System.Drawing.Point(348, 32);
-		this.m_turn_rate_label.Name = StringResolver.ResolveString(-924979032);
-		this.m_turn_rate_label.Size = new System.Drawing.Size(24, 19);
-		this.m_turn_rate_label.TabIndex = 13;
-		this.m_turn_rate_label.Text = StringResolver.ResolveString(-925005562);
-		this.m_turn_rate_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_second_inverse_unit_label.Location = new System.Drawing.Point(348, 32);
+		this.m_second_inverse_unit_label.Name = StringResolver.ResolveString(-924979032);
+		this.m_second_inverse_unit_label.Size = new System.Drawing.Size(24, 19);
+		this.m_second_inverse_unit_label.TabIndex = 13;
+		this.m_second_inverse_unit_label.Text = StringResolver.ResolveString(-925005562);
+		this.m_second_inverse_unit_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_turn_rate_textbox
+		// m_second_inverse_textbox
 		// 
-		this.m_turn_rate_textbox.Location = new System.Drawing.Point(292, 32);
-		this.m_turn_rate_textbox.Name = StringResolver.ResolveString(-924979010);
-		this.m_turn_rate_textbox.Size = new System.Drawing.Size(52, 19);
-		this.m_turn_rate_textbox.TabIndex = 12;
+		this.m_second_inverse_textbox.Location = new System.Drawing.Point(292, 32);
+		this.m_second_inverse_textbox.Name = StringResolver.ResolveString(-924979010);
+		this.m_second_inverse_textbox.Size = new System.Drawing.Size(52, 19);
+		this.m_second_inverse_textbox.TabIndex = 12;
 		// 
-		// m_turn_year_label
+		// m_second_inverse_caption_label
 		// 
-		this.m_turn_year_label.Location = new System.Drawing.Point(208, 32);
-		this.m_turn_year_label.Name = StringResolver.ResolveString(-924979044);
-		this.m_turn_year_label.Size = new System.Drawing.Size(84, 19);
-		this.m_turn_year_label.TabIndex = 11;
-		this.m_turn_year_label.Text = StringResolver.ResolveString(-924979054);
-		this.m_turn_year_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_second_inverse_caption_label.Location = new System.Drawing.Point(208, 32);
+		this.m_second_inverse_caption_label.Name = StringResolver.ResolveString(-924979044);
+		this.m_second_inverse_caption_label.Size = new System.Drawing.Size(84, 19);
+		this.m_second_inverse_caption_label.TabIndex = 11;
+		this.m_second_inverse_caption_label.Text = StringResolver.ResolveString(-924979054);
+		this.m_second_inverse_caption_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_all_label
+		// m_first_inverse_unit_label
 		// 
-		this.m_all_label.Location = new System.Drawing.Point(348, 8);
-		this.m_all_label.Name = StringResolver.ResolveString(-925001178);
-		this.m_all_label.Size = new System.Drawing.Size(24, 19);
-		this.m_all_label.TabIndex = 6;
-		this.m_all_label.Text = StringResolver.ResolveString(-925005562);
-		this.m_all_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_first_inverse_unit_label.Location = new System.Drawing.Point(348, 8);
+		this.m_first_inverse_unit_label.Name = StringResolver.ResolveString(-925001178);
+		this.m_first_inverse_unit_label.Size = new System.Drawing.Size(24, 19);
+		this.m_first_inverse_unit_label.TabIndex = 6;
+		this.m_first_inverse_unit_label.Text = StringResolver.ResolveString(-925005562);
+		this.m_first_inverse_unit_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_adjust_label
+		// m_second_rate_unit_label
 		// 
-		this.m_adjust_label.Location = new System.Drawing.Point(184, 32);
-		this.m_adjust_label.Name = StringResolver.ResolveString(-925004417);
-		this.m_adjust_label.Size = new System.Drawing.Size(20, 19);
-		this.m_adjust_label.TabIndex = 10;
-		this.m_adjust_label.Text = StringResolver.ResolveString(-924978945);
-		this.m_adjust_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_second_rate_unit_label.Location = new System.Drawing.Point(184, 32);
+		this.m_second_rate_unit_label.Name = StringResolver.ResolveString(-925004417);
+		this.m_second_rate_unit_label.Size = new System.Drawing.Size(20, 19);
+		this.m_second_rate_unit_label.TabIndex = 10;
+		this.m_second_rate_unit_label.Text = StringResolver.ResolveString(-924978945);
+		this.m_second_rate_unit_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_simulation_start_label
+		// m_first_rate_unit_label
 		// 
-		this.m_simulation_start_label.Location = new System.Drawing.Point(184, 8);
-		this.m_simulation_start_label.Name = StringResolver.ResolveString(-925005670);
-		this.m_simulation_start_label.Size = new System.Drawing.Size(20, 19);
-		this.m_simulation_start_label.TabIndex = 3;
-		this.m_simulation_start_label.Text = StringResolver.ResolveString(-924978945);
-		this.m_simulation_start_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_first_rate_unit_label.Location = new System.Drawing.Point(184, 8);
+		this.m_first_rate_unit_label.Name = StringResolver.ResolveString(-925005670);
+		this.m_first_rate_unit_label.Size = new System.Drawing.Size(20, 19);
+		this.m_first_rate_unit_label.TabIndex = 3;
+		this.m_first_rate_unit_label.Text = StringResolver.ResolveString(-924978945);
+		this.m_first_rate_unit_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_all_price_textbox
+		// m_first_inverse_textbox
 		// 
-		this.m_all_price_textbox.Location = new System.Drawing.Point(292, 8);
-		this.m_all_price_textbox.Name = StringResolver.ResolveString(-924978953);
-		this.m_all_price_textbox.Size = new System.Drawing.Size(52, 19);
-		this.m_all_price_textbox.TabIndex = 5;
+		this.m_first_inverse_textbox.Location = new System.Drawing.Point(292, 8);
+		this.m_first_inverse_textbox.Name = StringResolver.ResolveString(-924978953);
+		this.m_first_inverse_textbox.Size = new System.Drawing.Size(52, 19);
+		this.m_first_inverse_textbox.TabIndex = 5;
 		// 
-		// m_turn_price_textbox
+		// m_second_rate_textbox
 		// 
-		this.m_turn_price_textbox.Location = new System.Drawing.Point(128, 32);
-		this.m_turn_price_textbox.Name = StringResolver.ResolveString(-924978978);
-		this.m_turn_price_textbox.Size = new System.Drawing.Size(52, 19);
-		this.m_turn_price_textbox.TabIndex = 9;
+		this.m_second_rate_textbox.Location = new System.Drawing.Point(128, 32);
+		this.m_second_rate_textbox.Name = StringResolver.ResolveString(-924978978);
+		this.m_second_rate_textbox.Size = new System.Drawing.Size(52, 19);
+		this.m_second_rate_textbox.TabIndex = 9;
 		// 
-		// m_combo_price_textbox
+		// m_first_rate_textbox
 		// 
-		this.m_combo_price_textbox.Location = new System.Drawing.Point(128, 8);
-		this.m_combo_price_textbox.Name = StringResolver.ResolveString(-924979167);
-		this.m_combo_price_textbox.Size = new System.Drawing.Size(52, 19);
-		this.m_combo_price_textbox.TabIndex = 2;
+		this.m_first_rate_textbox.Location = new System.Drawing.Point(128, 8);
+		this.m_first_rate_textbox.Name = StringResolver.ResolveString(-924979167);
+		this.m_first_rate_textbox.Size = new System.Drawing.Size(52, 19);
+		this.m_first_rate_textbox.TabIndex = 2;
 		// 
-		// m_combo_year_label
+		// m_first_inverse_caption_label
 		// 
-		this.m_combo_year_label.Location = new System.Drawing.Point(208, 8);
-		this.m_combo_year_label.Name = StringResolver.ResolveString(-925000985);
-		this.m_combo_year_label.Size = new System.Drawing.Size(84, 19);
-		this.m_combo_year_label.TabIndex = 4;
-		this.m_combo_year_label.Text = StringResolver.ResolveString(-924979054);
-		this.m_combo_year_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_first_inverse_caption_label.Location = new System.Drawing.Point(208, 8);
+		this.m_first_inverse_caption_label.Name = StringResolver.ResolveString(-925000985);
+		this.m_first_inverse_caption_label.Size = new System.Drawing.Size(84, 19);
+		this.m_first_inverse_caption_label.TabIndex = 4;
+		this.m_first_inverse_caption_label.Text = StringResolver.ResolveString(-924979054);
+		this.m_first_inverse_caption_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_combo_axis_label
+		// m_second_rate_caption_label
 		// 
-		this.m_combo_axis_label.Location = new System.Drawing.Point(68, 32);
-		this.m_combo_axis_label.Name = StringResolver.ResolveString(-925004389);
-		this.m_combo_axis_label.Size = new System.Drawing.Size(60, 19);
-		this.m_combo_axis_label.TabIndex = 8;
-		this.m_combo_axis_label.Text = StringResolver.ResolveString(-924979187);
-		this.m_combo_axis_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_second_rate_caption_label.Location = new System.Drawing.Point(68, 32);
+		this.m_second_rate_caption_label.Name = StringResolver.ResolveString(-925004389);
+		this.m_second_rate_caption_label.Size = new System.Drawing.Size(60, 19);
+		this.m_second_rate_caption_label.TabIndex = 8;
+		this.m_second_rate_caption_label.Text = StringResolver.ResolveString(-924979187);
+		this.m_second_rate_caption_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_combo_price_label
+		// m_first_rate_caption_label
 		// 
-		this.m_combo_price_label.Location = new System.Drawing.Point(68, 8);
-		this.m_combo_price_label.Name = StringResolver.ResolveString(-924994469);
-		this.m_combo_price_label.Size = new System.Drawing.Size(60, 19);
-		this.m_combo_price_label.TabIndex = 1;
-		this.m_combo_price_label.Text = StringResolver.ResolveString(-924979187);
-		this.m_combo_price_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_first_rate_caption_label.Location = new System.Drawing.Point(68, 8);
+		this.m_first_rate_caption_label.Name = StringResolver.ResolveString(-924994469);
+		this.m_first_rate_caption_label.Size = new System.Drawing.Size(60, 19);
+		this.m_first_rate_caption_label.TabIndex = 1;
+		this.m_first_rate_caption_label.Text = StringResolver.ResolveString(-924979187);
+		this.m_first_rate_caption_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
 		// m_target_listview_splitter
 		// 
@@ -1850,9 +1850,9 @@ public sealed class InterestControl : UserControl
 		// m_target_listview
 		// 
 		this.m_target_listview.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-        this.m_second_header,
-        this.m_tax_exclude_header,
-        this.m_tax_include_header});
+        this.m_streak_header,
+        this.m_rate_header,
+        this.m_inverse_header});
 		this.m_target_listview.Dock = System.Windows.Forms.DockStyle.Fill;
 		this.m_target_listview.FullRowSelect = true;
 		this.m_target_listview.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
@@ -1866,19 +1866,19 @@ public sealed class InterestControl : UserControl
 		this.m_target_listview.UseCompatibleStateImageBehavior = false;
 		this.m_target_listview.View = System.Windows.Forms.View.Details;
 		// 
-		// m_second_header
+		// m_streak_header
 		// 
-		this.m_second_header.Text = StringResolver.ResolveString(-924979122);
+		this.m_streak_header.Text = StringResolver.ResolveString(-924979122);
 		// 
-		// m_tax_exclude_header
+		// m_rate_header
 		// 
-		this.m_tax_exclude_header.Text = StringResolver.ResolveString(-924979187);
-		this.m_tax_exclude_header.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+		this.m_rate_header.Text = StringResolver.ResolveString(-924979187);
+		this.m_rate_header.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 		// 
-		// m_tax_include_header
+		// m_inverse_header
 		// 
-		this.m_tax_include_header.Text = StringResolver.ResolveString(-924979105);
-		this.m_tax_include_header.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+		this.m_inverse_header.Text = StringResolver.ResolveString(-924979105);
+		this.m_inverse_header.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 		// 
 		// m_target_header_panel
 		// 
@@ -1920,18 +1920,18 @@ public sealed class InterestControl : UserControl
 		this.m_node_imagelist.Images.SetKeyName(10, StringResolver.ResolveString(-925001290));
 		this.m_node_imagelist.Images.SetKeyName(11, StringResolver.ResolveString(-924977213));
 		// 
-		// m_adjust_context_menustrip
+		// m_node_context_menustrip
 		// 
-		this.m_adjust_context_menustrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+		this.m_node_context_menustrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.m_node_new_toolstripmenuitem,
         this.m_node_edit_toolstripmenuitem,
         this.m_node_delete_toolstripmenuitem,
-        this.m_toolitemseperator055_toolstripseparator,
+        this.m_node_toolstripseparator,
         this.m_node_up_toolstripmenuitem,
         this.m_node_down_toolstripmenuitem});
-		this.m_adjust_context_menustrip.Name = StringResolver.ResolveString(-924994807);
-		this.m_adjust_context_menustrip.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
-		this.m_adjust_context_menustrip.Size = new System.Drawing.Size(220, 120);
+		this.m_node_context_menustrip.Name = StringResolver.ResolveString(-924994807);
+		this.m_node_context_menustrip.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
+		this.m_node_context_menustrip.Size = new System.Drawing.Size(220, 120);
 		// 
 		// m_node_new_toolstripmenuitem
 		// 
@@ -1954,10 +1954,10 @@ public sealed class InterestControl : UserControl
 		this.m_node_delete_toolstripmenuitem.Size = new System.Drawing.Size(219, 22);
 		this.m_node_delete_toolstripmenuitem.Text = StringResolver.ResolveString(-924975251);
 		// 
-		// m_toolitemseperator055_toolstripseparator
+		// m_node_toolstripseparator
 		// 
-		this.m_toolitemseperator055_toolstripseparator.Name = StringResolver.ResolveString(-924995334);
-		this.m_toolitemseperator055_toolstripseparator.Size = new System.Drawing.Size(216, 6);
+		this.m_node_toolstripseparator.Name = StringResolver.ResolveString(-924995334);
+		this.m_node_toolstripseparator.Size = new System.Drawing.Size(216, 6);
 		// 
 		// m_node_up_toolstripmenuitem
 		// 
@@ -1973,128 +1973,128 @@ public sealed class InterestControl : UserControl
 		this.m_node_down_toolstripmenuitem.Size = new System.Drawing.Size(219, 22);
 		this.m_node_down_toolstripmenuitem.Text = StringResolver.ResolveString(-924991749);
 		// 
-		// m_empty_right_panel
+		// m_entry_header_panel
 		// 
-		this.m_empty_right_panel.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(StringResolver.ResolveString(-924975442))));
-		this.m_empty_right_panel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-		this.m_empty_right_panel.Controls.Add(this.m_empty_year_pluse4_label);
-		this.m_empty_right_panel.Controls.Add(this.m_empty_year_label);
-		this.m_empty_right_panel.Controls.Add(this.m_empty_max_percent_label);
-		this.m_empty_right_panel.Controls.Add(this.m_empty_min_percent_label);
-		this.m_empty_right_panel.Controls.Add(this.m_empty_max_percent_div_label);
-		this.m_empty_right_panel.Controls.Add(this.m_empty_year_div_label);
-		this.m_empty_right_panel.Controls.Add(this.m_adjust_comny_label);
-		this.m_empty_right_panel.Controls.Add(this.m_adjust_select_combo_label);
-		this.m_empty_right_panel.Controls.Add(this.m_adjust_uncombo_taxexclude_label);
-		this.m_empty_right_panel.Controls.Add(this.m_adjust_end_label);
-		this.m_empty_right_panel.Dock = System.Windows.Forms.DockStyle.Top;
-		this.m_empty_right_panel.ForeColor = System.Drawing.SystemColors.WindowText;
-		this.m_empty_right_panel.Location = new System.Drawing.Point(175, 0);
-		this.m_empty_right_panel.Name = StringResolver.ResolveString(-924975474);
-		this.m_empty_right_panel.Size = new System.Drawing.Size(606, 68);
-		this.m_empty_right_panel.TabIndex = 2;
+		this.m_entry_header_panel.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(StringResolver.ResolveString(-924975442))));
+		this.m_entry_header_panel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+		this.m_entry_header_panel.Controls.Add(this.m_first_tries_caption_label);
+		this.m_entry_header_panel.Controls.Add(this.m_second_odds_label);
+		this.m_entry_header_panel.Controls.Add(this.m_second_odds_caption_label);
+		this.m_entry_header_panel.Controls.Add(this.m_first_tries_label);
+		this.m_entry_header_panel.Controls.Add(this.m_second_tries_caption_label);
+		this.m_entry_header_panel.Controls.Add(this.m_first_odds_label);
+		this.m_entry_header_panel.Controls.Add(this.m_first_odds_caption_label);
+		this.m_entry_header_panel.Controls.Add(this.m_name_label);
+		this.m_entry_header_panel.Controls.Add(this.m_second_tries_label);
+		this.m_entry_header_panel.Controls.Add(this.m_name_caption_label);
+		this.m_entry_header_panel.Dock = System.Windows.Forms.DockStyle.Top;
+		this.m_entry_header_panel.ForeColor = System.Drawing.SystemColors.WindowText;
+		this.m_entry_header_panel.Location = new System.Drawing.Point(175, 0);
+		this.m_entry_header_panel.Name = StringResolver.ResolveString(-924975474);
+		this.m_entry_header_panel.Size = new System.Drawing.Size(606, 68);
+		this.m_entry_header_panel.TabIndex = 2;
 		// 
-		// m_empty_year_pluse4_label
+		// m_first_tries_caption_label
 		// 
-		this.m_empty_year_pluse4_label.BackColor = System.Drawing.Color.Transparent;
-		this.m_empty_year_pluse4_label.Location = new System.Drawing.Point(213, 24);
-		this.m_empty_year_pluse4_label.Name = StringResolver.ResolveString(-924975458);
-		this.m_empty_year_pluse4_label.Size = new System.Drawing.Size(95, 19);
-		this.m_empty_year_pluse4_label.TabIndex = 8;
-		this.m_empty_year_pluse4_label.Text = StringResolver.ResolveString(-924975380);
-		this.m_empty_year_pluse4_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_first_tries_caption_label.BackColor = System.Drawing.Color.Transparent;
+		this.m_first_tries_caption_label.Location = new System.Drawing.Point(213, 24);
+		this.m_first_tries_caption_label.Name = StringResolver.ResolveString(-924975458);
+		this.m_first_tries_caption_label.Size = new System.Drawing.Size(95, 19);
+		this.m_first_tries_caption_label.TabIndex = 8;
+		this.m_first_tries_caption_label.Text = StringResolver.ResolveString(-924975380);
+		this.m_first_tries_caption_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_empty_year_label
+		// m_second_odds_label
 		// 
-		this.m_empty_year_label.BackColor = System.Drawing.Color.Transparent;
-		this.m_empty_year_label.Location = new System.Drawing.Point(132, 44);
-		this.m_empty_year_label.Name = StringResolver.ResolveString(-924975375);
-		this.m_empty_year_label.Size = new System.Drawing.Size(72, 19);
-		this.m_empty_year_label.TabIndex = 7;
-		this.m_empty_year_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_second_odds_label.BackColor = System.Drawing.Color.Transparent;
+		this.m_second_odds_label.Location = new System.Drawing.Point(132, 44);
+		this.m_second_odds_label.Name = StringResolver.ResolveString(-924975375);
+		this.m_second_odds_label.Size = new System.Drawing.Size(72, 19);
+		this.m_second_odds_label.TabIndex = 7;
+		this.m_second_odds_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_empty_max_percent_label
+		// m_second_odds_caption_label
 		// 
-		this.m_empty_max_percent_label.BackColor = System.Drawing.Color.Transparent;
-		this.m_empty_max_percent_label.Location = new System.Drawing.Point(4, 44);
-		this.m_empty_max_percent_label.Name = StringResolver.ResolveString(-924975393);
-		this.m_empty_max_percent_label.Size = new System.Drawing.Size(128, 19);
-		this.m_empty_max_percent_label.TabIndex = 6;
-		this.m_empty_max_percent_label.Text = StringResolver.ResolveString(-924975571);
-		this.m_empty_max_percent_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_second_odds_caption_label.BackColor = System.Drawing.Color.Transparent;
+		this.m_second_odds_caption_label.Location = new System.Drawing.Point(4, 44);
+		this.m_second_odds_caption_label.Name = StringResolver.ResolveString(-924975393);
+		this.m_second_odds_caption_label.Size = new System.Drawing.Size(128, 19);
+		this.m_second_odds_caption_label.TabIndex = 6;
+		this.m_second_odds_caption_label.Text = StringResolver.ResolveString(-924975571);
+		this.m_second_odds_caption_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_empty_min_percent_label
+		// m_first_tries_label
 		// 
-		this.m_empty_min_percent_label.BackColor = System.Drawing.Color.Transparent;
-		this.m_empty_min_percent_label.Location = new System.Drawing.Point(308, 24);
-		this.m_empty_min_percent_label.Name = StringResolver.ResolveString(-924975568);
-		this.m_empty_min_percent_label.Size = new System.Drawing.Size(52, 19);
-		this.m_empty_min_percent_label.TabIndex = 9;
-		this.m_empty_min_percent_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+		this.m_first_tries_label.BackColor = System.Drawing.Color.Transparent;
+		this.m_first_tries_label.Location = new System.Drawing.Point(308, 24);
+		this.m_first_tries_label.Name = StringResolver.ResolveString(-924975568);
+		this.m_first_tries_label.Size = new System.Drawing.Size(52, 19);
+		this.m_first_tries_label.TabIndex = 9;
+		this.m_first_tries_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 		// 
-		// m_empty_max_percent_div_label
+		// m_second_tries_caption_label
 		// 
-		this.m_empty_max_percent_div_label.BackColor = System.Drawing.Color.Transparent;
-		this.m_empty_max_percent_div_label.Location = new System.Drawing.Point(213, 44);
-		this.m_empty_max_percent_div_label.Name = StringResolver.ResolveString(-925005778);
-		this.m_empty_max_percent_div_label.Size = new System.Drawing.Size(95, 19);
-		this.m_empty_max_percent_div_label.TabIndex = 4;
-		this.m_empty_max_percent_div_label.Text = StringResolver.ResolveString(-924975613);
-		this.m_empty_max_percent_div_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_second_tries_caption_label.BackColor = System.Drawing.Color.Transparent;
+		this.m_second_tries_caption_label.Location = new System.Drawing.Point(213, 44);
+		this.m_second_tries_caption_label.Name = StringResolver.ResolveString(-925005778);
+		this.m_second_tries_caption_label.Size = new System.Drawing.Size(95, 19);
+		this.m_second_tries_caption_label.TabIndex = 4;
+		this.m_second_tries_caption_label.Text = StringResolver.ResolveString(-924975613);
+		this.m_second_tries_caption_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_empty_year_div_label
+		// m_first_odds_label
 		// 
-		this.m_empty_year_div_label.BackColor = System.Drawing.Color.Transparent;
-		this.m_empty_year_div_label.Location = new System.Drawing.Point(132, 24);
-		this.m_empty_year_div_label.Name = StringResolver.ResolveString(-924975512);
-		this.m_empty_year_div_label.Size = new System.Drawing.Size(72, 19);
-		this.m_empty_year_div_label.TabIndex = 3;
-		this.m_empty_year_div_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_first_odds_label.BackColor = System.Drawing.Color.Transparent;
+		this.m_first_odds_label.Location = new System.Drawing.Point(132, 24);
+		this.m_first_odds_label.Name = StringResolver.ResolveString(-924975512);
+		this.m_first_odds_label.Size = new System.Drawing.Size(72, 19);
+		this.m_first_odds_label.TabIndex = 3;
+		this.m_first_odds_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_adjust_comny_label
+		// m_first_odds_caption_label
 		// 
-		this.m_adjust_comny_label.BackColor = System.Drawing.Color.Transparent;
-		this.m_adjust_comny_label.Location = new System.Drawing.Point(4, 24);
-		this.m_adjust_comny_label.Name = StringResolver.ResolveString(-925005813);
-		this.m_adjust_comny_label.Size = new System.Drawing.Size(128, 19);
-		this.m_adjust_comny_label.TabIndex = 2;
-		this.m_adjust_comny_label.Text = StringResolver.ResolveString(-924975498);
-		this.m_adjust_comny_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_first_odds_caption_label.BackColor = System.Drawing.Color.Transparent;
+		this.m_first_odds_caption_label.Location = new System.Drawing.Point(4, 24);
+		this.m_first_odds_caption_label.Name = StringResolver.ResolveString(-925005813);
+		this.m_first_odds_caption_label.Size = new System.Drawing.Size(128, 19);
+		this.m_first_odds_caption_label.TabIndex = 2;
+		this.m_first_odds_caption_label.Text = StringResolver.ResolveString(-924975498);
+		this.m_first_odds_caption_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_adjust_select_combo_label
+		// m_name_label
 		// 
-		this.m_adjust_select_combo_label.BackColor = System.Drawing.Color.Transparent;
-		this.m_adjust_select_combo_label.Location = new System.Drawing.Point(68, 4);
-		this.m_adjust_select_combo_label.Name = StringResolver.ResolveString(-924975531);
-		this.m_adjust_select_combo_label.Size = new System.Drawing.Size(436, 19);
-		this.m_adjust_select_combo_label.TabIndex = 1;
-		this.m_adjust_select_combo_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_name_label.BackColor = System.Drawing.Color.Transparent;
+		this.m_name_label.Location = new System.Drawing.Point(68, 4);
+		this.m_name_label.Name = StringResolver.ResolveString(-924975531);
+		this.m_name_label.Size = new System.Drawing.Size(436, 19);
+		this.m_name_label.TabIndex = 1;
+		this.m_name_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
-		// m_adjust_uncombo_taxexclude_label
+		// m_second_tries_label
 		// 
-		this.m_adjust_uncombo_taxexclude_label.BackColor = System.Drawing.Color.Transparent;
-		this.m_adjust_uncombo_taxexclude_label.Location = new System.Drawing.Point(308, 44);
-		this.m_adjust_uncombo_taxexclude_label.Name = StringResolver.ResolveString(-924975701);
-		this.m_adjust_uncombo_taxexclude_label.Size = new System.Drawing.Size(52, 19);
-		this.m_adjust_uncombo_taxexclude_label.TabIndex = 5;
-		this.m_adjust_uncombo_taxexclude_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+		this.m_second_tries_label.BackColor = System.Drawing.Color.Transparent;
+		this.m_second_tries_label.Location = new System.Drawing.Point(308, 44);
+		this.m_second_tries_label.Name = StringResolver.ResolveString(-924975701);
+		this.m_second_tries_label.Size = new System.Drawing.Size(52, 19);
+		this.m_second_tries_label.TabIndex = 5;
+		this.m_second_tries_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 		// 
-		// m_adjust_end_label
+		// m_name_caption_label
 		// 
-		this.m_adjust_end_label.BackColor = System.Drawing.Color.Transparent;
-		this.m_adjust_end_label.Location = new System.Drawing.Point(4, 4);
-		this.m_adjust_end_label.Name = StringResolver.ResolveString(-925005576);
-		this.m_adjust_end_label.Size = new System.Drawing.Size(64, 19);
-		this.m_adjust_end_label.TabIndex = 0;
-		this.m_adjust_end_label.Text = StringResolver.ResolveString(-924975689);
-		this.m_adjust_end_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.m_name_caption_label.BackColor = System.Drawing.Color.Transparent;
+		this.m_name_caption_label.Location = new System.Drawing.Point(4, 4);
+		this.m_name_caption_label.Name = StringResolver.ResolveString(-925005576);
+		this.m_name_caption_label.Size = new System.Drawing.Size(64, 19);
+		this.m_name_caption_label.TabIndex = 0;
+		this.m_name_caption_label.Text = StringResolver.ResolveString(-924975689);
+		this.m_name_caption_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		// 
 		// m_target_operate_context_menustrip
 		// 
 		this.m_target_operate_context_menustrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.m_operate_copy_toolstripmenuitem,
         this.m_operate_save_toolstripmenuitem,
-        this.m_toolitemseperator016_toolstripseparator,
+        this.m_operate_toolstripseparator,
         this.m_operate_print_toolstripmenuitem,
         this.m_operate_print_setting_toolstripmenuitem});
 		this.m_target_operate_context_menustrip.Name = StringResolver.ResolveString(-924994807);
@@ -2114,10 +2114,10 @@ public sealed class InterestControl : UserControl
 		this.m_operate_save_toolstripmenuitem.Size = new System.Drawing.Size(196, 22);
 		this.m_operate_save_toolstripmenuitem.Text = StringResolver.ResolveString(-924978030);
 		// 
-		// m_toolitemseperator016_toolstripseparator
+		// m_operate_toolstripseparator
 		// 
-		this.m_toolitemseperator016_toolstripseparator.Name = StringResolver.ResolveString(-924977971);
-		this.m_toolitemseperator016_toolstripseparator.Size = new System.Drawing.Size(193, 6);
+		this.m_operate_toolstripseparator.Name = StringResolver.ResolveString(-924977971);
+		this.m_operate_toolstripseparator.Size = new System.Drawing.Size(193, 6);
 		// 
 		// m_operate_print_toolstripmenuitem
 		// 
@@ -2155,7 +2155,7 @@ public sealed class InterestControl : UserControl
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		this.Controls.Add(this.m_main_panel);
-		this.Controls.Add(this.m_empty_right_panel);
+		this.Controls.Add(this.m_entry_header_panel);
 		this.Controls.Add(this.m_target_treeview_splitter);
 		this.Controls.Add(this.m_target_treeview);
 		this.Name = StringResolver.ResolveString(-924975725);
@@ -2163,12 +2163,12 @@ public sealed class InterestControl : UserControl
 		this.m_main_panel.ResumeLayout(false);
 		this.m_display_panel.ResumeLayout(false);
 		((System.ComponentModel.ISupportInitialize)(this.m_chart_chart)).EndInit();
-		this.m_rightpanel_panel.ResumeLayout(false);
-		this.m_rightpanel_panel.PerformLayout();
+		this.m_rates_panel.ResumeLayout(false);
+		this.m_rates_panel.PerformLayout();
 		this.m_target_listview_left_panel.ResumeLayout(false);
 		this.m_target_header_panel.ResumeLayout(false);
-		this.m_adjust_context_menustrip.ResumeLayout(false);
-		this.m_empty_right_panel.ResumeLayout(false);
+		this.m_node_context_menustrip.ResumeLayout(false);
+		this.m_entry_header_panel.ResumeLayout(false);
 		this.m_target_operate_context_menustrip.ResumeLayout(false);
 		this.ResumeLayout(false);
 
@@ -2207,7 +2207,7 @@ public sealed class InterestControl : UserControl
 
 	//φ選択値.
 	//
-	private string m_saving_selected_text;
+	private string m_saved_selected_key;
 
 	//φ選択変更時、選択解除時のイベント.
 	//
@@ -2217,7 +2217,7 @@ public sealed class InterestControl : UserControl
 	//φ制御用フラグ.
 	//
 	private bool m_f_program_node_selected;
-	private bool m_f_target_button_valid;
+	private bool m_f_editing_enabled;
 
 	//φ部品.
 	//
@@ -2225,54 +2225,54 @@ public sealed class InterestControl : UserControl
 	private System.Windows.Forms.Splitter m_target_treeview_splitter;
 	private RightClickTreeView m_target_treeview;
 	private System.Windows.Forms.Panel m_main_panel;
-	private System.Windows.Forms.Panel m_rightpanel_panel;
+	private System.Windows.Forms.Panel m_rates_panel;
 	private System.Windows.Forms.Splitter m_target_listview_splitter;
 	private ResultListView m_target_listview;
-	private System.Windows.Forms.Panel m_empty_right_panel;
+	private System.Windows.Forms.Panel m_entry_header_panel;
 	private BorderPanel m_display_panel;
 	private ChartWithMenu m_chart_chart;
-	private System.Windows.Forms.ColumnHeader m_second_header;
-	private System.Windows.Forms.ColumnHeader m_tax_exclude_header;
-	private System.Windows.Forms.ColumnHeader m_tax_include_header;
+	private System.Windows.Forms.ColumnHeader m_streak_header;
+	private System.Windows.Forms.ColumnHeader m_rate_header;
+	private System.Windows.Forms.ColumnHeader m_inverse_header;
 	private System.Windows.Forms.ImageList m_node_imagelist;
-	private System.Windows.Forms.Label m_combo_price_label;
-	private System.Windows.Forms.Label m_combo_year_label;
-	private System.Windows.Forms.Label m_combo_axis_label;
-	private System.Windows.Forms.TextBox m_all_price_textbox;
-	private System.Windows.Forms.TextBox m_turn_price_textbox;
-	private System.Windows.Forms.TextBox m_combo_price_textbox;
-	private System.Windows.Forms.Label m_all_label;
-	private System.Windows.Forms.Label m_adjust_label;
-	private System.Windows.Forms.Label m_simulation_start_label;
-	private System.Windows.Forms.Label m_adjust_uncombo_taxexclude_label;
-	private System.Windows.Forms.Label m_empty_max_percent_div_label;
-	private System.Windows.Forms.Label m_empty_year_div_label;
-	private System.Windows.Forms.Label m_adjust_comny_label;
-	private System.Windows.Forms.Label m_adjust_select_combo_label;
-	private System.Windows.Forms.Label m_adjust_end_label;
-	private System.Windows.Forms.ContextMenuStrip m_adjust_context_menustrip;
+	private System.Windows.Forms.Label m_first_rate_caption_label;
+	private System.Windows.Forms.Label m_first_inverse_caption_label;
+	private System.Windows.Forms.Label m_second_rate_caption_label;
+	private System.Windows.Forms.TextBox m_first_inverse_textbox;
+	private System.Windows.Forms.TextBox m_second_rate_textbox;
+	private System.Windows.Forms.TextBox m_first_rate_textbox;
+	private System.Windows.Forms.Label m_first_inverse_unit_label;
+	private System.Windows.Forms.Label m_second_rate_unit_label;
+	private System.Windows.Forms.Label m_first_rate_unit_label;
+	private System.Windows.Forms.Label m_second_tries_label;
+	private System.Windows.Forms.Label m_second_tries_caption_label;
+	private System.Windows.Forms.Label m_first_odds_label;
+	private System.Windows.Forms.Label m_first_odds_caption_label;
+	private System.Windows.Forms.Label m_name_label;
+	private System.Windows.Forms.Label m_name_caption_label;
+	private System.Windows.Forms.ContextMenuStrip m_node_context_menustrip;
 	private System.Windows.Forms.ToolStripMenuItem m_node_new_toolstripmenuitem;
 	private System.Windows.Forms.ToolStripMenuItem m_node_edit_toolstripmenuitem;
 	private System.Windows.Forms.ToolStripMenuItem m_node_delete_toolstripmenuitem;
-	private System.Windows.Forms.ToolStripSeparator m_toolitemseperator055_toolstripseparator;
+	private System.Windows.Forms.ToolStripSeparator m_node_toolstripseparator;
 	private System.Windows.Forms.ToolStripMenuItem m_node_up_toolstripmenuitem;
 	private System.Windows.Forms.ToolStripMenuItem m_node_down_toolstripmenuitem;
 	private System.Windows.Forms.ContextMenuStrip m_target_operate_context_menustrip;
 	private System.Windows.Forms.ToolStripMenuItem m_operate_copy_toolstripmenuitem;
 	private System.Windows.Forms.ToolStripMenuItem m_operate_save_toolstripmenuitem;
-	private System.Windows.Forms.ToolStripSeparator m_toolitemseperator016_toolstripseparator;
+	private System.Windows.Forms.ToolStripSeparator m_operate_toolstripseparator;
 	private System.Windows.Forms.ToolStripMenuItem m_operate_print_toolstripmenuitem;
 	private System.Windows.Forms.ToolStripMenuItem m_operate_print_setting_toolstripmenuitem;
 	private DelayedToolTip m_graph_toolTip;
-	private System.Windows.Forms.Label m_empty_year_pluse4_label;
-	private System.Windows.Forms.Label m_empty_year_label;
-	private System.Windows.Forms.Label m_empty_max_percent_label;
-	private System.Windows.Forms.Label m_empty_min_percent_label;
-	private System.Windows.Forms.Label m_turn_rate_label;
-	private System.Windows.Forms.TextBox m_turn_rate_textbox;
-	private System.Windows.Forms.Label m_turn_year_label;
-	private System.Windows.Forms.Label m_graph_label;
-	private System.Windows.Forms.Label m_turn_operate_label;
+	private System.Windows.Forms.Label m_first_tries_caption_label;
+	private System.Windows.Forms.Label m_second_odds_label;
+	private System.Windows.Forms.Label m_second_odds_caption_label;
+	private System.Windows.Forms.Label m_first_tries_label;
+	private System.Windows.Forms.Label m_second_inverse_unit_label;
+	private System.Windows.Forms.TextBox m_second_inverse_textbox;
+	private System.Windows.Forms.Label m_second_inverse_caption_label;
+	private System.Windows.Forms.Label m_second_stage_label;
+	private System.Windows.Forms.Label m_first_stage_label;
 	private System.Windows.Forms.Panel m_target_listview_left_panel;
 	private HeaderPanel m_target_header_panel;
 	private System.Windows.Forms.Label m_listview_header_label;

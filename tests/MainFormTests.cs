@@ -227,7 +227,7 @@ public class MainFormTests : IDisposable
 		ErrorReporter.WriteDataSet(doc, data);
 		MainForm form = Start(doc);
 		InterestControl control = TestHelpers.Field<InterestControl>(form, "interestControl");
-		Assert.Equal("Alpha", TestHelpers.Field<Label>(control, "m_adjust_select_combo_label").Text);
+		Assert.Equal("Alpha", TestHelpers.Field<Label>(control, "m_name_label").Text);
 		Assert.Equal(3, TestHelpers.Field<ListView>(control, "m_target_listview").Columns.Count);
 		Close(form);
 	}

@@ -115,8 +115,8 @@ public class WorkspaceTests : IDisposable
 	{
 		InterestControl control = Show(MainTable(new object[] { "a", "A", 0, 2m, 1m, true }, new object[] { "k1", "Low", 1, 100m, 10m, true }), 40);
 		control.SetSelectedKey("k1");
-		Assert.Equal("Low", TestHelpers.Field<Label>(control, "m_adjust_select_combo_label").Text);
-		Assert.Equal("9.56", TestHelpers.Field<Control>(control, "m_combo_price_textbox").Text);
+		Assert.Equal("Low", TestHelpers.Field<Label>(control, "m_name_label").Text);
+		Assert.Equal("9.56", TestHelpers.Field<Control>(control, "m_first_rate_textbox").Text);
 		ListView list = TestHelpers.Field<ListView>(control, "m_target_listview");
 		Assert.Equal(40, list.Items.Count);
 		Assert.Equal(new[] { "40x", "0.00%", "" }, list.Items[39].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(cell => cell.Text).ToArray());
@@ -196,9 +196,9 @@ public class WorkspaceTests : IDisposable
 		Assert.Equal(left, table.Rows.Count);
 		Assert.Equal(left, Names(control).Length);
 		string shown = answer == DialogResult.OK ? string.Empty : "B";
-		Assert.Equal(shown, TestHelpers.Field<Label>(control, "m_adjust_select_combo_label").Text);
+		Assert.Equal(shown, TestHelpers.Field<Label>(control, "m_name_label").Text);
 		Assert.Equal(answer == DialogResult.OK ? 0 : 3, TestHelpers.Field<ListView>(control, "m_target_listview").Items.Count);
-		foreach (string name in new[] { "m_combo_price_textbox", "m_all_price_textbox", "m_empty_min_percent_label", "m_empty_year_div_label" }) {
+		foreach (string name in new[] { "m_first_rate_textbox", "m_first_inverse_textbox", "m_first_tries_label", "m_first_odds_label" }) {
 			Assert.Equal(answer == DialogResult.OK, TestHelpers.Field<Control>(control, name).Text.Length == 0);
 		}
 	}
