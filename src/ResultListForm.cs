@@ -21,18 +21,18 @@ public sealed class ResultListForm : StatusBarForm
 		this.uListViewEx.ContextMenuStrip = this.uContextMenuStrip;
 		this.uListViewEx.Dock             = DockStyle.Fill;
 		this.uListViewEx.CheckBoxes       =true;
-		this.uContextMenuStripToolStripMenuItem.Click += new EventHandler(this.uContextMenuStripToolStripMenuItem_Click);
-		this.uContextMenuStripToolStripMenuItem1.Click += new EventHandler(this.uContextMenuStripToolStripMenuItem1_Click);
-		this.uContextMenuStripToolStripMenuItem2.Click += new EventHandler(this.uContextMenuStripToolStripMenuItem2_Click);
-		this.uContextMenuStripToolStripMenuItem3.Click += new EventHandler(this.uContextMenuStripToolStripMenuItem3_Click);
-		this.uContextMenuStripToolStripMenuItem4.Click += new EventHandler(this.uContextMenuStripToolStripMenuItem4_Click);
+		this.uToolStripMenuItemCopy.Click += new EventHandler(this.uToolStripMenuItemCopy_Click);
+		this.uToolStripMenuItemSave.Click += new EventHandler(this.uToolStripMenuItemSave_Click);
+		this.uToolStripMenuItemPrint.Click += new EventHandler(this.uToolStripMenuItemPrint_Click);
+		this.uToolStripMenuItemPrintSettings.Click += new EventHandler(this.uToolStripMenuItemPrintSettings_Click);
+		this.uToolStripMenuItemReload.Click += new EventHandler(this.uToolStripMenuItemReload_Click);
 		this.uToolStripMenuItemSelectAll.Click += new EventHandler(this.uToolStripMenuItemSelectAll_Click);
 		this.uToolStripMenuItemNoSelectAll.Click += new EventHandler(this.uToolStripMenuItemNoSelectAll_Click);
-		this.uToolStripButton1.Click += new EventHandler(this.uContextMenuStripToolStripMenuItem_Click);
-		this.uToolStripButton2.Click += new EventHandler(this.uContextMenuStripToolStripMenuItem1_Click);
-		this.uToolStripButton3.Click += new EventHandler(this.uContextMenuStripToolStripMenuItem2_Click);
-		this.uToolStripButton4.Click += new EventHandler(this.uContextMenuStripToolStripMenuItem3_Click);
-		this.uToolStripButton5.Click += new EventHandler(this.uContextMenuStripToolStripMenuItem4_Click);
+		this.uToolStripButtonCopy.Click += new EventHandler(this.uToolStripMenuItemCopy_Click);
+		this.uToolStripButtonSave.Click += new EventHandler(this.uToolStripMenuItemSave_Click);
+		this.uToolStripButtonPrint.Click += new EventHandler(this.uToolStripMenuItemPrint_Click);
+		this.uToolStripButtonPrintSettings.Click += new EventHandler(this.uToolStripMenuItemPrintSettings_Click);
+		this.uToolStripButtonReload.Click += new EventHandler(this.uToolStripMenuItemReload_Click);
 		this.Load += new EventHandler(this._Load);
 		this.FormClosing += new FormClosingEventHandler(this._FormClosing);
 	}
@@ -53,16 +53,16 @@ public sealed class ResultListForm : StatusBarForm
 		if (this.DesignMode) { return; }
 		try
 		{
-			this.uToolStripButton1.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-925001455)];
-			this.uToolStripButton2.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-925001366)];
-			this.uToolStripButton3.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-925001290)];
-			this.uToolStripButton4.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-924977213)];
-			this.uToolStripButton5.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-924977363)];
-			this.uContextMenuStripToolStripMenuItem.Image    = this.uImageListLarge.Images[StringResolver.ResolveString(-925001455)];
-			this.uContextMenuStripToolStripMenuItem1.Image   = this.uImageListLarge.Images[StringResolver.ResolveString(-925001366)];
-			this.uContextMenuStripToolStripMenuItem2.Image   = this.uImageListLarge.Images[StringResolver.ResolveString(-925001290)];
-			this.uContextMenuStripToolStripMenuItem3.Image   = this.uImageListLarge.Images[StringResolver.ResolveString(-924977213)];
-			this.uContextMenuStripToolStripMenuItem4.Image   = this.uImageListLarge.Images[StringResolver.ResolveString(-924977363)];
+			this.uToolStripButtonCopy.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-925001455)];
+			this.uToolStripButtonSave.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-925001366)];
+			this.uToolStripButtonPrint.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-925001290)];
+			this.uToolStripButtonPrintSettings.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-924977213)];
+			this.uToolStripButtonReload.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-924977363)];
+			this.uToolStripMenuItemCopy.Image    = this.uImageListLarge.Images[StringResolver.ResolveString(-925001455)];
+			this.uToolStripMenuItemSave.Image   = this.uImageListLarge.Images[StringResolver.ResolveString(-925001366)];
+			this.uToolStripMenuItemPrint.Image   = this.uImageListLarge.Images[StringResolver.ResolveString(-925001290)];
+			this.uToolStripMenuItemPrintSettings.Image   = this.uImageListLarge.Images[StringResolver.ResolveString(-924977213)];
+			this.uToolStripMenuItemReload.Image   = this.uImageListLarge.Images[StringResolver.ResolveString(-924977363)];
 			this.uToolStripMenuItemSelectAll.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-925005390)];
 			this.uToolStripMenuItemNoSelectAll.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-925005440)];
 		}
@@ -81,7 +81,7 @@ public sealed class ResultListForm : StatusBarForm
 	}
 	
 	// Eventhandlers
-	private void uContextMenuStripToolStripMenuItem_Click(object sender, EventArgs e)
+	private void uToolStripMenuItemCopy_Click(object sender, EventArgs e)
 	{
 		try
 		{
@@ -97,7 +97,7 @@ public sealed class ResultListForm : StatusBarForm
 			this.Cursor = Cursors.Default;
 		}
 	}
-	private void uContextMenuStripToolStripMenuItem1_Click(object sender, EventArgs e)
+	private void uToolStripMenuItemSave_Click(object sender, EventArgs e)
 	{
 		try
 		{
@@ -113,7 +113,7 @@ public sealed class ResultListForm : StatusBarForm
 			this.Cursor = Cursors.Default;
 		}
 	}
-	private void uContextMenuStripToolStripMenuItem2_Click(object sender, EventArgs e)
+	private void uToolStripMenuItemPrint_Click(object sender, EventArgs e)
 	{
 		try
 		{
@@ -129,7 +129,7 @@ public sealed class ResultListForm : StatusBarForm
 			this.Cursor = Cursors.Default;
 		}
 	}
-	private void uContextMenuStripToolStripMenuItem3_Click(object sender, EventArgs e)
+	private void uToolStripMenuItemPrintSettings_Click(object sender, EventArgs e)
 	{
 		try
 		{
@@ -145,7 +145,7 @@ public sealed class ResultListForm : StatusBarForm
 			this.Cursor = Cursors.Default;
 		}
 	}
-	private void uContextMenuStripToolStripMenuItem4_Click(object sender, EventArgs e)
+	private void uToolStripMenuItemReload_Click(object sender, EventArgs e)
 	{
 		try
 		{
@@ -221,29 +221,29 @@ public sealed class ResultListForm : StatusBarForm
 			foreach (DataRow row in this.dataTable.Select(filter, sort))
 			{
 				// Decimal型に変換
-				decimal? 冷確状態_設定前冷却速度 = null;
-				decimal? 冷確状態_設定前受信温度 = null;
-				decimal? 冷確状態_開閉扉前状態 = null;
-				decimal? 冷確状態_開閉扉後状態 = null;
-				try { 冷確状態_設定前冷却速度 = Convert.ToDecimal(row[ColumnNames.FirstOdds]); } catch { }
-				try { 冷確状態_設定前受信温度 = Convert.ToDecimal(row[ColumnNames.FirstTries]); } catch { }
-				try { 冷確状態_開閉扉前状態 = Convert.ToDecimal(row[ColumnNames.SecondOdds]); } catch { }
-				try { 冷確状態_開閉扉後状態 = Convert.ToDecimal(row[ColumnNames.SecondTries]); } catch { }
-				string item       = row[ColumnNames.Name].ToString();
-				string item1      = string.Empty;
-				string item2      = string.Empty;
-				string item3      = string.Empty;
-				string item4      = string.Empty;
-				this.calculator.ComputeRates(冷確状態_設定前冷却速度, 冷確状態_設定前受信温度, 冷確状態_開閉扉前状態, 冷確状態_開閉扉後状態, out item1, out item2, out item3, out item4);
-				if (0 < item1.Length) { item1 += StringResolver.ResolveString(-924992593); }
-				if (0 < item2.Length) { item2 += StringResolver.ResolveString(-924992593); }
-				if (0 < item3.Length) { item3 += StringResolver.ResolveString(-924977320); }
-				if (0 < item4.Length) { item4 += StringResolver.ResolveString(-924977320); }
-				this.uListViewEx.AddRow(false, item, item1, item3, item2, item4);	// Listにだけ設定
+				decimal? firstOdds = null;
+				decimal? firstTries = null;
+				decimal? secondOdds = null;
+				decimal? secondTries = null;
+				try { firstOdds = Convert.ToDecimal(row[ColumnNames.FirstOdds]); } catch { }
+				try { firstTries = Convert.ToDecimal(row[ColumnNames.FirstTries]); } catch { }
+				try { secondOdds = Convert.ToDecimal(row[ColumnNames.SecondOdds]); } catch { }
+				try { secondTries = Convert.ToDecimal(row[ColumnNames.SecondTries]); } catch { }
+				string name       = row[ColumnNames.Name].ToString();
+				string firstRate      = string.Empty;
+				string secondRate      = string.Empty;
+				string firstInverse      = string.Empty;
+				string secondInverse      = string.Empty;
+				this.calculator.ComputeRates(firstOdds, firstTries, secondOdds, secondTries, out firstRate, out secondRate, out firstInverse, out secondInverse);
+				if (0 < firstRate.Length) { firstRate += StringResolver.ResolveString(-924992593); }
+				if (0 < secondRate.Length) { secondRate += StringResolver.ResolveString(-924992593); }
+				if (0 < firstInverse.Length) { firstInverse += StringResolver.ResolveString(-924977320); }
+				if (0 < secondInverse.Length) { secondInverse += StringResolver.ResolveString(-924977320); }
+				this.uListViewEx.AddRow(false, name, firstRate, firstInverse, secondRate, secondInverse);	// Listにだけ設定
 			}
 			
 			// 1項目目自動幅調整！！
-			this.VoodooFunctionListViewPatcher();
+			this.ResizeListColumns();
 		}
 		finally
 		{
@@ -253,7 +253,7 @@ public sealed class ResultListForm : StatusBarForm
 	}
 	
 	// 魔法の関数
-	private void VoodooFunctionListViewPatcher()
+	private void ResizeListColumns()
 	{
 		// 自動幅調整の為に、末尾に列を追加(・｀ω´・)ｹｹｹ(犬も歩けば棒にあたる精神)
 		ColumnHeader newColumn = this.uListViewEx.Columns.Add(string.Empty);
@@ -324,26 +324,26 @@ public sealed class ResultListForm : StatusBarForm
 	{
 		bool check = false;
 		if (!this._ContainsCheckedItem(out check)) { return; }
-		Font ft      = this.Font;
-		Color fc     = Color.Silver;
-		SettingsForm sc = new SettingsForm();
+		Font font      = this.Font;
+		Color color     = Color.Silver;
+		SettingsForm form = new SettingsForm();
 		try
 		{
-			sc.SetSelectedFont(ft);
-			sc.SetSelectedColor(fc);
-			if (DialogResult.Cancel == sc.ShowDialog(this)) { return; }
-			ft = sc.GetSelectedFont();
-			fc = sc.GetSelectedColor();
+			form.SetSelectedFont(font);
+			form.SetSelectedColor(color);
+			if (DialogResult.Cancel == form.ShowDialog(this)) { return; }
+			font = form.GetSelectedFont();
+			color = form.GetSelectedColor();
 		}
 		finally
 		{
-			sc.Dispose();
+			form.Dispose();
 		}
-		this.PrintFontColor(check, ft, fc);
+		this.PrintFontColor(check, font, color);
 	}
 	
 	// 印刷
-	private void PrintFontColor(bool check, Font ft, Color fc)
+	private void PrintFontColor(bool check, Font font, Color color)
 	{
 		DataTable datatable = null;
 		if (check)
@@ -386,39 +386,38 @@ public sealed class ResultListForm : StatusBarForm
 			ListViewItem lvi = check ? this.uListViewEx.CheckedItems[r - 1] : this.uListViewEx.Items[r - 1];
 			for (int j = 0; j < cols; j++)
 			{
-				Color fcolor = lvi.SubItems[j].ForeColor;
-				colors[r, j] = fcolor;
+				colors[r, j] = lvi.SubItems[j].ForeColor;
 			}
 		}
-		this.Print(datatable, halign, colors, ft, fc);
+		this.Print(datatable, halign, colors, font, color);
 	}
 	
 	// ドキュメント印刷
 	private void Print(DataTable dataTable, TextAlignment[] halign, Color[,] colors, Font font, Color fcolor)
 	{
-		PrintPreviewForm2 p = new PrintPreviewForm2();
+		PrintPreviewForm2 preview = new PrintPreviewForm2();
 		try
 		{
-			p._SetLMode(true);
-			p._SetHDataTable(dataTable);
-			p._SetHHAlign(halign);
-			p._SetHColor(colors);
-			p._SetPaperType(PaperKind.A4);
-			p._SetLandscape(true);
-			p._SetTextColor(fcolor);
-			p._SetLineColor(Color.DimGray);
-			p._SetupVisible(true);
-			p._SetupTitleString(this.Text);
-			p._SetupFont(font);
-			p._SetupMargins(new Margins(AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin));
-			p._SetupHeaderFont(font);
-			p._SetupLogoScale(2f);
-			p.StartPosition = FormStartPosition.CenterScreen;
-			p.ShowDialog(this);
+			preview._SetLMode(true);
+			preview._SetHDataTable(dataTable);
+			preview._SetHHAlign(halign);
+			preview._SetHColor(colors);
+			preview._SetPaperType(PaperKind.A4);
+			preview._SetLandscape(true);
+			preview._SetTextColor(fcolor);
+			preview._SetLineColor(Color.DimGray);
+			preview._SetupVisible(true);
+			preview._SetupTitleString(this.Text);
+			preview._SetupFont(font);
+			preview._SetupMargins(new Margins(AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin, AppConstants.PrintMargin));
+			preview._SetupHeaderFont(font);
+			preview._SetupLogoScale(2f);
+			preview.StartPosition = FormStartPosition.CenterScreen;
+			preview.ShowDialog(this);
 		}
 		finally
 		{
-			p.Dispose();
+			preview.Dispose();
 		}
 	}
 	
@@ -444,22 +443,22 @@ public sealed class ResultListForm : StatusBarForm
 	private ResultListView uListViewEx;
 	private ToolStrip uToolStrip;
 	private ToolStripSeparator toolStripSeparator;
-	private ToolStripButton uToolStripButton1;
-	private ToolStripButton uToolStripButton2;
+	private ToolStripButton uToolStripButtonCopy;
+	private ToolStripButton uToolStripButtonSave;
 	private ToolStripSeparator toolStripSeparator1;
-	private ToolStripButton uToolStripButton3;
+	private ToolStripButton uToolStripButtonPrint;
 	private ContextMenuStrip uContextMenuStrip;
-	private ToolStripMenuItem uContextMenuStripToolStripMenuItem;
-	private ToolStripMenuItem uContextMenuStripToolStripMenuItem1;
+	private ToolStripMenuItem uToolStripMenuItemCopy;
+	private ToolStripMenuItem uToolStripMenuItemSave;
 	private ToolStripSeparator toolStripSeparator2;
-	private ToolStripMenuItem uContextMenuStripToolStripMenuItem2;
-	private ToolStripMenuItem uContextMenuStripToolStripMenuItem3;
+	private ToolStripMenuItem uToolStripMenuItemPrint;
+	private ToolStripMenuItem uToolStripMenuItemPrintSettings;
 	private ImageList uImageListLarge;
-	private ToolStripButton uToolStripButton4;
+	private ToolStripButton uToolStripButtonPrintSettings;
 	private ToolStripSeparator toolStripSeparator3;
-	private ToolStripButton uToolStripButton5;
+	private ToolStripButton uToolStripButtonReload;
 	private ToolStripSeparator toolStripSeparator4;
-	private ToolStripMenuItem uContextMenuStripToolStripMenuItem4;
+	private ToolStripMenuItem uToolStripMenuItemReload;
 	private ToolStripSeparator toolStripSeparator5;
 	private ToolStripMenuItem uToolStripMenuItemSelectAll;
 	private ToolStripMenuItem uToolStripMenuItemNoSelectAll;
@@ -471,21 +470,21 @@ public sealed class ResultListForm : StatusBarForm
 		this.uListViewEx               = new ResultListView();
 		this.uToolStrip                = new ToolStrip();
 		this.toolStripSeparator        = new ToolStripSeparator();
-		this.uToolStripButton1         = new ToolStripButton();
-		this.uToolStripButton2         = new ToolStripButton();
+		this.uToolStripButtonCopy         = new ToolStripButton();
+		this.uToolStripButtonSave         = new ToolStripButton();
 		this.toolStripSeparator1       = new ToolStripSeparator();
-		this.uToolStripButton3         = new ToolStripButton();
-		this.uToolStripButton4         = new ToolStripButton();
+		this.uToolStripButtonPrint         = new ToolStripButton();
+		this.uToolStripButtonPrintSettings         = new ToolStripButton();
 		this.toolStripSeparator3       = new ToolStripSeparator();
-		this.uToolStripButton5         = new ToolStripButton();
+		this.uToolStripButtonReload         = new ToolStripButton();
 		this.uContextMenuStrip         = new ContextMenuStrip(this.components);
-		this.uContextMenuStripToolStripMenuItem  = new ToolStripMenuItem();
-		this.uContextMenuStripToolStripMenuItem1 = new ToolStripMenuItem();
+		this.uToolStripMenuItemCopy  = new ToolStripMenuItem();
+		this.uToolStripMenuItemSave = new ToolStripMenuItem();
 		this.toolStripSeparator2       = new ToolStripSeparator();
-		this.uContextMenuStripToolStripMenuItem2 = new ToolStripMenuItem();
-		this.uContextMenuStripToolStripMenuItem3 = new ToolStripMenuItem();
+		this.uToolStripMenuItemPrint = new ToolStripMenuItem();
+		this.uToolStripMenuItemPrintSettings = new ToolStripMenuItem();
 		this.toolStripSeparator4       = new ToolStripSeparator();
-		this.uContextMenuStripToolStripMenuItem4 = new ToolStripMenuItem();
+		this.uToolStripMenuItemReload = new ToolStripMenuItem();
 		this.toolStripSeparator5       = new ToolStripSeparator();
 		this.uToolStripMenuItemSelectAll    = new ToolStripMenuItem();
 		this.uToolStripMenuItemNoSelectAll  = new ToolStripMenuItem();
@@ -513,13 +512,13 @@ public sealed class ResultListForm : StatusBarForm
 		this.uToolStrip.GripStyle                     = ToolStripGripStyle.Hidden;
 		this.uToolStrip.Items.AddRange(new ToolStripItem[] {
 			this.toolStripSeparator,
-			this.uToolStripButton1,
-			this.uToolStripButton2,
+			this.uToolStripButtonCopy,
+			this.uToolStripButtonSave,
 			this.toolStripSeparator1,
-			this.uToolStripButton3,
-			this.uToolStripButton4,
+			this.uToolStripButtonPrint,
+			this.uToolStripButtonPrintSettings,
 			this.toolStripSeparator3,
-			this.uToolStripButton5});
+			this.uToolStripButtonReload});
 		this.uToolStrip.Location                      = new Point(0, 0);
 		this.uToolStrip.Name                          = StringResolver.ResolveString(-924995277);
 		this.uToolStrip.RenderMode                    = ToolStripRenderMode.System;
@@ -532,120 +531,120 @@ public sealed class ResultListForm : StatusBarForm
 		this.toolStripSeparator.Name                  = StringResolver.ResolveString(-924995334);
 		this.toolStripSeparator.Size                  = new Size(6, 25);
 		// 
-		// uToolStripButton1
+		// uToolStripButtonCopy
 		// 
-		this.uToolStripButton1.DisplayStyle           = ToolStripItemDisplayStyle.Image;
-		this.uToolStripButton1.Image                  = ((Image)(resources.GetObject(StringResolver.ResolveString(-924977542))));
-		this.uToolStripButton1.ImageTransparentColor  = Color.Magenta;
-		this.uToolStripButton1.Name                   = StringResolver.ResolveString(-924977599);
-		this.uToolStripButton1.Size                   = new Size(23, 22);
-		this.uToolStripButton1.Text                   = StringResolver.ResolveString(-924977578);
+		this.uToolStripButtonCopy.DisplayStyle           = ToolStripItemDisplayStyle.Image;
+		this.uToolStripButtonCopy.Image                  = ((Image)(resources.GetObject(StringResolver.ResolveString(-924977542))));
+		this.uToolStripButtonCopy.ImageTransparentColor  = Color.Magenta;
+		this.uToolStripButtonCopy.Name                   = StringResolver.ResolveString(-924977599);
+		this.uToolStripButtonCopy.Size                   = new Size(23, 22);
+		this.uToolStripButtonCopy.Text                   = StringResolver.ResolveString(-924977578);
 		// 
-		// uToolStripButton2
+		// uToolStripButtonSave
 		// 
-		this.uToolStripButton2.DisplayStyle           = ToolStripItemDisplayStyle.Image;
-		this.uToolStripButton2.Image                  = ((Image)(resources.GetObject(StringResolver.ResolveString(-924977731))));
-		this.uToolStripButton2.ImageTransparentColor  = Color.Magenta;
-		this.uToolStripButton2.Name                   = StringResolver.ResolveString(-924977784);
-		this.uToolStripButton2.Size                   = new Size(23, 22);
-		this.uToolStripButton2.Text                   = StringResolver.ResolveString(-924977767);
+		this.uToolStripButtonSave.DisplayStyle           = ToolStripItemDisplayStyle.Image;
+		this.uToolStripButtonSave.Image                  = ((Image)(resources.GetObject(StringResolver.ResolveString(-924977731))));
+		this.uToolStripButtonSave.ImageTransparentColor  = Color.Magenta;
+		this.uToolStripButtonSave.Name                   = StringResolver.ResolveString(-924977784);
+		this.uToolStripButtonSave.Size                   = new Size(23, 22);
+		this.uToolStripButtonSave.Text                   = StringResolver.ResolveString(-924977767);
 		// 
 		// toolStripSeparator1
 		// 
 		this.toolStripSeparator1.Name                 = StringResolver.ResolveString(-924977686);
 		this.toolStripSeparator1.Size                 = new Size(6, 25);
 		// 
-		// uToolStripButton3
+		// uToolStripButtonPrint
 		// 
-		this.uToolStripButton3.DisplayStyle           = ToolStripItemDisplayStyle.Image;
-		this.uToolStripButton3.Image                  = ((Image)(resources.GetObject(StringResolver.ResolveString(-924977716))));
-		this.uToolStripButton3.ImageTransparentColor  = Color.Magenta;
-		this.uToolStripButton3.Name                   = StringResolver.ResolveString(-924977709);
-		this.uToolStripButton3.Size                   = new Size(23, 22);
-		this.uToolStripButton3.Text                   = StringResolver.ResolveString(-924998098);
+		this.uToolStripButtonPrint.DisplayStyle           = ToolStripItemDisplayStyle.Image;
+		this.uToolStripButtonPrint.Image                  = ((Image)(resources.GetObject(StringResolver.ResolveString(-924977716))));
+		this.uToolStripButtonPrint.ImageTransparentColor  = Color.Magenta;
+		this.uToolStripButtonPrint.Name                   = StringResolver.ResolveString(-924977709);
+		this.uToolStripButtonPrint.Size                   = new Size(23, 22);
+		this.uToolStripButtonPrint.Text                   = StringResolver.ResolveString(-924998098);
 		// 
-		// uToolStripButton4
+		// uToolStripButtonPrintSettings
 		// 
-		this.uToolStripButton4.DisplayStyle           = ToolStripItemDisplayStyle.Image;
-		this.uToolStripButton4.Image                  = ((Image)(resources.GetObject(StringResolver.ResolveString(-924977864))));
-		this.uToolStripButton4.ImageTransparentColor  = Color.Magenta;
-		this.uToolStripButton4.Name                   = StringResolver.ResolveString(-924977892);
-		this.uToolStripButton4.Size                   = new Size(23, 22);
-		this.uToolStripButton4.Text                   = StringResolver.ResolveString(-925000942);
+		this.uToolStripButtonPrintSettings.DisplayStyle           = ToolStripItemDisplayStyle.Image;
+		this.uToolStripButtonPrintSettings.Image                  = ((Image)(resources.GetObject(StringResolver.ResolveString(-924977864))));
+		this.uToolStripButtonPrintSettings.ImageTransparentColor  = Color.Magenta;
+		this.uToolStripButtonPrintSettings.Name                   = StringResolver.ResolveString(-924977892);
+		this.uToolStripButtonPrintSettings.Size                   = new Size(23, 22);
+		this.uToolStripButtonPrintSettings.Text                   = StringResolver.ResolveString(-925000942);
 		// 
 		// toolStripSeparator3
 		// 
 		this.toolStripSeparator3.Name                 = StringResolver.ResolveString(-924995458);
 		this.toolStripSeparator3.Size                 = new Size(6, 25);
 		// 
-		// uToolStripButton5
+		// uToolStripButtonReload
 		// 
-		this.uToolStripButton5.DisplayStyle           = ToolStripItemDisplayStyle.Image;
-		this.uToolStripButton5.Image                  = ((Image)(resources.GetObject(StringResolver.ResolveString(-924977814))));
-		this.uToolStripButton5.ImageTransparentColor  = Color.Magenta;
-		this.uToolStripButton5.Name                   = StringResolver.ResolveString(-924977808);
-		this.uToolStripButton5.Size                   = new Size(23, 22);
-		this.uToolStripButton5.Text                   = StringResolver.ResolveString(-924977856);
+		this.uToolStripButtonReload.DisplayStyle           = ToolStripItemDisplayStyle.Image;
+		this.uToolStripButtonReload.Image                  = ((Image)(resources.GetObject(StringResolver.ResolveString(-924977814))));
+		this.uToolStripButtonReload.ImageTransparentColor  = Color.Magenta;
+		this.uToolStripButtonReload.Name                   = StringResolver.ResolveString(-924977808);
+		this.uToolStripButtonReload.Size                   = new Size(23, 22);
+		this.uToolStripButtonReload.Text                   = StringResolver.ResolveString(-924977856);
 		// 
 		// uContextMenuStrip
 		// 
 		this.uContextMenuStrip.Items.AddRange(new ToolStripItem[] {
-			this.uContextMenuStripToolStripMenuItem,
-			this.uContextMenuStripToolStripMenuItem1,
+			this.uToolStripMenuItemCopy,
+			this.uToolStripMenuItemSave,
 			this.toolStripSeparator2,
-			this.uContextMenuStripToolStripMenuItem2,
-			this.uContextMenuStripToolStripMenuItem3,
+			this.uToolStripMenuItemPrint,
+			this.uToolStripMenuItemPrintSettings,
 			this.toolStripSeparator4,
-			this.uContextMenuStripToolStripMenuItem4,
+			this.uToolStripMenuItemReload,
 			this.toolStripSeparator5,
 			this.uToolStripMenuItemSelectAll,
 			this.uToolStripMenuItemNoSelectAll});
 		this.uContextMenuStrip.Name                   = StringResolver.ResolveString(-924994807);
 		this.uContextMenuStrip.Size                   = new Size(197, 176);
 		// 
-		// uContextMenuStripToolStripMenuItem
+		// uToolStripMenuItemCopy
 		// 
-		this.uContextMenuStripToolStripMenuItem.Name  = StringResolver.ResolveString(-924978007);
-		this.uContextMenuStripToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.C;
-		this.uContextMenuStripToolStripMenuItem.Size  = new Size(196, 22);
-		this.uContextMenuStripToolStripMenuItem.Text  = StringResolver.ResolveString(-924977986);
+		this.uToolStripMenuItemCopy.Name  = StringResolver.ResolveString(-924978007);
+		this.uToolStripMenuItemCopy.ShortcutKeys = Keys.Control | Keys.C;
+		this.uToolStripMenuItemCopy.Size  = new Size(196, 22);
+		this.uToolStripMenuItemCopy.Text  = StringResolver.ResolveString(-924977986);
 		// 
-		// uContextMenuStripToolStripMenuItem1
+		// uToolStripMenuItemSave
 		// 
-		this.uContextMenuStripToolStripMenuItem1.Name = StringResolver.ResolveString(-924978019);
-		this.uContextMenuStripToolStripMenuItem1.ShortcutKeys = Keys.Control | Keys.S;
-		this.uContextMenuStripToolStripMenuItem1.Size = new Size(196, 22);
-		this.uContextMenuStripToolStripMenuItem1.Text = StringResolver.ResolveString(-924978030);
+		this.uToolStripMenuItemSave.Name = StringResolver.ResolveString(-924978019);
+		this.uToolStripMenuItemSave.ShortcutKeys = Keys.Control | Keys.S;
+		this.uToolStripMenuItemSave.Size = new Size(196, 22);
+		this.uToolStripMenuItemSave.Text = StringResolver.ResolveString(-924978030);
 		// 
 		// toolStripSeparator2
 		// 
 		this.toolStripSeparator2.Name                 = StringResolver.ResolveString(-924977971);
 		this.toolStripSeparator2.Size                 = new Size(193, 6);
 		// 
-		// uContextMenuStripToolStripMenuItem2
+		// uToolStripMenuItemPrint
 		// 
-		this.uContextMenuStripToolStripMenuItem2.Name = StringResolver.ResolveString(-924977961);
-		this.uContextMenuStripToolStripMenuItem2.ShortcutKeys = Keys.Control | Keys.P;
-		this.uContextMenuStripToolStripMenuItem2.Size = new Size(196, 22);
-		this.uContextMenuStripToolStripMenuItem2.Text = StringResolver.ResolveString(-925001234);
+		this.uToolStripMenuItemPrint.Name = StringResolver.ResolveString(-924977961);
+		this.uToolStripMenuItemPrint.ShortcutKeys = Keys.Control | Keys.P;
+		this.uToolStripMenuItemPrint.Size = new Size(196, 22);
+		this.uToolStripMenuItemPrint.Text = StringResolver.ResolveString(-925001234);
 		// 
-		// uContextMenuStripToolStripMenuItem3
+		// uToolStripMenuItemPrintSettings
 		// 
-		this.uContextMenuStripToolStripMenuItem3.Name = StringResolver.ResolveString(-924978116);
-		this.uContextMenuStripToolStripMenuItem3.Size = new Size(196, 22);
-		this.uContextMenuStripToolStripMenuItem3.Text = StringResolver.ResolveString(-924978166);
+		this.uToolStripMenuItemPrintSettings.Name = StringResolver.ResolveString(-924978116);
+		this.uToolStripMenuItemPrintSettings.Size = new Size(196, 22);
+		this.uToolStripMenuItemPrintSettings.Text = StringResolver.ResolveString(-924978166);
 		// 
 		// toolStripSeparator4
 		// 
 		this.toolStripSeparator4.Name                 = StringResolver.ResolveString(-924978077);
 		this.toolStripSeparator4.Size                 = new Size(193, 6);
 		// 
-		// uContextMenuStripToolStripMenuItem4
+		// uToolStripMenuItemReload
 		// 
-		this.uContextMenuStripToolStripMenuItem4.Name = StringResolver.ResolveString(-924978107);
-		this.uContextMenuStripToolStripMenuItem4.ShortcutKeys = Keys.F5;
-		this.uContextMenuStripToolStripMenuItem4.Size = new Size(196, 22);
-		this.uContextMenuStripToolStripMenuItem4.Text = StringResolver.ResolveString(-924977856);
+		this.uToolStripMenuItemReload.Name = StringResolver.ResolveString(-924978107);
+		this.uToolStripMenuItemReload.ShortcutKeys = Keys.F5;
+		this.uToolStripMenuItemReload.Size = new Size(196, 22);
+		this.uToolStripMenuItemReload.Text = StringResolver.ResolveString(-924977856);
 		// 
 		// toolStripSeparator5
 		// 
