@@ -1122,7 +1122,7 @@ public sealed class InterestControl : UserControl
 			form.Dispose();
 		}
 		string uniquekey = ErrorReporter.CreateUniqueID(this.m_source_table, ColumnNames.ayq);
-		int listorder = ErrorReporter.cuw(this.m_source_table, ColumnNames.ays);
+		int listorder = ErrorReporter.GetNextNumber(this.m_source_table, ColumnNames.ays);
 		string imagekey = StringResolver.ResolveString(-924978381);
 		if (enabled)
 		{
@@ -1337,7 +1337,7 @@ public sealed class InterestControl : UserControl
 	//
 	private void OperateOperateCopy()
 	{
-		string display = ErrorReporter.__ListView(this.m_target_listview, true, false);
+		string display = ErrorReporter.ListViewToText(this.m_target_listview, true, false);
 		Clipboard.SetText(display);
 		ErrorReporter.ShowInfo(this, StringResolver.ResolveString(-924977447));
 	}
@@ -1356,7 +1356,7 @@ public sealed class InterestControl : UserControl
 		}
 		string savepath = saveDialog.FileName;
 		saveDialog.Dispose();
-		string content = ErrorReporter.__ListView(this.m_target_listview, true, false);
+		string content = ErrorReporter.ListViewToText(this.m_target_listview, true, false);
 		try
 		{
 			System.IO.File.WriteAllText(savepath, content, System.Text.Encoding.GetEncoding(932));
@@ -1403,7 +1403,7 @@ public sealed class InterestControl : UserControl
 	//
 	private void OperateOperatePrint(Font dest_grid_font, Color dest_grid_color)
 	{
-		DataTable sourcetable = ErrorReporter.__GetListView(this.m_target_listview);
+		DataTable sourcetable = ErrorReporter.ListViewToTable(this.m_target_listview);
 		TextAlignment[] displayaligns = new TextAlignment[4];
 		displayaligns[1] = TextAlignment.Right;
 		displayaligns[2] = TextAlignment.Right;

@@ -287,7 +287,7 @@ public sealed class ResultListForm : StatusBarForm
 	{
 		bool check = false;
 		if (!this._ContainsCheckedItem(out check)) { return; }
-		string text = ErrorReporter.__ListView(this.uListViewEx, true, check);
+		string text = ErrorReporter.ListViewToText(this.uListViewEx, true, check);
 		Clipboard.SetText(text);
 		ErrorReporter.ShowInfo(this, StringResolver.ResolveString(-924977447));
 	}
@@ -302,7 +302,7 @@ public sealed class ResultListForm : StatusBarForm
 		if (DialogResult.Cancel == sfd.ShowDialog(this)) { sfd.Dispose(); return; }
 		string path = sfd.FileName;
 		sfd.Dispose();
-		string text = ErrorReporter.__ListView(this.uListViewEx, true, check);
+		string text = ErrorReporter.ListViewToText(this.uListViewEx, true, check);
 		try
 		{
 			System.IO.File.WriteAllText(path, text, Encoding.GetEncoding(932));
@@ -348,11 +348,11 @@ public sealed class ResultListForm : StatusBarForm
 		DataTable datatable = null;
 		if (check)
 		{
-			datatable = ErrorReporter.__GetListView(this.uListViewEx, true, true);
+			datatable = ErrorReporter.ListViewToTable(this.uListViewEx, true, true);
 		}
 		else
 		{
-			datatable = ErrorReporter.__GetListView(this.uListViewEx);
+			datatable = ErrorReporter.ListViewToTable(this.uListViewEx);
 		}
 		int cols = this.uListViewEx.Columns.Count;
 		int rows = check ? this.uListViewEx.CheckedItems.Count : this.uListViewEx.Items.Count;

@@ -195,7 +195,7 @@ internal static class ErrorReporter
 	}
 
 	// 列の最大値 + 1 (行がなければ 1)
-	internal static int cuw(DataTable table, string column)
+	internal static int GetNextNumber(DataTable table, string column)
 	{
 		int max = 0;
 		foreach (DataRow row in table.Rows) {
@@ -207,7 +207,7 @@ internal static class ErrorReporter
 	}
 
 	// リストの内容をタブ区切りテキストにする
-	internal static string __ListView(ListView listView, bool header, bool checkedOnly)
+	internal static string ListViewToText(ListView listView, bool header, bool checkedOnly)
 	{
 		StringBuilder text = new StringBuilder();
 		if (header) {
@@ -231,7 +231,7 @@ internal static class ErrorReporter
 	}
 
 	// リストの列と行をデータテーブルにする
-	internal static DataTable __GetListView(ListView listView, bool header, bool checkedOnly)
+	internal static DataTable ListViewToTable(ListView listView, bool header, bool checkedOnly)
 	{
 		DataTable table = new DataTable();
 		for (int i = 0; i < listView.Columns.Count; i++) {
@@ -249,7 +249,7 @@ internal static class ErrorReporter
 		}
 		return table;
 	}
-	internal static DataTable __GetListView(ListView listView) { return __GetListView(listView, true, false); }
+	internal static DataTable ListViewToTable(ListView listView) { return ListViewToTable(listView, true, false); }
 
 	#endregion
 
