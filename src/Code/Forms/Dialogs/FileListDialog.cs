@@ -8,24 +8,24 @@ using System.IO;
 
 public sealed class FileListDialog : BaseDialog
 {
-	ListViewGroup CheckedMSPGroup = null;
-	ListViewGroup UncheckedMSPGroup = null;
+	ListViewGroup ExistingFilesGroup = null;
+	ListViewGroup MissingFilesGroup = null;
 
-	private DataTable m_TempMSPTable;
-	private DataTable m_MSPTable;
-	private string m_SelectedPackage;
+	private DataTable m_OriginalTable;
+	private DataTable m_FileTable;
+	private string m_SelectedPath;
 
 	private System.ComponentModel.IContainer components;
-	private System.Windows.Forms.ListView m_PackageList;
+	private System.Windows.Forms.ListView m_FileList;
 	private System.Windows.Forms.Label m_DescriptionLabel;
 	private System.Windows.Forms.ImageList m_ImageList;
-	private System.Windows.Forms.Button m_UndoButton;
+	private System.Windows.Forms.Button m_RemoveCheckedButton;
 	private System.Windows.Forms.ColumnHeader m_StateColumn;
-	private System.Windows.Forms.Button m_RemoveButton;
+	private System.Windows.Forms.Button m_OpenFolderButton;
 	private System.Windows.Forms.ColumnHeader m_PathColumn;
 	private System.Windows.Forms.ContextMenuStrip m_ContextMenu;
-	private System.Windows.Forms.ToolStripMenuItem m_gotoMenuItem;
-	private System.Windows.Forms.ToolStripMenuItem m_duplicateMenuItem;
+	private System.Windows.Forms.ToolStripMenuItem m_openFolderMenuItem;
+	private System.Windows.Forms.ToolStripMenuItem m_removeCheckedMenuItem;
 
 	/////////////////////////////////////////////
 	// Constructor
@@ -35,15 +35,15 @@ public sealed class FileListDialog : BaseDialog
 	{
 		InitializeComponent();
 
-		m_SelectedPackage = string.Empty;
+		m_SelectedPath = string.Empty;
 
 		Load += new EventHandler( FileListDialog_Load );
 		m_ContextMenu.RenderMode = ToolStripRenderMode.System;
-		m_PackageList.ContextMenuStrip = m_ContextMenu;
-		m_RemoveButton.EnabledChanged += new EventHandler( m_RemoveButton_EnabledChanged );
-		m_UndoButton.EnabledChanged += new EventHandler( m_UndoButton_EnabledChanged );
-		m_gotoMenuItem.Click += new EventHandler( m_gotoMenuItem_Click );
-		m_duplicateMenuItem.Click += new EventHandler( m_duplicateMenuItem_Click );	
+		m_FileList.ContextMenuStrip = m_ContextMenu;
+		m_OpenFolderButton.EnabledChanged += new EventHandler( m_OpenFolderButton_EnabledChanged );
+		m_RemoveCheckedButton.EnabledChanged += new EventHandler( m_RemoveCheckedButton_EnabledChanged );
+		m_openFolderMenuItem.Click += new EventHandler( m_openFolderMenuItem_Click );
+		m_removeCheckedMenuItem.Click += new EventHandler( m_removeCheckedMenuItem_Click );	
 	}
 
 	/////////////////////////////////////////////
@@ -51,33 +51,33 @@ public sealed class FileListDialog : BaseDialog
 	/////////////////////////////////////////////
 
 	/// <summary>
-	/// Gets the current MSP Table
+	/// Gets the current file table
 	/// </summary>
-	/// <returns>The current MSP Table</returns>
+	/// <returns>The current file table</returns>
 
 	public DataTable GetTable()
 	{
-		return m_MSPTable;
+		return m_FileTable;
 	}
 
 	/// <summary>
-	/// Sets the current MSP Table
+	/// Sets the current file table
 	/// </summary>
-	/// <param name="table">The new MSP Table</param>		
+	/// <param name="table">The new file table</param>		
 
 	public void SetTable( DataTable table )
 	{
-		m_MSPTable = table;
+		m_FileTable = table;
 	}
 
 	/// <summary>
-	/// Gets the location of the full path to selected package
+	/// Gets the location of the full path to selected file
 	/// </summary>
-	/// <returns>The full path to selected package</returns>			
+	/// <returns>The full path to selected file</returns>			
 
 	public string GetSelectedPath()
 	{
-		return m_SelectedPackage;
+		return m_SelectedPath;
 	}
 
 	/////////////////////////////////////////////
@@ -91,65 +91,65 @@ public sealed class FileListDialog : BaseDialog
 			return;
 		}
 
-		m_PackageList.SmallImageList = m_ImageList;
-		m_PackageList.HideSelection = false;			
-		m_PackageList.MultiSelect = false;
-		m_PackageList.FullRowSelect = true;
-		m_PackageList.View = System.Windows.Forms.View.Details;			
-		m_PackageList.Columns[0].Width = 45;
-		m_PackageList.Columns[1].Width = 310;		
+		m_FileList.SmallImageList = m_ImageList;
+		m_FileList.HideSelection = false;			
+		m_FileList.MultiSelect = false;
+		m_FileList.FullRowSelect = true;
+		m_FileList.View = System.Windows.Forms.View.Details;			
+		m_FileList.Columns[0].Width = 45;
+		m_FileList.Columns[1].Width = 310;		
 
-		// Checked MSP Group
-		CheckedMSPGroup = new System.Windows.Forms.ListViewGroup( StringResolver.ResolveString( -924994247 ) );
+		// Existing files group
+		ExistingFilesGroup = new System.Windows.Forms.ListViewGroup( StringResolver.ResolveString( -924994247 ) );
 
-		// Unchecked MSP Group
-		UncheckedMSPGroup = new System.Windows.Forms.ListViewGroup( StringResolver.ResolveString( -924994304 ) );
+		// Missing files group
+		MissingFilesGroup = new System.Windows.Forms.ListViewGroup( StringResolver.ResolveString( -924994304 ) );
 
 		// load the package list
-		LoadPackageList();
+		LoadFileList();
 
-		// make a copy of the mspTable
-		m_TempMSPTable = m_MSPTable.Copy();
+		// make a copy of the file table
+		m_OriginalTable = m_FileTable.Copy();
 		
-		m_gotoMenuItem.Image = m_ImageList.Images[ StringResolver.ResolveString( -924994207 ) ];
-		m_duplicateMenuItem.Image =m_ImageList.Images[ StringResolver.ResolveString( -924994192 ) ];
+		m_openFolderMenuItem.Image = m_ImageList.Images[ StringResolver.ResolveString( -924994207 ) ];
+		m_removeCheckedMenuItem.Image =m_ImageList.Images[ StringResolver.ResolveString( -924994192 ) ];
 	}
 
-	private void LoadPackageList()
+	private void LoadFileList()
 	{
-		m_RemoveButton.Enabled = false;
-		m_UndoButton.Enabled = false;
+		m_OpenFolderButton.Enabled = false;
+		m_RemoveCheckedButton.Enabled = false;
 		okButton.Enabled = false;
 
-		ListView.ListViewItemCollection Items = m_PackageList.Items;
-		Items.Clear();
+		ListView.ListViewItemCollection items = m_FileList.Items;
+		items.Clear();
 
-		ListViewGroupCollection Groups = m_PackageList.Groups;
-		Groups.AddRange( new ListViewGroup[] { CheckedMSPGroup, UncheckedMSPGroup } );
+		ListViewGroupCollection groups = m_FileList.Groups;
+		groups.AddRange( new ListViewGroup[] { ExistingFilesGroup, MissingFilesGroup } );
 
-		// Insert each .msp file into the package list
+		// Insert each file into the file list
 		for( Int32 index = 0; index < GetTable().Rows.Count; index++ )
 		{
 			DataRow row = GetTable().Rows[ index ];
-			Boolean deleted = Convert.ToBoolean( row[ StringResolver.ResolveString( -924994233 ) ] );
+			Boolean excluded = Convert.ToBoolean( row[ StringResolver.ResolveString( -924994233 ) ] );
 
 			// check to see if row is hidden 
-			if( !deleted )
+			if( !excluded )
 			{						
-				string mspPath = row[ StringResolver.ResolveString( -924994214 ) ].ToString();
-				bool state = Convert.ToBoolean( row[ StringResolver.ResolveString( -924994389 ) ] );
+				string filePath = row[ StringResolver.ResolveString( -924994214 ) ].ToString();
+				bool exists = Convert.ToBoolean( row[ StringResolver.ResolveString( -924994389 ) ] );
 
-				//Create a listViewItem and group to place the .msp files into the package list.
-				ListViewItem item = m_PackageList.Items.Add( string.Empty );
-				item.SubItems.Add( mspPath );										
+				//Create a listViewItem and group to place the files into the file list.
+				ListViewItem item = m_FileList.Items.Add( string.Empty );
+				item.SubItems.Add( filePath );										
 				
-				if( state == true )
+				if( exists == true )
 				{
-					item.Group = CheckedMSPGroup;
+					item.Group = ExistingFilesGroup;
 				}
 				else
 				{
-					item.Group = UncheckedMSPGroup;
+					item.Group = MissingFilesGroup;
 				}
 				
 				item.ImageKey = StringResolver.ResolveString( -924994370 );
@@ -157,60 +157,60 @@ public sealed class FileListDialog : BaseDialog
 		}
 
 		// resize the location colume
-		if( m_PackageList.Items.Count > 0 )
+		if( m_FileList.Items.Count > 0 )
 		{
-			m_PackageList.AutoResizeColumn( 1, ColumnHeaderAutoResizeStyle.HeaderSize );
+			m_FileList.AutoResizeColumn( 1, ColumnHeaderAutoResizeStyle.HeaderSize );
 		}
 	}
 
-	private void UpdateTempMSPTable()
+	private void UpdateFileTable()
 	{
-		for( Int32 index = 0; index < m_PackageList.Items.Count; index++ )
+		for( Int32 index = 0; index < m_FileList.Items.Count; index++ )
 		{
-			ListViewItem item = m_PackageList.Items[ index ];
+			ListViewItem item = m_FileList.Items[ index ];
 
-			bool check = false;
+			bool excluded = false;
 
 			if( item.Checked )
 			{
-				check = true;
+				excluded = true;
 			}
 
 			string path = item.SubItems[ 1 ].Text;
-			bool group = true;
+			bool exists = true;
 
-			if( item.Group == UncheckedMSPGroup )
+			if( item.Group == MissingFilesGroup )
 			{
-				group = false;
+				exists = false;
 			}
 
-			DataRow[] rows = m_MSPTable.Select( StringResolver.ResolveString( -924994381 ) + path.Replace( "'", "''" ) + StringResolver.ResolveString( -924994430 ) );
+			DataRow[] rows = m_FileTable.Select( StringResolver.ResolveString( -924994381 ) + path.Replace( "'", "''" ) + StringResolver.ResolveString( -924994430 ) );
 
 			int count = rows.Length;
 			if( count != 0 && count <= 1 )
 			{
 				DataRow row = rows[ 0 ];
-				row[ StringResolver.ResolveString( -924994233 ) ] = check;
+				row[ StringResolver.ResolveString( -924994233 ) ] = excluded;
 				row[ StringResolver.ResolveString( -924994214 ) ] = path;
-				row[ StringResolver.ResolveString( -924994389 ) ] = group;
+				row[ StringResolver.ResolveString( -924994389 ) ] = exists;
 			}
 		}
 	}
 
-	private void m_PackageList_SelectedIndexChanged( object sender, EventArgs e )
+	private void m_FileList_SelectedIndexChanged( object sender, EventArgs e )
 	{
-		if( m_PackageList.SelectedItems.Count == 0 )
+		if( m_FileList.SelectedItems.Count == 0 )
 		{
-			m_RemoveButton.Enabled = false;
+			m_OpenFolderButton.Enabled = false;
 			okButton.Enabled = false;
 		}
 		else
 		{
-			m_RemoveButton.Enabled = true;
+			m_OpenFolderButton.Enabled = true;
 
-			ListViewItem item = m_PackageList.SelectedItems[ 0 ];
+			ListViewItem item = m_FileList.SelectedItems[ 0 ];
 
-			if( item.Group == CheckedMSPGroup )
+			if( item.Group == ExistingFilesGroup )
 			{
 				okButton.Enabled = true;
 			}
@@ -221,36 +221,36 @@ public sealed class FileListDialog : BaseDialog
 		}
 	}
 
-	private void m_PackageList_ItemChecked( object sender, ItemCheckedEventArgs e )
+	private void m_FileList_ItemChecked( object sender, ItemCheckedEventArgs e )
 	{
-		if( m_PackageList.CheckedItems.Count == 0 )
+		if( m_FileList.CheckedItems.Count == 0 )
 		{
-			m_UndoButton.Enabled = false;
+			m_RemoveCheckedButton.Enabled = false;
 		}
 		else
 		{
-			m_UndoButton.Enabled = true;
+			m_RemoveCheckedButton.Enabled = true;
 		}
 	}
 
-	private void m_PackageList_DoubleClick( object sender, EventArgs e )
+	private void m_FileList_DoubleClick( object sender, EventArgs e )
 	{
 	}
 
-	private void m_gotoMenuItem_Click( object sender, EventArgs e )
+	private void m_openFolderMenuItem_Click( object sender, EventArgs e )
 	{
 		try
 		{
 			Cursor = Cursors.WaitCursor;
 
-			for( int index = 0, count = m_PackageList.SelectedItems.Count; index < count; ++index )
+			for( int index = 0, count = m_FileList.SelectedItems.Count; index < count; ++index )
 			{
 				try
 				{
-					ListViewItem item = m_PackageList.SelectedItems[ index ];
-					string mspPath = item.SubItems[ 1 ].Text;
+					ListViewItem item = m_FileList.SelectedItems[ index ];
+					string filePath = item.SubItems[ 1 ].Text;
 
-					FileInfo info = new FileInfo( mspPath );
+					FileInfo info = new FileInfo( filePath );
 					string dirPath = info.DirectoryName;
 
 					if( false == Directory.Exists( dirPath ) )
@@ -277,15 +277,15 @@ public sealed class FileListDialog : BaseDialog
 		}
 	}
 
-	private void m_duplicateMenuItem_Click( object sender, EventArgs e )
+	private void m_removeCheckedMenuItem_Click( object sender, EventArgs e )
 	{
 		try
 		{
 			Cursor = Cursors.WaitCursor;
 
-			UpdateTempMSPTable();
-			m_MSPTable = FileListStorage.SaveList( m_MSPTable );
-			LoadPackageList();
+			UpdateFileTable();
+			m_FileTable = FileListStorage.SaveList( m_FileTable );
+			LoadFileList();
 		}
 		catch( Exception ex )
 		{
@@ -297,14 +297,14 @@ public sealed class FileListDialog : BaseDialog
 		}
 	}
 
-	private void m_RemoveButton_EnabledChanged( object sender, EventArgs e )
+	private void m_OpenFolderButton_EnabledChanged( object sender, EventArgs e )
 	{
-		m_gotoMenuItem.Enabled = m_RemoveButton.Enabled;
+		m_openFolderMenuItem.Enabled = m_OpenFolderButton.Enabled;
 	}
 
-	private void m_UndoButton_EnabledChanged( object sender, EventArgs e )
+	private void m_RemoveCheckedButton_EnabledChanged( object sender, EventArgs e )
 	{
-		m_duplicateMenuItem.Enabled = m_UndoButton.Enabled;
+		m_removeCheckedMenuItem.Enabled = m_RemoveCheckedButton.Enabled;
 	}
 
 	/////////////////////////////////////////////
@@ -313,12 +313,12 @@ public sealed class FileListDialog : BaseDialog
 
 	protected override bool ValidateSelection()
 	{
-		if( m_PackageList.SelectedItems.Count == 0 )
+		if( m_FileList.SelectedItems.Count == 0 )
 		{
 			return false;
 		}
 
-		m_SelectedPackage = m_PackageList.SelectedItems[ 0 ].SubItems[ 1 ].Text;
+		m_SelectedPath = m_FileList.SelectedItems[ 0 ].SubItems[ 1 ].Text;
 		return true;
 	}
 	
@@ -327,19 +327,19 @@ public sealed class FileListDialog : BaseDialog
 		bool changesMade = false;
 		string query = StringResolver.ResolveString( -924994353 );
 
-		DataRow[] deletedRows = m_MSPTable.Select( string.Format( query, StringResolver.ResolveString( -924994513 ), 
+		DataRow[] missingRows = m_FileTable.Select( string.Format( query, StringResolver.ResolveString( -924994513 ), 
 			StringResolver.ResolveString( -924994513 ) ) );
         
 		// if greater then 0 d something else don't d anything.
-		if( 0 < deletedRows.Length )
+		if( 0 < missingRows.Length )
 		{
 			string message = StringResolver.ResolveString( -924994525 );
 
 			if( DialogResult.Yes == ErrorReporter.ShowQuestion( this, message, MessageBoxButtons.YesNo ) )
 			{
-				for( int index = 0; index < deletedRows.Length; index++ )
+				for( int index = 0; index < missingRows.Length; index++ )
 				{
-					DataRow row = deletedRows[ index ];
+					DataRow row = missingRows[ index ];
 					row[ StringResolver.ResolveString( -924994233 ) ] = true;
 				}
 				
@@ -349,7 +349,7 @@ public sealed class FileListDialog : BaseDialog
 
 		if( changesMade ) 
 		{
-			m_MSPTable = FileListStorage.SaveList( m_MSPTable );
+			m_FileTable = FileListStorage.SaveList( m_FileTable );
 		}
 
 		// base the form base form onclosing function
@@ -370,16 +370,16 @@ public sealed class FileListDialog : BaseDialog
 	{
 		this.components = new System.ComponentModel.Container();
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager( typeof( FileListDialog ) );
-		this.m_PackageList = new System.Windows.Forms.ListView();
+		this.m_FileList = new System.Windows.Forms.ListView();
 		this.m_StateColumn = new System.Windows.Forms.ColumnHeader();
 		this.m_PathColumn = new System.Windows.Forms.ColumnHeader();
 		this.m_DescriptionLabel = new System.Windows.Forms.Label();
 		this.m_ImageList = new System.Windows.Forms.ImageList( this.components );
-		this.m_UndoButton = new System.Windows.Forms.Button();
-		this.m_RemoveButton = new System.Windows.Forms.Button();
+		this.m_RemoveCheckedButton = new System.Windows.Forms.Button();
+		this.m_OpenFolderButton = new System.Windows.Forms.Button();
 		this.m_ContextMenu = new System.Windows.Forms.ContextMenuStrip( this.components );
-		this.m_gotoMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-		this.m_duplicateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.m_openFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.m_removeCheckedMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 		this.m_ContextMenu.SuspendLayout();
 		this.SuspendLayout();
 		// 
@@ -399,26 +399,26 @@ public sealed class FileListDialog : BaseDialog
 		this.divider.Size = new System.Drawing.Size( 386, 2 );
 		this.divider.TabIndex = 4;
 		// 
-		// m_PackageList
+		// m_FileList
 		// 
-		this.m_PackageList.Anchor = ( ( System.Windows.Forms.AnchorStyles )( ( ( ( System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom )
+		this.m_FileList.Anchor = ( ( System.Windows.Forms.AnchorStyles )( ( ( ( System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom )
 					| System.Windows.Forms.AnchorStyles.Left )
 					| System.Windows.Forms.AnchorStyles.Right ) ) );
-		this.m_PackageList.CheckBoxes = true;
-		this.m_PackageList.Columns.AddRange( new System.Windows.Forms.ColumnHeader[] {
+		this.m_FileList.CheckBoxes = true;
+		this.m_FileList.Columns.AddRange( new System.Windows.Forms.ColumnHeader[] {
 			this.m_StateColumn,
 			this.m_PathColumn} );
-		this.m_PackageList.FullRowSelect = true;
-		this.m_PackageList.Location = new System.Drawing.Point( 8, 32 );
-		this.m_PackageList.MultiSelect = false;
-		this.m_PackageList.Name = StringResolver.ResolveString( -924994464 );
-		this.m_PackageList.Size = new System.Drawing.Size( 378, 252 );
-		this.m_PackageList.TabIndex = 1;
-		this.m_PackageList.UseCompatibleStateImageBehavior = false;
-		this.m_PackageList.View = System.Windows.Forms.View.Details;
-		this.m_PackageList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler( this.m_PackageList_ItemChecked );
-		this.m_PackageList.SelectedIndexChanged += new System.EventHandler( this.m_PackageList_SelectedIndexChanged );
-		this.m_PackageList.DoubleClick += new System.EventHandler( this.m_PackageList_DoubleClick );
+		this.m_FileList.FullRowSelect = true;
+		this.m_FileList.Location = new System.Drawing.Point( 8, 32 );
+		this.m_FileList.MultiSelect = false;
+		this.m_FileList.Name = StringResolver.ResolveString( -924994464 );
+		this.m_FileList.Size = new System.Drawing.Size( 378, 252 );
+		this.m_FileList.TabIndex = 1;
+		this.m_FileList.UseCompatibleStateImageBehavior = false;
+		this.m_FileList.View = System.Windows.Forms.View.Details;
+		this.m_FileList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler( this.m_FileList_ItemChecked );
+		this.m_FileList.SelectedIndexChanged += new System.EventHandler( this.m_FileList_SelectedIndexChanged );
+		this.m_FileList.DoubleClick += new System.EventHandler( this.m_FileList_DoubleClick );
 		// 
 		// m_StateColumn
 		// 
@@ -449,69 +449,69 @@ public sealed class FileListDialog : BaseDialog
 		this.m_ImageList.Images.SetKeyName( 1, StringResolver.ResolveString( -924994207 ) );
 		this.m_ImageList.Images.SetKeyName( 2, StringResolver.ResolveString( -924994192 ) );
 		// 
-		// m_UndoButton
+		// m_RemoveCheckedButton
 		// 
-		this.m_UndoButton.Anchor = ( ( System.Windows.Forms.AnchorStyles )( ( System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right ) ) );
-		this.m_UndoButton.Location = new System.Drawing.Point( 262, 288 );
-		this.m_UndoButton.Name = StringResolver.ResolveString( -924994669 );
-		this.m_UndoButton.Size = new System.Drawing.Size( 124, 28 );
-		this.m_UndoButton.TabIndex = 3;
-		this.m_UndoButton.Text = StringResolver.ResolveString( -924994589 );
-		this.m_UndoButton.UseVisualStyleBackColor = true;
-		this.m_UndoButton.Click += new System.EventHandler( this.m_duplicateMenuItem_Click );
+		this.m_RemoveCheckedButton.Anchor = ( ( System.Windows.Forms.AnchorStyles )( ( System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right ) ) );
+		this.m_RemoveCheckedButton.Location = new System.Drawing.Point( 262, 288 );
+		this.m_RemoveCheckedButton.Name = StringResolver.ResolveString( -924994669 );
+		this.m_RemoveCheckedButton.Size = new System.Drawing.Size( 124, 28 );
+		this.m_RemoveCheckedButton.TabIndex = 3;
+		this.m_RemoveCheckedButton.Text = StringResolver.ResolveString( -924994589 );
+		this.m_RemoveCheckedButton.UseVisualStyleBackColor = true;
+		this.m_RemoveCheckedButton.Click += new System.EventHandler( this.m_removeCheckedMenuItem_Click );
 		// 
-		// m_RemoveButton
+		// m_OpenFolderButton
 		// 
-		this.m_RemoveButton.Anchor = ( ( System.Windows.Forms.AnchorStyles )( ( System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right ) ) );
-		this.m_RemoveButton.Location = new System.Drawing.Point( 8, 288 );
-		this.m_RemoveButton.Name = StringResolver.ResolveString( -924994618 );
-		this.m_RemoveButton.Size = new System.Drawing.Size( 124, 28 );
-		this.m_RemoveButton.TabIndex = 2;
-		this.m_RemoveButton.Text = StringResolver.ResolveString( -924994606 );
-		this.m_RemoveButton.UseVisualStyleBackColor = true;
-		this.m_RemoveButton.Click += new System.EventHandler( this.m_gotoMenuItem_Click );
+		this.m_OpenFolderButton.Anchor = ( ( System.Windows.Forms.AnchorStyles )( ( System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right ) ) );
+		this.m_OpenFolderButton.Location = new System.Drawing.Point( 8, 288 );
+		this.m_OpenFolderButton.Name = StringResolver.ResolveString( -924994618 );
+		this.m_OpenFolderButton.Size = new System.Drawing.Size( 124, 28 );
+		this.m_OpenFolderButton.TabIndex = 2;
+		this.m_OpenFolderButton.Text = StringResolver.ResolveString( -924994606 );
+		this.m_OpenFolderButton.UseVisualStyleBackColor = true;
+		this.m_OpenFolderButton.Click += new System.EventHandler( this.m_openFolderMenuItem_Click );
 		// 
 		// m_ContextMenu
 		// 
 		this.m_ContextMenu.Items.AddRange( new System.Windows.Forms.ToolStripItem[] {
-			this.m_gotoMenuItem,
-			this.m_duplicateMenuItem} );
+			this.m_openFolderMenuItem,
+			this.m_removeCheckedMenuItem} );
 		this.m_ContextMenu.Name = StringResolver.ResolveString( -924994807 );
 		this.m_ContextMenu.Size = new System.Drawing.Size( 252, 48 );
 		// 
-		// m_gotoMenuItem
+		// m_openFolderMenuItem
 		// 
-		this.m_gotoMenuItem.Name = StringResolver.ResolveString( -924994794 );
-		this.m_gotoMenuItem.ShortcutKeys = ( ( System.Windows.Forms.Keys )( ( System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F ) ) );
-		this.m_gotoMenuItem.Size = new System.Drawing.Size( 251, 22 );
-		this.m_gotoMenuItem.Text = StringResolver.ResolveString( -924994691 );
+		this.m_openFolderMenuItem.Name = StringResolver.ResolveString( -924994794 );
+		this.m_openFolderMenuItem.ShortcutKeys = ( ( System.Windows.Forms.Keys )( ( System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F ) ) );
+		this.m_openFolderMenuItem.Size = new System.Drawing.Size( 251, 22 );
+		this.m_openFolderMenuItem.Text = StringResolver.ResolveString( -924994691 );
 		// 
-		// m_duplicateMenuItem
+		// m_removeCheckedMenuItem
 		// 
-		this.m_duplicateMenuItem.Name = StringResolver.ResolveString( -924994750 );
-		this.m_duplicateMenuItem.ShortcutKeyDisplayString = string.Empty;
-		this.m_duplicateMenuItem.ShortcutKeys = ( ( System.Windows.Forms.Keys )( ( System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D ) ) );
-		this.m_duplicateMenuItem.Size = new System.Drawing.Size( 251, 22 );
-		this.m_duplicateMenuItem.Text = StringResolver.ResolveString( -924994899 );
+		this.m_removeCheckedMenuItem.Name = StringResolver.ResolveString( -924994750 );
+		this.m_removeCheckedMenuItem.ShortcutKeyDisplayString = string.Empty;
+		this.m_removeCheckedMenuItem.ShortcutKeys = ( ( System.Windows.Forms.Keys )( ( System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D ) ) );
+		this.m_removeCheckedMenuItem.Size = new System.Drawing.Size( 251, 22 );
+		this.m_removeCheckedMenuItem.Text = StringResolver.ResolveString( -924994899 );
 		// 
 		// FileListDialog
 		// 
 		this.AutoScaleDimensions = new System.Drawing.SizeF( 6F, 12F );
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		this.ClientSize = new System.Drawing.Size( 394, 368 );
-		this.Controls.Add( this.m_RemoveButton );
-		this.Controls.Add( this.m_UndoButton );
-		this.Controls.Add( this.m_PackageList );
+		this.Controls.Add( this.m_OpenFolderButton );
+		this.Controls.Add( this.m_RemoveCheckedButton );
+		this.Controls.Add( this.m_FileList );
 		this.Controls.Add( this.m_DescriptionLabel );
 		this.Name = StringResolver.ResolveString( -924994932 );
 		this.Text = StringResolver.ResolveString( -924994913 );
 		this.Controls.SetChildIndex( this.m_DescriptionLabel, 0 );
-		this.Controls.SetChildIndex( this.m_PackageList, 0 );
-		this.Controls.SetChildIndex( this.m_UndoButton, 0 );
+		this.Controls.SetChildIndex( this.m_FileList, 0 );
+		this.Controls.SetChildIndex( this.m_RemoveCheckedButton, 0 );
 		this.Controls.SetChildIndex( this.okButton, 0 );
 		this.Controls.SetChildIndex( this.cancelButton, 0 );
 		this.Controls.SetChildIndex( this.divider, 0 );
-		this.Controls.SetChildIndex( this.m_RemoveButton, 0 );
+		this.Controls.SetChildIndex( this.m_OpenFolderButton, 0 );
 		this.m_ContextMenu.ResumeLayout( false );
 		this.ResumeLayout( false );
 	}
