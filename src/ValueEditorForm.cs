@@ -5,38 +5,38 @@ using System.Data;
 
 public sealed class ValueEditorForm : BaseDialog {
     private System.ComponentModel.IContainer components;
-    private TextBox txtJdbcDriver;
+    private TextBox txtName;
     private Label lblJdbcDriver;
     private Label lblMinimumPoolSize;
-    private DecimalUpDown edtMinimumPoolSize;
+    private DecimalUpDown edtFirstOdds;
     private Label lblPoolCapacityStep;
     private Label lblMaximumPoolSize;
-    private DecimalUpDown edtMaximumPoolSize;
+    private DecimalUpDown edtSecondTries;
     private Label lblMaximumPoolSizePerUser;
-    private CheckBox chkAutoCommit;
-    private Button btnConnection;
+    private CheckBox chkEnabled;
+    private Button btnWeightedAverage;
     private Label label;
-    private DecimalUpDown edtPoolCapacityStep;
+    private DecimalUpDown edtFirstTries;
     private Label label1;
     private Label label2;
-    private DecimalUpDown edtConnectionCheckTimeout;
+    private DecimalUpDown edtSecondOdds;
     private Label label3;
     private DelayedToolTip toolTip;
 
-    private string u_jdbc_driver;
-    private decimal? u_minimum_pool_size;
-    private decimal? u_maximum_pool_size;
-    private decimal? u_pool_capacity_step;
-    private decimal? u_connection_check_timeout;
+    private string u_name;
+    private decimal? u_first_odds;
+    private decimal? u_second_tries;
+    private decimal? u_first_tries;
+    private decimal? u_second_odds;
 
-    private bool u_auto_commit;
+    private bool u_enabled;
 
     public ValueEditorForm() {
         this.InitializeComponent();
 
         this.Text = StringResolver.ResolveString(-925005336);
 
-        btnConnection.Click += new System.EventHandler(this.btnConnection_Click);
+        btnWeightedAverage.Click += new System.EventHandler(this.btnWeightedAverage_Click);
     }
 
     /// <summary>
@@ -51,21 +51,21 @@ public sealed class ValueEditorForm : BaseDialog {
     }
 
     private void InitializeComponent() {
-        this.txtJdbcDriver = new TextBox();
+        this.txtName = new TextBox();
         this.lblJdbcDriver = new Label();
         this.lblMinimumPoolSize = new Label();
-        this.edtMinimumPoolSize = new DecimalUpDown();
+        this.edtFirstOdds = new DecimalUpDown();
         this.lblPoolCapacityStep = new Label();
         this.lblMaximumPoolSize = new Label();
-        this.edtMaximumPoolSize = new DecimalUpDown();
+        this.edtSecondTries = new DecimalUpDown();
         this.lblMaximumPoolSizePerUser = new Label();
-        this.chkAutoCommit = new CheckBox();
-        this.btnConnection = new Button();
+        this.chkEnabled = new CheckBox();
+        this.btnWeightedAverage = new Button();
         this.label = new Label();
-        this.edtPoolCapacityStep = new DecimalUpDown();
+        this.edtFirstTries = new DecimalUpDown();
         this.label1 = new Label();
         this.label2 = new Label();
-        this.edtConnectionCheckTimeout = new DecimalUpDown();
+        this.edtSecondOdds = new DecimalUpDown();
         this.label3 = new Label();
         this.toolTip = new DelayedToolTip();
         this.SuspendLayout();
@@ -86,14 +86,14 @@ public sealed class ValueEditorForm : BaseDialog {
         this.okButton.Location = new System.Drawing.Point(8, 258);
         this.okButton.TabIndex = 17;
         // 
-        // txtJdbcDriver
+        // txtName
         // 
-        this.txtJdbcDriver.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+        this.txtName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
         | System.Windows.Forms.AnchorStyles.Right));
-        this.txtJdbcDriver.Location = new System.Drawing.Point(12, 28);
-        this.txtJdbcDriver.Name = "edtJdbcDriver";
-        this.txtJdbcDriver.Size = new System.Drawing.Size(312, 19);
-        this.txtJdbcDriver.TabIndex = 1;
+        this.txtName.Location = new System.Drawing.Point(12, 28);
+        this.txtName.Name = "edtJdbcDriver";
+        this.txtName.Size = new System.Drawing.Size(312, 19);
+        this.txtName.TabIndex = 1;
         // 
         // lblJdbcDriver
         // 
@@ -113,23 +113,23 @@ public sealed class ValueEditorForm : BaseDialog {
         this.lblMinimumPoolSize.Text = "1st &odds";
         this.lblMinimumPoolSize.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
-        // edtMinimumPoolSize
+        // edtFirstOdds
         // 
-        this.edtMinimumPoolSize.SetDecimalPlaces(2);
-        this.edtMinimumPoolSize.SetFixedDecimals(true);
-        this.edtMinimumPoolSize.ImeMode = System.Windows.Forms.ImeMode.Disable;
-        this.edtMinimumPoolSize.Location = new System.Drawing.Point(44, 76);
-        DecimalUpDown edtMinimumPoolSize1 = this.edtMinimumPoolSize;
+        this.edtFirstOdds.SetDecimalPlaces(2);
+        this.edtFirstOdds.SetFixedDecimals(true);
+        this.edtFirstOdds.ImeMode = System.Windows.Forms.ImeMode.Disable;
+        this.edtFirstOdds.Location = new System.Drawing.Point(44, 76);
+        DecimalUpDown edtMinimumPoolSize1 = this.edtFirstOdds;
         int[] numArray1 = new int[] { 99999, 0, 0, 131072 };
         edtMinimumPoolSize1.SetMaximum(new decimal(numArray1));
-        DecimalUpDown edtMinimumPoolSize2 = this.edtMinimumPoolSize;
+        DecimalUpDown edtMinimumPoolSize2 = this.edtFirstOdds;
         int[] numArray2 = new int[] { 101, 0, 0, 131072 };
         edtMinimumPoolSize2.SetMinimum(new decimal(numArray2));
-        this.edtMinimumPoolSize.Name = "edtMinimumPoolSize";
-        this.edtMinimumPoolSize.Size = new System.Drawing.Size(60, 19);
-        this.edtMinimumPoolSize.TabIndex = 3;
-        this.edtMinimumPoolSize.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-        this.edtMinimumPoolSize.SetThousandsSeparator(true);
+        this.edtFirstOdds.Name = "edtMinimumPoolSize";
+        this.edtFirstOdds.Size = new System.Drawing.Size(60, 19);
+        this.edtFirstOdds.TabIndex = 3;
+        this.edtFirstOdds.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+        this.edtFirstOdds.SetThousandsSeparator(true);
         // 
         // lblPoolCapacityStep
         // 
@@ -149,21 +149,21 @@ public sealed class ValueEditorForm : BaseDialog {
         this.lblMaximumPoolSize.Text = "x";
         this.lblMaximumPoolSize.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
-        // edtMaximumPoolSize
+        // edtSecondTries
         // 
-        this.edtMaximumPoolSize.ImeMode = System.Windows.Forms.ImeMode.Disable;
-        this.edtMaximumPoolSize.Location = new System.Drawing.Point(12, 220);
-        DecimalUpDown edtMaximumPoolSize1 = this.edtMaximumPoolSize;
+        this.edtSecondTries.ImeMode = System.Windows.Forms.ImeMode.Disable;
+        this.edtSecondTries.Location = new System.Drawing.Point(12, 220);
+        DecimalUpDown edtMaximumPoolSize1 = this.edtSecondTries;
         int[] numArray3 = new int[] { 999, 0, 0, 0 };
         edtMaximumPoolSize1.SetMaximum(new decimal(numArray3));
-        DecimalUpDown edtMaximumPoolSize2 = this.edtMaximumPoolSize;
+        DecimalUpDown edtMaximumPoolSize2 = this.edtSecondTries;
         int[] numArray4 = new int[] { 0, 0, 0, 0 };
         edtMaximumPoolSize2.SetMinimum(new decimal(numArray4));
-        this.edtMaximumPoolSize.Name = "edtMaximumPoolSize";
-        this.edtMaximumPoolSize.Size = new System.Drawing.Size(60, 19);
-        this.edtMaximumPoolSize.TabIndex = 12;
-        this.edtMaximumPoolSize.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-        this.edtMaximumPoolSize.SetThousandsSeparator(true);
+        this.edtSecondTries.Name = "edtMaximumPoolSize";
+        this.edtSecondTries.Size = new System.Drawing.Size(60, 19);
+        this.edtSecondTries.TabIndex = 12;
+        this.edtSecondTries.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+        this.edtSecondTries.SetThousandsSeparator(true);
         // 
         // lblMaximumPoolSizePerUser
         // 
@@ -174,23 +174,23 @@ public sealed class ValueEditorForm : BaseDialog {
         this.lblMaximumPoolSizePerUser.Text = "2nd t&ries";
         this.lblMaximumPoolSizePerUser.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
-        // chkAutoCommit
+        // chkEnabled
         // 
-        this.chkAutoCommit.Location = new System.Drawing.Point(268, 220);
-        this.chkAutoCommit.Name = "chkAutoCommit";
-        this.chkAutoCommit.Size = new System.Drawing.Size(56, 20);
-        this.chkAutoCommit.TabIndex = 15;
-        this.chkAutoCommit.Text = "&Use";
-        this.chkAutoCommit.UseVisualStyleBackColor = true;
+        this.chkEnabled.Location = new System.Drawing.Point(268, 220);
+        this.chkEnabled.Name = "chkAutoCommit";
+        this.chkEnabled.Size = new System.Drawing.Size(56, 20);
+        this.chkEnabled.TabIndex = 15;
+        this.chkEnabled.Text = "&Use";
+        this.chkEnabled.UseVisualStyleBackColor = true;
         // 
-        // btnConnection
+        // btnWeightedAverage
         // 
-        this.btnConnection.Location = new System.Drawing.Point(108, 212);
-        this.btnConnection.Name = "btnConnection";
-        this.btnConnection.Size = new System.Drawing.Size(144, 28);
-        this.btnConnection.TabIndex = 14;
-        this.btnConnection.Text = "&Weighted average...";
-        this.btnConnection.UseVisualStyleBackColor = true;
+        this.btnWeightedAverage.Location = new System.Drawing.Point(108, 212);
+        this.btnWeightedAverage.Name = "btnConnection";
+        this.btnWeightedAverage.Size = new System.Drawing.Size(144, 28);
+        this.btnWeightedAverage.TabIndex = 14;
+        this.btnWeightedAverage.Text = "&Weighted average...";
+        this.btnWeightedAverage.UseVisualStyleBackColor = true;
         // 
         // label
         // 
@@ -201,21 +201,21 @@ public sealed class ValueEditorForm : BaseDialog {
         this.label.Text = "x";
         this.label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
-        // edtPoolCapacityStep
+        // edtFirstTries
         // 
-        this.edtPoolCapacityStep.ImeMode = System.Windows.Forms.ImeMode.Disable;
-        this.edtPoolCapacityStep.Location = new System.Drawing.Point(12, 124);
-        DecimalUpDown edtPoolCapacityStep1 = this.edtPoolCapacityStep;
+        this.edtFirstTries.ImeMode = System.Windows.Forms.ImeMode.Disable;
+        this.edtFirstTries.Location = new System.Drawing.Point(12, 124);
+        DecimalUpDown edtPoolCapacityStep1 = this.edtFirstTries;
         int[] numArray5 = new int[] { 999, 0, 0, 0 };
         edtPoolCapacityStep1.SetMaximum(new decimal(numArray5));
-        DecimalUpDown edtPoolCapacityStep2 = this.edtPoolCapacityStep;
+        DecimalUpDown edtPoolCapacityStep2 = this.edtFirstTries;
         int[] numArray6 = new int[] { 0, 0, 0, 0 };
         edtPoolCapacityStep2.SetMinimum(new decimal(numArray6));
-        this.edtPoolCapacityStep.Name = "edtPoolCapacityStep";
-        this.edtPoolCapacityStep.Size = new System.Drawing.Size(60, 19);
-        this.edtPoolCapacityStep.TabIndex = 6;
-        this.edtPoolCapacityStep.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-        this.edtPoolCapacityStep.SetThousandsSeparator(true);
+        this.edtFirstTries.Name = "edtPoolCapacityStep";
+        this.edtFirstTries.Size = new System.Drawing.Size(60, 19);
+        this.edtFirstTries.TabIndex = 6;
+        this.edtFirstTries.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+        this.edtFirstTries.SetThousandsSeparator(true);
         // 
         // label1
         // 
@@ -235,23 +235,23 @@ public sealed class ValueEditorForm : BaseDialog {
         this.label2.Text = "1 /";
         this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         // 
-        // edtConnectionCheckTimeout
+        // edtSecondOdds
         // 
-        this.edtConnectionCheckTimeout.SetDecimalPlaces(2);
-        this.edtConnectionCheckTimeout.SetFixedDecimals(true);
-        this.edtConnectionCheckTimeout.ImeMode = System.Windows.Forms.ImeMode.Disable;
-        this.edtConnectionCheckTimeout.Location = new System.Drawing.Point(44, 172);
-        DecimalUpDown edtConnectionCheckTimeout1 = this.edtConnectionCheckTimeout;
+        this.edtSecondOdds.SetDecimalPlaces(2);
+        this.edtSecondOdds.SetFixedDecimals(true);
+        this.edtSecondOdds.ImeMode = System.Windows.Forms.ImeMode.Disable;
+        this.edtSecondOdds.Location = new System.Drawing.Point(44, 172);
+        DecimalUpDown edtConnectionCheckTimeout1 = this.edtSecondOdds;
         int[] numArray7 = new int[] { 99999, 0, 0, 131072 };
         edtConnectionCheckTimeout1.SetMaximum(new decimal(numArray7));
-        DecimalUpDown edtConnectionCheckTimeout2 = this.edtConnectionCheckTimeout;
+        DecimalUpDown edtConnectionCheckTimeout2 = this.edtSecondOdds;
         int[] numArray8 = new int[] { 101, 0, 0, 131072 };
         edtConnectionCheckTimeout2.SetMinimum(new decimal(numArray8));
-        this.edtConnectionCheckTimeout.Name = "edtConnectionCheckTimeout";
-        this.edtConnectionCheckTimeout.Size = new System.Drawing.Size(60, 19);
-        this.edtConnectionCheckTimeout.TabIndex = 9;
-        this.edtConnectionCheckTimeout.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-        this.edtConnectionCheckTimeout.SetThousandsSeparator(true);
+        this.edtSecondOdds.Name = "edtConnectionCheckTimeout";
+        this.edtSecondOdds.Size = new System.Drawing.Size(60, 19);
+        this.edtSecondOdds.TabIndex = 9;
+        this.edtSecondOdds.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+        this.edtSecondOdds.SetThousandsSeparator(true);
         // 
         // label3
         // 
@@ -274,20 +274,20 @@ public sealed class ValueEditorForm : BaseDialog {
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(334, 294);
         this.Controls.Add(this.label2);
-        this.Controls.Add(this.edtConnectionCheckTimeout);
+        this.Controls.Add(this.edtSecondOdds);
         this.Controls.Add(this.label3);
         this.Controls.Add(this.label);
-        this.Controls.Add(this.edtPoolCapacityStep);
+        this.Controls.Add(this.edtFirstTries);
         this.Controls.Add(this.label1);
-        this.Controls.Add(this.btnConnection);
-        this.Controls.Add(this.chkAutoCommit);
+        this.Controls.Add(this.btnWeightedAverage);
+        this.Controls.Add(this.chkEnabled);
         this.Controls.Add(this.lblMaximumPoolSize);
-        this.Controls.Add(this.edtMaximumPoolSize);
+        this.Controls.Add(this.edtSecondTries);
         this.Controls.Add(this.lblMaximumPoolSizePerUser);
         this.Controls.Add(this.lblPoolCapacityStep);
-        this.Controls.Add(this.edtMinimumPoolSize);
+        this.Controls.Add(this.edtFirstOdds);
         this.Controls.Add(this.lblMinimumPoolSize);
-        this.Controls.Add(this.txtJdbcDriver);
+        this.Controls.Add(this.txtName);
         this.Controls.Add(this.lblJdbcDriver);
         ContextHelp.SetHelpNavigator(this, System.Windows.Forms.HelpNavigator.TableOfContents);
         this.Name = "JdbcDataSourceDetailForm";
@@ -297,20 +297,20 @@ public sealed class ValueEditorForm : BaseDialog {
         this.Controls.SetChildIndex(this.cancelButton, 0);
         this.Controls.SetChildIndex(this.divider, 0);
         this.Controls.SetChildIndex(this.lblJdbcDriver, 0);
-        this.Controls.SetChildIndex(this.txtJdbcDriver, 0);
+        this.Controls.SetChildIndex(this.txtName, 0);
         this.Controls.SetChildIndex(this.lblMinimumPoolSize, 0);
-        this.Controls.SetChildIndex(this.edtMinimumPoolSize, 0);
+        this.Controls.SetChildIndex(this.edtFirstOdds, 0);
         this.Controls.SetChildIndex(this.lblPoolCapacityStep, 0);
         this.Controls.SetChildIndex(this.lblMaximumPoolSizePerUser, 0);
-        this.Controls.SetChildIndex(this.edtMaximumPoolSize, 0);
+        this.Controls.SetChildIndex(this.edtSecondTries, 0);
         this.Controls.SetChildIndex(this.lblMaximumPoolSize, 0);
-        this.Controls.SetChildIndex(this.chkAutoCommit, 0);
-        this.Controls.SetChildIndex(this.btnConnection, 0);
+        this.Controls.SetChildIndex(this.chkEnabled, 0);
+        this.Controls.SetChildIndex(this.btnWeightedAverage, 0);
         this.Controls.SetChildIndex(this.label1, 0);
-        this.Controls.SetChildIndex(this.edtPoolCapacityStep, 0);
+        this.Controls.SetChildIndex(this.edtFirstTries, 0);
         this.Controls.SetChildIndex(this.label, 0);
         this.Controls.SetChildIndex(this.label3, 0);
-        this.Controls.SetChildIndex(this.edtConnectionCheckTimeout, 0);
+        this.Controls.SetChildIndex(this.edtSecondOdds, 0);
         this.Controls.SetChildIndex(this.label2, 0);
         this.ResumeLayout(false);
         this.PerformLayout();
@@ -318,72 +318,72 @@ public sealed class ValueEditorForm : BaseDialog {
     }
 
     internal string GetValueText() {
-        this.u_jdbc_driver = this.txtJdbcDriver.Text;
-        return this.u_jdbc_driver;
+        this.u_name = this.txtName.Text;
+        return this.u_name;
     }
 
     internal void SetValueText(string value) {
-        this.u_jdbc_driver = value;
-        this.txtJdbcDriver.Text = this.u_jdbc_driver;
+        this.u_name = value;
+        this.txtName.Text = this.u_name;
     }
 
     internal decimal? GetLowValue() {
-        this.u_minimum_pool_size = this.edtMinimumPoolSize.GetDecimal();
-        return this.u_minimum_pool_size;
+        this.u_first_odds = this.edtFirstOdds.GetDecimal();
+        return this.u_first_odds;
     }
 
     internal void SetLowValue(decimal? value) {
-        this.u_minimum_pool_size = value;
-        this.edtMinimumPoolSize.SetDecimal(this.u_minimum_pool_size);
+        this.u_first_odds = value;
+        this.edtFirstOdds.SetDecimal(this.u_first_odds);
     }
 
     internal decimal? GetHighValue() {
-        this.u_pool_capacity_step = this.edtPoolCapacityStep.GetDecimal();
-        return this.u_pool_capacity_step;
+        this.u_first_tries = this.edtFirstTries.GetDecimal();
+        return this.u_first_tries;
     }
 
     internal void SetHighValue(decimal? value) {
-        this.u_pool_capacity_step = value;
-        this.edtPoolCapacityStep.SetDecimal(this.u_pool_capacity_step);
+        this.u_first_tries = value;
+        this.edtFirstTries.SetDecimal(this.u_first_tries);
     }
 
     internal decimal? GetStepValue() {
-        this.u_connection_check_timeout = this.edtConnectionCheckTimeout.GetDecimal();
-        return this.u_connection_check_timeout;
+        this.u_second_odds = this.edtSecondOdds.GetDecimal();
+        return this.u_second_odds;
     }
 
     internal void SetStepValue(decimal? value) {
-        this.u_connection_check_timeout = value;
-        this.edtConnectionCheckTimeout.SetDecimal(this.u_connection_check_timeout);
+        this.u_second_odds = value;
+        this.edtSecondOdds.SetDecimal(this.u_second_odds);
     }
 
     internal decimal? GetLimitValue() {
-        this.u_maximum_pool_size = this.edtMaximumPoolSize.GetDecimal();
-        return this.u_maximum_pool_size;
+        this.u_second_tries = this.edtSecondTries.GetDecimal();
+        return this.u_second_tries;
     }
 
     internal void SetLimitValue(decimal? value) {
-        this.u_maximum_pool_size = value;
-        this.edtMaximumPoolSize.SetDecimal(this.u_maximum_pool_size);
+        this.u_second_tries = value;
+        this.edtSecondTries.SetDecimal(this.u_second_tries);
     }
 
     internal bool GetEnabled() {
-        this.u_auto_commit = this.chkAutoCommit.Checked;
-        return this.u_auto_commit;
+        this.u_enabled = this.chkEnabled.Checked;
+        return this.u_enabled;
     }
 
     internal void SetEnabled(bool value) {
-        this.u_auto_commit = value;
-        this.chkAutoCommit.Checked = this.u_auto_commit;
+        this.u_enabled = value;
+        this.chkEnabled.Checked = this.u_enabled;
     }
 
-    private void btnConnection_Click(object sender, System.EventArgs e) {
+    private void btnWeightedAverage_Click(object sender, System.EventArgs e) {
         try {
             using (WeightedAverageForm averageForm = new WeightedAverageForm()) {
                 if (DialogResult.Cancel == averageForm.ShowDialog(this)) return;
                 decimal? result = averageForm.GetResult();
                 if (result.HasValue) {
-                    this.edtMaximumPoolSize.SetDecimal(result);
+                    this.edtSecondTries.SetDecimal(result);
                 }
             }
         } catch {
@@ -394,32 +394,32 @@ public sealed class ValueEditorForm : BaseDialog {
     /// データ保持必須項目入力のチェック
     /// </summary>
     protected override bool ValidateSelection() {
-        if (this.txtJdbcDriver.Text.Length == 0) {
+        if (this.txtName.Text.Length == 0) {
             ErrorReporter.ShowWarning(this, StringResolver.ResolveString(-925005753));
-            this.txtJdbcDriver.Focus();
+            this.txtName.Focus();
             return false;
         }
 
-        decimal? wkMinimumPoolSize = this.edtMinimumPoolSize.GetDecimal();
-        if (wkMinimumPoolSize == null) {
+        decimal? firstOdds = this.edtFirstOdds.GetDecimal();
+        if (firstOdds == null) {
             ErrorReporter.ShowWarning(this, StringResolver.ResolveString(-924977242));
-            this.edtMinimumPoolSize.Focus();
+            this.edtFirstOdds.Focus();
             return false;
         }
 
-        // 毎回のプールの動作単位指定を必須項目とする
-        decimal? wkPoolCapacityStep = this.edtPoolCapacityStep.GetDecimal();
-        if (wkPoolCapacityStep == null) {
+        // 1 回目の回数を必須項目とする
+        decimal? firstTries = this.edtFirstTries.GetDecimal();
+        if (firstTries == null) {
             ErrorReporter.ShowWarning(this, StringResolver.ResolveString(-924977253));
-            this.edtPoolCapacityStep.Focus();
+            this.edtFirstTries.Focus();
             return false;
         }
 
 
-        // 最大プール サイズを入力していない場合は、0をセットしておく
-        decimal? wkMaximumPoolSize = this.edtMaximumPoolSize.GetDecimal();
-        if (wkMaximumPoolSize == null) {
-            this.edtMaximumPoolSize.SetDecimal(0);
+        // 2 回目の回数を入力していない場合は、0をセットしておく
+        decimal? secondTries = this.edtSecondTries.GetDecimal();
+        if (secondTries == null) {
+            this.edtSecondTries.SetDecimal(0);
         }
 
         return true;
