@@ -62,11 +62,11 @@ public sealed class DividerLine : UserControl {
         this.Controls.Add(this.panelBottom);
         this.Controls.Add(this.panelTop);
         this.Name = "SplitLineView";
-        this.Resize += new System.EventHandler(this.SplitLineView_Resize);
+        this.Resize += new System.EventHandler(this.DividerLine_Resize);
         this.ResumeLayout(false);
     }
 
-    private void SplitLineView_Resize(object sender, System.EventArgs e) {
+    private void DividerLine_Resize(object sender, System.EventArgs e) {
         this.Height = 2;
     }
 }

@@ -116,15 +116,15 @@ public sealed class ItemSelectionDialog : BaseDialog {
         dataServer = value;
     }
 
-    internal string GetSelectedId() {
+    internal string GetGroupName() {
         return this.u_user_group_name;
     }
 
-    internal string GetSelectedName() {
+    internal string GetUserName() {
         return this.u_user_name;
     }
 
-    internal string GetSelectedGroup() {
+    internal string GetPassword() {
         return this.u_user_password;
     }
 

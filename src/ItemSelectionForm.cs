@@ -91,13 +91,12 @@ public sealed class ItemSelectionForm : BaseDialog
 		this.iconImages = catalog.comboImages;
 		this.kindComboBox.Images = this.iconImages;
 		this.kindComboBox.Items.Clear();
-		string[] array = AppConstants.GetDefaultNames();
-		for (int i = 0; i < array.Length; i++)
+		string[] names = AppConstants.GetDefaultNames();
+		for (int i = 0; i < names.Length; i++)
 		{
-			string text = array[i];
-			Image itemImage = this.iconImages.Images[i];
-			DropDownItem value = new DropDownItem(text, i);
-			this.kindComboBox.Items.Add(value);
+			string name = names[i];
+			DropDownItem item = new DropDownItem(name, i);
+			this.kindComboBox.Items.Add(item);
 		}
 	}
 
@@ -115,8 +114,8 @@ public sealed class ItemSelectionForm : BaseDialog
 
 	protected override bool ValidateSelection()
 	{
-		string text = this.nameBox.Text;
-		if (text == string.Empty)
+		string name = this.nameBox.Text;
+		if (name == string.Empty)
 		{
 			ErrorReporter.ShowInfo(this, StringResolver.ResolveString(-924994967));
 			this.nameBox.Focus();

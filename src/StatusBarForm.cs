@@ -6,7 +6,7 @@ using System.Drawing;
 /// フォーム基底
 /// </summary>
 public class StatusBarForm : Form {
-    private string u_application_title;
+    private string statusText;
     private System.ComponentModel.IContainer components;
     protected StatusStrip statusStrip;
     protected ToolStripProgressBar progressBar;
@@ -24,12 +24,12 @@ public class StatusBarForm : Form {
     }
 
     internal string GetStatusText() {
-        return this.u_application_title;
+        return this.statusText;
     }
 
     internal void SetStatusText(string value) {
-        this.u_application_title = value;
-        this.statusLabel.Text = this.u_application_title;
+        this.statusText = value;
+        this.statusLabel.Text = this.statusText;
     }
 
     internal ToolStripStatusLabel GetStatusLabel() {

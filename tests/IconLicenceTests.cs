@@ -147,7 +147,7 @@ public class IconLicenceTests
 				List<string> messages = TestHelpers.Press(dialog, "btnConnect");
 				Assert.Equal(accepted ? new string[0] : new[] { "The group, user name or password is incorrect." }, messages);
 				Assert.Equal(accepted, dialog.DialogResult == DialogResult.OK);
-				Assert.Equal(accepted ? "user" : string.Empty, dialog.GetSelectedName());
+				Assert.Equal(accepted ? "user" : string.Empty, dialog.GetUserName());
 			}
 		});
 	}

@@ -44,7 +44,7 @@ public class BaseDialog : BaseForm
 		this.okButton.Size = new System.Drawing.Size( 80, 28 );
 		this.okButton.TabIndex = 1;
 		this.okButton.Text = StringResolver.ResolveString( -924993890 );
-		this.okButton.Click += new System.EventHandler( this.m_OKButton_Click );
+		this.okButton.Click += new System.EventHandler( this.okButton_Click );
 		// 
 		// cancelButton
 		// 
@@ -91,7 +91,7 @@ public class BaseDialog : BaseForm
 	// event handlers
 	/////////////////////////////////////////////
 
-	private void m_OKButton_Click( object sender, EventArgs e )
+	private void okButton_Click( object sender, EventArgs e )
 	{
 		try
 		{
@@ -131,6 +131,6 @@ public class BaseDialog : BaseForm
 
 	protected void PressOk()
 	{
-		m_OKButton_Click( okButton, new EventArgs() );
+		okButton_Click( okButton, new EventArgs() );
 	}		
 }
