@@ -6,44 +6,44 @@ internal sealed class AppConstants
 	//Text Constants
 	internal readonly static string AppTitle = StringResolver.ResolveString(-925002054);
 	internal readonly static string ResourceText02 = StringResolver.ResolveString(-925002015);
-	internal readonly static string ResourceText03 = StringResolver.ResolveString(-925002048);
-	internal readonly static string ResourceText04 = StringResolver.ResolveString(-925002048);
-	internal readonly static string TitleSeparator = StringResolver.ResolveString(-925002026);
-	internal readonly static string ResourceText06 = StringResolver.ResolveString(-925002203);
-	internal readonly static string ResourceText07 = StringResolver.ResolveString(-925002178);
+	internal readonly static string SettingsPathSeparator = StringResolver.ResolveString(-925002048);
+	internal readonly static string RecentListPathSeparator = StringResolver.ResolveString(-925002048);
+	internal readonly static string DocumentExtension = StringResolver.ResolveString(-925002026);
+	internal readonly static string SettingsFileName = StringResolver.ResolveString(-925002203);
+	internal readonly static string RecentListFileName = StringResolver.ResolveString(-925002178);
 	internal readonly static string ResourceText08 = StringResolver.ResolveString(-925002189);
 	internal readonly static string ResourceText09 = StringResolver.ResolveString(-925002236);
 	internal readonly static string ResourceText10 = StringResolver.ResolveString(-925002215);
 	internal readonly static string ResourceText11 = StringResolver.ResolveString(-925002393);
 	internal readonly static string ResourceText12 = StringResolver.ResolveString(-925002547);
-	internal readonly static string ResourceText13 = StringResolver.ResolveString(-925002630);
+	internal readonly static string TsvFileFilter = StringResolver.ResolveString(-925002630);
 	internal readonly static string ResourceText14 = StringResolver.ResolveString(-925002755);
-	internal readonly static string ResourceText15 = StringResolver.ResolveString(-925002968);
-	internal readonly static string CombinedTitle = AppTitle + StringResolver.ResolveString(-925002979) + TitleSeparator + StringResolver.ResolveString(-925002910) + TitleSeparator;
-	internal readonly static string ResourceText17 = StringResolver.ResolveString(-924994870);
-	internal readonly static string ResourceText18 = StringResolver.ResolveString(-925002892);
-	internal readonly static string ResourceText19 = StringResolver.ResolveString(-925002933);
-	internal readonly static string ResourceText20 = StringResolver.ResolveString(-925002914);
-	internal readonly static string ResourceText21 = StringResolver.ResolveString(-925003091);
-	internal readonly static string ResourceText22 = StringResolver.ResolveString(-925003101);
-	internal readonly static string ResourceText23 = StringResolver.ResolveString(-925003124);
-	internal readonly static string ResourceText24 = StringResolver.ResolveString(-925003135);
+	internal readonly static string AllFilesFilter = StringResolver.ResolveString(-925002968);
+	internal readonly static string DocumentFileFilter = AppTitle + StringResolver.ResolveString(-925002979) + DocumentExtension + StringResolver.ResolveString(-925002910) + DocumentExtension;
+	internal readonly static string PathSeparator = StringResolver.ResolveString(-924994870);
+	internal readonly static string WindowTableName = StringResolver.ResolveString(-925002892);
+	internal readonly static string RecentFilesTableName = StringResolver.ResolveString(-925002933);
+	internal readonly static string OptionsTableName = StringResolver.ResolveString(-925002914);
+	internal readonly static string EntriesTableName = StringResolver.ResolveString(-925003091);
+	internal readonly static string ScheduleTableName = StringResolver.ResolveString(-925003101);
+	internal readonly static string TotalsTableName = StringResolver.ResolveString(-925003124);
+	internal readonly static string HeaderTableName = StringResolver.ResolveString(-925003135);
 	internal readonly static string ResourceText25 = StringResolver.ResolveString(-925003113);
 	internal readonly static string ResourceText26 = StringResolver.ResolveString(-925003036);
 	internal readonly static string ResourceText27 = StringResolver.ResolveString(-925003015);
 	internal readonly static string ResourceText28 = StringResolver.ResolveString(-924996367);
 	internal readonly static string ResourceText29 = StringResolver.ResolveString(-924995995);
 	internal readonly static string ResourceText30 = StringResolver.ResolveString(-924996798);
-	internal readonly static string ResourceText31 = StringResolver.ResolveString(-924996786);
-	internal readonly static string ResourceText32 = StringResolver.ResolveString(-925003060);
+	internal readonly static string DateFormat = StringResolver.ResolveString(-924996786);
+	internal readonly static string WeekdayDateFormat = StringResolver.ResolveString(-925003060);
 	internal readonly static string ResourceText33 = StringResolver.ResolveString(-925003053);
 	internal readonly static string ResourceText34 = StringResolver.ResolveString(-925003232);
-	internal readonly static string ResourceText35 = StringResolver.ResolveString(-924996786);
+	internal readonly static string AltDateFormat = StringResolver.ResolveString(-924996786);
 	internal readonly static string ResourceText36 = StringResolver.ResolveString(-924996781);
 	internal readonly static string ResourceText37 = StringResolver.ResolveString(-925003255);
 	internal readonly static string ResourceText38 = StringResolver.ResolveString(-925003235);
-	internal readonly static string ResourceText39 = StringResolver.ResolveString(-925003247);
-	internal readonly static string ResourceText40 = StringResolver.ResolveString(-925003140);
+	internal readonly static string OpenDialogTitle = StringResolver.ResolveString(-925003247);
+	internal readonly static string SaveAsDialogTitle = StringResolver.ResolveString(-925003140);
 
 	//Sizes
 	internal readonly static Size IconSize = new Size(48, 48);
@@ -53,7 +53,7 @@ internal sealed class AppConstants
 
 	internal readonly static string ResourceText45 = StringResolver.ResolveString(-925003195);
 	internal readonly static string ResourceText46 = StringResolver.ResolveString(-925003180);
-	internal readonly static string ResourceText47 = StringResolver.ResolveString(-925003358);
+	internal readonly static string VerticalBar = StringResolver.ResolveString(-925003358);
 
 	internal readonly static int MaxLength = 1024;
 
@@ -70,20 +70,20 @@ internal sealed class AppConstants
 	internal static string ResourceText57 = StringResolver.ResolveString(-925003316);
 	internal static string ResourceText58 = StringResolver.ResolveString(-925003325);
 	internal static string ResourceText59 = StringResolver.ResolveString(-925003306);
-	internal static string ResourceText60 = StringResolver.ResolveString(-925003483);
+	internal static string StepText = StringResolver.ResolveString(-925003483);
 	internal static string ResourceText61 = StringResolver.ResolveString(-925003463);
 	internal static string ResourceText62 = StringResolver.ResolveString(-925003469);
 	internal static int TrialPeriodDays = 30;
 	internal static int PageBatchSize = 100;
 	internal static string TitleWithSuffix = AppTitle + StringResolver.ResolveString(-925003519);
 
-	internal readonly static string ResourceText66 = StringResolver.ResolveString(-925003494);
-	internal readonly static string ResourceText67 = StringResolver.ResolveString(-925003420);
+	internal readonly static string HomePageUrl = StringResolver.ResolveString(-925003494);
+	internal readonly static string HomePageFallbackUrl = StringResolver.ResolveString(-925003420);
 	internal readonly static string ResourceText68 = StringResolver.ResolveString(-925003401);
 	internal readonly static string ResourceText69 = StringResolver.ResolveString(-925003452);
 	internal readonly static string ResourceText70 = StringResolver.ResolveString(-925003430);
-	internal readonly static string ResourceText71 = StringResolver.ResolveString(-925003602);
-	internal readonly static string ResourceText72 = StringResolver.ResolveString(-925003589);
+	internal readonly static string BrowserCommand = StringResolver.ResolveString(-925003602);
+	internal readonly static string MailCommand = StringResolver.ResolveString(-925003589);
 	internal static decimal BlockSize = new decimal(1024);
 	internal static string ResourceText74 = StringResolver.ResolveString(-925003644);
 	internal static string ResourceText75 = StringResolver.ResolveString(-925003625);
@@ -91,7 +91,7 @@ internal sealed class AppConstants
 	internal static string ResourceText77 = StringResolver.ResolveString(-925003522);
 	internal static string ResourceText78 = StringResolver.ResolveString(-925003751);
 
-	internal static string FormatLabel(string value)
+	internal static string FormatDeleteConfirmation(string value)
 	{
 		string result = string.Empty;
 		result = result + StringResolver.ResolveString(-925003664) + value + StringResolver.ResolveString(-925003704);
@@ -132,7 +132,7 @@ internal sealed class AppConstants
 		return result;
 	}
 
-	internal sealed class ConfigKeys
+	internal sealed class IconKeys
 	{
 		internal readonly static string ConfigKeyOne = StringResolver.ResolveString(-924997132);
 		internal readonly static string ConfigKeyTwo = StringResolver.ResolveString(-924997333);
@@ -140,11 +140,11 @@ internal sealed class AppConstants
 		internal readonly static string ConfigKeyFour = StringResolver.ResolveString(-924997299);
 		internal readonly static string ConfigKeyFive = StringResolver.ResolveString(-924997472);
 		internal readonly static string ConfigKeySix = StringResolver.ResolveString(-924997481);
-		internal readonly static string ConfigKeySeven = StringResolver.ResolveString(-924997430);
-		internal readonly static string ConfigKeyEight = StringResolver.ResolveString(-924997575);
-		internal readonly static string ConfigKeyNine = StringResolver.ResolveString(-924997524);
-		internal readonly static string ConfigKeyTen = StringResolver.ResolveString(-924997565);
-		internal readonly static string ConfigKeyEleven = StringResolver.ResolveString(-925001802);
+		internal readonly static string FolderLineNormal = StringResolver.ResolveString(-924997430);
+		internal readonly static string FolderLineRight = StringResolver.ResolveString(-924997575);
+		internal readonly static string FolderLineLeft = StringResolver.ResolveString(-924997524);
+		internal readonly static string PstClosed = StringResolver.ResolveString(-924997565);
+		internal readonly static string PstClosedAlt = StringResolver.ResolveString(-925001802);
 		internal readonly static string ConfigKeyTwelve = StringResolver.ResolveString(-925001755);
 	}
 

@@ -22,11 +22,11 @@ internal static class ColumnNames
 	internal static DataSet CreateDataSet()
 	{
 		DataSet dataSet = new DataSet(AppConstants.AppTitle);
-		DataTable header = dataSet.Tables.Add(AppConstants.ResourceText24);
+		DataTable header = dataSet.Tables.Add(AppConstants.HeaderTableName);
 		header.Columns.Add(SelectedKey, typeof(string)).DefaultValue = string.Empty;
 		header.Rows.Add(header.NewRow());
 
-		DataTable main = dataSet.Tables.Add(AppConstants.ResourceText21);
+		DataTable main = dataSet.Tables.Add(AppConstants.EntriesTableName);
 		main.Columns.Add(ayq, typeof(string));
 		main.Columns.Add(ayr, typeof(string)).DefaultValue = string.Empty;
 		main.Columns.Add(ays, typeof(int)).DefaultValue = 0;
@@ -54,7 +54,7 @@ internal static class ColumnNames
 				}
 			}
 		}
-		return dataSet.Tables[AppConstants.ResourceText24].Rows.Count == 1;
+		return dataSet.Tables[AppConstants.HeaderTableName].Rows.Count == 1;
 	}
 
 	// 古いファイルの行を新しい形に写す
@@ -66,7 +66,7 @@ internal static class ColumnNames
 			if (other == null) {
 				continue;
 			}
-			if (table.TableName == AppConstants.ResourceText24) {
+			if (table.TableName == AppConstants.HeaderTableName) {
 				table.Rows.Clear();
 			}
 			foreach (DataRow oldRow in other.Rows) {
@@ -78,7 +78,7 @@ internal static class ColumnNames
 				}
 				table.Rows.Add(row);
 			}
-			if (table.TableName == AppConstants.ResourceText24 && table.Rows.Count == 0) {
+			if (table.TableName == AppConstants.HeaderTableName && table.Rows.Count == 0) {
 				table.Rows.Add(table.NewRow());
 			}
 		}

@@ -25,7 +25,7 @@ internal sealed class DataSetFactory
 	private static void CreateTables(DataSet dataSet)
 	{
 		// ウィンドウ
-		DataTable window = dataSet.Tables.Add(AppConstants.ResourceText18);
+		DataTable window = dataSet.Tables.Add(AppConstants.WindowTableName);
 		object[][] windowColumns = new object[][] {
 			new object[] { -924979924, 100 }, new object[] { -924979749, 100 },
 			new object[] { -924979930, 800 }, new object[] { -924979910, 600 }, new object[] { -924979959, 0 },
@@ -40,7 +40,7 @@ internal sealed class DataSetFactory
 		window.Rows.Add(window.NewRow());
 
 		// オプション
-		DataTable options = dataSet.Tables.Add(AppConstants.ResourceText20);
+		DataTable options = dataSet.Tables.Add(AppConstants.OptionsTableName);
 		options.Columns.Add(StringResolver.ResolveString(-924979762), typeof(bool)).DefaultValue = false;
 		options.Columns.Add(LinkPathKey, typeof(string)).DefaultValue = string.Empty;
 		options.Columns.Add(IsCumulativeKey, typeof(bool)).DefaultValue = true;

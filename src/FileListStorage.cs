@@ -27,7 +27,7 @@ internal sealed class FileListStorage
 		String key_list = String.Empty;
 		try
 		{
-			string file = ErrorReporter.GetInstallFolder() + AppConstants.ResourceText04 + AppConstants.ResourceText07;
+			string file = ErrorReporter.GetInstallFolder() + AppConstants.RecentListPathSeparator + AppConstants.RecentListFileName;
 
 			if (File.Exists(file))
 			{
@@ -49,7 +49,7 @@ internal sealed class FileListStorage
 			string key_string = BuildListText(datatable);
 
 			// 一覧を書き戻す
-			string file = ErrorReporter.GetInstallFolder() + AppConstants.ResourceText04 + AppConstants.ResourceText07;
+			string file = ErrorReporter.GetInstallFolder() + AppConstants.RecentListPathSeparator + AppConstants.RecentListFileName;
 			File.WriteAllText(file, key_string);
 
 			// 記録された文字列からDataTableを再生成する
@@ -97,7 +97,7 @@ internal sealed class FileListStorage
 	// 文字列からファイル一覧を作ります。
 	internal static DataTable ParseFileList(String key_list)
 	{
-		DataTable new_key_list = new DataTable(AppConstants.ResourceText19);
+		DataTable new_key_list = new DataTable(AppConstants.RecentFilesTableName);
 
 		new_key_list.Columns.Add(StringResolver.ResolveString(-924994233), typeof(Boolean));
 		new_key_list.Columns.Add(StringResolver.ResolveString(-924994214), typeof(String));

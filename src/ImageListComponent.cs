@@ -65,7 +65,7 @@ internal sealed class ImageListComponent : Component
             if ("PST_CLOSED" == str)
             {
                 image = null;
-                string[] strArray2 = new string[] { AppConstants.ConfigKeys.ConfigKeyTen, AppConstants.ConfigKeys.ConfigKeyEleven };
+                string[] strArray2 = new string[] { AppConstants.IconKeys.PstClosed, AppConstants.IconKeys.PstClosedAlt };
                 RegistryImageLoader loader = new RegistryImageLoader();
                 ImageList list2 = loader.BuildImageList(false, strArray2);
                 foreach (string str2 in strArray2)
@@ -171,7 +171,7 @@ internal sealed class ImageListComponent : Component
     private ImageList CreateFolderLineImageList()
     {
         Image image;
-        string[] strArray = new string[] { AppConstants.ConfigKeys.ConfigKeySeven, AppConstants.ConfigKeys.ConfigKeyNine, AppConstants.ConfigKeys.ConfigKeyEight };
+        string[] strArray = new string[] { AppConstants.IconKeys.FolderLineNormal, AppConstants.IconKeys.FolderLineLeft, AppConstants.IconKeys.FolderLineRight };
         string[] strArray2 = new string[] { "FOLDER_LN_N.png", "FOLDER_LN_L.png", "FOLDER_LN_R.png" };
         IconCatalog catalog = new IconCatalog();
         RegistryImageLoader loader = new RegistryImageLoader();

@@ -1347,8 +1347,8 @@ public sealed class InterestControl : UserControl
 	private void OperateOperateSave()
 	{
 		System.Windows.Forms.SaveFileDialog saveDialog = new System.Windows.Forms.SaveFileDialog();
-		saveDialog.Title = AppConstants.ResourceText40;
-		saveDialog.Filter = AppConstants.ResourceText13;
+		saveDialog.Title = AppConstants.SaveAsDialogTitle;
+		saveDialog.Filter = AppConstants.TsvFileFilter;
 		if (DialogResult.Cancel == saveDialog.ShowDialog(this))
 		{
 			saveDialog.Dispose();

@@ -4,7 +4,7 @@ internal sealed class JapaneseDateFormatter {
     private static readonly string[] RokuyoNames = new string[]{StringResolver.ResolveString(-925003927), StringResolver.ResolveString(-925003934), StringResolver.ResolveString(-925003913), StringResolver.ResolveString(-925003960), StringResolver.ResolveString(-925003939), StringResolver.ResolveString(-925003946)};
     private static readonly string[] WeekdayNames = new string[]{StringResolver.ResolveString(-925004117), StringResolver.ResolveString(-925004126), StringResolver.ResolveString(-925004107), StringResolver.ResolveString(-924999957), StringResolver.ResolveString(-925004148), StringResolver.ResolveString(-925004153), StringResolver.ResolveString(-925004130)};
     internal static string FormatWithWeekday(System.DateTime date) {
-        return FormatWithWeekday(date, AppConstants.ResourceText32);
+        return FormatWithWeekday(date, AppConstants.WeekdayDateFormat);
     }
     internal static string FormatWithWeekday(System.DateTime date, string format) {
         string formatted = date.ToString(format);

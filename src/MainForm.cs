@@ -877,8 +877,8 @@ internal sealed class MainForm : BaseForm
         //-------------------
         // Get data for table
         //-------------------
-        windowTable = settingsDataSet.Tables[AppConstants.ResourceText18];
-        settingsTable = settingsDataSet.Tables[AppConstants.ResourceText20];
+        windowTable = settingsDataSet.Tables[AppConstants.WindowTableName];
+        settingsTable = settingsDataSet.Tables[AppConstants.OptionsTableName];
         ApplySettings(settingsTable);
 
         //--------------
@@ -891,7 +891,7 @@ internal sealed class MainForm : BaseForm
     private string getLppFileName()
     {
         string lppPath = ErrorReporter.GetDataFolder();
-        string lppFullName = lppPath + AppConstants.ResourceText03 + AppConstants.ResourceText06;
+        string lppFullName = lppPath + AppConstants.SettingsPathSeparator + AppConstants.SettingsFileName;
         return lppFullName;
     }
 
@@ -1141,8 +1141,8 @@ internal sealed class MainForm : BaseForm
         if (fullName == string.Empty)
         {
             OpenFileDialog fd = new OpenFileDialog();
-            fd.Filter = AppConstants.CombinedTitle;
-            fd.Title = AppConstants.ResourceText39;
+            fd.Filter = AppConstants.DocumentFileFilter;
+            fd.Title = AppConstants.OpenDialogTitle;
             if (DialogResult.Cancel == fd.ShowDialog(this))
             {
                 fd.Dispose();
@@ -1203,8 +1203,8 @@ internal sealed class MainForm : BaseForm
         if (string.Empty == currentFileName || forceDialog)
         {
             SaveFileDialog fd = new SaveFileDialog();
-            fd.Filter = AppConstants.CombinedTitle;
-            fd.Title = AppConstants.ResourceText40;
+            fd.Filter = AppConstants.DocumentFileFilter;
+            fd.Title = AppConstants.SaveAsDialogTitle;
             if (File.Exists(currentFileName))
             {
                 fd.FileName = currentFileName;
@@ -2030,7 +2030,7 @@ internal sealed class MainForm : BaseForm
         //-----------------------
         // Individual initialize
         //-----------------------
-        headerTable = documentDataSet.Tables[AppConstants.ResourceText24];
+        headerTable = documentDataSet.Tables[AppConstants.HeaderTableName];
         string q = string.Empty;
         try
         {
@@ -2040,11 +2040,11 @@ internal sealed class MainForm : BaseForm
         catch
         {
         }
-        mainTable = documentDataSet.Tables[AppConstants.ResourceText21];
+        mainTable = documentDataSet.Tables[AppConstants.EntriesTableName];
         interestControl.SetData(mainTable);
         interestControl.SetSelectedKey(q);
-        secondTable = documentDataSet.Tables[AppConstants.ResourceText22];
-        thirdTable = documentDataSet.Tables[AppConstants.ResourceText23];
+        secondTable = documentDataSet.Tables[AppConstants.ScheduleTableName];
+        thirdTable = documentDataSet.Tables[AppConstants.TotalsTableName];
         savedDocument = documentDataSet.Copy();
 
         //--------------

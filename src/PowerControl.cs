@@ -468,8 +468,8 @@ internal sealed partial class PowerControl
                         break;
                     case 18:
                         {
-                            string target = AppConstants.ResourceText66;
-                            string fallback = AppConstants.ResourceText67;
+                            string target = AppConstants.HomePageUrl;
+                            string fallback = AppConstants.HomePageFallbackUrl;
                             ErrorReporter.OpenLink(target, fallback);
                             break;
                         }
@@ -490,10 +490,10 @@ internal sealed partial class PowerControl
                         ErrorReporter.LaunchFileOrFolder(text);
                         break;
                     case 23:
-                        ErrorReporter.LaunchFileOrFolder(AppConstants.ResourceText71);
+                        ErrorReporter.LaunchFileOrFolder(AppConstants.BrowserCommand);
                         break;
                     case 24:
-                        ErrorReporter.LaunchFileOrFolder(AppConstants.ResourceText72);
+                        ErrorReporter.LaunchFileOrFolder(AppConstants.MailCommand);
                         break;
                 }
             }

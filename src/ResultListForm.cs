@@ -297,8 +297,8 @@ public sealed class ResultListForm : StatusBarForm
 		bool check = false;
 		if (!this._ContainsCheckedItem(out check)) { return; }
 		SaveFileDialog sfd = new SaveFileDialog();
-		sfd.Title       = AppConstants.ResourceText40;
-		sfd.Filter      = AppConstants.ResourceText13;
+		sfd.Title       = AppConstants.SaveAsDialogTitle;
+		sfd.Filter      = AppConstants.TsvFileFilter;
 		if (DialogResult.Cancel == sfd.ShowDialog(this)) { sfd.Dispose(); return; }
 		string path = sfd.FileName;
 		sfd.Dispose();

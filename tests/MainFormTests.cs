@@ -29,7 +29,7 @@ public class MainFormTests : IDisposable
 
 	private string SettingsFile
 	{
-		get { return ErrorReporter.GetDataFolder() + AppConstants.ResourceText03 + AppConstants.ResourceText06; }
+		get { return ErrorReporter.GetDataFolder() + AppConstants.SettingsPathSeparator + AppConstants.SettingsFileName; }
 	}
 
 	private static void Click(MainForm form, string item)
@@ -128,10 +128,10 @@ public class MainFormTests : IDisposable
 	{
 		string doc = Path.Combine(this.folder, "a.pstsmsp");
 		DataSet ds = ColumnNames.CreateDataSet();
-		DataRow row = ds.Tables[AppConstants.ResourceText21].NewRow();
+		DataRow row = ds.Tables[AppConstants.EntriesTableName].NewRow();
 		row[ColumnNames.ayq] = "k1";
 		row[ColumnNames.ayr] = "Alpha";
-		ds.Tables[AppConstants.ResourceText21].Rows.Add(row);
+		ds.Tables[AppConstants.EntriesTableName].Rows.Add(row);
 		ErrorReporter.WriteDataSet(doc, ds);
 
 		MainForm form = Start(doc);
@@ -139,7 +139,7 @@ public class MainFormTests : IDisposable
 		Assert.Equal(new[] { "Alpha" }, Names(form));
 		form.Bounds = new Rectangle(30, 40, 700, 500);
 		Close(form);
-		Assert.Equal(doc, Settings(AppConstants.ResourceText18)[StringResolver.ResolveString(-924979941)]);
+		Assert.Equal(doc, Settings(AppConstants.WindowTableName)[StringResolver.ResolveString(-924979941)]);
 
 		string message = null;
 		Answer("PromptDialog", f => {
@@ -222,8 +222,8 @@ public class MainFormTests : IDisposable
 	{
 		string doc = Path.Combine(this.folder, "c.pstsmsp");
 		DataSet data = ColumnNames.CreateDataSet();
-		data.Tables[AppConstants.ResourceText21].Rows.Add("k1", "Alpha", 1, 319.68m, 300m, DBNull.Value, 0m, true);
-		data.Tables[AppConstants.ResourceText24].Rows[0][ColumnNames.SelectedKey] = "k1";
+		data.Tables[AppConstants.EntriesTableName].Rows.Add("k1", "Alpha", 1, 319.68m, 300m, DBNull.Value, 0m, true);
+		data.Tables[AppConstants.HeaderTableName].Rows[0][ColumnNames.SelectedKey] = "k1";
 		ErrorReporter.WriteDataSet(doc, data);
 		MainForm form = Start(doc);
 		InterestControl control = TestHelpers.Field<InterestControl>(form, "interestControl");
@@ -279,7 +279,7 @@ public class MainFormTests : IDisposable
 			Click(form, "linkItem");
 		}
 		Close(form);
-		Assert.Equal(path, Settings(AppConstants.ResourceText20)[DataSetFactory.LinkPathKey]);
+		Assert.Equal(path, Settings(AppConstants.OptionsTableName)[DataSetFactory.LinkPathKey]);
 	}
 
 	// 表示 > 左半分など: 作業領域の半分/全体に置く
@@ -330,7 +330,7 @@ public class MainFormTests : IDisposable
 		Assert.Equal((ok ? Color.Blue : AppConstants.PaletteColors.Ivory).ToArgb(), control.GetAreaBackSecondaryColor().ToArgb());
 		Assert.Equal((ok ? Color.Black : AppConstants.PaletteColors.PinkAccent).ToArgb(), control.GetSeriesColor().ToArgb());
 		Close(form);
-		Assert.Equal(ok ? 12 : InterestControl.DefaultTerm, Settings(AppConstants.ResourceText20)[DataSetFactory.PeriodsKey]);
+		Assert.Equal(ok ? 12 : InterestControl.DefaultTerm, Settings(AppConstants.OptionsTableName)[DataSetFactory.PeriodsKey]);
 	}
 
 	// ツール > 結果: 閉じたあとも同じ窓をまた出す

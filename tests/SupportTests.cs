@@ -30,7 +30,7 @@ public class SupportTests : IDisposable
 	// 一覧ファイルはプログラムのフォルダにある
 	private static string ListFile
 	{
-		get { return Path.Combine(ErrorReporter.GetInstallFolder(), AppConstants.ResourceText07); }
+		get { return Path.Combine(ErrorReporter.GetInstallFolder(), AppConstants.RecentListFileName); }
 	}
 
 	private static string[] Paths(DataTable table)
@@ -141,8 +141,8 @@ public class SupportTests : IDisposable
 	public void UpgradeKeepsOldValuesAndFillsTheMissingColumn(XmlWriteMode mode)
 	{
 		DataSet old = DataSetFactory.CreateDataSet();
-		old.Tables[AppConstants.ResourceText18].Rows[0][StringResolver.ResolveString(-924979924)] = 555;
-		old.Tables[AppConstants.ResourceText20].Columns.Remove(DataSetFactory.SeriesColorKey);
+		old.Tables[AppConstants.WindowTableName].Rows[0][StringResolver.ResolveString(-924979924)] = 555;
+		old.Tables[AppConstants.OptionsTableName].Columns.Remove(DataSetFactory.SeriesColorKey);
 		string path = Path.Combine(folder, "settings.xml");
 		old.WriteXml(path, mode);
 
@@ -151,7 +151,7 @@ public class SupportTests : IDisposable
 		DataSet upgraded = DataSetFactory.Upgrade(read);
 
 		Assert.True(DataSetFactory.IsValid(upgraded));
-		Assert.Equal((object)555, upgraded.Tables[AppConstants.ResourceText18].Rows[0][StringResolver.ResolveString(-924979924)]);
-		Assert.Equal((object)AppConstants.PaletteColors.PinkAccent.ToArgb(), upgraded.Tables[AppConstants.ResourceText20].Rows[0][DataSetFactory.SeriesColorKey]);
+		Assert.Equal((object)555, upgraded.Tables[AppConstants.WindowTableName].Rows[0][StringResolver.ResolveString(-924979924)]);
+		Assert.Equal((object)AppConstants.PaletteColors.PinkAccent.ToArgb(), upgraded.Tables[AppConstants.OptionsTableName].Rows[0][DataSetFactory.SeriesColorKey]);
 	}
 }

@@ -43,7 +43,7 @@ public class Win32Tests
 			Assert.True(PowerControl.ExecuteAction("Browser"));
 			Assert.True(PowerControl.ExecuteAction("WebSite"));
 		});
-		Assert.Equal(new[] { "sensible-browser ", "xdg-open " + AppConstants.ResourceText66 }, lines);
+		Assert.Equal(new[] { "sensible-browser ", "xdg-open " + AppConstants.HomePageUrl }, lines);
 	}
 
 	// ホイールでプレビューが倍率 x 100 ずつ縦に動き、先頭より上には行かない

@@ -17,7 +17,7 @@ public class WorkspaceTests : IDisposable
 	// 文書の項目テーブル (ColumnNames.CreateDataSet) に行を足す
 	private static DataTable MainTable(params object[][] rows)
 	{
-		DataTable table = ColumnNames.CreateDataSet().Tables[AppConstants.ResourceText21];
+		DataTable table = ColumnNames.CreateDataSet().Tables[AppConstants.EntriesTableName];
 		foreach (object[] r in rows) {
 			DataRow row = table.NewRow();
 			row[ColumnNames.ayq] = r[0];

@@ -129,8 +129,8 @@ using System.Windows.Forms;
 
 			System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog();
 
-			dialog.Title = AppConstants.ResourceText39;		
-			dialog.Filter = AppConstants.ResourceText15;
+			dialog.Title = AppConstants.OpenDialogTitle;		
+			dialog.Filter = AppConstants.AllFilesFilter;
 
 			if( System.IO.File.Exists( path ) )
 			{
@@ -228,7 +228,7 @@ using System.Windows.Forms;
 
 			try
 			{
-				if( !ErrorReporter.LaunchFileOrFolder( AppConstants.ResourceText71 ) )
+				if( !ErrorReporter.LaunchFileOrFolder( AppConstants.BrowserCommand ) )
 				{
 					ErrorReporter.ShowWarning( this, StringResolver.ResolveString( -925004952 ) );
 				}
