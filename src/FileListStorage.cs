@@ -27,7 +27,7 @@ internal sealed class FileListStorage
 		String list_text = String.Empty;
 		try
 		{
-			string file = ErrorReporter.GetInstallFolder() + AppConstants.ResourceText04 + AppConstants.ResourceText07;
+			string file = ErrorReporter.GetInstallFolder() + AppConstants.RecentListPathSeparator + AppConstants.RecentListFileName;
 
 			if (File.Exists(file))
 			{
@@ -49,7 +49,7 @@ internal sealed class FileListStorage
 			string list_text = BuildListText(datatable);
 
 			// 一覧を書き戻す
-			string file = ErrorReporter.GetInstallFolder() + AppConstants.ResourceText04 + AppConstants.ResourceText07;
+			string file = ErrorReporter.GetInstallFolder() + AppConstants.RecentListPathSeparator + AppConstants.RecentListFileName;
 			File.WriteAllText(file, list_text);
 
 			// 記録された文字列からDataTableを再生成する
@@ -95,7 +95,7 @@ internal sealed class FileListStorage
 	// 文字列からファイル一覧を作ります。
 	internal static DataTable ParseFileList(String list_text)
 	{
-		DataTable file_list = new DataTable(AppConstants.ResourceText19);
+		DataTable file_list = new DataTable(AppConstants.RecentFilesTableName);
 
 		file_list.Columns.Add(StringResolver.ResolveString(-924994233), typeof(Boolean));
 		file_list.Columns.Add(StringResolver.ResolveString(-924994214), typeof(String));

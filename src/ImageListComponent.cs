@@ -65,7 +65,7 @@ internal sealed class ImageListComponent : Component
             if ("PST_CLOSED" == folderName)
             {
                 image = null;
-                string[] classIds = new string[] { AppConstants.ConfigKeys.ConfigKeyTen, AppConstants.ConfigKeys.ConfigKeyEleven };
+                string[] classIds = new string[] { AppConstants.IconKeys.PstClosed, AppConstants.IconKeys.PstClosedAlt };
                 RegistryImageLoader loader = new RegistryImageLoader();
                 ImageList registryImages = loader.BuildImageList(false, classIds);
                 foreach (string classId in classIds)
@@ -167,7 +167,7 @@ internal sealed class ImageListComponent : Component
     private ImageList CreateFolderLineImageList()
     {
         Image image;
-        string[] classIds = new string[] { AppConstants.ConfigKeys.ConfigKeySeven, AppConstants.ConfigKeys.ConfigKeyNine, AppConstants.ConfigKeys.ConfigKeyEight };
+        string[] classIds = new string[] { AppConstants.IconKeys.FolderLineNormal, AppConstants.IconKeys.FolderLineLeft, AppConstants.IconKeys.FolderLineRight };
         string[] fileNames = new string[] { "FOLDER_LN_N.png", "FOLDER_LN_L.png", "FOLDER_LN_R.png" };
         IconCatalog catalog = new IconCatalog();
         RegistryImageLoader loader = new RegistryImageLoader();

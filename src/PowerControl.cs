@@ -464,7 +464,7 @@ internal sealed partial class PowerControl
                         PowerControl.InvokeShellMethod(StringResolver.ResolveString(-924982618), new object[0]);
                         break;
                     case 18:
-                        ErrorReporter.OpenLink(AppConstants.ResourceText66, AppConstants.ResourceText67);
+                        ErrorReporter.OpenLink(AppConstants.HomePageUrl, AppConstants.HomePageFallbackUrl);
                         break;
                     case 19:
                         path = PowerControl.ResolveSystemPath(action);
@@ -483,10 +483,10 @@ internal sealed partial class PowerControl
                         ErrorReporter.LaunchFileOrFolder(path);
                         break;
                     case 23:
-                        ErrorReporter.LaunchFileOrFolder(AppConstants.ResourceText71);
+                        ErrorReporter.LaunchFileOrFolder(AppConstants.BrowserCommand);
                         break;
                     case 24:
-                        ErrorReporter.LaunchFileOrFolder(AppConstants.ResourceText72);
+                        ErrorReporter.LaunchFileOrFolder(AppConstants.MailCommand);
                         break;
                 }
             }
