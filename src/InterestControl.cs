@@ -1100,21 +1100,21 @@ public sealed class InterestControl : UserControl
 		ValueEditorForm form = new ValueEditorForm();
 		try
 		{
-			form.SetValueText(valuetext);
-			form.SetLowValue(lowvalue);
-			form.SetHighValue(highvalue);
-			form.SetStepValue(stepvalue);
-			form.SetLimitValue(limitvalue);
+			form.SetEntryName(valuetext);
+			form.SetFirstOdds(lowvalue);
+			form.SetFirstTries(highvalue);
+			form.SetSecondOdds(stepvalue);
+			form.SetSecondTries(limitvalue);
 			form.SetEnabled(enabled);
 			if (DialogResult.Cancel == form.ShowDialog(this))
 			{
 				return;
 			}
-			valuetext = form.GetValueText();
-			lowvalue = form.GetLowValue();
-			highvalue = form.GetHighValue();
-			stepvalue = form.GetStepValue();
-			limitvalue = form.GetLimitValue();
+			valuetext = form.GetEntryName();
+			lowvalue = form.GetFirstOdds();
+			highvalue = form.GetFirstTries();
+			stepvalue = form.GetSecondOdds();
+			limitvalue = form.GetSecondTries();
 			enabled = form.GetEnabled();
 		}
 		finally
@@ -1202,21 +1202,21 @@ public sealed class InterestControl : UserControl
 		ValueEditorForm form = new ValueEditorForm();
 		try
 		{
-			form.SetValueText(valuetext);
-			form.SetLowValue(lowvalue);
-			form.SetHighValue(highvalue);
-			form.SetStepValue(stepvalue);
-			form.SetLimitValue(limitvalue);
+			form.SetEntryName(valuetext);
+			form.SetFirstOdds(lowvalue);
+			form.SetFirstTries(highvalue);
+			form.SetSecondOdds(stepvalue);
+			form.SetSecondTries(limitvalue);
 			form.SetEnabled(enabled);
 			if (DialogResult.Cancel == form.ShowDialog(this))
 			{
 				return;
 			}
-			valuetext = form.GetValueText();
-			lowvalue = form.GetLowValue();
-			highvalue = form.GetHighValue();
-			stepvalue = form.GetStepValue();
-			limitvalue = form.GetLimitValue();
+			valuetext = form.GetEntryName();
+			lowvalue = form.GetFirstOdds();
+			highvalue = form.GetFirstTries();
+			stepvalue = form.GetSecondOdds();
+			limitvalue = form.GetSecondTries();
 			enabled = form.GetEnabled();
 		}
 		finally

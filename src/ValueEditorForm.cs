@@ -6,21 +6,21 @@ using System.Data;
 public sealed class ValueEditorForm : BaseDialog {
     private System.ComponentModel.IContainer components;
     private TextBox txtName;
-    private Label lblJdbcDriver;
-    private Label lblMinimumPoolSize;
+    private Label lblName;
+    private Label lblFirstOdds;
     private DecimalUpDown edtFirstOdds;
-    private Label lblPoolCapacityStep;
-    private Label lblMaximumPoolSize;
+    private Label lblFirstOddsPrefix;
+    private Label lblSecondTriesUnit;
     private DecimalUpDown edtSecondTries;
-    private Label lblMaximumPoolSizePerUser;
+    private Label lblSecondTries;
     private CheckBox chkEnabled;
     private Button btnWeightedAverage;
-    private Label label;
+    private Label lblFirstTriesUnit;
     private DecimalUpDown edtFirstTries;
-    private Label label1;
-    private Label label2;
+    private Label lblFirstTries;
+    private Label lblSecondOddsPrefix;
     private DecimalUpDown edtSecondOdds;
-    private Label label3;
+    private Label lblSecondOdds;
     private DelayedToolTip toolTip;
 
     private string u_name;
@@ -52,21 +52,21 @@ public sealed class ValueEditorForm : BaseDialog {
 
     private void InitializeComponent() {
         this.txtName = new TextBox();
-        this.lblJdbcDriver = new Label();
-        this.lblMinimumPoolSize = new Label();
+        this.lblName = new Label();
+        this.lblFirstOdds = new Label();
         this.edtFirstOdds = new DecimalUpDown();
-        this.lblPoolCapacityStep = new Label();
-        this.lblMaximumPoolSize = new Label();
+        this.lblFirstOddsPrefix = new Label();
+        this.lblSecondTriesUnit = new Label();
         this.edtSecondTries = new DecimalUpDown();
-        this.lblMaximumPoolSizePerUser = new Label();
+        this.lblSecondTries = new Label();
         this.chkEnabled = new CheckBox();
         this.btnWeightedAverage = new Button();
-        this.label = new Label();
+        this.lblFirstTriesUnit = new Label();
         this.edtFirstTries = new DecimalUpDown();
-        this.label1 = new Label();
-        this.label2 = new Label();
+        this.lblFirstTries = new Label();
+        this.lblSecondOddsPrefix = new Label();
         this.edtSecondOdds = new DecimalUpDown();
-        this.label3 = new Label();
+        this.lblSecondOdds = new Label();
         this.toolTip = new DelayedToolTip();
         this.SuspendLayout();
         // 
@@ -91,27 +91,27 @@ public sealed class ValueEditorForm : BaseDialog {
         this.txtName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
         | System.Windows.Forms.AnchorStyles.Right));
         this.txtName.Location = new System.Drawing.Point(12, 28);
-        this.txtName.Name = "edtJdbcDriver";
+        this.txtName.Name = "txtName";
         this.txtName.Size = new System.Drawing.Size(312, 19);
         this.txtName.TabIndex = 1;
         // 
-        // lblJdbcDriver
+        // lblName
         // 
-        this.lblJdbcDriver.Location = new System.Drawing.Point(12, 8);
-        this.lblJdbcDriver.Name = "lblJdbcDriver";
-        this.lblJdbcDriver.Size = new System.Drawing.Size(144, 20);
-        this.lblJdbcDriver.TabIndex = 0;
-        this.lblJdbcDriver.Text = "&Name";
-        this.lblJdbcDriver.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.lblName.Location = new System.Drawing.Point(12, 8);
+        this.lblName.Name = "lblName";
+        this.lblName.Size = new System.Drawing.Size(144, 20);
+        this.lblName.TabIndex = 0;
+        this.lblName.Text = "&Name";
+        this.lblName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
-        // lblMinimumPoolSize
+        // lblFirstOdds
         // 
-        this.lblMinimumPoolSize.Location = new System.Drawing.Point(12, 56);
-        this.lblMinimumPoolSize.Name = "lblMinimumPoolSize";
-        this.lblMinimumPoolSize.Size = new System.Drawing.Size(144, 20);
-        this.lblMinimumPoolSize.TabIndex = 2;
-        this.lblMinimumPoolSize.Text = "1st &odds";
-        this.lblMinimumPoolSize.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.lblFirstOdds.Location = new System.Drawing.Point(12, 56);
+        this.lblFirstOdds.Name = "lblFirstOdds";
+        this.lblFirstOdds.Size = new System.Drawing.Size(144, 20);
+        this.lblFirstOdds.TabIndex = 2;
+        this.lblFirstOdds.Text = "1st &odds";
+        this.lblFirstOdds.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
         // edtFirstOdds
         // 
@@ -119,65 +119,57 @@ public sealed class ValueEditorForm : BaseDialog {
         this.edtFirstOdds.SetFixedDecimals(true);
         this.edtFirstOdds.ImeMode = System.Windows.Forms.ImeMode.Disable;
         this.edtFirstOdds.Location = new System.Drawing.Point(44, 76);
-        DecimalUpDown edtMinimumPoolSize1 = this.edtFirstOdds;
-        int[] numArray1 = new int[] { 99999, 0, 0, 131072 };
-        edtMinimumPoolSize1.SetMaximum(new decimal(numArray1));
-        DecimalUpDown edtMinimumPoolSize2 = this.edtFirstOdds;
-        int[] numArray2 = new int[] { 101, 0, 0, 131072 };
-        edtMinimumPoolSize2.SetMinimum(new decimal(numArray2));
-        this.edtFirstOdds.Name = "edtMinimumPoolSize";
+        this.edtFirstOdds.SetMaximum(new decimal(new int[] { 99999, 0, 0, 131072 }));
+        this.edtFirstOdds.SetMinimum(new decimal(new int[] { 101, 0, 0, 131072 }));
+        this.edtFirstOdds.Name = "edtFirstOdds";
         this.edtFirstOdds.Size = new System.Drawing.Size(60, 19);
         this.edtFirstOdds.TabIndex = 3;
         this.edtFirstOdds.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
         this.edtFirstOdds.SetThousandsSeparator(true);
         // 
-        // lblPoolCapacityStep
+        // lblFirstOddsPrefix
         // 
-        this.lblPoolCapacityStep.Location = new System.Drawing.Point(12, 76);
-        this.lblPoolCapacityStep.Name = "lblPoolCapacityStep";
-        this.lblPoolCapacityStep.Size = new System.Drawing.Size(32, 19);
-        this.lblPoolCapacityStep.TabIndex = 4;
-        this.lblPoolCapacityStep.Text = "1 /";
-        this.lblPoolCapacityStep.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+        this.lblFirstOddsPrefix.Location = new System.Drawing.Point(12, 76);
+        this.lblFirstOddsPrefix.Name = "lblFirstOddsPrefix";
+        this.lblFirstOddsPrefix.Size = new System.Drawing.Size(32, 19);
+        this.lblFirstOddsPrefix.TabIndex = 4;
+        this.lblFirstOddsPrefix.Text = "1 /";
+        this.lblFirstOddsPrefix.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         // 
-        // lblMaximumPoolSize
+        // lblSecondTriesUnit
         // 
-        this.lblMaximumPoolSize.Location = new System.Drawing.Point(76, 220);
-        this.lblMaximumPoolSize.Name = "lblMaximumPoolSize";
-        this.lblMaximumPoolSize.Size = new System.Drawing.Size(24, 19);
-        this.lblMaximumPoolSize.TabIndex = 13;
-        this.lblMaximumPoolSize.Text = "x";
-        this.lblMaximumPoolSize.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.lblSecondTriesUnit.Location = new System.Drawing.Point(76, 220);
+        this.lblSecondTriesUnit.Name = "lblSecondTriesUnit";
+        this.lblSecondTriesUnit.Size = new System.Drawing.Size(24, 19);
+        this.lblSecondTriesUnit.TabIndex = 13;
+        this.lblSecondTriesUnit.Text = "x";
+        this.lblSecondTriesUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
         // edtSecondTries
         // 
         this.edtSecondTries.ImeMode = System.Windows.Forms.ImeMode.Disable;
         this.edtSecondTries.Location = new System.Drawing.Point(12, 220);
-        DecimalUpDown edtMaximumPoolSize1 = this.edtSecondTries;
-        int[] numArray3 = new int[] { 999, 0, 0, 0 };
-        edtMaximumPoolSize1.SetMaximum(new decimal(numArray3));
-        DecimalUpDown edtMaximumPoolSize2 = this.edtSecondTries;
-        int[] numArray4 = new int[] { 0, 0, 0, 0 };
-        edtMaximumPoolSize2.SetMinimum(new decimal(numArray4));
-        this.edtSecondTries.Name = "edtMaximumPoolSize";
+        this.edtSecondTries.SetMaximum(new decimal(new int[] { 999, 0, 0, 0 }));
+        this.edtSecondTries.SetMinimum(new decimal(new int[] { 0, 0, 0, 0 }));
+        this.edtSecondTries.Name = "edtSecondTries";
         this.edtSecondTries.Size = new System.Drawing.Size(60, 19);
         this.edtSecondTries.TabIndex = 12;
         this.edtSecondTries.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
         this.edtSecondTries.SetThousandsSeparator(true);
         // 
-        // lblMaximumPoolSizePerUser
+        // lblSecondTries
         // 
-        this.lblMaximumPoolSizePerUser.Location = new System.Drawing.Point(12, 200);
-        this.lblMaximumPoolSizePerUser.Name = "lblMaximumPoolSizePerUser";
-        this.lblMaximumPoolSizePerUser.Size = new System.Drawing.Size(144, 20);
-        this.lblMaximumPoolSizePerUser.TabIndex = 11;
-        this.lblMaximumPoolSizePerUser.Text = "2nd t&ries";
-        this.lblMaximumPoolSizePerUser.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.lblSecondTries.Location = new System.Drawing.Point(12, 200);
+        this.lblSecondTries.Name = "lblSecondTries";
+        this.lblSecondTries.Size = new System.Drawing.Size(144, 20);
+        this.lblSecondTries.TabIndex = 11;
+        this.lblSecondTries.Text = "2nd t&ries";
+        this.lblSecondTries.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
         // chkEnabled
         // 
         this.chkEnabled.Location = new System.Drawing.Point(268, 220);
-        this.chkEnabled.Name = "chkAutoCommit";
+        this.chkEnabled.Name = "chkEnabled";
         this.chkEnabled.Size = new System.Drawing.Size(56, 20);
         this.chkEnabled.TabIndex = 15;
         this.chkEnabled.Text = "&Use";
@@ -186,54 +178,50 @@ public sealed class ValueEditorForm : BaseDialog {
         // btnWeightedAverage
         // 
         this.btnWeightedAverage.Location = new System.Drawing.Point(108, 212);
-        this.btnWeightedAverage.Name = "btnConnection";
+        this.btnWeightedAverage.Name = "btnWeightedAverage";
         this.btnWeightedAverage.Size = new System.Drawing.Size(144, 28);
         this.btnWeightedAverage.TabIndex = 14;
         this.btnWeightedAverage.Text = "&Weighted average...";
         this.btnWeightedAverage.UseVisualStyleBackColor = true;
         // 
-        // label
+        // lblFirstTriesUnit
         // 
-        this.label.Location = new System.Drawing.Point(76, 124);
-        this.label.Name = "label";
-        this.label.Size = new System.Drawing.Size(24, 19);
-        this.label.TabIndex = 7;
-        this.label.Text = "x";
-        this.label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.lblFirstTriesUnit.Location = new System.Drawing.Point(76, 124);
+        this.lblFirstTriesUnit.Name = "lblFirstTriesUnit";
+        this.lblFirstTriesUnit.Size = new System.Drawing.Size(24, 19);
+        this.lblFirstTriesUnit.TabIndex = 7;
+        this.lblFirstTriesUnit.Text = "x";
+        this.lblFirstTriesUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
         // edtFirstTries
         // 
         this.edtFirstTries.ImeMode = System.Windows.Forms.ImeMode.Disable;
         this.edtFirstTries.Location = new System.Drawing.Point(12, 124);
-        DecimalUpDown edtPoolCapacityStep1 = this.edtFirstTries;
-        int[] numArray5 = new int[] { 999, 0, 0, 0 };
-        edtPoolCapacityStep1.SetMaximum(new decimal(numArray5));
-        DecimalUpDown edtPoolCapacityStep2 = this.edtFirstTries;
-        int[] numArray6 = new int[] { 0, 0, 0, 0 };
-        edtPoolCapacityStep2.SetMinimum(new decimal(numArray6));
-        this.edtFirstTries.Name = "edtPoolCapacityStep";
+        this.edtFirstTries.SetMaximum(new decimal(new int[] { 999, 0, 0, 0 }));
+        this.edtFirstTries.SetMinimum(new decimal(new int[] { 0, 0, 0, 0 }));
+        this.edtFirstTries.Name = "edtFirstTries";
         this.edtFirstTries.Size = new System.Drawing.Size(60, 19);
         this.edtFirstTries.TabIndex = 6;
         this.edtFirstTries.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
         this.edtFirstTries.SetThousandsSeparator(true);
         // 
-        // label1
+        // lblFirstTries
         // 
-        this.label1.Location = new System.Drawing.Point(12, 104);
-        this.label1.Name = "label1";
-        this.label1.Size = new System.Drawing.Size(144, 20);
-        this.label1.TabIndex = 5;
-        this.label1.Text = "1st &tries";
-        this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.lblFirstTries.Location = new System.Drawing.Point(12, 104);
+        this.lblFirstTries.Name = "lblFirstTries";
+        this.lblFirstTries.Size = new System.Drawing.Size(144, 20);
+        this.lblFirstTries.TabIndex = 5;
+        this.lblFirstTries.Text = "1st &tries";
+        this.lblFirstTries.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
-        // label2
+        // lblSecondOddsPrefix
         // 
-        this.label2.Location = new System.Drawing.Point(12, 172);
-        this.label2.Name = "label2";
-        this.label2.Size = new System.Drawing.Size(32, 19);
-        this.label2.TabIndex = 10;
-        this.label2.Text = "1 /";
-        this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+        this.lblSecondOddsPrefix.Location = new System.Drawing.Point(12, 172);
+        this.lblSecondOddsPrefix.Name = "lblSecondOddsPrefix";
+        this.lblSecondOddsPrefix.Size = new System.Drawing.Size(32, 19);
+        this.lblSecondOddsPrefix.TabIndex = 10;
+        this.lblSecondOddsPrefix.Text = "1 /";
+        this.lblSecondOddsPrefix.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         // 
         // edtSecondOdds
         // 
@@ -241,26 +229,22 @@ public sealed class ValueEditorForm : BaseDialog {
         this.edtSecondOdds.SetFixedDecimals(true);
         this.edtSecondOdds.ImeMode = System.Windows.Forms.ImeMode.Disable;
         this.edtSecondOdds.Location = new System.Drawing.Point(44, 172);
-        DecimalUpDown edtConnectionCheckTimeout1 = this.edtSecondOdds;
-        int[] numArray7 = new int[] { 99999, 0, 0, 131072 };
-        edtConnectionCheckTimeout1.SetMaximum(new decimal(numArray7));
-        DecimalUpDown edtConnectionCheckTimeout2 = this.edtSecondOdds;
-        int[] numArray8 = new int[] { 101, 0, 0, 131072 };
-        edtConnectionCheckTimeout2.SetMinimum(new decimal(numArray8));
-        this.edtSecondOdds.Name = "edtConnectionCheckTimeout";
+        this.edtSecondOdds.SetMaximum(new decimal(new int[] { 99999, 0, 0, 131072 }));
+        this.edtSecondOdds.SetMinimum(new decimal(new int[] { 101, 0, 0, 131072 }));
+        this.edtSecondOdds.Name = "edtSecondOdds";
         this.edtSecondOdds.Size = new System.Drawing.Size(60, 19);
         this.edtSecondOdds.TabIndex = 9;
         this.edtSecondOdds.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
         this.edtSecondOdds.SetThousandsSeparator(true);
         // 
-        // label3
+        // lblSecondOdds
         // 
-        this.label3.Location = new System.Drawing.Point(12, 152);
-        this.label3.Name = "label3";
-        this.label3.Size = new System.Drawing.Size(144, 20);
-        this.label3.TabIndex = 8;
-        this.label3.Text = "2nd o&dds";
-        this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.lblSecondOdds.Location = new System.Drawing.Point(12, 152);
+        this.lblSecondOdds.Name = "lblSecondOdds";
+        this.lblSecondOdds.Size = new System.Drawing.Size(144, 20);
+        this.lblSecondOdds.TabIndex = 8;
+        this.lblSecondOdds.Text = "2nd o&dds";
+        this.lblSecondOdds.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
         // toolTip
         // 
@@ -273,96 +257,96 @@ public sealed class ValueEditorForm : BaseDialog {
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(334, 294);
-        this.Controls.Add(this.label2);
+        this.Controls.Add(this.lblSecondOddsPrefix);
         this.Controls.Add(this.edtSecondOdds);
-        this.Controls.Add(this.label3);
-        this.Controls.Add(this.label);
+        this.Controls.Add(this.lblSecondOdds);
+        this.Controls.Add(this.lblFirstTriesUnit);
         this.Controls.Add(this.edtFirstTries);
-        this.Controls.Add(this.label1);
+        this.Controls.Add(this.lblFirstTries);
         this.Controls.Add(this.btnWeightedAverage);
         this.Controls.Add(this.chkEnabled);
-        this.Controls.Add(this.lblMaximumPoolSize);
+        this.Controls.Add(this.lblSecondTriesUnit);
         this.Controls.Add(this.edtSecondTries);
-        this.Controls.Add(this.lblMaximumPoolSizePerUser);
-        this.Controls.Add(this.lblPoolCapacityStep);
+        this.Controls.Add(this.lblSecondTries);
+        this.Controls.Add(this.lblFirstOddsPrefix);
         this.Controls.Add(this.edtFirstOdds);
-        this.Controls.Add(this.lblMinimumPoolSize);
+        this.Controls.Add(this.lblFirstOdds);
         this.Controls.Add(this.txtName);
-        this.Controls.Add(this.lblJdbcDriver);
+        this.Controls.Add(this.lblName);
         ContextHelp.SetHelpNavigator(this, System.Windows.Forms.HelpNavigator.TableOfContents);
-        this.Name = "JdbcDataSourceDetailForm";
+        this.Name = "ValueEditorForm";
         ContextHelp.SetShowHelp(this, true);
-        this.Text = "JdbcDataSourceDetailForm";
+        this.Text = "ValueEditorForm";
         this.Controls.SetChildIndex(this.okButton, 0);
         this.Controls.SetChildIndex(this.cancelButton, 0);
         this.Controls.SetChildIndex(this.divider, 0);
-        this.Controls.SetChildIndex(this.lblJdbcDriver, 0);
+        this.Controls.SetChildIndex(this.lblName, 0);
         this.Controls.SetChildIndex(this.txtName, 0);
-        this.Controls.SetChildIndex(this.lblMinimumPoolSize, 0);
+        this.Controls.SetChildIndex(this.lblFirstOdds, 0);
         this.Controls.SetChildIndex(this.edtFirstOdds, 0);
-        this.Controls.SetChildIndex(this.lblPoolCapacityStep, 0);
-        this.Controls.SetChildIndex(this.lblMaximumPoolSizePerUser, 0);
+        this.Controls.SetChildIndex(this.lblFirstOddsPrefix, 0);
+        this.Controls.SetChildIndex(this.lblSecondTries, 0);
         this.Controls.SetChildIndex(this.edtSecondTries, 0);
-        this.Controls.SetChildIndex(this.lblMaximumPoolSize, 0);
+        this.Controls.SetChildIndex(this.lblSecondTriesUnit, 0);
         this.Controls.SetChildIndex(this.chkEnabled, 0);
         this.Controls.SetChildIndex(this.btnWeightedAverage, 0);
-        this.Controls.SetChildIndex(this.label1, 0);
+        this.Controls.SetChildIndex(this.lblFirstTries, 0);
         this.Controls.SetChildIndex(this.edtFirstTries, 0);
-        this.Controls.SetChildIndex(this.label, 0);
-        this.Controls.SetChildIndex(this.label3, 0);
+        this.Controls.SetChildIndex(this.lblFirstTriesUnit, 0);
+        this.Controls.SetChildIndex(this.lblSecondOdds, 0);
         this.Controls.SetChildIndex(this.edtSecondOdds, 0);
-        this.Controls.SetChildIndex(this.label2, 0);
+        this.Controls.SetChildIndex(this.lblSecondOddsPrefix, 0);
         this.ResumeLayout(false);
         this.PerformLayout();
 
     }
 
-    internal string GetValueText() {
+    internal string GetEntryName() {
         this.u_name = this.txtName.Text;
         return this.u_name;
     }
 
-    internal void SetValueText(string value) {
+    internal void SetEntryName(string value) {
         this.u_name = value;
         this.txtName.Text = this.u_name;
     }
 
-    internal decimal? GetLowValue() {
+    internal decimal? GetFirstOdds() {
         this.u_first_odds = this.edtFirstOdds.GetDecimal();
         return this.u_first_odds;
     }
 
-    internal void SetLowValue(decimal? value) {
+    internal void SetFirstOdds(decimal? value) {
         this.u_first_odds = value;
         this.edtFirstOdds.SetDecimal(this.u_first_odds);
     }
 
-    internal decimal? GetHighValue() {
+    internal decimal? GetFirstTries() {
         this.u_first_tries = this.edtFirstTries.GetDecimal();
         return this.u_first_tries;
     }
 
-    internal void SetHighValue(decimal? value) {
+    internal void SetFirstTries(decimal? value) {
         this.u_first_tries = value;
         this.edtFirstTries.SetDecimal(this.u_first_tries);
     }
 
-    internal decimal? GetStepValue() {
+    internal decimal? GetSecondOdds() {
         this.u_second_odds = this.edtSecondOdds.GetDecimal();
         return this.u_second_odds;
     }
 
-    internal void SetStepValue(decimal? value) {
+    internal void SetSecondOdds(decimal? value) {
         this.u_second_odds = value;
         this.edtSecondOdds.SetDecimal(this.u_second_odds);
     }
 
-    internal decimal? GetLimitValue() {
+    internal decimal? GetSecondTries() {
         this.u_second_tries = this.edtSecondTries.GetDecimal();
         return this.u_second_tries;
     }
 
-    internal void SetLimitValue(decimal? value) {
+    internal void SetSecondTries(decimal? value) {
         this.u_second_tries = value;
         this.edtSecondTries.SetDecimal(this.u_second_tries);
     }

@@ -18,16 +18,16 @@ public class EditorTests
 	public void ValueEditorFormValidatesTheEntry(string name, string low, string high, string warning)
 	{
 		using (ValueEditorForm form = new ValueEditorForm()) {
-			form.SetValueText(name);
-			form.SetLowValue(decimal.Parse(low, CultureInfo.InvariantCulture));
-			form.SetHighValue(high == null ? (decimal?)null : decimal.Parse(high, CultureInfo.InvariantCulture));
-			form.SetLimitValue(null);
+			form.SetEntryName(name);
+			form.SetFirstOdds(decimal.Parse(low, CultureInfo.InvariantCulture));
+			form.SetFirstTries(high == null ? (decimal?)null : decimal.Parse(high, CultureInfo.InvariantCulture));
+			form.SetSecondTries(null);
 			form.Show();
 			List<string> messages = TestHelpers.Press(form, OkButton);
 			if (warning == null) {
 				Assert.Empty(messages);
 				Assert.Equal(DialogResult.OK, form.DialogResult);
-				Assert.Equal(0m, form.GetLimitValue());
+				Assert.Equal(0m, form.GetSecondTries());
 			} else {
 				Assert.Equal(new[] { warning }, messages);
 				Assert.NotEqual(DialogResult.OK, form.DialogResult);

@@ -97,11 +97,11 @@ public class MainFormTests : IDisposable
 	{
 		Answer("ValueEditorForm", f => {
 			ValueEditorForm editor = (ValueEditorForm)f;
-			editor.SetValueText(name);
-			editor.SetLowValue(319.68m);
-			editor.SetHighValue(10m);
-			editor.SetStepValue(null);
-			editor.SetLimitValue(null);
+			editor.SetEntryName(name);
+			editor.SetFirstOdds(319.68m);
+			editor.SetFirstTries(10m);
+			editor.SetSecondOdds(null);
+			editor.SetSecondTries(null);
 			editor.AcceptButton.PerformClick();
 		});
 		Click(form, "editAddItem");

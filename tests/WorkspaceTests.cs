@@ -130,9 +130,9 @@ public class WorkspaceTests : IDisposable
 		InterestControl control = Show(table);
 		Answer("ValueEditorForm", f => {
 			ValueEditorForm form = (ValueEditorForm)f;
-			form.SetValueText("Two");
-			form.SetLowValue(10m);
-			form.SetHighValue(5m);
+			form.SetEntryName("Two");
+			form.SetFirstOdds(10m);
+			form.SetFirstTries(5m);
 			form.SetEnabled(true);
 			form.AcceptButton.PerformClick();
 		});
@@ -146,9 +146,9 @@ public class WorkspaceTests : IDisposable
 		string shown = null;
 		Answer("ValueEditorForm", f => {
 			ValueEditorForm form = (ValueEditorForm)f;
-			shown = form.GetValueText();
-			form.SetValueText("Two'");
-			form.SetStepValue(4m);
+			shown = form.GetEntryName();
+			form.SetEntryName("Two'");
+			form.SetSecondOdds(4m);
 			form.SetEnabled(false);
 			form.AcceptButton.PerformClick();
 		});
