@@ -119,7 +119,7 @@ internal sealed class MainForm : BaseForm
             //-------------------------------
             // Set up controls and handlers.
             //-------------------------------
-            initializeComponent();
+            setUpControls();
         }
 
         Load+=new EventHandler(MainForm_Load);
@@ -540,7 +540,7 @@ internal sealed class MainForm : BaseForm
         statusBar.UpdateStatus();
     }
 
-    private void initializeComponent()
+    private void setUpControls()
     {
         //
         // placeholderPanel
@@ -563,7 +563,7 @@ internal sealed class MainForm : BaseForm
         //----------------------
         // Set menu item images
         //----------------------
-        activeImageList();
+        setMenuImages();
 
         //------------------
         // Get user options
@@ -620,13 +620,13 @@ internal sealed class MainForm : BaseForm
         //------
         // Misc
         //------
-        setMenuItems(false);
+        enableSaveItems(false);
 
         //-------------------
         // Workspace handlers
         //-------------------
-        interestControl.AddSelectionChanged(new EventHandler(_workspace_ActiveDocumentChanged));
-        interestControl.AddSelectionCleared(new EventHandler(_workspace_DocumentCollapsed));
+        interestControl.AddSelectionChanged(new EventHandler(interestControl_SelectionChanged));
+        interestControl.AddSelectionCleared(new EventHandler(interestControl_SelectionCleared));
 
         //---------------------
         // Check for commercial
@@ -674,22 +674,21 @@ internal sealed class MainForm : BaseForm
             //------------------------
             // Create settings file
             //------------------------
-            bool isProFile;
-            loadFile_AtFirst(out isProFile);
+            bool settingsFileExists;
+            loadSettingsFile(out settingsFileExists);
             string lppFile = getLppFileName();
-            if (!isProFile)
+            if (!settingsFileExists)
             {
                 try
                 {
                     ErrorReporter.WriteDataSet(lppFile, settingsDataSet);
                 }
-                catch (UnauthorizedAccessException ex)
+                catch (UnauthorizedAccessException)
                 {
-                    string m = ex.Message;
                 }
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             if (IsDisposed)
             {
@@ -697,12 +696,11 @@ internal sealed class MainForm : BaseForm
             }
             if (!noFile)
             {
-                string ex1 = ex.Message;
                 mainMenu.Visible = false;
                 mainToolStrip.Visible = false;
                 statusBar.Visible = false;
                 ErrorReporter.ShowError(this, AppConstants.AppTitle + StringResolver.ResolveString(-924989695));
-                setMenuItems(false);
+                enableSaveItems(false);
             }
         }
         finally
@@ -718,8 +716,8 @@ internal sealed class MainForm : BaseForm
     {
         try
         {
-            Form control = (Form) sender;
-            if (false == control.Visible)
+            Form form = (Form) sender;
+            if (false == form.Visible)
             {
                 Select();
                 Application.DoEvents();  // Move the focus back to main form
@@ -737,7 +735,7 @@ internal sealed class MainForm : BaseForm
         Application.DoEvents();  // Move the focus back to main form
     }
 
-    private void activeImageList()
+    private void setMenuImages()
     {
         fileNewItem.Image = imageList.Images[StringResolver.ResolveString(-924984595)];
         fileOpenItem.Image = imageList.Images[StringResolver.ResolveString(-925006136)];
@@ -770,11 +768,11 @@ internal sealed class MainForm : BaseForm
         resultsButton.Image = imageList.Images[StringResolver.ResolveString(-924984820)];
     }
 
-    private void setMenuItems(bool t)
+    private void enableSaveItems(bool enabled)
     {
-        fileSaveItem.Enabled = t;
-        fileSaveAsItem.Enabled = t;
-        saveButton.Enabled = t;
+        fileSaveItem.Enabled = enabled;
+        fileSaveAsItem.Enabled = enabled;
+        saveButton.Enabled = enabled;
     }
 
     private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -811,12 +809,12 @@ internal sealed class MainForm : BaseForm
             //-------------------
             // Save file list
             //-------------------
-            saveOptionFile();
+            saveFileList();
 
             //-------------------
             // Save last-closed file, so next time we can use this reference
             //-------------------
-            saveFile_AtLast();
+            saveSettingsFile();
         }
         catch (Exception ex)
         {
@@ -840,9 +838,9 @@ internal sealed class MainForm : BaseForm
         }
     }
 
-    private bool loadFile_AtFirst(out bool isProFile)
+    private bool loadSettingsFile(out bool settingsFileExists)
     {
-        isProFile = false;
+        settingsFileExists = false;
         string fullName = getLppFileName();
 
         //-----------------------------------------
@@ -855,17 +853,17 @@ internal sealed class MainForm : BaseForm
         }
         else
         {
-            isProFile = true;
+            settingsFileExists = true;
             try
             {
-                System.Data.DataSet newDs = ErrorReporter.ReadDataSet(fullName);
-                if (DataSetFactory.IsValid(newDs))
+                System.Data.DataSet loaded = ErrorReporter.ReadDataSet(fullName);
+                if (DataSetFactory.IsValid(loaded))
                 {
-                    settingsDataSet = newDs;
+                    settingsDataSet = loaded;
                 }
                 else
                 {
-                    settingsDataSet = DataSetFactory.Upgrade(newDs);
+                    settingsDataSet = DataSetFactory.Upgrade(loaded);
                 }
             }
             catch
@@ -890,9 +888,7 @@ internal sealed class MainForm : BaseForm
 
     private string getLppFileName()
     {
-        string lppPath = ErrorReporter.GetDataFolder();
-        string lppFullName = lppPath + AppConstants.ResourceText03 + AppConstants.ResourceText06;
-        return lppFullName;
+        return ErrorReporter.GetDataFolder() + AppConstants.ResourceText03 + AppConstants.ResourceText06;
     }
 
     private bool updateFromUserFile()
@@ -908,8 +904,8 @@ internal sealed class MainForm : BaseForm
         int mainWindowState = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924979959)]);
         string currentLpxFullName = mainRow[StringResolver.ResolveString(-924979941)].ToString();
         string currentLpxName = mainRow[StringResolver.ResolveString(-924979868)].ToString();
-        int splitMain = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924979856)]);
-        int split = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924979879)]);
+        int treeWidth = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924979856)]);
+        int listWidth = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924979879)]);
         int docTop = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924980082)]);
         int docLeft = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924980062)]);
         int docWidth = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924980069)]);
@@ -922,15 +918,15 @@ internal sealed class MainForm : BaseForm
         Location = new Point(mainLeft, mainTop);
         Size = new Size(mainWidth, mainHeight);
         WindowState = (FormWindowState) mainWindowState;
-        interestControl.SetTreeWidth(splitMain);
-        interestControl.SetListWidth(split);
+        interestControl.SetTreeWidth(treeWidth);
+        interestControl.SetListWidth(listWidth);
         resultListForm.StartPosition = FormStartPosition.Manual;
         resultListForm.ShowInTaskbar = false;
         resultListForm.Location = new Point(docLeft, docTop);
         resultListForm.Size = new Size(docWidth, docHeight);
         resultListForm.WindowState = (FormWindowState) docWindowState;
         borderPanel.Visible = false;
-        updateFormFont();
+        applyViewOptions();
 
         //-------------------------
         // Check for opening files
@@ -941,24 +937,24 @@ internal sealed class MainForm : BaseForm
             {
                 if (false == openFile(startupFileName))
                 {
-                    initializeScreen_AtFirst();
+                    initializeNewDocument();
                 }
                 endFileLoad();
-                setMenuItems(true);
+                enableSaveItems(true);
             }
             else
             {
-                initializeScreen_AtFirst();
+                initializeNewDocument();
                 endFileLoad();
-                setMenuItems(true);
+                enableSaveItems(true);
             }
         }
         else if (currentLpxFullName != string.Empty)  // Load last-closed file
         {
             if (File.Exists(currentLpxFullName))
             {
-                System.Data.DataRow setRow = settingsTable.Rows[0];
-                bool autoSave = Convert.ToBoolean(setRow[StringResolver.ResolveString(-924979762)]);
+                System.Data.DataRow settingsRow = settingsTable.Rows[0];
+                bool autoSave = Convert.ToBoolean(settingsRow[StringResolver.ResolveString(-924979762)]);
 
                 //---------------
                 // Ask autoSave
@@ -982,7 +978,7 @@ internal sealed class MainForm : BaseForm
                         //------------------------------
                         // Part of About-Auto-Save logic
                         //------------------------------
-                        setRow[StringResolver.ResolveString(-924979762)] = autoSave;
+                        settingsRow[StringResolver.ResolveString(-924979762)] = autoSave;
                     }
                     prompt.Dispose();
                 }
@@ -994,16 +990,16 @@ internal sealed class MainForm : BaseForm
                 {
                     if (false == openFile(currentLpxFullName, currentLpxName))
                     {
-                        initializeScreen_AtFirst();
+                        initializeNewDocument();
                     }
                     endFileLoad();
-                    setMenuItems(true);
+                    enableSaveItems(true);
                 }
                 else
                 {
-                    initializeScreen_AtFirst();
+                    initializeNewDocument();
                     endFileLoad();
-                    setMenuItems(true);
+                    enableSaveItems(true);
                 }
             }
             else
@@ -1013,26 +1009,26 @@ internal sealed class MainForm : BaseForm
                 text = text + StringResolver.ResolveString(-924989788);
                 text = text + currentLpxFullName;
                 ErrorReporter.ShowInfo(this, text);
-                initializeScreen_AtFirst();
+                initializeNewDocument();
                 endFileLoad();
-                setMenuItems(true);
+                enableSaveItems(true);
             }
         }
         else  // Start with a new document
         {
-            initializeScreen_AtFirst();
+            initializeNewDocument();
             endFileLoad();
-            setMenuItems(true);
+            enableSaveItems(true);
         }
         return true;
     }
 
-    private bool saveFile_AtLast()
+    private bool saveSettingsFile()
     {
         //------------------------
         // Get data from lpp file
         //------------------------
-        System.Data.DataRow dr = windowTable.Rows[0];
+        System.Data.DataRow windowRow = windowTable.Rows[0];
 
         //----------------
         // Update GUI form
@@ -1041,40 +1037,40 @@ internal sealed class MainForm : BaseForm
         {
             WindowState = FormWindowState.Normal;
         }
-        dr[StringResolver.ResolveString(-924979959)] = (int) WindowState;
+        windowRow[StringResolver.ResolveString(-924979959)] = (int) WindowState;
         WindowState = FormWindowState.Normal;
-        dr[StringResolver.ResolveString(-924979924)] = Top;
-        dr[StringResolver.ResolveString(-924979749)] = Left;
-        dr[StringResolver.ResolveString(-924979930)] = Width;
-        dr[StringResolver.ResolveString(-924979910)] = Height;
+        windowRow[StringResolver.ResolveString(-924979924)] = Top;
+        windowRow[StringResolver.ResolveString(-924979749)] = Left;
+        windowRow[StringResolver.ResolveString(-924979930)] = Width;
+        windowRow[StringResolver.ResolveString(-924979910)] = Height;
         if (currentFileName != string.Empty)
         {
-            dr[StringResolver.ResolveString(-924979941)] = currentFileName;
-            dr[StringResolver.ResolveString(-924979868)] = currentFileTitle;
+            windowRow[StringResolver.ResolveString(-924979941)] = currentFileName;
+            windowRow[StringResolver.ResolveString(-924979868)] = currentFileTitle;
         }
-        dr[StringResolver.ResolveString(-924979856)] = interestControl.GetTreeWidth();
-        dr[StringResolver.ResolveString(-924979879)] = interestControl.GetListWidth();
+        windowRow[StringResolver.ResolveString(-924979856)] = interestControl.GetTreeWidth();
+        windowRow[StringResolver.ResolveString(-924979879)] = interestControl.GetListWidth();
 
         //-----------------
         // Result list form
         //-----------------
-        FormWindowState dockWindowState = resultListForm.WindowState;
+        FormWindowState docWindowState = resultListForm.WindowState;
         int docTop = resultListForm.Top;
         int docLeft = resultListForm.Left;
         int docWidth = resultListForm.Width;
         int docHeight = resultListForm.Height;
-        if (dockWindowState != FormWindowState.Normal)
+        if (docWindowState != FormWindowState.Normal)
         {
             docTop = resultListForm.RestoreBounds.Top;
             docLeft = resultListForm.RestoreBounds.Left;
             docWidth = resultListForm.RestoreBounds.Width;
             docHeight = resultListForm.RestoreBounds.Height;
         }
-        dr[StringResolver.ResolveString(-924980020)] = (int) dockWindowState;
-        dr[StringResolver.ResolveString(-924980082)] = docTop;
-        dr[StringResolver.ResolveString(-924980062)] = docLeft;
-        dr[StringResolver.ResolveString(-924980069)] = docWidth;
-        dr[StringResolver.ResolveString(-924979994)] = docHeight;
+        windowRow[StringResolver.ResolveString(-924980020)] = (int) docWindowState;
+        windowRow[StringResolver.ResolveString(-924980082)] = docTop;
+        windowRow[StringResolver.ResolveString(-924980062)] = docLeft;
+        windowRow[StringResolver.ResolveString(-924980069)] = docWidth;
+        windowRow[StringResolver.ResolveString(-924979994)] = docHeight;
 
         //-----------------
         // Save to lpp file
@@ -1084,31 +1080,30 @@ internal sealed class MainForm : BaseForm
         {
             ErrorReporter.WriteDataSet(fullName, settingsDataSet);
         }
-        catch (UnauthorizedAccessException ex)
+        catch (UnauthorizedAccessException)
         {
-            string m = ex.Message;
         }
         return true;
     }
 
-    private bool loadOptionStorage()
+    private bool loadFileList()
     {
         //---------------------------
         // Get stored file list
         //---------------------------
-        string storageFolder = FileListStorage.LoadListText();
-        fileListTable = FileListStorage.ParseFileList(storageFolder);
+        string listText = FileListStorage.LoadListText();
+        fileListTable = FileListStorage.ParseFileList(listText);
         return true;
     }
 
-    private bool saveOptionFile()
+    private bool saveFileList()
     {
         //--------------------
         // Ensure data loaded
         //--------------------
         if (fileListTable == null)
         {
-            loadOptionStorage();
+            loadFileList();
         }
 
         //-----------------------------------------------
@@ -1135,9 +1130,9 @@ internal sealed class MainForm : BaseForm
 
     private bool openFile(string fullName, string name)
     {
-        saveOptionFile();
-        string temp1 = fullName;
-        string temp2 = name;
+        saveFileList();
+        string fileName = fullName;
+        string fileTitle = name;
         if (fullName == string.Empty)
         {
             OpenFileDialog fd = new OpenFileDialog();
@@ -1148,13 +1143,13 @@ internal sealed class MainForm : BaseForm
                 fd.Dispose();
                 return false;
             }
-            temp1 = fd.FileName;
-            temp2 = fd.SafeFileName;
+            fileName = fd.FileName;
+            fileTitle = fd.SafeFileName;
             fd.Dispose();
         }
-        if (temp2 == string.Empty && temp1 != string.Empty)
+        if (fileTitle == string.Empty && fileName != string.Empty)
         {
-            temp2 = ErrorReporter.GetFileName(temp1);
+            fileTitle = ErrorReporter.GetFileName(fileName);
         }
 
         //------------------------
@@ -1162,14 +1157,14 @@ internal sealed class MainForm : BaseForm
         //------------------------
         try
         {
-            System.Data.DataSet newMap = ErrorReporter.ReadDataSet(temp1);
-            if (ColumnNames.IsValid(newMap))
+            System.Data.DataSet loaded = ErrorReporter.ReadDataSet(fileName);
+            if (ColumnNames.IsValid(loaded))
             {
-                documentDataSet = newMap;
+                documentDataSet = loaded;
             }
             else
             {
-                documentDataSet = ColumnNames.Upgrade(newMap);
+                documentDataSet = ColumnNames.Upgrade(loaded);
             }
         }
         catch (Exception ex)
@@ -1182,24 +1177,24 @@ internal sealed class MainForm : BaseForm
         //------------------
         // Save file status
         //------------------
-        currentFileName = temp1;
-        currentFileTitle = temp2;
+        currentFileName = fileName;
+        currentFileTitle = fileTitle;
         return true;
     }
 
     private bool saveFile()
     {
-        return file_Save(false);
+        return saveFile(false);
     }
 
-    private bool file_Save(bool forceDialog)
+    private bool saveFile(bool forceDialog)
     {
         //-----------------------
         // Check file name first
         //-----------------------
-        saveOptionFile();
-        string temp1 = string.Empty;
-        string temp2 = string.Empty;
+        saveFileList();
+        string fileName = string.Empty;
+        string fileTitle = string.Empty;
         if (string.Empty == currentFileName || forceDialog)
         {
             SaveFileDialog fd = new SaveFileDialog();
@@ -1213,13 +1208,13 @@ internal sealed class MainForm : BaseForm
             {
                 return false;
             }
-            temp1 = fd.FileName;
-            temp2 = ErrorReporter.GetFileName(temp1);
+            fileName = fd.FileName;
+            fileTitle = ErrorReporter.GetFileName(fileName);
         }
         else
         {
-            temp1 = currentFileName;
-            temp2 = currentFileTitle;
+            fileName = currentFileName;
+            fileTitle = currentFileTitle;
         }
 
         //----------------
@@ -1227,12 +1222,11 @@ internal sealed class MainForm : BaseForm
         //----------------
         try
         {
-            ErrorReporter.WriteDataSet(temp1, documentDataSet);
+            ErrorReporter.WriteDataSet(fileName, documentDataSet);
         }
         catch (Exception ex)
         {
-            string m = ex.Message;
-            ErrorReporter.ShowError(this, m);
+            ErrorReporter.ShowError(this, ex.Message);
             return false;
         }
 
@@ -1245,8 +1239,8 @@ internal sealed class MainForm : BaseForm
         //-------------------
         // Store current file
         //-------------------
-        currentFileName = temp1;
-        currentFileTitle = temp2;
+        currentFileName = fileName;
+        currentFileTitle = fileTitle;
         statusBar.GetMessageLabel().Text = currentFileName;
         return true;
     }
@@ -1348,9 +1342,9 @@ internal sealed class MainForm : BaseForm
         return true;
     }
 
-    private void initializeScreen(bool shown)
+    private void initializeScreen(bool showPlaceholder)
     {
-        if (shown)
+        if (showPlaceholder)
         {
             borderPanel.Visible = false;
             placeholderPanel.Visible = true;
@@ -1367,7 +1361,7 @@ internal sealed class MainForm : BaseForm
         interestControl.ClearDetails();
     }
 
-    private void initializeScreen_AtFirst()
+    private void initializeNewDocument()
     {
         initializeScreen(false);
         documentDataSet = ColumnNames.CreateDataSet();
@@ -1378,7 +1372,6 @@ internal sealed class MainForm : BaseForm
     private bool checkSaveNeed(out bool needSave)
     {
         needSave = false;
-        string msg;
         if (documentDataSet != null && savedDocument != null)
         {
             commitEdits();
@@ -1389,13 +1382,12 @@ internal sealed class MainForm : BaseForm
                 {
                     title = string.Format(StringResolver.ResolveString(-924989718), AppConstants.AppTitle);
                 }
-                msg = title;
-                DialogResult r = ErrorReporter.AskSaveChanges(this, msg);
-                if (DialogResult.Cancel == r)
+                DialogResult answer = ErrorReporter.AskSaveChanges(this, title);
+                if (DialogResult.Cancel == answer)
                 {
                     return false;
                 }
-                if (DialogResult.Yes == r)
+                if (DialogResult.Yes == answer)
                 {
                     needSave = true;
                     return true;
@@ -1407,13 +1399,12 @@ internal sealed class MainForm : BaseForm
             if (borderPanel.Visible)
             {
                 string title = string.Format(StringResolver.ResolveString(-924989718), AppConstants.AppTitle);
-                msg = title;
-                DialogResult r = ErrorReporter.AskSaveChanges(this, title);
-                if (DialogResult.Cancel == r)
+                DialogResult answer = ErrorReporter.AskSaveChanges(this, title);
+                if (DialogResult.Cancel == answer)
                 {
                     return false;
                 }
-                if (DialogResult.Yes == r)
+                if (DialogResult.Yes == answer)
                 {
                     needSave = true;
                     return true;
@@ -1437,7 +1428,7 @@ internal sealed class MainForm : BaseForm
             {
                 return;
             }
-            if (needSave && false == file_Save(false))
+            if (needSave && false == saveFile(false))
             {
                 return;
             }
@@ -1445,13 +1436,13 @@ internal sealed class MainForm : BaseForm
             //---------------
             // Loading setup
             //---------------
-            initializeScreen_AtFirst();
+            initializeNewDocument();
             endFileLoad();
-            setMenuItems(true);
+            enableSaveItems(true);
         }
         catch (Exception ex)
         {
-            setMenuItems(false);
+            enableSaveItems(false);
             ErrorReporter.ShowError(this, ex);
         }
         finally
@@ -1474,7 +1465,7 @@ internal sealed class MainForm : BaseForm
             {
                 return;
             }
-            if (needSave && false == file_Save(false))
+            if (needSave && false == saveFile(false))
             {
                 return;
             }
@@ -1491,11 +1482,11 @@ internal sealed class MainForm : BaseForm
             // Loading setup
             //---------------
             endFileLoad();
-            setMenuItems(true);
+            enableSaveItems(true);
         }
         catch (Exception ex)
         {
-            setMenuItems(false);
+            enableSaveItems(false);
             ErrorReporter.ShowError(this, ex);
         }
         finally
@@ -1538,7 +1529,7 @@ internal sealed class MainForm : BaseForm
             //-------------------------------------------------
             commitEdits();
 
-            file_Save(true);
+            saveFile(true);
         }
         catch (Exception ex)
         {
@@ -1555,7 +1546,7 @@ internal sealed class MainForm : BaseForm
         try
         {
             this.Cursor = Cursors.WaitCursor;
-            loadOptionStorage();
+            loadFileList();
             FileListDialog dialog = new FileListDialog();
             dialog.SetTable(fileListTable);
             DialogResult result = dialog.ShowDialog(this);
@@ -1565,7 +1556,7 @@ internal sealed class MainForm : BaseForm
             {
                 return;
             }
-            string autoFN = dialog.GetSelectedPath();
+            string selectedPath = dialog.GetSelectedPath();
 
             //----------------
             // Check dirty data
@@ -1575,7 +1566,7 @@ internal sealed class MainForm : BaseForm
             {
                 return;
             }
-            if (needSave && false == file_Save(false))
+            if (needSave && false == saveFile(false))
             {
                 return;
             }
@@ -1583,7 +1574,7 @@ internal sealed class MainForm : BaseForm
             //-----------------
             // File operations
             //-----------------
-            if (false == openFile(autoFN))
+            if (false == openFile(selectedPath))
             {
                 return;
             }
@@ -1592,7 +1583,7 @@ internal sealed class MainForm : BaseForm
             // Loading setup
             //---------------
             endFileLoad();
-            setMenuItems(true);
+            enableSaveItems(true);
         }
         catch (Exception ex)
         {
@@ -1714,13 +1705,13 @@ internal sealed class MainForm : BaseForm
             string path = GetSetting(DataSetFactory.LinkPathKey, string.Empty);
             if (path.Length == 0)
             {
-                using (PathPickerDialog node = new PathPickerDialog())
+                using (PathPickerDialog dialog = new PathPickerDialog())
                 {
-                    if (DialogResult.Cancel == node.ShowDialog(this))
+                    if (DialogResult.Cancel == dialog.ShowDialog(this))
                     {
                         return;
                     }
-                    path = node.GetPath();
+                    path = dialog.GetPath();
                     SetSetting(DataSetFactory.LinkPathKey, path);  // In-session recording
                 }
             }
@@ -1838,7 +1829,7 @@ internal sealed class MainForm : BaseForm
             {
                 return;
             }
-            updateFormFont();
+            applyViewOptions();
         }
         catch (Exception ex)
         {
@@ -1986,9 +1977,9 @@ internal sealed class MainForm : BaseForm
         try
         {
             this.Cursor = Cursors.WaitCursor;
-            using (MessageDialog node = new MessageDialog())
+            using (MessageDialog dialog = new MessageDialog())
             {
-                node.ShowDialog(this);
+                dialog.ShowDialog(this);
             }
         }
         catch (Exception ex)
@@ -2001,7 +1992,7 @@ internal sealed class MainForm : BaseForm
         }
     }
 
-    private void _workspace_DocumentCollapsed(object sender, EventArgs e)
+    private void interestControl_SelectionCleared(object sender, EventArgs e)
     {
         editEditItem.Enabled = false;
         editDeleteItem.Enabled = false;
@@ -2013,7 +2004,7 @@ internal sealed class MainForm : BaseForm
         moveDownButton.Enabled = false;
     }
 
-    private void _workspace_ActiveDocumentChanged(object sender, EventArgs e)
+    private void interestControl_SelectionChanged(object sender, EventArgs e)
     {
         editEditItem.Enabled = true;
         editDeleteItem.Enabled = true;
@@ -2031,18 +2022,18 @@ internal sealed class MainForm : BaseForm
         // Individual initialize
         //-----------------------
         headerTable = documentDataSet.Tables[AppConstants.ResourceText24];
-        string q = string.Empty;
+        string selectedKey = string.Empty;
         try
         {
-            DataRow tr = headerTable.Rows[0];
-            q = tr[ColumnNames.SelectedKey].ToString();
+            DataRow headerRow = headerTable.Rows[0];
+            selectedKey = headerRow[ColumnNames.SelectedKey].ToString();
         }
         catch
         {
         }
         mainTable = documentDataSet.Tables[AppConstants.ResourceText21];
         interestControl.SetData(mainTable);
-        interestControl.SetSelectedKey(q);
+        interestControl.SetSelectedKey(selectedKey);
         secondTable = documentDataSet.Tables[AppConstants.ResourceText22];
         thirdTable = documentDataSet.Tables[AppConstants.ResourceText23];
         savedDocument = documentDataSet.Copy();
@@ -2077,9 +2068,8 @@ internal sealed class MainForm : BaseForm
             {
                 statusBar.GetStatusProgress().Value += 1;  // 1
             }
-            System.Data.DataRow dr = headerTable.Rows[0];
-            string t = interestControl.GetSelectedKey();
-            dr[ColumnNames.SelectedKey] = t;
+            System.Data.DataRow headerRow = headerTable.Rows[0];
+            headerRow[ColumnNames.SelectedKey] = interestControl.GetSelectedKey();
             if (statusBar.GetStatusProgress().Value < statusBar.GetStatusProgress().Maximum)
             {
                 statusBar.GetStatusProgress().Value += 1;  // 2
@@ -2104,47 +2094,46 @@ internal sealed class MainForm : BaseForm
 
     private void setFormWindowMode(WindowPlacement mode)
     {
-        Rectangle sb = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea;
-        int p1 = sb.Width;
-        int p2 = sb.Height;
+        Rectangle workingArea = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea;
+        int width = workingArea.Width;
+        int height = workingArea.Height;
 
         //------------------------
         // Half sizes
         //------------------------
-        int p3 = p1 / 2;
-        int p4 = p2 / 2;
-        Point loc = new Point(0, 0);
-        Size siz = new Size(p1, p2);
+        int halfWidth = width / 2;
+        int halfHeight = height / 2;
+        Point location = new Point(0, 0);
+        Size size = new Size(width, height);
 
         #region setFormWindowMode
-        WindowPlacement amode = mode;
-        switch (amode)
+        switch (mode)
         {
             //----------------------------
             // Left half
             //----------------------------
             case WindowPlacement.LeftHalf:
-                siz = new Size(p3, p2);
+                size = new Size(halfWidth, height);
                 break;
             //-----------------------------
             // Right half
             //-----------------------------
             case WindowPlacement.RightHalf:
-                loc = new Point(p3, 0);
-                siz = new Size(p3, p2);
+                location = new Point(halfWidth, 0);
+                size = new Size(halfWidth, height);
                 break;
             //--------------------------
             // Top half
             //--------------------------
             case WindowPlacement.TopHalf:
-                siz = new Size(p1, p4);
+                size = new Size(width, halfHeight);
                 break;
             //----------------------
             // Bottom half
             //----------------------
             case WindowPlacement.BottomHalf:
-                loc = new Point(0, p4);
-                siz = new Size(p1, p4);
+                location = new Point(0, halfHeight);
+                size = new Size(width, halfHeight);
                 break;
             //----------------------
             // Full working area
@@ -2154,23 +2143,23 @@ internal sealed class MainForm : BaseForm
         }
         #endregion
 
-        Location = loc;
-        Size = siz;
+        Location = location;
+        Size = size;
     }
 
-    private void updateFormFont()
+    private void applyViewOptions()
     {
-        ViewOptions kuf = GetViewOptions();
-        bool b = kuf.IsCumulative;
-        int p0 = kuf.Periods;
-        Color c0 = kuf.ChartBackSecondaryColor;
-        Color c1 = kuf.AreaBackSecondaryColor;
-        Color c2 = kuf.SeriesColor;
-        interestControl.SetIsCumulative(b);
-        interestControl.SetPeriods(p0);
-        interestControl.SetChartBackSecondaryColor(c0);
-        interestControl.SetAreaBackSecondaryColor(c1);
-        interestControl.SetSeriesColor(c2);
+        ViewOptions options = GetViewOptions();
+        bool isCumulative = options.IsCumulative;
+        int periods = options.Periods;
+        Color chartBackColor = options.ChartBackSecondaryColor;
+        Color areaBackColor = options.AreaBackSecondaryColor;
+        Color seriesColor = options.SeriesColor;
+        interestControl.SetIsCumulative(isCumulative);
+        interestControl.SetPeriods(periods);
+        interestControl.SetChartBackSecondaryColor(chartBackColor);
+        interestControl.SetAreaBackSecondaryColor(areaBackColor);
+        interestControl.SetSeriesColor(seriesColor);
         interestControl.RefreshSelectedNode();
     }
 }
