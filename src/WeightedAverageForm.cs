@@ -81,9 +81,9 @@ public sealed class WeightedAverageForm : BaseDialog
 
 	private TextBox retTextBox;
 
-	private Label syuusi2Label;
+	private Label arrowLabel;
 
-	private Label syuusi1Label;
+	private Label equalsLabel;
 
 	public WeightedAverageForm()
 	{
@@ -97,44 +97,44 @@ public sealed class WeightedAverageForm : BaseDialog
 
 	private void Calc_Button_Click(object sender, EventArgs e)
 	{
-		decimal? value = returnTextBox.GetDecimal();
-		decimal? value2 = startTextBox.GetDecimal();
-		decimal? value3 = cautionTextBox.GetDecimal();
-		decimal? value4 = repairTextBox.GetDecimal();
-		decimal? value5 = eraserTextBox.GetDecimal();
-		decimal? value6 = dissTextBox.GetDecimal();
-		decimal? value7 = other3TextBox.GetDecimal();
-		decimal? value8 = returnRateTextBox.GetDecimal();
-		decimal? value9 = startRateTextBox.GetDecimal();
-		decimal? value10 = cautionRateTextBox.GetDecimal();
-		decimal? value11 = repairRateTextBox.GetDecimal();
-		decimal? value12 = eraserRateTextBox.GetDecimal();
-		decimal? value13 = dissRateTextBox.GetDecimal();
-		decimal? value14 = other3RateTextBox.GetDecimal();
-		if (!Data_Check(value, value8) || !Data_Check(value2, value9) || !Data_Check(value3, value10) || !Data_Check(value4, value11) || !Data_Check(value5, value12) || !Data_Check(value6, value13) || !Data_Check(value7, value14))
+		decimal? returnAmount = returnTextBox.GetDecimal();
+		decimal? startAmount = startTextBox.GetDecimal();
+		decimal? cautionAmount = cautionTextBox.GetDecimal();
+		decimal? repairAmount = repairTextBox.GetDecimal();
+		decimal? eraserAmount = eraserTextBox.GetDecimal();
+		decimal? dissAmount = dissTextBox.GetDecimal();
+		decimal? other3Amount = other3TextBox.GetDecimal();
+		decimal? returnRate = returnRateTextBox.GetDecimal();
+		decimal? startRate = startRateTextBox.GetDecimal();
+		decimal? cautionRate = cautionRateTextBox.GetDecimal();
+		decimal? repairRate = repairRateTextBox.GetDecimal();
+		decimal? eraserRate = eraserRateTextBox.GetDecimal();
+		decimal? dissRate = dissRateTextBox.GetDecimal();
+		decimal? other3Rate = other3RateTextBox.GetDecimal();
+		if (!Data_Check(returnAmount, returnRate) || !Data_Check(startAmount, startRate) || !Data_Check(cautionAmount, cautionRate) || !Data_Check(repairAmount, repairRate) || !Data_Check(eraserAmount, eraserRate) || !Data_Check(dissAmount, dissRate) || !Data_Check(other3Amount, other3Rate))
 		{
 			ErrorReporter.ShowError(StringResolver.ResolveString(-924980968));
 			return;
 		}
 		decimal?[] amounts = new decimal?[7]
 		{
-			value,
-			value2,
-			value3,
-			value4,
-			value5,
-			value6,
-			value7
+			returnAmount,
+			startAmount,
+			cautionAmount,
+			repairAmount,
+			eraserAmount,
+			dissAmount,
+			other3Amount
 		};
 		decimal?[] rates = new decimal?[7]
 		{
-			value8,
-			value9,
-			value10,
-			value11,
-			value12,
-			value13,
-			value14
+			returnRate,
+			startRate,
+			cautionRate,
+			repairRate,
+			eraserRate,
+			dissRate,
+			other3Rate
 		};
 		bool noEntry = true;
 		for (int i = 0; i < 7; i++)
@@ -181,13 +181,13 @@ public sealed class WeightedAverageForm : BaseDialog
 		retTextBox.Text = total.Value.ToString(StringResolver.ResolveString(-924978597));
 	}
 
-	private bool Data_Check(decimal? a, decimal? b)
+	private bool Data_Check(decimal? amount, decimal? rate)
 	{
-		if ((a.HasValue && !b.HasValue) || (!a.HasValue && b.HasValue))
+		if ((amount.HasValue && !rate.HasValue) || (!amount.HasValue && rate.HasValue))
 		{
 			return false;
 		}
-		if (a.HasValue && b.HasValue && (a.Value == 0m || b.Value == 0m))
+		if (amount.HasValue && rate.HasValue && (amount.Value == 0m || rate.Value == 0m))
 		{
 			return false;
 		}
@@ -200,8 +200,7 @@ public sealed class WeightedAverageForm : BaseDialog
 		string text = retTextBox.Text;
 		if (text != string.Empty)
 		{
-			decimal value = Convert.ToDecimal(text);
-			returnValue = value;
+			returnValue = Convert.ToDecimal(text);
 		}
 		return base.ValidateSelection();
 	}
@@ -253,8 +252,8 @@ public sealed class WeightedAverageForm : BaseDialog
 		retLabel = new Label();
 		yenLabel = new Label();
 		retTextBox = new TextBox();
-		syuusi2Label = new Label();
-		syuusi1Label = new Label();
+		arrowLabel = new Label();
+		equalsLabel = new Label();
 		dataMakeGroupBox.SuspendLayout();
 		retGroupBox.SuspendLayout();
 		SuspendLayout();
@@ -576,24 +575,24 @@ public sealed class WeightedAverageForm : BaseDialog
 		retTextBox.TabIndex = 1;
 		retTextBox.TabStop = false;
 		retTextBox.TextAlign = HorizontalAlignment.Right;
-		syuusi2Label.Location = new Point(164, 72);
-		syuusi2Label.Name = "Syuusi2_Label";
-		syuusi2Label.Size = new Size(24, 19);
-		syuusi2Label.TabIndex = 3;
-		syuusi2Label.Text = ">";
-		syuusi2Label.TextAlign = ContentAlignment.MiddleCenter;
-		syuusi1Label.Location = new Point(212, 100);
-		syuusi1Label.Name = "Syuusi1_Label";
-		syuusi1Label.Size = new Size(24, 19);
-		syuusi1Label.TabIndex = 4;
-		syuusi1Label.Text = "= ";
-		syuusi1Label.TextAlign = ContentAlignment.MiddleCenter;
+		arrowLabel.Location = new Point(164, 72);
+		arrowLabel.Name = "Syuusi2_Label";
+		arrowLabel.Size = new Size(24, 19);
+		arrowLabel.TabIndex = 3;
+		arrowLabel.Text = ">";
+		arrowLabel.TextAlign = ContentAlignment.MiddleCenter;
+		equalsLabel.Location = new Point(212, 100);
+		equalsLabel.Name = "Syuusi1_Label";
+		equalsLabel.Size = new Size(24, 19);
+		equalsLabel.TabIndex = 4;
+		equalsLabel.Text = "= ";
+		equalsLabel.TextAlign = ContentAlignment.MiddleCenter;
 		base.AcceptButton = calcButton;
 		base.AutoScaleDimensions = new SizeF(6f, 12f);
 		base.AutoScaleMode = AutoScaleMode.Font;
 		base.ClientSize = new Size(288, 244);
-		base.Controls.Add(syuusi1Label);
-		base.Controls.Add(syuusi2Label);
+		base.Controls.Add(equalsLabel);
+		base.Controls.Add(arrowLabel);
 		base.Controls.Add(retGroupBox);
 		base.Controls.Add(dataMakeGroupBox);
 		base.Controls.Add(calcButton);
@@ -608,8 +607,8 @@ public sealed class WeightedAverageForm : BaseDialog
 		base.Controls.SetChildIndex(calcButton, 0);
 		base.Controls.SetChildIndex(dataMakeGroupBox, 0);
 		base.Controls.SetChildIndex(retGroupBox, 0);
-		base.Controls.SetChildIndex(syuusi2Label, 0);
-		base.Controls.SetChildIndex(syuusi1Label, 0);
+		base.Controls.SetChildIndex(arrowLabel, 0);
+		base.Controls.SetChildIndex(equalsLabel, 0);
 		dataMakeGroupBox.ResumeLayout(performLayout: false);
 		dataMakeGroupBox.PerformLayout();
 		retGroupBox.ResumeLayout(performLayout: false);
