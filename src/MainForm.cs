@@ -676,12 +676,12 @@ internal sealed class MainForm : BaseForm
             //------------------------
             bool settingsFileExists;
             loadSettingsFile(out settingsFileExists);
-            string lppFile = getLppFileName();
+            string settingsFile = getSettingsFileName();
             if (!settingsFileExists)
             {
                 try
                 {
-                    ErrorReporter.WriteDataSet(lppFile, settingsDataSet);
+                    ErrorReporter.WriteDataSet(settingsFile, settingsDataSet);
                 }
                 catch (UnauthorizedAccessException)
                 {
@@ -841,7 +841,7 @@ internal sealed class MainForm : BaseForm
     private bool loadSettingsFile(out bool settingsFileExists)
     {
         settingsFileExists = false;
-        string fullName = getLppFileName();
+        string fullName = getSettingsFileName();
 
         //-----------------------------------------
         // Check file if it exists, so load it;---
@@ -886,7 +886,7 @@ internal sealed class MainForm : BaseForm
         return true;
     }
 
-    private string getLppFileName()
+    private string getSettingsFileName()
     {
         return ErrorReporter.GetDataFolder() + AppConstants.SettingsPathSeparator + AppConstants.SettingsFileName;
     }
@@ -894,7 +894,7 @@ internal sealed class MainForm : BaseForm
     private bool updateFromUserFile()
     {
         //------------------------
-        // Get data from lpp file
+        // Get data from settings file
         //------------------------
         System.Data.DataRow mainRow = windowTable.Rows[0];
         int mainTop = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924979924)]);
@@ -902,8 +902,8 @@ internal sealed class MainForm : BaseForm
         int mainWidth = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924979930)]);
         int mainHeight = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924979910)]);
         int mainWindowState = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924979959)]);
-        string currentLpxFullName = mainRow[StringResolver.ResolveString(-924979941)].ToString();
-        string currentLpxName = mainRow[StringResolver.ResolveString(-924979868)].ToString();
+        string lastPath = mainRow[StringResolver.ResolveString(-924979941)].ToString();
+        string lastTitle = mainRow[StringResolver.ResolveString(-924979868)].ToString();
         int treeWidth = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924979856)]);
         int listWidth = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924979879)]);
         int docTop = Convert.ToInt32(mainRow[StringResolver.ResolveString(-924980082)]);
@@ -949,9 +949,9 @@ internal sealed class MainForm : BaseForm
                 enableSaveItems(true);
             }
         }
-        else if (currentLpxFullName != string.Empty)  // Load last-closed file
+        else if (lastPath != string.Empty)  // Load last-closed file
         {
-            if (File.Exists(currentLpxFullName))
+            if (File.Exists(lastPath))
             {
                 System.Data.DataRow settingsRow = settingsTable.Rows[0];
                 bool autoSave = Convert.ToBoolean(settingsRow[StringResolver.ResolveString(-924979762)]);
@@ -964,9 +964,9 @@ internal sealed class MainForm : BaseForm
                 if (notAutoSave)
                 {
                     string text = string.Empty;
-                    text = text + StringResolver.ResolveString(-924989594) + currentLpxName + StringResolver.ResolveString(-924989621);
+                    text = text + StringResolver.ResolveString(-924989594) + lastTitle + StringResolver.ResolveString(-924989621);
                     text = text + StringResolver.ResolveString(-924989788);
-                    text = text + currentLpxFullName;
+                    text = text + lastPath;
                     PromptDialog prompt = new PromptDialog();
                     prompt.SetMessage(text);
                     prompt.SetChecked(autoSave);
@@ -988,7 +988,7 @@ internal sealed class MainForm : BaseForm
                 }
                 if (allow)
                 {
-                    if (false == openFile(currentLpxFullName, currentLpxName))
+                    if (false == openFile(lastPath, lastTitle))
                     {
                         initializeNewDocument();
                     }
@@ -1005,9 +1005,9 @@ internal sealed class MainForm : BaseForm
             else
             {
                 string text = string.Empty;
-                text = text + StringResolver.ResolveString(-924989594) + currentLpxName + StringResolver.ResolveString(-924989813);
+                text = text + StringResolver.ResolveString(-924989594) + lastTitle + StringResolver.ResolveString(-924989813);
                 text = text + StringResolver.ResolveString(-924989788);
-                text = text + currentLpxFullName;
+                text = text + lastPath;
                 ErrorReporter.ShowInfo(this, text);
                 initializeNewDocument();
                 endFileLoad();
@@ -1026,7 +1026,7 @@ internal sealed class MainForm : BaseForm
     private bool saveSettingsFile()
     {
         //------------------------
-        // Get data from lpp file
+        // Get data from settings file
         //------------------------
         System.Data.DataRow windowRow = windowTable.Rows[0];
 
@@ -1073,9 +1073,9 @@ internal sealed class MainForm : BaseForm
         windowRow[StringResolver.ResolveString(-924979994)] = docHeight;
 
         //-----------------
-        // Save to lpp file
+        // Save to settings file
         //-----------------
-        string fullName = getLppFileName();
+        string fullName = getSettingsFileName();
         try
         {
             ErrorReporter.WriteDataSet(fullName, settingsDataSet);
@@ -1259,7 +1259,7 @@ internal sealed class MainForm : BaseForm
             bar.Visible = true;
 
             //---------
-            // Set.Lpx
+            // Set.File
             //---------
             statusBar.GetMessageLabel().Text = currentFileName;
 
