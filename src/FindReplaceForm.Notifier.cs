@@ -5,13 +5,13 @@ internal sealed partial class FindReplaceForm
 	internal sealed partial class Notifier
 	{
 		// 情報を知らせる
-		internal void csn(string message)
+		internal void ShowInfo(string message)
 		{
 			ErrorReporter.ShowInfo(null, message);
 		}
 
 		// エラーを知らせる
-		internal void csm(Exception ex)
+		internal void ShowError(Exception ex)
 		{
 			ErrorReporter.ShowError(null, ex);
 		}

@@ -231,19 +231,19 @@ internal sealed partial class FindReplaceForm : Form
 			string searchText = findTextBox.Text;
 			if (searchText.Length == 0)
 			{
-				notifier.csn(StringResolver.ResolveString(-924980828));
+				notifier.ShowInfo(StringResolver.ResolveString(-924980828));
 				return;
 			}
 
 			if (!FindText(targetTextBox, searchText))
 			{
-				notifier.csn(StringResolver.ResolveString(-924980833));
+				notifier.ShowInfo(StringResolver.ResolveString(-924980833));
 				return;
 			}
 		}
 		catch (System.Exception ex)
 		{
-			notifier.csm(ex);
+			notifier.ShowError(ex);
 		}
 		finally
 		{
@@ -265,26 +265,26 @@ internal sealed partial class FindReplaceForm : Form
 			string searchText = findTextBox.Text;
 			if (searchText.Length == 0)
 			{
-				notifier.csn(StringResolver.ResolveString(-924980828));
+				notifier.ShowInfo(StringResolver.ResolveString(-924980828));
 				return;
 			}
 
 			string replaceText = replaceTextBox.Text;
 			if (searchText == replaceText)
 			{
-				notifier.csn(StringResolver.ResolveString(-924980796));
+				notifier.ShowInfo(StringResolver.ResolveString(-924980796));
 				return;
 			}
 
 			if (!ReplaceText(targetTextBox, searchText, replaceText))
 			{
-				notifier.csn(StringResolver.ResolveString(-924980833));
+				notifier.ShowInfo(StringResolver.ResolveString(-924980833));
 				return;
 			}
 		}
 		catch (System.Exception ex)
 		{
-			notifier.csm(ex);
+			notifier.ShowError(ex);
 		}
 		finally
 		{
@@ -300,14 +300,14 @@ internal sealed partial class FindReplaceForm : Form
 			string searchText = findTextBox.Text;
 			if (searchText.Length == 0)
 			{
-				notifier.csn(StringResolver.ResolveString(-924980828));
+				notifier.ShowInfo(StringResolver.ResolveString(-924980828));
 				return;
 			}
 
 			string replaceText = replaceTextBox.Text;
 			if (searchText == replaceText)
 			{
-				notifier.csn(StringResolver.ResolveString(-924980796));
+				notifier.ShowInfo(StringResolver.ResolveString(-924980796));
 				return;
 			}
 			int count = 0;
@@ -315,17 +315,17 @@ internal sealed partial class FindReplaceForm : Form
 			{
 				if (count == 0)
 				{
-					notifier.csn(StringResolver.ResolveString(-924980833));
+					notifier.ShowInfo(StringResolver.ResolveString(-924980833));
 				}
 			}
 			else
 			{
-				notifier.csn(StringResolver.ResolveString(-924980937));
+				notifier.ShowInfo(StringResolver.ResolveString(-924980937));
 			}
 		}
 		catch (System.Exception ex)
 		{
-			notifier.csm(ex);
+			notifier.ShowError(ex);
 		}
 		finally
 		{
@@ -470,8 +470,7 @@ internal sealed partial class FindReplaceForm : Form
 
 			int startIndex = 0;
 			string text = textBox.Text;
-			int index = -1;
-			index = text.IndexOf(searchText, startIndex, comparison);
+			int index = text.IndexOf(searchText, startIndex, comparison);
 			if (index < 0)
 			{
 				found = false;

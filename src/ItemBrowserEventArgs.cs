@@ -3,29 +3,29 @@ using System.Windows.Forms;
 
 internal sealed class NameChangedEventArgs : EventArgs
 {
-	private string ctPrQueryString;
+	private string newName;
 
 	internal NameChangedEventArgs()
 	{
-		this.ctPrQueryString = string.Empty;
+		this.newName = string.Empty;
 	}
 
 	internal string GetNewName()
 	{
-		return this.ctPrQueryString;
+		return this.newName;
 	}
 
 	internal void SetNewName(string value)
 	{
-		this.ctPrQueryString = value;
+		this.newName = value;
 	}
 }
 
 internal sealed class ItemSelectedEventArgs : EventArgs
 {
-	private ListViewItem ctPrTag;
+	private ListViewItem item;
 
-	private string ctPrRowid_;
+	private string name;
 
 	internal ItemSelectedEventArgs()
 	{
@@ -33,21 +33,21 @@ internal sealed class ItemSelectedEventArgs : EventArgs
 
 	internal ListViewItem GetItem()
 	{
-		return this.ctPrTag;
+		return this.item;
 	}
 
 	internal void SetItem(ListViewItem value)
 	{
-		this.ctPrTag = value;
+		this.item = value;
 	}
 
 	internal string GetName()
 	{
-		return this.ctPrRowid_;
+		return this.name;
 	}
 
 	internal void SetName(string value)
 	{
-		this.ctPrRowid_ = value;
+		this.name = value;
 	}
 }
