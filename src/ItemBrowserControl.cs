@@ -7,16 +7,16 @@ using System.Collections.Generic;
 
 public sealed class ItemBrowserControl : UserControl
 {
-	private static readonly string ColumnQuery		= StringResolver.ResolveString(-924975745);
+	private static readonly string ColumnOwnerId		= StringResolver.ResolveString(-924975745);
 	private static readonly string ColumnUniqueId	= StringResolver.ResolveString(-924995185);
 	private static readonly string ColumnName		= StringResolver.ResolveString(-924995162);
 	private static readonly string ColumnOrder		= StringResolver.ResolveString(-924995141);
-	private static readonly string ColumnReference	= StringResolver.ResolveString(-924975796);
+	private static readonly string ColumnBody	= StringResolver.ResolveString(-924975796);
 	private static readonly string DefaultItemName	= StringResolver.ResolveString(-924975779);
 
-	private DataTable			ct_table_c	= null;
-	private string				ct_string_c	= string.Empty;
-	private bool				ct_enabled	= false;
+	private DataTable			table	= null;
+	private string				searchText	= string.Empty;
+	private bool				readOnly	= false;
 
 	private event ItemSelectedEventHandler		ItemSelected;
 	private event EventHandler				SelectionCleared;
@@ -70,12 +70,12 @@ public sealed class ItemBrowserControl : UserControl
 
 	internal DataTable GetDataTable()
 	{
-		return this.ct_table_c;
+		return this.table;
 	}
 
 	internal void SetDataTable(DataTable value)
 	{
-		this.ct_table_c = value;
+		this.table = value;
 
 		this.SearchingDataTable();
 		this.SwitchEditMenu();
@@ -83,12 +83,12 @@ public sealed class ItemBrowserControl : UserControl
 
 	internal string GetSearchText()
 	{
-		return this.ct_string_c;
+		return this.searchText;
 	}
 
 	internal void SetSearchText(string value)
 	{
-		this.ct_string_c = value;
+		this.searchText = value;
 
 		this.SearchingDataTable();
 		this.SwitchEditMenu();
@@ -106,13 +106,13 @@ public sealed class ItemBrowserControl : UserControl
 
 	internal bool IsReadOnly()
 	{
-		return this.ct_enabled;
+		return this.readOnly;
 	}
 
 	internal void SetReadOnly(bool value)
 	{
-		this.ct_enabled = value;
-		if (this.ct_enabled)
+		this.readOnly = value;
+		if (this.readOnly)
 		{
 			this.toolstrip.Enabled		= false;
 			this.list_action_menu.Enabled	= false;
@@ -137,9 +137,9 @@ public sealed class ItemBrowserControl : UserControl
 		this.category.SmallImageList		= list_icon_images;
 		this.category.ContextMenuStrip		= list_action_menu;
 		this.category.SelectedIndexChanged	+= new EventHandler(this.category_SelectedIndexChanged);
-		this.category.AddItemInserted(new ItemEventHandler(this.category_insertItemLabelEdit));
-		this.category.AddEditRequested(new EditRequestEventHandler(this.category_deleteItemLabelEdit));
-		this.category.AddItemRenamed(new TextEventHandler(this.category_updateItemLabelEdit));
+		this.category.AddItemInserted(new ItemEventHandler(this.category_ItemInserted));
+		this.category.AddEditRequested(new EditRequestEventHandler(this.category_EditRequested));
+		this.category.AddItemRenamed(new TextEventHandler(this.category_ItemRenamed));
 
 		this.category_new.Click			+= new EventHandler(this.category_new_Click);
 		this.category_rename.Click			+= new EventHandler(this.category_rename_Click);
@@ -148,11 +148,11 @@ public sealed class ItemBrowserControl : UserControl
 		this.toolbar_category_rename.Click	+= new EventHandler(this.category_rename_Click);
 		this.toolbar_category_del.Click		+= new EventHandler(this.category_delete_Click);
 
-		this.list_action_menu.Opening		+= new CancelEventHandler(this.action_Opening);
-		this.Load							+= new EventHandler(this.Page_Load);
+		this.list_action_menu.Opening		+= new CancelEventHandler(this.list_action_menu_Opening);
+		this.Load							+= new EventHandler(this.ItemBrowserControl_Load);
 	}
 
-	private void Page_Load(object sender, EventArgs e)
+	private void ItemBrowserControl_Load(object sender, EventArgs e)
 	{
 		if (this.DesignMode)
 		{
@@ -194,23 +194,22 @@ public sealed class ItemBrowserControl : UserControl
 
 			this.ClearItems();
 
-			if (this.ct_table_c == null)
+			if (this.table == null)
 			{
 				return;
 			}
 
-			if (this.ct_string_c.Length == 0)
+			if (this.searchText.Length == 0)
 			{
 				return;
 			}
 
-			filter = ColumnQuery + " = '" + this.ct_string_c.Replace("'", "''") + "'";
+			filter = ColumnOwnerId + " = '" + this.searchText.Replace("'", "''") + "'";
 			sorted = ColumnName;
 
-			rows = this.ct_table_c.Select(filter, sorted);
+			rows = this.table.Select(filter, sorted);
 			foreach (DataRow row in rows)
 			{
-				string id	= row[ColumnReference].ToString();
 				string name	= row[ColumnName     ].ToString();
 
 				item = this.category.AddRange(false, new string[] { name });
@@ -237,19 +236,18 @@ public sealed class ItemBrowserControl : UserControl
 
 			if (0 < this.category.SelectedItems.Count)
 			{
-				ListViewItem extendItem = this.category.SelectedItems[0];
-				DataRow extendRow = (DataRow)extendItem.Tag;
+				ListViewItem selectedItem = this.category.SelectedItems[0];
+				DataRow selectedRow = (DataRow)selectedItem.Tag;
 
-				string stationLabel	= extendRow[ColumnName].ToString();
-				string stationFilter	= extendRow[ColumnReference].ToString();
+				string name	= selectedRow[ColumnName].ToString();
 				
 				if (this.ItemSelected != null)
 				{
-					ItemSelectedEventArgs itemFocusTag = new ItemSelectedEventArgs();
-					itemFocusTag.SetName(stationLabel);
-					itemFocusTag.SetItem(extendItem);
+					ItemSelectedEventArgs args = new ItemSelectedEventArgs();
+					args.SetName(name);
+					args.SetItem(selectedItem);
 
-					this.ItemSelected.Invoke(this, itemFocusTag);
+					this.ItemSelected.Invoke(this, args);
 				}
 			}
 			else
@@ -315,7 +313,7 @@ public sealed class ItemBrowserControl : UserControl
 		try
 		{
 			this.Cursor	= Cursors.WaitCursor;
-			this.deleteItem();
+			this.DeleteSelectedItem();
 		}
 		catch (Exception exception)
 		{
@@ -338,35 +336,35 @@ public sealed class ItemBrowserControl : UserControl
 		{
 			this.category.BeginUpdate();
 
-			string unique = ErrorReporter.CreateUniqueID(this.ct_table_c, ColumnUniqueId);
-			string justid = ColumnOrder + StringResolver.ResolveString(-924995284);
-			DataRow[] rows = this.ct_table_c.Select(string.Empty, justid);
-			int quality = 0;
+			string id = ErrorReporter.CreateUniqueID(this.table, ColumnUniqueId);
+			string orderSort = ColumnOrder + StringResolver.ResolveString(-924995284);
+			DataRow[] rows = this.table.Select(string.Empty, orderSort);
+			int order = 0;
 
 			if (0 < rows.Length)
 			{
-				string accumulation = rows[0][ColumnOrder].ToString();
-				int.TryParse(accumulation, out quality);
+				string lastOrder = rows[0][ColumnOrder].ToString();
+				int.TryParse(lastOrder, out order);
 			}
-			quality++;
+			order++;
 
-			DataRow row = this.ct_table_c.NewRow();
-			row[ColumnQuery   ] = this.ct_string_c;
-			row[ColumnUniqueId] = unique;
+			DataRow row = this.table.NewRow();
+			row[ColumnOwnerId ] = this.searchText;
+			row[ColumnUniqueId] = id;
 			row[ColumnName    ] = value;
-			row[ColumnOrder	  ] = quality;
-			this.ct_table_c.Rows.Add(row);
+			row[ColumnOrder	  ] = order;
+			this.table.Rows.Add(row);
 
-			ListViewItem insert = this.category.Items.Add(value);
-			insert.Tag = row;
-			insert.ImageIndex = 0;
+			ListViewItem item = this.category.Items.Add(value);
+			item.Tag = row;
+			item.ImageIndex = 0;
 
 			this.category.AutoResize();
 
-			insert.Selected = true;
-			insert.Focused = true;
+			item.Selected = true;
+			item.Focused = true;
 
-			return insert;
+			return item;
 		}
 		finally
 		{
@@ -376,7 +374,7 @@ public sealed class ItemBrowserControl : UserControl
 
 	internal bool RenameSelectedItem()
 	{
-		NameChangedEventArgs notify = null;
+		NameChangedEventArgs args = null;
 
 		try
 		{
@@ -387,31 +385,31 @@ public sealed class ItemBrowserControl : UserControl
 
 			this.category.BeginUpdate();
 
-			ListViewItem select = this.category.SelectedItems[0];
-			DataRow selrow = (DataRow)select.Tag;
-			string iname = selrow[ColumnName].ToString();
+			ListViewItem item = this.category.SelectedItems[0];
+			DataRow row = (DataRow)item.Tag;
+			string name = row[ColumnName].ToString();
 
 			EditorDialog dialog = new EditorDialog();
 			dialog.Text = "ﾀﾌｸｧﾀｸｷﾎ ¹≒ﾊﾂﾇﾏｰﾚｽﾀｴﾏｱ昧・";
-			dialog.Caption(iname);
+			dialog.Caption(name);
 			if (DialogResult.Cancel == dialog.ShowDialog(this))
 			{
 				dialog.Dispose();
 				return false;
 			}
 
-			iname = dialog.Caption();
+			name = dialog.Caption();
 			dialog.Dispose();
-			select.Text = iname;
-			selrow[ColumnName] = iname;
+			item.Text = name;
+			row[ColumnName] = name;
 
 			this.category.AutoResize();
 
 			if (this.NameChanged != null)
 			{
-				notify = new NameChangedEventArgs();
-				notify.SetNewName(iname);
-				this.NameChanged.Invoke(this, notify);
+				args = new NameChangedEventArgs();
+				args.SetNewName(name);
+				this.NameChanged.Invoke(this, args);
 			}
 
 			return true;
@@ -440,7 +438,7 @@ public sealed class ItemBrowserControl : UserControl
 		}
 	}
 
-	private void deleteItem()
+	private void DeleteSelectedItem()
 	{
 		if (this.category.SelectedItems.Count == 0)
 		{
@@ -448,12 +446,11 @@ public sealed class ItemBrowserControl : UserControl
 		}
 
 		ListViewItem item = this.category.SelectedItems[0];
-		string itemtext = item.Text;
 
 		this.category.BeginEdit(item, true);
 	}
 
-	private void action_Opening(object sender, CancelEventArgs e)
+	private void list_action_menu_Opening(object sender, CancelEventArgs e)
 	{
 		try
 		{
@@ -470,7 +467,7 @@ public sealed class ItemBrowserControl : UserControl
 		}
 	}
 
-	private void category_insertItemLabelEdit(object sender, ItemEventArgs e)
+	private void category_ItemInserted(object sender, ItemEventArgs e)
 	{
 		try
 		{
@@ -486,12 +483,12 @@ public sealed class ItemBrowserControl : UserControl
 		}
 	}
 
-	private void category_deleteItemLabelEdit(object sender, EditRequestEventArgs e)
+	private void category_EditRequested(object sender, EditRequestEventArgs e)
 	{
 		try
 		{
 			this.Cursor	= Cursors.WaitCursor;
-			this.deleteItem();
+			this.DeleteSelectedItem();
 		}
 		catch (Exception ex)
 		{
@@ -503,7 +500,7 @@ public sealed class ItemBrowserControl : UserControl
 		}
 	}
 
-	private void category_updateItemLabelEdit(object sender, TextEventArgs e)
+	private void category_ItemRenamed(object sender, TextEventArgs e)
 	{
 		try
 		{
