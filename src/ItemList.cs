@@ -100,7 +100,7 @@ internal sealed class ItemList : UserControl
 		this.sortColumn = column;
 	}
 
-	internal void AddItemHandler(SearchEventHandler handler)
+	internal void AddItemRemoved(SearchEventHandler handler)
 	{
 		this.ItemRemoved += handler;
 	}

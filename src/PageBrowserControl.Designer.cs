@@ -10,14 +10,14 @@ sealed partial class PageBrowserControl {
 		InitializeComponent();
 
 		//Perform a preformatting of the controls.
-		_splitMain.Dock = DockStyle.Fill;
+		_borderPanel.Dock = DockStyle.Fill;
 		_splitBoth.BringToFront();
 		_splitBoth.Dock = DockStyle.Fill;
-		_selectPhone.Dock = DockStyle.Fill;
+		_masterList.Dock = DockStyle.Fill;
 		_splitTrio.Dock = DockStyle.Fill;
-		_selectContact.Dock = DockStyle.Fill;
+		_detailList.Dock = DockStyle.Fill;
 		_headerPanel.Dock = DockStyle.Top;
-		_visibleSplitter.Dock = DockStyle.Fill;
+		_bodyTextBox.Dock = DockStyle.Fill;
 
 		//Perform the preformatting of the split windows.
 		_splitBoth.BringToFront();
@@ -25,7 +25,7 @@ sealed partial class PageBrowserControl {
 		_splitTrio.FixedPanel = FixedPanel.Panel1;
 		
 		//Link the image list to the item list.
-		_selectPhone.AttachImageList(iconList);
+		_masterList.AttachImageList(iconList);
 
 		//This header panel paints the text header.
 		_headerPanel.BackColor = Color.Gray;
@@ -40,21 +40,21 @@ sealed partial class PageBrowserControl {
 
 		//Perform the preformatting of the text body.
 		this._lblDestination.Text = StringResolver.ResolveString(-924975900);
-		this._visibleSplitter.Font = new Font(StringResolver.ResolveString(-924975887), 9.0f);
-		this._visibleSplitter.ScrollBars = ScrollBars.Vertical;
-		this._visibleSplitter.SetPrintEnabled(true);
+		this._bodyTextBox.Font = new Font(StringResolver.ResolveString(-924975887), 9.0f);
+		this._bodyTextBox.ScrollBars = ScrollBars.Vertical;
+		this._bodyTextBox.SetPrintEnabled(true);
 
-		_selectPhone.DoGroupBy(StringResolver.ResolveString(-924975908));
-		_selectPhone.SetSortColumn(StringResolver.ResolveString(-924975917));
-		_selectPhone.GetListView().SelectedIndexChanged += new EventHandler(_selectPhone_SelectedIndexChanged);
-		_selectPhone.AddItemHandler(new SearchEventHandler(_selectPhone_ItemRemoved));
+		_masterList.DoGroupBy(StringResolver.ResolveString(-924975908));
+		_masterList.SetSortColumn(StringResolver.ResolveString(-924975917));
+		_masterList.GetListView().SelectedIndexChanged += new EventHandler(_masterList_SelectedIndexChanged);
+		_masterList.AddItemRemoved(new SearchEventHandler(_masterList_ItemRemoved));
 
-		_selectContact.AddItemSelected(new ItemSelectedEventHandler(_selectContact_ContactSelected));
-		_selectContact.AddSelectionCleared(new EventHandler(_selectContact_ContactCleared));
-		_selectContact.AddNameChanged(new NameChangedEventHandler(_selectContact_NameChanged));
+		_detailList.AddItemSelected(new ItemSelectedEventHandler(_detailList_ItemSelected));
+		_detailList.AddSelectionCleared(new EventHandler(_detailList_SelectionCleared));
+		_detailList.AddNameChanged(new NameChangedEventHandler(_detailList_NameChanged));
 
-		_visibleSplitter.TextChanged += new EventHandler(_visibleSplitter_TextChanged);
-		_visibleSplitter.AddChangedHandler(new EventHandler(_visibleSplitter_Print));
+		_bodyTextBox.TextChanged += new EventHandler(_bodyTextBox_TextChanged);
+		_bodyTextBox.AddPrintRequestedHandler(new EventHandler(_bodyTextBox_PrintRequested));
 		this.Load += new EventHandler(PageBrowserControl_Load);
 		_pauseTextEvents = false;
 	}
@@ -71,32 +71,32 @@ sealed partial class PageBrowserControl {
 	}
 
 	private System.ComponentModel.IContainer components;
-	private BorderPanel _splitMain;
+	private BorderPanel _borderPanel;
 	private NonTabSplitContainer _splitBoth;
-	private ItemList _selectPhone;
-	private UndoableTextBox _visibleSplitter;
+	private ItemList _masterList;
+	private UndoableTextBox _bodyTextBox;
 	internal System.Windows.Forms.ImageList iconList;
 	private System.Windows.Forms.Panel _headerPanel;
 	private NonTabSplitContainer _splitTrio;
 	private System.Windows.Forms.Label _lblDestination;
 	private System.Windows.Forms.TextBox contactFromTextBox;
-	private ItemBrowserControl _selectContact;
+	private ItemBrowserControl _detailList;
 	private PrintPreviewForm _pageRenderer;
 
 	private void InitializeComponent() {
 		components = new System.ComponentModel.Container();
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageBrowserControl));
 		iconList = new System.Windows.Forms.ImageList(components);
-		_splitMain = new BorderPanel();
+		_borderPanel = new BorderPanel();
 		_splitBoth = new NonTabSplitContainer();
-		_selectPhone = new ItemList();
+		_masterList = new ItemList();
 		_splitTrio = new NonTabSplitContainer();
-		_selectContact = new ItemBrowserControl();
-		_visibleSplitter = new UndoableTextBox();
+		_detailList = new ItemBrowserControl();
+		_bodyTextBox = new UndoableTextBox();
 		_headerPanel = new System.Windows.Forms.Panel();
 		contactFromTextBox = new System.Windows.Forms.TextBox();
 		_lblDestination = new System.Windows.Forms.Label();
-		_splitMain.SuspendLayout();
+		_borderPanel.SuspendLayout();
 		((System.ComponentModel.ISupportInitialize)(_splitBoth)).BeginInit();
 		_splitBoth.Panel1.SuspendLayout();
 		_splitBoth.Panel2.SuspendLayout();
@@ -122,14 +122,14 @@ sealed partial class PageBrowserControl {
 		iconList.Images.SetKeyName(7, StringResolver.ResolveString(-924995127));
 		iconList.Images.SetKeyName(8, StringResolver.ResolveString(-924995105));
 		//
-		//_splitMain
+		//_borderPanel
 		//
-		_splitMain.SetBorderColor(System.Drawing.Color.LightSlateGray);
-		_splitMain.Controls.Add(_splitBoth);
-		_splitMain.Location = new System.Drawing.Point(4, 8);
-		_splitMain.Name = StringResolver.ResolveString(-924976018);
-		_splitMain.Size = new System.Drawing.Size(548, 444);
-		_splitMain.TabIndex = 0;
+		_borderPanel.SetBorderColor(System.Drawing.Color.LightSlateGray);
+		_borderPanel.Controls.Add(_splitBoth);
+		_borderPanel.Location = new System.Drawing.Point(4, 8);
+		_borderPanel.Name = StringResolver.ResolveString(-924976018);
+		_borderPanel.Size = new System.Drawing.Size(548, 444);
+		_borderPanel.TabIndex = 0;
 		//
 		//_splitBoth
 		//
@@ -138,7 +138,7 @@ sealed partial class PageBrowserControl {
 		//
 		//_splitBoth.Panel1
 		//
-		_splitBoth.Panel1.Controls.Add(_selectPhone);
+		_splitBoth.Panel1.Controls.Add(_masterList);
 		//
 		//_splitBoth.Panel2
 		//
@@ -148,13 +148,13 @@ sealed partial class PageBrowserControl {
 		_splitBoth.TabIndex = 4;
 		_splitBoth.TabStop = false;
 		//
-		//_selectPhone
+		//_masterList
 		//
-		_selectPhone.Location = new System.Drawing.Point(4, 4);
-		_selectPhone.Name = StringResolver.ResolveString(-924976064);
-		_selectPhone.Size = new System.Drawing.Size(168, 416);
-		_selectPhone.TabIndex = 0;
-		_selectPhone.DoGroupBy(StringResolver.ResolveString(-924994994));
+		_masterList.Location = new System.Drawing.Point(4, 4);
+		_masterList.Name = StringResolver.ResolveString(-924976064);
+		_masterList.Size = new System.Drawing.Size(168, 416);
+		_masterList.TabIndex = 0;
+		_masterList.DoGroupBy(StringResolver.ResolveString(-924994994));
 		//
 		//_splitTrio
 		//
@@ -164,35 +164,35 @@ sealed partial class PageBrowserControl {
 		//
 		//_splitTrio.Panel1
 		//
-		_splitTrio.Panel1.Controls.Add(_selectContact);
+		_splitTrio.Panel1.Controls.Add(_detailList);
 		//
 		//_splitTrio.Panel2
 		//
-		_splitTrio.Panel2.Controls.Add(_visibleSplitter);
+		_splitTrio.Panel2.Controls.Add(_bodyTextBox);
 		_splitTrio.Panel2.Controls.Add(_headerPanel);
 		_splitTrio.Size = new System.Drawing.Size(340, 416);
 		_splitTrio.SplitterDistance = 208;
 		_splitTrio.TabIndex = 3;
 		_splitTrio.TabStop = false;
 		//
-		//_selectContact
+		//_detailList
 		//
-		_selectContact.Location = new System.Drawing.Point(4, 4);
-		_selectContact.Name = StringResolver.ResolveString(-924976248);
-		_selectContact.Size = new System.Drawing.Size(328, 196);
-		_selectContact.TabIndex = 0;
+		_detailList.Location = new System.Drawing.Point(4, 4);
+		_detailList.Name = StringResolver.ResolveString(-924976248);
+		_detailList.Size = new System.Drawing.Size(328, 196);
+		_detailList.TabIndex = 0;
 		//
-		//_visibleSplitter
+		//_bodyTextBox
 		//
-		_visibleSplitter.AcceptsReturn = true;
-		_visibleSplitter.AcceptsTab = true;
-		_visibleSplitter.SetFindEnabled(false);
-		_visibleSplitter.Location = new System.Drawing.Point(4, 32);
-		_visibleSplitter.Multiline = true;
-		_visibleSplitter.Name = StringResolver.ResolveString(-924976235);
-		_visibleSplitter.Size = new System.Drawing.Size(328, 164);
-		_visibleSplitter.StartUndoRedoText = null;
-		_visibleSplitter.TabIndex = 0;
+		_bodyTextBox.AcceptsReturn = true;
+		_bodyTextBox.AcceptsTab = true;
+		_bodyTextBox.SetFindEnabled(false);
+		_bodyTextBox.Location = new System.Drawing.Point(4, 32);
+		_bodyTextBox.Multiline = true;
+		_bodyTextBox.Name = StringResolver.ResolveString(-924976235);
+		_bodyTextBox.Size = new System.Drawing.Size(328, 164);
+		_bodyTextBox.StartUndoRedoText = null;
+		_bodyTextBox.TabIndex = 0;
 		//
 		//_headerPanel
 		//
@@ -225,10 +225,10 @@ sealed partial class PageBrowserControl {
 		//
 		AutoScaleDimensions = new SizeF(6.0f, 12.0f);
 		AutoScaleMode = AutoScaleMode.Font;
-		Controls.Add(_splitMain);
+		Controls.Add(_borderPanel);
 		Name = StringResolver.ResolveString(-924976189);
 		Size = new Size(562, 461);
-		_splitMain.ResumeLayout(false);
+		_borderPanel.ResumeLayout(false);
 		_splitBoth.Panel1.ResumeLayout(false);
 		_splitBoth.Panel2.ResumeLayout(false);
 		((System.ComponentModel.ISupportInitialize)(_splitBoth)).EndInit();

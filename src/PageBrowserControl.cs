@@ -12,10 +12,10 @@ public sealed partial class PageBrowserControl : UserControl {
 	private int _rightSplitPosition;
 	private bool _pauseTextEvents;
 
-	private static readonly string CONTACT_PHONE = StringResolver.ResolveString(-924975745);
-	private static readonly string PHONENUMBER = StringResolver.ResolveString(-924995185);
-	private static readonly string CONTACT = StringResolver.ResolveString(-924995162);
-	private static readonly string MESSAGEBODY = StringResolver.ResolveString(-924975796);
+	private static readonly string COLUMN_OWNER_ID = StringResolver.ResolveString(-924975745);
+	private static readonly string COLUMN_ID = StringResolver.ResolveString(-924995185);
+	private static readonly string COLUMN_NAME = StringResolver.ResolveString(-924995162);
+	private static readonly string COLUMN_BODY = StringResolver.ResolveString(-924975796);
 
 	//Data Source Table related members.
 	public DataTable MasterTable
@@ -27,7 +27,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		set
 		{
 			_masterTable = value;
-			_selectPhone.SetDataTable(_masterTable);
+			_masterList.SetDataTable(_masterTable);
 		}
 	}
 
@@ -40,7 +40,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		set
 		{
 			_detailTable = value;
-			_selectContact.SetDataTable(_detailTable);
+			_detailList.SetDataTable(_detailTable);
 		}
 	}
 
@@ -94,56 +94,56 @@ public sealed partial class PageBrowserControl : UserControl {
 
 		try {
 			//Prepare the Body controls to be empty.
-			_selectContact.ClearItems();
-			_selectContact.SetReadOnly(true);
+			_detailList.ClearItems();
+			_detailList.SetReadOnly(true);
 			ResetBodySelection();
 
 			//Blank out the Body's text.
-			_visibleSplitter.Enabled = false;
+			_bodyTextBox.Enabled = false;
 		} catch (Exception ex) {
 			ErrorReporter.ShowError(this, ex);
 		}
 	}
 
-	private void _selectPhone_SelectedIndexChanged(object sender, System.EventArgs e)
+	private void _masterList_SelectedIndexChanged(object sender, System.EventArgs e)
 	{
 		try {
 			this.Cursor = Cursors.WaitCursor;
 
 			//Check if we need to ignore these changes. If so, quit.
-			if (_selectPhone.IsLoading())
+			if (_masterList.IsLoading())
 			{
 				return;
 			}
 
 			this.Cursor = Cursors.WaitCursor;
-			if (_selectPhone.GetListView().SelectedItems.Count == 0)
+			if (_masterList.GetListView().SelectedItems.Count == 0)
 			{
-				_selectContact.ClearItems();
-				_selectContact.SetReadOnly(true);
+				_detailList.ClearItems();
+				_detailList.SetReadOnly(true);
 
 				ResetBodySelection();
 
 				//Clear the body control, and prepare it for a switch to a new selection.
-				_visibleSplitter.Enabled = false;
+				_bodyTextBox.Enabled = false;
 				return;
 			}
 
 			//Filter the detail list by the selected item.
-			ListViewItem foundLVI = _selectPhone.GetListView().SelectedItems[0];
+			ListViewItem foundLVI = _masterList.GetListView().SelectedItems[0];
 			DataRow foundMessageRow = (DataRow)foundLVI.Tag;
-			string searchText = foundMessageRow[PHONENUMBER].ToString();
+			string searchText = foundMessageRow[COLUMN_ID].ToString();
 
-			_selectContact.SetSearchText(searchText);
-			_selectContact.SetReadOnly(false);
+			_detailList.SetSearchText(searchText);
+			_detailList.SetReadOnly(false);
 
-			if (_selectContact.GetListView().SelectedItems.Count == 0)
+			if (_detailList.GetListView().SelectedItems.Count == 0)
 			{
-				_visibleSplitter.Enabled = false;
+				_bodyTextBox.Enabled = false;
 			}
 			else
 			{
-				_visibleSplitter.Enabled = true;
+				_bodyTextBox.Enabled = true;
 			}
 		} catch (Exception ex) {
 			ErrorReporter.ShowError(this, ex);
@@ -152,7 +152,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		}
 	}
 
-	private void _selectPhone_ItemRemoved(object sender, SearchArgs e)
+	private void _masterList_ItemRemoved(object sender, SearchArgs e)
 	{
 		try
 		{
@@ -160,7 +160,7 @@ public sealed partial class PageBrowserControl : UserControl {
 
 			//Cycle through the data table and clear it of any reference to this item.
 			string contactName = e.GetSearchText();
-			string FILTER = CONTACT_PHONE + StringResolver.ResolveString(-924975956) + (contactName ?? string.Empty).Replace("'", "''") + StringResolver.ResolveString(-924994430);
+			string FILTER = COLUMN_OWNER_ID + StringResolver.ResolveString(-924975956) + (contactName ?? string.Empty).Replace("'", "''") + StringResolver.ResolveString(-924994430);
 
 			DataRow[] selectedRows;
 			selectedRows = this._detailTable.Select(FILTER);
@@ -179,7 +179,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		}
 	}
 
-	private void _selectContact_ContactSelected(object sender, ItemSelectedEventArgs e)
+	private void _detailList_ItemSelected(object sender, ItemSelectedEventArgs e)
 	{
 		try
 		{
@@ -189,11 +189,11 @@ public sealed partial class PageBrowserControl : UserControl {
 			_selectedRow = foundMessageRow;
 
 			//Determine the name and the body text to load.
-			string contactName = foundMessageRow[CONTACT].ToString();
-			string bodyText = foundMessageRow[MESSAGEBODY].ToString();
+			string contactName = foundMessageRow[COLUMN_NAME].ToString();
+			string bodyText = foundMessageRow[COLUMN_BODY].ToString();
 
 			LoadBodyData(contactName, bodyText);
-			_visibleSplitter.Enabled = true;
+			_bodyTextBox.Enabled = true;
 		}
 		catch (Exception ex)
 		{
@@ -205,7 +205,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		}
 	}
 
-	private void _selectContact_ContactCleared(object sender, EventArgs e)
+	private void _detailList_SelectionCleared(object sender, EventArgs e)
 	{
 		try
 		{
@@ -216,7 +216,7 @@ public sealed partial class PageBrowserControl : UserControl {
 			ResetBodySelection();
 
 			//Clear the body control, and prepare it for a switch to a new selection.
-			_visibleSplitter.Enabled = false;
+			_bodyTextBox.Enabled = false;
 		}
 		catch (Exception ex)
 		{
@@ -228,7 +228,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		}
 	}
 
-	private void _selectContact_NameChanged(object sender, NameChangedEventArgs e)
+	private void _detailList_NameChanged(object sender, NameChangedEventArgs e)
 	{
 		try
 		{
@@ -246,7 +246,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		}
 	}
 
-	private void _visibleSplitter_TextChanged(object sender, EventArgs e)
+	private void _bodyTextBox_TextChanged(object sender, EventArgs e)
 	{
 		//Prevent this event from occuring in special cases.
 		if (_pauseTextEvents) { return; }
@@ -261,34 +261,34 @@ public sealed partial class PageBrowserControl : UserControl {
 		}
 	}
 
-	private void _visibleSplitter_Print(object sender, System.EventArgs e)
+	private void _bodyTextBox_PrintRequested(object sender, System.EventArgs e)
 	{
 		try
 		{
 			this.Cursor = Cursors.WaitCursor;
-			if (_selectPhone.GetListView().SelectedItems.Count == 0)
+			if (_masterList.GetListView().SelectedItems.Count == 0)
 			{
 				return;
 			}
 
-			if (_selectContact.GetListView().SelectedItems.Count == 0)
+			if (_detailList.GetListView().SelectedItems.Count == 0)
 			{
 				return;
 			}
 
 			//Get the name of the selected master item.
-			ListViewItem foundLVI = _selectPhone.GetListView().SelectedItems[0];
+			ListViewItem foundLVI = _masterList.GetListView().SelectedItems[0];
 			DataRow foundMessageRow = (DataRow)foundLVI.Tag;
-			string contactName = foundMessageRow[CONTACT].ToString();
+			string contactName = foundMessageRow[COLUMN_NAME].ToString();
 
 			//Get the name of the selected detail item, and the body.
-			ListViewItem foundLVI2 = _selectContact.GetListView().SelectedItems[0];
+			ListViewItem foundLVI2 = _detailList.GetListView().SelectedItems[0];
 			DataRow foundContactRow = (DataRow)foundLVI2.Tag;
-			string detailName = foundContactRow[CONTACT].ToString();
-			string bodyText = _visibleSplitter.Text;
+			string detailName = foundContactRow[COLUMN_NAME].ToString();
+			string bodyText = _bodyTextBox.Text;
 
 			//Prepare the page and show it.
-			SetBodyText(contactName, detailName, bodyText);
+			PreparePrintPreview(contactName, detailName, bodyText);
 			_pageRenderer.ShowDialog(this);
 		}
 		catch (Exception ex)
@@ -322,8 +322,8 @@ public sealed partial class PageBrowserControl : UserControl {
 
 			//Load the data into the text boxes.
 			contactFromTextBox.Text = contactName;
-			_visibleSplitter.Text = bodyText;
-			_visibleSplitter.StartUndoRedoText = bodyText;
+			_bodyTextBox.Text = bodyText;
+			_bodyTextBox.StartUndoRedoText = bodyText;
 
 			//Display the header only if requested.
 			_lblDestination.Visible = showHeader;
@@ -340,12 +340,12 @@ public sealed partial class PageBrowserControl : UserControl {
 	{
 		if (_selectedRow != null)
 		{
-			string bodyText = _visibleSplitter.Text;
-			_selectedRow[MESSAGEBODY] = bodyText;
+			string bodyText = _bodyTextBox.Text;
+			_selectedRow[COLUMN_BODY] = bodyText;
 		}
 	}
 
-	private void SetBodyText(string originalContact, string originalPhonenumber, string originalBody)
+	private void PreparePrintPreview(string originalContact, string originalPhonenumber, string originalBody)
 	{
 		if (_pageRenderer != null)
 		{
@@ -369,8 +369,8 @@ public sealed partial class PageBrowserControl : UserControl {
 	//Public methods for interfacing with the containing form.
 	internal void Reset()
 	{
-		_selectPhone.ClearAll();
-		_selectContact.ClearAll();
+		_masterList.ClearAll();
+		_detailList.ClearAll();
 		ResetBodySelection();
 	}
 }

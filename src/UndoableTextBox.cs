@@ -40,7 +40,7 @@ internal sealed class UndoableTextBox : System.Windows.Forms.TextBox
 	private System.Windows.Forms.ImageList imageList;
 	private System.Windows.Forms.ToolStripSeparator toolStripSeparatorTab;
 	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemTabCodeEnter;
-	private EventHandler m_changedReadOnlyEvent;
+	private EventHandler m_printRequestedEvent;
 	/// <summary>
 	/// タブ文字に置き換えられるスペース文字数を表します。
 	/// </summary>
@@ -249,30 +249,30 @@ internal sealed class UndoableTextBox : System.Windows.Forms.TextBox
 	}
 	#endregion
 
-	internal void AddChangedHandler(EventHandler handler)
+	internal void AddPrintRequestedHandler(EventHandler handler)
 	{
 		EventHandler oldHandler;
 		EventHandler newHandler;
-		EventHandler tempHandler = this.m_changedReadOnlyEvent;
+		EventHandler tempHandler = this.m_printRequestedEvent;
 		do
 		{
 			oldHandler = tempHandler;
 			newHandler = (EventHandler) System.Delegate.Combine(oldHandler, handler);
-			tempHandler = System.Threading.Interlocked.CompareExchange(ref this.m_changedReadOnlyEvent, newHandler, oldHandler);
+			tempHandler = System.Threading.Interlocked.CompareExchange(ref this.m_printRequestedEvent, newHandler, oldHandler);
 		}
 		while (tempHandler != oldHandler);
 	}
 
-	internal void RemoveChangedHandler(EventHandler handler)
+	internal void RemovePrintRequestedHandler(EventHandler handler)
 	{
 		EventHandler oldHandler;
 		EventHandler newHandler;
-		EventHandler tempHandler = this.m_changedReadOnlyEvent;
+		EventHandler tempHandler = this.m_printRequestedEvent;
 		do
 		{
 			oldHandler = tempHandler;
 			newHandler = (EventHandler) System.Delegate.Remove(oldHandler, handler);
-			tempHandler = System.Threading.Interlocked.CompareExchange(ref this.m_changedReadOnlyEvent, newHandler, oldHandler);
+			tempHandler = System.Threading.Interlocked.CompareExchange(ref this.m_printRequestedEvent, newHandler, oldHandler);
 		}
 		while (tempHandler != oldHandler);
 	}
@@ -514,10 +514,10 @@ internal sealed class UndoableTextBox : System.Windows.Forms.TextBox
 		}
 		this.m_bUndoRedoCollect = true;
 		this.m_intUndoRedoPos--;
-		int ur_pos = this.m_intUndoRedoPos;
-		this.Text = this.m_arrUndoRedo[ur_pos].Text;
-		this.SelectionStart = this.m_arrUndoRedo[ur_pos].SelectionStart;
-		this.SelectionLength = this.m_arrUndoRedo[ur_pos].SelectionLength;
+		int pos = this.m_intUndoRedoPos;
+		this.Text = this.m_arrUndoRedo[pos].Text;
+		this.SelectionStart = this.m_arrUndoRedo[pos].SelectionStart;
+		this.SelectionLength = this.m_arrUndoRedo[pos].SelectionLength;
 		this.ScrollToCaret();
 	}
 
@@ -532,10 +532,10 @@ internal sealed class UndoableTextBox : System.Windows.Forms.TextBox
 		}
 		this.m_bUndoRedoCollect = true;
 		this.m_intUndoRedoPos++;
-		int ur_pos = this.m_intUndoRedoPos;
-		this.Text = this.m_arrUndoRedo[ur_pos].Text;
-		this.SelectionStart = this.m_arrUndoRedo[ur_pos].SelectionStart;
-		this.SelectionLength = this.m_arrUndoRedo[ur_pos].SelectionLength;
+		int pos = this.m_intUndoRedoPos;
+		this.Text = this.m_arrUndoRedo[pos].Text;
+		this.SelectionStart = this.m_arrUndoRedo[pos].SelectionStart;
+		this.SelectionLength = this.m_arrUndoRedo[pos].SelectionLength;
 		this.ScrollToCaret();
 	}
 
@@ -551,19 +551,19 @@ internal sealed class UndoableTextBox : System.Windows.Forms.TextBox
 			return;	// 以下の処理は行わない
 		}
 
-		ArrayList u = new ArrayList();
+		ArrayList states = new ArrayList();
 		for (int i = 0; i <= this.m_intUndoRedoPos; i++)
 		{
-			u.Add(this.m_arrUndoRedo[i]);	// 現在のカーソルのインデックスまで
+			states.Add(this.m_arrUndoRedo[i]);	// 現在のカーソルのインデックスまで
 		}
 		this.m_intUndoRedoPos++;
-		UndoState new_ur = new UndoState();
-		new_ur.SelectionLength = this.SelectionLength;
-		new_ur.SelectionStart = this.SelectionStart;
-		new_ur.Text = this.Text;
+		UndoState state = new UndoState();
+		state.SelectionLength = this.SelectionLength;
+		state.SelectionStart = this.SelectionStart;
+		state.Text = this.Text;
 		// 上書き
-		u.Add(new_ur);
-		this.m_arrUndoRedo = (UndoState[]) u.ToArray(typeof(UndoState));
+		states.Add(state);
+		this.m_arrUndoRedo = (UndoState[]) states.ToArray(typeof(UndoState));
 		this.m_intLastUndoRedoPos = this.m_intUndoRedoPos;	// 最後に追加したテキストのインデックス
 	}
 	#endregion
@@ -704,9 +704,9 @@ internal sealed class UndoableTextBox : System.Windows.Forms.TextBox
 	{
 		try
 		{
-			if (this.m_changedReadOnlyEvent != null)
+			if (this.m_printRequestedEvent != null)
 			{
-				this.m_changedReadOnlyEvent(this, e);
+				this.m_printRequestedEvent(this, e);
 			}
 		}
 		catch

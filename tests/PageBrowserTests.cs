@@ -62,17 +62,17 @@ public class PageBrowserTests : IDisposable
 
 	private ListView Masters
 	{
-		get { return this.Field<ItemList>("_selectPhone").GetListView(); }
+		get { return this.Field<ItemList>("_masterList").GetListView(); }
 	}
 
 	private ListView Details
 	{
-		get { return this.Field<ItemBrowserControl>("_selectContact").GetListView(); }
+		get { return this.Field<ItemBrowserControl>("_detailList").GetListView(); }
 	}
 
 	private TextBox Body
 	{
-		get { return this.Field<UndoableTextBox>("_visibleSplitter"); }
+		get { return this.Field<UndoableTextBox>("_bodyTextBox"); }
 	}
 
 	private static string[] Texts(ListView list)
