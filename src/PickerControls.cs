@@ -156,12 +156,10 @@ internal sealed class DateRangePicker : UserControl
 
     private void ArrangeControls()
     {
-        Size clientSize = ClientSize;
-        int width = clientSize.Width;
+        int width = ClientSize.Width;
         if (PickerMode.Range == mode)
         {
-            int separatorWidth = separatorLabel.Width;
-            width -= separatorWidth;
+            width -= separatorLabel.Width;
             int endWidth = width / 2;
             int startWidth = width - endWidth;
             startPicker.Width = startWidth;
@@ -411,10 +409,8 @@ public sealed class TimePicker : UserControl
         separatorLabel.Left = hourComboBox.Width;
         minuteComboBox.Top = 0;
         minuteComboBox.Left = separatorLabel.Left + separatorLabel.Width;
-        int height = hourComboBox.Height;
-        int width = hourComboBox.Width + separatorLabel.Width + minuteComboBox.Width;
-        Height = height;
-        Width = width;
+        Height = hourComboBox.Height;
+        Width = hourComboBox.Width + separatorLabel.Width + minuteComboBox.Width;
     }
 
     private void FillLists()
@@ -487,8 +483,7 @@ public sealed class TimePicker : UserControl
         try
         {
             int value = -1;
-            string text = hourComboBox.Text;
-            if (!int.TryParse(text, out value))
+            if (!int.TryParse(hourComboBox.Text, out value))
             {
                 hourComboBox.SelectedValue = -1;
                 hourComboBox.Text = string.Empty;
@@ -513,8 +508,7 @@ public sealed class TimePicker : UserControl
         try
         {
             int value = -1;
-            string text = minuteComboBox.Text;
-            if (!int.TryParse(text, out value))
+            if (!int.TryParse(minuteComboBox.Text, out value))
             {
                 minuteComboBox.SelectedValue = -1;
                 minuteComboBox.Text = string.Empty;
@@ -691,8 +685,7 @@ internal sealed class CountPicker : ComboBox
             list.Add(new CountItem(StringResolver.ResolveString(-924987321) + count.ToString(), count));
         }
         list.Add(new CountItem(StringResolver.ResolveString(-924987278), 9));
-        CountItem[] items = (CountItem[])list.ToArray(typeof(CountItem));
-        DataSource = items;
+        DataSource = (CountItem[])list.ToArray(typeof(CountItem));
     }
 
     protected override void Dispose(bool disposing)
@@ -834,8 +827,7 @@ internal sealed class DayOfWeekPicker : ComboBox
             list.Add(new DayOfWeekItem(dayNames[day] + StringResolver.ResolveString(-924987379), day));
             day++;
         }
-        DayOfWeekItem[] items = (DayOfWeekItem[])list.ToArray(typeof(DayOfWeekItem));
-        DataSource = items;
+        DataSource = (DayOfWeekItem[])list.ToArray(typeof(DayOfWeekItem));
     }
 
     internal sealed class DayOfWeekItem
@@ -889,12 +881,8 @@ public sealed class CombinedPicker : UserControl
 
     private void OnControlResize(object sender, EventArgs e)
     {
-        Size clientSize = ClientSize;
-        int splitterWidth = splitter.Width;
-        int width = clientSize.Width - splitterWidth;
-        int half = width / 2;
-        int countWidth = width - half;
-        countPicker.Width = countWidth;
+        int width = ClientSize.Width - splitter.Width;
+        countPicker.Width = width - width / 2;
     }
 
     public int CountValue()
@@ -1225,8 +1213,7 @@ public sealed class EditorDialog : BaseDialog
 
     protected override bool ValidateSelection()
     {
-        string text = textBox.Text;
-        if (text == string.Empty)
+        if (textBox.Text == string.Empty)
         {
             ErrorReporter.ShowInfo(this, StringResolver.ResolveString(-924994967));
             textBox.Focus();
