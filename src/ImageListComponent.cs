@@ -55,14 +55,14 @@ internal sealed class ImageListComponent : Component
     {
         ImageList list = new ImageList();
         list.ColorDepth = ColorDepth.Depth32Bit;
-        string[] folderNames = new string[] {
+        string[] iconKeys = new string[] {
             "CLOSE", "TRASH", "INBOX", "OUTBOX", "SENT", "SENDING", "Unread", "DRAFT", "Mail", "NEW_MAIL",
             "RULE", "MAIL", "FOLDER_CLOSED", "FOLDER_OPENED", "FOLDER_CONTAINS_SELECTED", "PST_ROOT", "PST_CLOSED", "PST_OPENED"
         };
         Image image = null;
-        foreach (string folderName in folderNames)
+        foreach (string iconKey in iconKeys)
         {
-            if ("PST_CLOSED" == folderName)
+            if ("PST_CLOSED" == iconKey)
             {
                 image = null;
                 string[] classIds = new string[] { AppConstants.IconKeys.PstClosed, AppConstants.IconKeys.PstClosedAlt };
@@ -86,14 +86,14 @@ internal sealed class ImageListComponent : Component
                 registryImages.Dispose();
                 if (image == null)
                 {
-                    image = ShellIconExtractor.LoadIconImage(handle, folderName);
+                    image = ShellIconExtractor.LoadIconImage(handle, iconKey);
                 }
             }
             else
             {
-                image = ShellIconExtractor.LoadIconImage(handle, folderName);
+                image = ShellIconExtractor.LoadIconImage(handle, iconKey);
             }
-            list.Images.Add(folderName, (Image)image.Clone());
+            list.Images.Add(iconKey, (Image)image.Clone());
             image.Dispose();
         }
         image = null;

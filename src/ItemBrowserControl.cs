@@ -15,7 +15,7 @@ public sealed class ItemBrowserControl : UserControl
 	private static readonly string DefaultItemName	= StringResolver.ResolveString(-924975779);
 
 	private DataTable			table	= null;
-	private string				searchText	= string.Empty;
+	private string				ownerId	= string.Empty;
 	private bool				readOnly	= false;
 
 	private event ItemSelectedEventHandler		ItemSelected;
@@ -81,14 +81,14 @@ public sealed class ItemBrowserControl : UserControl
 		this.SwitchEditMenu();
 	}
 
-	internal string GetSearchText()
+	internal string GetOwnerId()
 	{
-		return this.searchText;
+		return this.ownerId;
 	}
 
-	internal void SetSearchText(string value)
+	internal void SetOwnerId(string value)
 	{
-		this.searchText = value;
+		this.ownerId = value;
 
 		this.SearchingDataTable();
 		this.SwitchEditMenu();
@@ -199,17 +199,18 @@ public sealed class ItemBrowserControl : UserControl
 				return;
 			}
 
-			if (this.searchText.Length == 0)
+			if (this.ownerId.Length == 0)
 			{
 				return;
 			}
 
-			filter = ColumnOwnerId + " = '" + this.searchText.Replace("'", "''") + "'";
+			filter = ColumnOwnerId + " = '" + this.ownerId.Replace("'", "''") + "'";
 			sorted = ColumnName;
 
 			rows = this.table.Select(filter, sorted);
 			foreach (DataRow row in rows)
 			{
+				string body	= row[ColumnBody].ToString();
 				string name	= row[ColumnName     ].ToString();
 
 				item = this.category.AddRow(false, new string[] { name });
@@ -240,6 +241,7 @@ public sealed class ItemBrowserControl : UserControl
 				DataRow selectedRow = (DataRow)selectedItem.Tag;
 
 				string name	= selectedRow[ColumnName].ToString();
+				string body	= selectedRow[ColumnBody].ToString();
 				
 				if (this.ItemSelected != null)
 				{
@@ -349,7 +351,7 @@ public sealed class ItemBrowserControl : UserControl
 			order++;
 
 			DataRow row = this.table.NewRow();
-			row[ColumnOwnerId ] = this.searchText;
+			row[ColumnOwnerId ] = this.ownerId;
 			row[ColumnUniqueId] = id;
 			row[ColumnName    ] = value;
 			row[ColumnOrder	  ] = order;
@@ -509,9 +511,9 @@ public sealed class ItemBrowserControl : UserControl
 
 			if (this.NameChanged != null)
 			{
-				NameChangedEventArgs rename = new NameChangedEventArgs();
-				rename.SetNewName(e.GetText());
-				this.NameChanged.Invoke(this, rename);
+				NameChangedEventArgs args = new NameChangedEventArgs();
+				args.SetNewName(e.GetText());
+				this.NameChanged.Invoke(this, args);
 			}
 		}
 		catch (Exception exception)

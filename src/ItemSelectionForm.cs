@@ -14,7 +14,7 @@ public sealed class ItemSelectionForm : BaseDialog
 
 	private int selectedIndex = 0;
 
-	private ImageList iconImages = null;
+	private ImageList kindImages = null;
 
 	private IContainer components = null;
 
@@ -88,13 +88,14 @@ public sealed class ItemSelectionForm : BaseDialog
 	private void LoadKinds()
 	{
 		IconCatalog catalog = new IconCatalog();
-		this.iconImages = catalog.comboImages;
-		this.kindComboBox.Images = this.iconImages;
+		this.kindImages = catalog.comboImages;
+		this.kindComboBox.Images = this.kindImages;
 		this.kindComboBox.Items.Clear();
 		string[] names = AppConstants.GetDefaultNames();
 		for (int i = 0; i < names.Length; i++)
 		{
 			string name = names[i];
+			Image itemImage = this.kindImages.Images[i];
 			DropDownItem item = new DropDownItem(name, i);
 			this.kindComboBox.Items.Add(item);
 		}

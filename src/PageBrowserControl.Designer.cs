@@ -11,18 +11,18 @@ sealed partial class PageBrowserControl {
 
 		//Perform a preformatting of the controls.
 		_borderPanel.Dock = DockStyle.Fill;
-		_splitBoth.BringToFront();
-		_splitBoth.Dock = DockStyle.Fill;
+		_leftSplit.BringToFront();
+		_leftSplit.Dock = DockStyle.Fill;
 		_masterList.Dock = DockStyle.Fill;
-		_splitTrio.Dock = DockStyle.Fill;
+		_rightSplit.Dock = DockStyle.Fill;
 		_detailList.Dock = DockStyle.Fill;
 		_headerPanel.Dock = DockStyle.Top;
 		_bodyTextBox.Dock = DockStyle.Fill;
 
 		//Perform the preformatting of the split windows.
-		_splitBoth.BringToFront();
-		_splitBoth.FixedPanel = FixedPanel.Panel1;
-		_splitTrio.FixedPanel = FixedPanel.Panel1;
+		_leftSplit.BringToFront();
+		_leftSplit.FixedPanel = FixedPanel.Panel1;
+		_rightSplit.FixedPanel = FixedPanel.Panel1;
 		
 		//Link the image list to the item list.
 		_masterList.AttachImageList(iconList);
@@ -32,11 +32,11 @@ sealed partial class PageBrowserControl {
 		_headerPanel.ForeColor = Color.White;
 
 		//The header text box's background.
-		contactFromTextBox.ReadOnly = true;
-		contactFromTextBox.TabStop = false;
-		contactFromTextBox.BorderStyle = BorderStyle.None;
-		contactFromTextBox.BackColor = Color.Gray;
-		contactFromTextBox.ForeColor = Color.White;
+		detailNameTextBox.ReadOnly = true;
+		detailNameTextBox.TabStop = false;
+		detailNameTextBox.BorderStyle = BorderStyle.None;
+		detailNameTextBox.BackColor = Color.Gray;
+		detailNameTextBox.ForeColor = Color.White;
 
 		//Perform the preformatting of the text body.
 		this._lblDestination.Text = StringResolver.ResolveString(-924975900);
@@ -72,14 +72,14 @@ sealed partial class PageBrowserControl {
 
 	private System.ComponentModel.IContainer components;
 	private BorderPanel _borderPanel;
-	private NonTabSplitContainer _splitBoth;
+	private NonTabSplitContainer _leftSplit;
 	private ItemList _masterList;
 	private UndoableTextBox _bodyTextBox;
 	internal System.Windows.Forms.ImageList iconList;
 	private System.Windows.Forms.Panel _headerPanel;
-	private NonTabSplitContainer _splitTrio;
+	private NonTabSplitContainer _rightSplit;
 	private System.Windows.Forms.Label _lblDestination;
-	private System.Windows.Forms.TextBox contactFromTextBox;
+	private System.Windows.Forms.TextBox detailNameTextBox;
 	private ItemBrowserControl _detailList;
 	private PrintPreviewForm _pageRenderer;
 
@@ -88,23 +88,23 @@ sealed partial class PageBrowserControl {
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageBrowserControl));
 		iconList = new System.Windows.Forms.ImageList(components);
 		_borderPanel = new BorderPanel();
-		_splitBoth = new NonTabSplitContainer();
+		_leftSplit = new NonTabSplitContainer();
 		_masterList = new ItemList();
-		_splitTrio = new NonTabSplitContainer();
+		_rightSplit = new NonTabSplitContainer();
 		_detailList = new ItemBrowserControl();
 		_bodyTextBox = new UndoableTextBox();
 		_headerPanel = new System.Windows.Forms.Panel();
-		contactFromTextBox = new System.Windows.Forms.TextBox();
+		detailNameTextBox = new System.Windows.Forms.TextBox();
 		_lblDestination = new System.Windows.Forms.Label();
 		_borderPanel.SuspendLayout();
-		((System.ComponentModel.ISupportInitialize)(_splitBoth)).BeginInit();
-		_splitBoth.Panel1.SuspendLayout();
-		_splitBoth.Panel2.SuspendLayout();
-		_splitBoth.SuspendLayout();
-		((System.ComponentModel.ISupportInitialize)(_splitTrio)).BeginInit();
-		_splitTrio.Panel1.SuspendLayout();
-		_splitTrio.Panel2.SuspendLayout();
-		_splitTrio.SuspendLayout();
+		((System.ComponentModel.ISupportInitialize)(_leftSplit)).BeginInit();
+		_leftSplit.Panel1.SuspendLayout();
+		_leftSplit.Panel2.SuspendLayout();
+		_leftSplit.SuspendLayout();
+		((System.ComponentModel.ISupportInitialize)(_rightSplit)).BeginInit();
+		_rightSplit.Panel1.SuspendLayout();
+		_rightSplit.Panel2.SuspendLayout();
+		_rightSplit.SuspendLayout();
 		_headerPanel.SuspendLayout();
 		SuspendLayout();
 		//
@@ -125,28 +125,28 @@ sealed partial class PageBrowserControl {
 		//_borderPanel
 		//
 		_borderPanel.SetBorderColor(System.Drawing.Color.LightSlateGray);
-		_borderPanel.Controls.Add(_splitBoth);
+		_borderPanel.Controls.Add(_leftSplit);
 		_borderPanel.Location = new System.Drawing.Point(4, 8);
 		_borderPanel.Name = StringResolver.ResolveString(-924976018);
 		_borderPanel.Size = new System.Drawing.Size(548, 444);
 		_borderPanel.TabIndex = 0;
 		//
-		//_splitBoth
+		//_leftSplit
 		//
-		_splitBoth.Location = new System.Drawing.Point(8, 8);
-		_splitBoth.Name = StringResolver.ResolveString(-924976007);
+		_leftSplit.Location = new System.Drawing.Point(8, 8);
+		_leftSplit.Name = StringResolver.ResolveString(-924976007);
 		//
-		//_splitBoth.Panel1
+		//_leftSplit.Panel1
 		//
-		_splitBoth.Panel1.Controls.Add(_masterList);
+		_leftSplit.Panel1.Controls.Add(_masterList);
 		//
-		//_splitBoth.Panel2
+		//_leftSplit.Panel2
 		//
-		_splitBoth.Panel2.Controls.Add(_splitTrio);
-		_splitBoth.Size = new System.Drawing.Size(532, 428);
-		_splitBoth.SplitterDistance = 177;
-		_splitBoth.TabIndex = 4;
-		_splitBoth.TabStop = false;
+		_leftSplit.Panel2.Controls.Add(_rightSplit);
+		_leftSplit.Size = new System.Drawing.Size(532, 428);
+		_leftSplit.SplitterDistance = 177;
+		_leftSplit.TabIndex = 4;
+		_leftSplit.TabStop = false;
 		//
 		//_masterList
 		//
@@ -156,24 +156,24 @@ sealed partial class PageBrowserControl {
 		_masterList.TabIndex = 0;
 		_masterList.DoGroupBy(StringResolver.ResolveString(-924994994));
 		//
-		//_splitTrio
+		//_rightSplit
 		//
-		_splitTrio.Location = new System.Drawing.Point(4, 4);
-		_splitTrio.Name = StringResolver.ResolveString(-924976215);
-		_splitTrio.Orientation = System.Windows.Forms.Orientation.Horizontal;
+		_rightSplit.Location = new System.Drawing.Point(4, 4);
+		_rightSplit.Name = StringResolver.ResolveString(-924976215);
+		_rightSplit.Orientation = System.Windows.Forms.Orientation.Horizontal;
 		//
-		//_splitTrio.Panel1
+		//_rightSplit.Panel1
 		//
-		_splitTrio.Panel1.Controls.Add(_detailList);
+		_rightSplit.Panel1.Controls.Add(_detailList);
 		//
-		//_splitTrio.Panel2
+		//_rightSplit.Panel2
 		//
-		_splitTrio.Panel2.Controls.Add(_bodyTextBox);
-		_splitTrio.Panel2.Controls.Add(_headerPanel);
-		_splitTrio.Size = new System.Drawing.Size(340, 416);
-		_splitTrio.SplitterDistance = 208;
-		_splitTrio.TabIndex = 3;
-		_splitTrio.TabStop = false;
+		_rightSplit.Panel2.Controls.Add(_bodyTextBox);
+		_rightSplit.Panel2.Controls.Add(_headerPanel);
+		_rightSplit.Size = new System.Drawing.Size(340, 416);
+		_rightSplit.SplitterDistance = 208;
+		_rightSplit.TabIndex = 3;
+		_rightSplit.TabStop = false;
 		//
 		//_detailList
 		//
@@ -196,21 +196,21 @@ sealed partial class PageBrowserControl {
 		//
 		//_headerPanel
 		//
-		_headerPanel.Controls.Add(contactFromTextBox);
+		_headerPanel.Controls.Add(detailNameTextBox);
 		_headerPanel.Controls.Add(_lblDestination);
 		_headerPanel.Location = new System.Drawing.Point(4, 4);
 		_headerPanel.Name = StringResolver.ResolveString(-924976157);
 		_headerPanel.Size = new System.Drawing.Size(328, 24);
 		_headerPanel.TabIndex = 1;
 		//
-		//contactFromTextBox
+		//detailNameTextBox
 		//
-		contactFromTextBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-		contactFromTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-		contactFromTextBox.Location = new System.Drawing.Point(56, 6);
-		contactFromTextBox.Name = StringResolver.ResolveString(-924976142);
-		contactFromTextBox.Size = new System.Drawing.Size(268, 12);
-		contactFromTextBox.TabIndex = 1;
+		detailNameTextBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+		detailNameTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+		detailNameTextBox.Location = new System.Drawing.Point(56, 6);
+		detailNameTextBox.Name = StringResolver.ResolveString(-924976142);
+		detailNameTextBox.Size = new System.Drawing.Size(268, 12);
+		detailNameTextBox.TabIndex = 1;
 		//
 		//_lblDestination
 		//
@@ -229,15 +229,15 @@ sealed partial class PageBrowserControl {
 		Name = StringResolver.ResolveString(-924976189);
 		Size = new Size(562, 461);
 		_borderPanel.ResumeLayout(false);
-		_splitBoth.Panel1.ResumeLayout(false);
-		_splitBoth.Panel2.ResumeLayout(false);
-		((System.ComponentModel.ISupportInitialize)(_splitBoth)).EndInit();
-		_splitBoth.ResumeLayout(false);
-		_splitTrio.Panel1.ResumeLayout(false);
-		_splitTrio.Panel2.ResumeLayout(false);
-		_splitTrio.Panel2.PerformLayout();
-		((System.ComponentModel.ISupportInitialize)(_splitTrio)).EndInit();
-		_splitTrio.ResumeLayout(false);
+		_leftSplit.Panel1.ResumeLayout(false);
+		_leftSplit.Panel2.ResumeLayout(false);
+		((System.ComponentModel.ISupportInitialize)(_leftSplit)).EndInit();
+		_leftSplit.ResumeLayout(false);
+		_rightSplit.Panel1.ResumeLayout(false);
+		_rightSplit.Panel2.ResumeLayout(false);
+		_rightSplit.Panel2.PerformLayout();
+		((System.ComponentModel.ISupportInitialize)(_rightSplit)).EndInit();
+		_rightSplit.ResumeLayout(false);
 		_headerPanel.ResumeLayout(false);
 		_headerPanel.PerformLayout();
 		ResumeLayout(false);

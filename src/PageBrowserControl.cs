@@ -60,13 +60,13 @@ public sealed partial class PageBrowserControl : UserControl {
 	{
 		get
 		{
-			_leftSplitPosition = _splitBoth.SplitterDistance;
+			_leftSplitPosition = _leftSplit.SplitterDistance;
 			return _leftSplitPosition;
 		}
 		set
 		{
 			_leftSplitPosition = value;
-			this._splitBoth.SplitterDistance = this._leftSplitPosition;
+			this._leftSplit.SplitterDistance = this._leftSplitPosition;
 		}
 	}
 
@@ -74,13 +74,13 @@ public sealed partial class PageBrowserControl : UserControl {
 	{
 		get
 		{
-			_rightSplitPosition = _splitTrio.SplitterDistance;
+			_rightSplitPosition = _rightSplit.SplitterDistance;
 			return _rightSplitPosition;
 		}
 		set
 		{
 			_rightSplitPosition = value;
-			this._splitTrio.SplitterDistance = this._rightSplitPosition;
+			this._rightSplit.SplitterDistance = this._rightSplitPosition;
 		}
 	}
 
@@ -130,11 +130,11 @@ public sealed partial class PageBrowserControl : UserControl {
 			}
 
 			//Filter the detail list by the selected item.
-			ListViewItem foundLVI = _masterList.GetListView().SelectedItems[0];
-			DataRow foundMessageRow = (DataRow)foundLVI.Tag;
-			string searchText = foundMessageRow[COLUMN_ID].ToString();
+			ListViewItem masterItem = _masterList.GetListView().SelectedItems[0];
+			DataRow masterRow = (DataRow)masterItem.Tag;
+			string masterId = masterRow[COLUMN_ID].ToString();
 
-			_detailList.SetSearchText(searchText);
+			_detailList.SetOwnerId(masterId);
 			_detailList.SetReadOnly(false);
 
 			if (_detailList.GetListView().SelectedItems.Count == 0)
@@ -159,11 +159,11 @@ public sealed partial class PageBrowserControl : UserControl {
 			this.Cursor = Cursors.WaitCursor;
 
 			//Cycle through the data table and clear it of any reference to this item.
-			string contactName = e.GetSearchText();
-			string FILTER = COLUMN_OWNER_ID + StringResolver.ResolveString(-924975956) + (contactName ?? string.Empty).Replace("'", "''") + StringResolver.ResolveString(-924994430);
+			string removedId = e.GetSearchText();
+			string filter = COLUMN_OWNER_ID + StringResolver.ResolveString(-924975956) + (removedId ?? string.Empty).Replace("'", "''") + StringResolver.ResolveString(-924994430);
 
 			DataRow[] selectedRows;
-			selectedRows = this._detailTable.Select(FILTER);
+			selectedRows = this._detailTable.Select(filter);
 			for (int intIndex = selectedRows.Length - 1; intIndex >= 0; intIndex--)
 			{
 				this._detailTable.Rows.Remove(selectedRows[intIndex]);
@@ -184,15 +184,15 @@ public sealed partial class PageBrowserControl : UserControl {
 		try
 		{
 			this.Cursor = Cursors.WaitCursor;
-			ListViewItem foundLVI = e.GetItem();
-			DataRow foundMessageRow = (DataRow)foundLVI.Tag;
-			_selectedRow = foundMessageRow;
+			ListViewItem detailItem = e.GetItem();
+			DataRow detailRow = (DataRow)detailItem.Tag;
+			_selectedRow = detailRow;
 
 			//Determine the name and the body text to load.
-			string contactName = foundMessageRow[COLUMN_NAME].ToString();
-			string bodyText = foundMessageRow[COLUMN_BODY].ToString();
+			string detailName = detailRow[COLUMN_NAME].ToString();
+			string bodyText = detailRow[COLUMN_BODY].ToString();
 
-			LoadBodyData(contactName, bodyText);
+			LoadBodyData(detailName, bodyText);
 			_bodyTextBox.Enabled = true;
 		}
 		catch (Exception ex)
@@ -234,7 +234,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		{
 			this.Cursor = Cursors.WaitCursor;
 			string newName = e.GetNewName();
-			contactFromTextBox.Text = newName;
+			detailNameTextBox.Text = newName;
 		}
 		catch (Exception ex)
 		{
@@ -277,18 +277,18 @@ public sealed partial class PageBrowserControl : UserControl {
 			}
 
 			//Get the name of the selected master item.
-			ListViewItem foundLVI = _masterList.GetListView().SelectedItems[0];
-			DataRow foundMessageRow = (DataRow)foundLVI.Tag;
-			string contactName = foundMessageRow[COLUMN_NAME].ToString();
+			ListViewItem masterItem = _masterList.GetListView().SelectedItems[0];
+			DataRow masterRow = (DataRow)masterItem.Tag;
+			string masterName = masterRow[COLUMN_NAME].ToString();
 
 			//Get the name of the selected detail item, and the body.
-			ListViewItem foundLVI2 = _detailList.GetListView().SelectedItems[0];
-			DataRow foundContactRow = (DataRow)foundLVI2.Tag;
-			string detailName = foundContactRow[COLUMN_NAME].ToString();
+			ListViewItem detailItem = _detailList.GetListView().SelectedItems[0];
+			DataRow detailRow = (DataRow)detailItem.Tag;
+			string detailName = detailRow[COLUMN_NAME].ToString();
 			string bodyText = _bodyTextBox.Text;
 
 			//Prepare the page and show it.
-			PreparePrintPreview(contactName, detailName, bodyText);
+			PreparePrintPreview(masterName, detailName, bodyText);
 			_pageRenderer.ShowDialog(this);
 		}
 		catch (Exception ex)
@@ -308,12 +308,12 @@ public sealed partial class PageBrowserControl : UserControl {
 		LoadBodyData(string.Empty, string.Empty, false);
 	}
 
-	private void LoadBodyData(string contactName, string bodyText)
+	private void LoadBodyData(string detailName, string bodyText)
 	{
-		LoadBodyData(contactName, bodyText, true);
+		LoadBodyData(detailName, bodyText, true);
 	}
 
-	private void LoadBodyData(string contactName, string bodyText, bool showHeader)
+	private void LoadBodyData(string detailName, string bodyText, bool showHeader)
 	{
 		try
 		{
@@ -321,13 +321,13 @@ public sealed partial class PageBrowserControl : UserControl {
 			_pauseTextEvents = true;
 
 			//Load the data into the text boxes.
-			contactFromTextBox.Text = contactName;
+			detailNameTextBox.Text = detailName;
 			_bodyTextBox.Text = bodyText;
 			_bodyTextBox.StartUndoRedoText = bodyText;
 
 			//Display the header only if requested.
 			_lblDestination.Visible = showHeader;
-			contactFromTextBox.Visible = showHeader;
+			detailNameTextBox.Visible = showHeader;
 		}
 		finally
 		{
@@ -345,7 +345,7 @@ public sealed partial class PageBrowserControl : UserControl {
 		}
 	}
 
-	private void PreparePrintPreview(string originalContact, string originalPhonenumber, string originalBody)
+	private void PreparePrintPreview(string masterName, string detailName, string bodyText)
 	{
 		if (_pageRenderer != null)
 		{
@@ -354,10 +354,10 @@ public sealed partial class PageBrowserControl : UserControl {
 		_pageRenderer = new PrintPreviewForm();
 
 		_pageRenderer.SetBodyFont(new Font(StringResolver.ResolveString(-924975887), 9.0f, FontStyle.Regular, GraphicsUnit.Point, 128));
-		_pageRenderer.SetContentText(originalBody);
-		_pageRenderer.SetHeaderText(originalContact + StringResolver.ResolveString(-924992417) + originalPhonenumber);
+		_pageRenderer.SetContentText(bodyText);
+		_pageRenderer.SetHeaderText(masterName + StringResolver.ResolveString(-924992417) + detailName);
 		_pageRenderer.SetDocumentName(StringResolver.ResolveString(-924976068));
-		_pageRenderer.SetViewMode(Alignment.TopLeft);
+		_pageRenderer.SetPrintAlignment(Alignment.TopLeft);
 		_pageRenderer.SetLeftMargin(AppConstants.DefaultSpacing);
 		_pageRenderer.SetRightMargin(AppConstants.DefaultSpacing);
 		_pageRenderer.SetTopMargin(AppConstants.DefaultSpacing);

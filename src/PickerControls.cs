@@ -409,8 +409,10 @@ public sealed class TimePicker : UserControl
         separatorLabel.Left = hourComboBox.Width;
         minuteComboBox.Top = 0;
         minuteComboBox.Left = separatorLabel.Left + separatorLabel.Width;
-        Height = hourComboBox.Height;
-        Width = hourComboBox.Width + separatorLabel.Width + minuteComboBox.Width;
+        int height = hourComboBox.Height;
+        int width = hourComboBox.Width + separatorLabel.Width + minuteComboBox.Width;
+        Height = height;
+        Width = width;
     }
 
     private void FillLists()

@@ -599,7 +599,7 @@ public sealed class PrintPreviewForm : Form
 	/// <summary>
 	/// 印刷行書式を取得
 	/// </summary>
-	internal Alignment GetViewMode()
+	internal Alignment GetPrintAlignment()
 	{
 		return printAlignment;
 	}
@@ -607,7 +607,7 @@ public sealed class PrintPreviewForm : Form
 	/// <summary>
 	/// 印刷行書式を設定
 	/// </summary>
-	internal void SetViewMode(Alignment value)
+	internal void SetPrintAlignment(Alignment value)
 	{
 		printAlignment = value;
 	}
@@ -1403,7 +1403,7 @@ public sealed class PrintPreviewForm : Form
 		{
 			IntPtr handle = previewControl.Handle;
 			ScrollInfo scrollInfo = default(ScrollInfo);
-			scrollInfo.Size = Marshal.SizeOf(scrollInfo);
+			scrollInfo.Size = Marshal.SizeOf((object)scrollInfo);
 			scrollInfo.Mask = ScrollInfoMask.SIF_POS;
 
 			// スクロール量はズーム倍率に合わせる

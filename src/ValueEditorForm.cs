@@ -91,14 +91,14 @@ public sealed class ValueEditorForm : BaseDialog {
         this.txtName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
         | System.Windows.Forms.AnchorStyles.Right));
         this.txtName.Location = new System.Drawing.Point(12, 28);
-        this.txtName.Name = "txtName";
+        this.txtName.Name = "edtJdbcDriver";
         this.txtName.Size = new System.Drawing.Size(312, 19);
         this.txtName.TabIndex = 1;
         // 
         // lblName
         // 
         this.lblName.Location = new System.Drawing.Point(12, 8);
-        this.lblName.Name = "lblName";
+        this.lblName.Name = "lblJdbcDriver";
         this.lblName.Size = new System.Drawing.Size(144, 20);
         this.lblName.TabIndex = 0;
         this.lblName.Text = "&Name";
@@ -107,7 +107,7 @@ public sealed class ValueEditorForm : BaseDialog {
         // lblFirstOdds
         // 
         this.lblFirstOdds.Location = new System.Drawing.Point(12, 56);
-        this.lblFirstOdds.Name = "lblFirstOdds";
+        this.lblFirstOdds.Name = "lblMinimumPoolSize";
         this.lblFirstOdds.Size = new System.Drawing.Size(144, 20);
         this.lblFirstOdds.TabIndex = 2;
         this.lblFirstOdds.Text = "1st &odds";
@@ -121,7 +121,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.edtFirstOdds.Location = new System.Drawing.Point(44, 76);
         this.edtFirstOdds.SetMaximum(new decimal(new int[] { 99999, 0, 0, 131072 }));
         this.edtFirstOdds.SetMinimum(new decimal(new int[] { 101, 0, 0, 131072 }));
-        this.edtFirstOdds.Name = "edtFirstOdds";
+        this.edtFirstOdds.Name = "edtMinimumPoolSize";
         this.edtFirstOdds.Size = new System.Drawing.Size(60, 19);
         this.edtFirstOdds.TabIndex = 3;
         this.edtFirstOdds.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -130,7 +130,7 @@ public sealed class ValueEditorForm : BaseDialog {
         // lblFirstOddsPrefix
         // 
         this.lblFirstOddsPrefix.Location = new System.Drawing.Point(12, 76);
-        this.lblFirstOddsPrefix.Name = "lblFirstOddsPrefix";
+        this.lblFirstOddsPrefix.Name = "lblPoolCapacityStep";
         this.lblFirstOddsPrefix.Size = new System.Drawing.Size(32, 19);
         this.lblFirstOddsPrefix.TabIndex = 4;
         this.lblFirstOddsPrefix.Text = "1 /";
@@ -139,7 +139,7 @@ public sealed class ValueEditorForm : BaseDialog {
         // lblSecondTriesUnit
         // 
         this.lblSecondTriesUnit.Location = new System.Drawing.Point(76, 220);
-        this.lblSecondTriesUnit.Name = "lblSecondTriesUnit";
+        this.lblSecondTriesUnit.Name = "lblMaximumPoolSize";
         this.lblSecondTriesUnit.Size = new System.Drawing.Size(24, 19);
         this.lblSecondTriesUnit.TabIndex = 13;
         this.lblSecondTriesUnit.Text = "x";
@@ -151,7 +151,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.edtSecondTries.Location = new System.Drawing.Point(12, 220);
         this.edtSecondTries.SetMaximum(new decimal(new int[] { 999, 0, 0, 0 }));
         this.edtSecondTries.SetMinimum(new decimal(new int[] { 0, 0, 0, 0 }));
-        this.edtSecondTries.Name = "edtSecondTries";
+        this.edtSecondTries.Name = "edtMaximumPoolSize";
         this.edtSecondTries.Size = new System.Drawing.Size(60, 19);
         this.edtSecondTries.TabIndex = 12;
         this.edtSecondTries.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -160,7 +160,7 @@ public sealed class ValueEditorForm : BaseDialog {
         // lblSecondTries
         // 
         this.lblSecondTries.Location = new System.Drawing.Point(12, 200);
-        this.lblSecondTries.Name = "lblSecondTries";
+        this.lblSecondTries.Name = "lblMaximumPoolSizePerUser";
         this.lblSecondTries.Size = new System.Drawing.Size(144, 20);
         this.lblSecondTries.TabIndex = 11;
         this.lblSecondTries.Text = "2nd t&ries";
@@ -169,7 +169,7 @@ public sealed class ValueEditorForm : BaseDialog {
         // chkEnabled
         // 
         this.chkEnabled.Location = new System.Drawing.Point(268, 220);
-        this.chkEnabled.Name = "chkEnabled";
+        this.chkEnabled.Name = "chkAutoCommit";
         this.chkEnabled.Size = new System.Drawing.Size(56, 20);
         this.chkEnabled.TabIndex = 15;
         this.chkEnabled.Text = "&Use";
@@ -178,7 +178,7 @@ public sealed class ValueEditorForm : BaseDialog {
         // btnWeightedAverage
         // 
         this.btnWeightedAverage.Location = new System.Drawing.Point(108, 212);
-        this.btnWeightedAverage.Name = "btnWeightedAverage";
+        this.btnWeightedAverage.Name = "btnConnection";
         this.btnWeightedAverage.Size = new System.Drawing.Size(144, 28);
         this.btnWeightedAverage.TabIndex = 14;
         this.btnWeightedAverage.Text = "&Weighted average...";
@@ -187,7 +187,7 @@ public sealed class ValueEditorForm : BaseDialog {
         // lblFirstTriesUnit
         // 
         this.lblFirstTriesUnit.Location = new System.Drawing.Point(76, 124);
-        this.lblFirstTriesUnit.Name = "lblFirstTriesUnit";
+        this.lblFirstTriesUnit.Name = "label";
         this.lblFirstTriesUnit.Size = new System.Drawing.Size(24, 19);
         this.lblFirstTriesUnit.TabIndex = 7;
         this.lblFirstTriesUnit.Text = "x";
@@ -199,7 +199,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.edtFirstTries.Location = new System.Drawing.Point(12, 124);
         this.edtFirstTries.SetMaximum(new decimal(new int[] { 999, 0, 0, 0 }));
         this.edtFirstTries.SetMinimum(new decimal(new int[] { 0, 0, 0, 0 }));
-        this.edtFirstTries.Name = "edtFirstTries";
+        this.edtFirstTries.Name = "edtPoolCapacityStep";
         this.edtFirstTries.Size = new System.Drawing.Size(60, 19);
         this.edtFirstTries.TabIndex = 6;
         this.edtFirstTries.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -208,7 +208,7 @@ public sealed class ValueEditorForm : BaseDialog {
         // lblFirstTries
         // 
         this.lblFirstTries.Location = new System.Drawing.Point(12, 104);
-        this.lblFirstTries.Name = "lblFirstTries";
+        this.lblFirstTries.Name = "label1";
         this.lblFirstTries.Size = new System.Drawing.Size(144, 20);
         this.lblFirstTries.TabIndex = 5;
         this.lblFirstTries.Text = "1st &tries";
@@ -217,7 +217,7 @@ public sealed class ValueEditorForm : BaseDialog {
         // lblSecondOddsPrefix
         // 
         this.lblSecondOddsPrefix.Location = new System.Drawing.Point(12, 172);
-        this.lblSecondOddsPrefix.Name = "lblSecondOddsPrefix";
+        this.lblSecondOddsPrefix.Name = "label2";
         this.lblSecondOddsPrefix.Size = new System.Drawing.Size(32, 19);
         this.lblSecondOddsPrefix.TabIndex = 10;
         this.lblSecondOddsPrefix.Text = "1 /";
@@ -231,7 +231,7 @@ public sealed class ValueEditorForm : BaseDialog {
         this.edtSecondOdds.Location = new System.Drawing.Point(44, 172);
         this.edtSecondOdds.SetMaximum(new decimal(new int[] { 99999, 0, 0, 131072 }));
         this.edtSecondOdds.SetMinimum(new decimal(new int[] { 101, 0, 0, 131072 }));
-        this.edtSecondOdds.Name = "edtSecondOdds";
+        this.edtSecondOdds.Name = "edtConnectionCheckTimeout";
         this.edtSecondOdds.Size = new System.Drawing.Size(60, 19);
         this.edtSecondOdds.TabIndex = 9;
         this.edtSecondOdds.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -240,7 +240,7 @@ public sealed class ValueEditorForm : BaseDialog {
         // lblSecondOdds
         // 
         this.lblSecondOdds.Location = new System.Drawing.Point(12, 152);
-        this.lblSecondOdds.Name = "lblSecondOdds";
+        this.lblSecondOdds.Name = "label3";
         this.lblSecondOdds.Size = new System.Drawing.Size(144, 20);
         this.lblSecondOdds.TabIndex = 8;
         this.lblSecondOdds.Text = "2nd o&dds";
@@ -274,9 +274,9 @@ public sealed class ValueEditorForm : BaseDialog {
         this.Controls.Add(this.txtName);
         this.Controls.Add(this.lblName);
         ContextHelp.SetHelpNavigator(this, System.Windows.Forms.HelpNavigator.TableOfContents);
-        this.Name = "ValueEditorForm";
+        this.Name = "JdbcDataSourceDetailForm";
         ContextHelp.SetShowHelp(this, true);
-        this.Text = "ValueEditorForm";
+        this.Text = "JdbcDataSourceDetailForm";
         this.Controls.SetChildIndex(this.okButton, 0);
         this.Controls.SetChildIndex(this.cancelButton, 0);
         this.Controls.SetChildIndex(this.divider, 0);

@@ -15,12 +15,12 @@ public class EditorTests
 	[InlineData("A", "1000", "10", "Please enter the 1st odds.")]
 	[InlineData("A", "319.68", null, "Please enter the 1st tries.")]
 	[InlineData("A", "319.68", "10", null)]
-	public void ValueEditorFormValidatesTheEntry(string name, string low, string high, string warning)
+	public void ValueEditorFormValidatesTheEntry(string name, string firstOdds, string firstTries, string warning)
 	{
 		using (ValueEditorForm form = new ValueEditorForm()) {
 			form.SetEntryName(name);
-			form.SetFirstOdds(decimal.Parse(low, CultureInfo.InvariantCulture));
-			form.SetFirstTries(high == null ? (decimal?)null : decimal.Parse(high, CultureInfo.InvariantCulture));
+			form.SetFirstOdds(decimal.Parse(firstOdds, CultureInfo.InvariantCulture));
+			form.SetFirstTries(firstTries == null ? (decimal?)null : decimal.Parse(firstTries, CultureInfo.InvariantCulture));
 			form.SetSecondTries(null);
 			form.Show();
 			List<string> messages = TestHelpers.Press(form, OkButton);

@@ -30,7 +30,7 @@ public class ListControlTests : HostedTests
 		table.Rows.Add("B", "3", "gamma", 9, "");
 		ItemBrowserControl browser = this.Show(new ItemBrowserControl());
 		browser.SetDataTable(table);
-		browser.SetSearchText("A");
+		browser.SetOwnerId("A");
 		return browser;
 	}
 

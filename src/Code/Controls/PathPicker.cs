@@ -16,7 +16,7 @@ using System.Windows.Forms;
 	private System.Windows.Forms.Button theFileBrowserButton;
 	private System.Windows.Forms.TextBox thePathField;
 	private System.Windows.Forms.Button theFolderBrowserButton;
-	private System.Windows.Forms.Button theBrowserButton;
+	private System.Windows.Forms.Button theWebBrowserButton;
 	private System.Windows.Forms.ToolTip theToolTip;
 	private System.Windows.Forms.ImageList buttonIconsImageList;
 
@@ -33,10 +33,10 @@ using System.Windows.Forms;
 		thePathField.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.AllSystemSources;
 		theFileBrowserButton.TabStop = false;
 		theFolderBrowserButton.TabStop = false;
-		theBrowserButton.TabStop = false;
+		theWebBrowserButton.TabStop = false;
 		theFileBrowserButton.Click += new EventHandler( theFileBrowserButton_Click );
 		theFolderBrowserButton.Click += new EventHandler( theFolderBrowserButton_Click );
-		theBrowserButton.Click += new EventHandler( theBrowserButton_Click );
+		theWebBrowserButton.Click += new EventHandler( theWebBrowserButton_Click );
 		this.Resize += new EventHandler( PathPicker_Resize );
 		this.Load += new EventHandler( PathPicker_Load );
 		this.OnResize();
@@ -93,12 +93,12 @@ using System.Windows.Forms;
 			theToolTip.InitialDelay = 100;
 			theToolTip.SetToolTip( theFileBrowserButton, StringResolver.ResolveString( -925004913 ) );
 			theToolTip.SetToolTip( theFolderBrowserButton, StringResolver.ResolveString( -925004902 ) );
-			theToolTip.SetToolTip( theBrowserButton, StringResolver.ResolveString( -925004829 ) );
+			theToolTip.SetToolTip( theWebBrowserButton, StringResolver.ResolveString( -925004829 ) );
 
 			// add button icons
 			theFileBrowserButton.Image = buttonIconsImageList.Images[ StringResolver.ResolveString( -924994370 ) ];
 			theFolderBrowserButton.Image = buttonIconsImageList.Images[ StringResolver.ResolveString( -925006005 ) ];
-			theBrowserButton.Image = ImageListComponent.LoadBitmapFile( StringResolver.ResolveString( -925004846 ) );
+			theWebBrowserButton.Image = ImageListComponent.LoadBitmapFile( StringResolver.ResolveString( -925004846 ) );
 		}
 		catch ( Exception ex )
 		{
@@ -220,7 +220,7 @@ using System.Windows.Forms;
 		}
 	}
 
-	private void theBrowserButton_Click( object sender, EventArgs e )
+	private void theWebBrowserButton_Click( object sender, EventArgs e )
 	{
 		try
 		{
@@ -272,7 +272,7 @@ using System.Windows.Forms;
 		this.theFileBrowserButton = new System.Windows.Forms.Button();
 		this.thePathField = new System.Windows.Forms.TextBox();
 		this.theFolderBrowserButton = new System.Windows.Forms.Button();
-		this.theBrowserButton = new System.Windows.Forms.Button();
+		this.theWebBrowserButton = new System.Windows.Forms.Button();
 		this.theToolTip = new System.Windows.Forms.ToolTip( this.components );
 		this.buttonIconsImageList = new System.Windows.Forms.ImageList( this.components );
 		this.mainPanel.SuspendLayout();
@@ -284,7 +284,7 @@ using System.Windows.Forms;
 		this.mainPanel.Controls.Add( this.theFileBrowserButton );
 		this.mainPanel.Controls.Add( this.thePathField );
 		this.mainPanel.Controls.Add( this.theFolderBrowserButton );
-		this.mainPanel.Controls.Add( this.theBrowserButton );
+		this.mainPanel.Controls.Add( this.theWebBrowserButton );
 		this.mainPanel.Location = new System.Drawing.Point( 4, 4 );
 		this.mainPanel.Name = StringResolver.ResolveString( -925005141 );
 		this.mainPanel.Size = new System.Drawing.Size( 402, 40 );
@@ -328,14 +328,14 @@ using System.Windows.Forms;
 		this.theFolderBrowserButton.TabIndex = 3;
 		this.theFolderBrowserButton.UseVisualStyleBackColor = true;
 		// 
-		// theBrowserButton
+		// theWebBrowserButton
 		// 
-		this.theBrowserButton.Anchor = ( ( System.Windows.Forms.AnchorStyles )( ( System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right ) ) );
-		this.theBrowserButton.Location = new System.Drawing.Point( 374, 11 );
-		this.theBrowserButton.Name = StringResolver.ResolveString( -925005112 );
-		this.theBrowserButton.Size = new System.Drawing.Size( 28, 28 );
-		this.theBrowserButton.TabIndex = 4;
-		this.theBrowserButton.UseVisualStyleBackColor = true;
+		this.theWebBrowserButton.Anchor = ( ( System.Windows.Forms.AnchorStyles )( ( System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right ) ) );
+		this.theWebBrowserButton.Location = new System.Drawing.Point( 374, 11 );
+		this.theWebBrowserButton.Name = StringResolver.ResolveString( -925005112 );
+		this.theWebBrowserButton.Size = new System.Drawing.Size( 28, 28 );
+		this.theWebBrowserButton.TabIndex = 4;
+		this.theWebBrowserButton.UseVisualStyleBackColor = true;
 		// 
 		// buttonIconsImageList
 		// 

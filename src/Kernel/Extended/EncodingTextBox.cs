@@ -17,8 +17,8 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     private ImageList menuImageList;
     private ToolStripMenuItem openMenuItem;
     private ToolStripSeparator openSeparator;
-    private ToolStripMenuItem executeMenuItem;
-    private ToolStripSeparator executeSeparator;
+    private ToolStripMenuItem printMenuItem;
+    private ToolStripSeparator printSeparator;
     private ToolStripMenuItem encodingMenuItem;
     /// <summary>
     /// 印刷が選ばれたとき発行するコールバック
@@ -44,7 +44,7 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     /// <summary>
     /// ファイルを開きなおすときに使用するパス。使用しないなら空である。
     /// </summary>
-    private string backupFilePath;
+    private string programPath;
     /// <summary>
     /// アンドゥ と リドゥ に使用される状態の履歴
     /// </summary>
@@ -103,21 +103,21 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
 
         this.openSeparator = new ToolStripSeparator();
 
-        this.executeMenuItem = new ToolStripMenuItem();
-        this.executeMenuItem.Name = StringResolver.ResolveString(-924981345);
-        this.executeMenuItem.Size = new System.Drawing.Size(32, 19);
-        this.executeMenuItem.Text = StringResolver.ResolveString(-925001234);
-        this.executeMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P)));
-        this.executeMenuItem.Click += new EventHandler(this.PrintMenuItem_Click);
+        this.printMenuItem = new ToolStripMenuItem();
+        this.printMenuItem.Name = StringResolver.ResolveString(-924981345);
+        this.printMenuItem.Size = new System.Drawing.Size(32, 19);
+        this.printMenuItem.Text = StringResolver.ResolveString(-925001234);
+        this.printMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P)));
+        this.printMenuItem.Click += new EventHandler(this.PrintMenuItem_Click);
 
-        this.executeSeparator = new ToolStripSeparator();
+        this.printSeparator = new ToolStripSeparator();
 
         this.encodingMenuItem = new ToolStripMenuItem();
         this.encodingMenuItem.Name = StringResolver.ResolveString(-924981265);
         this.encodingMenuItem.Size = new System.Drawing.Size(32, 19);
         this.encodingMenuItem.Text = StringResolver.ResolveString(-924981250);
 
-        this.contextMenu.Items.AddRange(new ToolStripItem[] { this.openMenuItem, this.openSeparator, this.executeMenuItem, this.executeSeparator, this.encodingMenuItem });
+        this.contextMenu.Items.AddRange(new ToolStripItem[] { this.openMenuItem, this.openSeparator, this.printMenuItem, this.printSeparator, this.encodingMenuItem });
         this.contextMenu.RenderMode = ToolStripRenderMode.System;
         this.BuildEncodingMenu();
         this.ContextMenuStrip = this.contextMenu;
@@ -126,10 +126,10 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
         this.SetEncoding(Encoding.GetEncoding(932));
         this.filePath = string.Empty;
         this.contextMenuEnabled = true;
-        this.backupFilePath = string.Empty;
+        this.programPath = string.Empty;
         this.StartUndoRedoText = string.Empty;
         this.openMenuItem.Image = this.menuImageList.Images[StringResolver.ResolveString(-925006136)];
-        this.executeMenuItem.Image = this.menuImageList.Images[StringResolver.ResolveString(-925001290)];
+        this.printMenuItem.Image = this.menuImageList.Images[StringResolver.ResolveString(-925001290)];
     }
 
     /// <summary>
@@ -303,16 +303,16 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
     /// ファイルを開きなおすときに使用するパスを取得する。
     /// </summary>
     /// <returns>使用しないなら空です。</returns>
-    public string GetBackupFilePath(){
-        return this.backupFilePath;
+    public string GetProgramPath(){
+        return this.programPath;
     }
 
     /// <summary>
     /// ファイルを開きなおすときに使用するパスを設定する。
     /// </summary>
     /// <param name="value">パス</param>
-    public void SetBackupFilePath(string value){
-        this.backupFilePath = value;
+    public void SetProgramPath(string value){
+        this.programPath = value;
     }
 
     /// <summary>
@@ -449,7 +449,7 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
 
 
             // パスが設定されていない時は、既定のプログラムでファイルを開く。
-            if (this.backupFilePath.Length == 0)
+            if (this.programPath.Length == 0)
             {
                 // 最初に開かれたファイルを開きなおす。
                 ErrorReporter.OpenWithProgram(exe, this.filePath);
@@ -466,7 +466,7 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
                 }
 
                 // 設定されたパスが存在しない場合がある。
-                if (!File.Exists(this.backupFilePath))
+                if (!File.Exists(this.programPath))
                 {
                     message = StringResolver.ResolveString(-924981531);
                     if (DialogResult.Cancel == ErrorReporter.ConfirmMessage(this, message))
@@ -481,7 +481,7 @@ internal sealed class EncodingTextBox : System.Windows.Forms.TextBox
             }
 
             // 設定されたパスで、ファイルを開きなおす。
-            ErrorReporter.OpenWithProgram(this.backupFilePath, this.filePath);
+            ErrorReporter.OpenWithProgram(this.programPath, this.filePath);
         }
         catch (Exception exx)
         {

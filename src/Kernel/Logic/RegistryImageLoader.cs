@@ -177,7 +177,7 @@ internal sealed partial class RegistryImageLoader
     /// サブ グループのオブジェクトを取得する
     /// </summary>
     /// <param name="registryKey">親となるキー</param>
-    /// <param name="valueName">欲しいサブ グループのキー</param>
+    /// <param name="valueName">データ名</param>
     /// <returns>結果</returns>
     internal object ReadValueFromKey( RegistryKey registryKey, string valueName)
     {
@@ -385,7 +385,7 @@ internal sealed partial class RegistryImageLoader
                                 IconEntry entry = new IconEntry();
                                 entry.SetKey(keyName);
                                 entry.SetIconLocation(iconLocation);
-                                // コマンドの末端にある , が邪魔だから消す。
+                                // アイコンの場所の末端にある , が邪魔だから消す。
                                 string[] parts = iconLocation.Split(',');
                                 if (0 < parts.Length)
                                 {
@@ -457,7 +457,7 @@ internal sealed partial class RegistryImageLoader
 
             string subKeyName = classIds[i];
 
-            // コマンドを取得する。
+            // アイコンの場所を取得する。
             string rootKeyPath = StringResolver.ResolveString(-924981335);
             string defaultIconKey = StringResolver.ResolveString(-924977057);
             string subKey = rootKeyPath + StringResolver.ResolveString(-924994870) + subKeyName + StringResolver.ResolveString(-924994870) + defaultIconKey;
@@ -474,7 +474,7 @@ internal sealed partial class RegistryImageLoader
                     string iconLocation = value.ToString(); //アイコンの場所。
                     // ToString はこんな具合になっている => "<実行ファイルのパス>,1"
 
-                    // コマンドの末端にある , が邪魔だから消す。
+                    // アイコンの場所の末端にある , が邪魔だから消す。
                     string[] parts = iconLocation.Split(',');
                     if (0 < parts.Length)
                     {

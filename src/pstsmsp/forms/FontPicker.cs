@@ -11,7 +11,7 @@ internal sealed class FontPicker : UserControl
 
 	private ComboBox nameComboBox;
 	private ComboBox sizeComboBox;
-	private FontChangedEventHandler fontChanged;
+	private ValueEventHandler fontChanged;
 
 	public FontPicker()
 	{
@@ -76,7 +76,7 @@ internal sealed class FontPicker : UserControl
 		return new Font(name, size);
 	}
 
-	internal void AddFontChangedHandler(FontChangedEventHandler handler)
+	internal void AddFontChangedHandler(ValueEventHandler handler)
 	{
 		this.fontChanged += handler;
 	}

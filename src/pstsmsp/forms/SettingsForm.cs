@@ -38,7 +38,7 @@ public sealed class SettingsForm : BaseDialog
 
 		colorPanel.SetPickerMode(ColorListMode.ForeColor);
 		colorPanel.AddColorChangedHandler(new ChangeEventHandler(this.colorPanel_ColorChanged));
-		fontPanel.AddFontChangedHandler(new FontChangedEventHandler(this.fontPanel_FontChanged));
+		fontPanel.AddFontChangedHandler(new ValueEventHandler(this.fontPanel_FontChanged));
 
 		panelSelectedColor.Paint += new PaintEventHandler(this.panelSelectedColor_Paint);
 		this.Load += new EventHandler(SettingsForm_Load);

@@ -105,7 +105,7 @@ public sealed class FileListDialog : BaseDialog
 		// Missing files group
 		MissingFilesGroup = new System.Windows.Forms.ListViewGroup( StringResolver.ResolveString( -924994304 ) );
 
-		// load the package list
+		// load the file list
 		LoadFileList();
 
 		// make a copy of the file table

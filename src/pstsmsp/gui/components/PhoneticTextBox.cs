@@ -11,7 +11,7 @@ using Microsoft.VisualBasic;
 [DefaultEvent("Phonetic")]
 public sealed class PhoneticTextBox : System.Windows.Forms.TextBox
 {
-	private PhoneticEventHandler handlerPhonetic;
+	private SelectionEventHandler handlerPhonetic;
 	private EventHandler handlerTextEmptied;
 	private ConversionMode conversionMode;
 	private System.ComponentModel.IContainer components;
@@ -33,16 +33,16 @@ public sealed class PhoneticTextBox : System.Windows.Forms.TextBox
 		conversionMode = ConversionMode.HIRAGANA;
 	}
 
-	public void AddPhoneticHandler(PhoneticEventHandler handler)
+	public void AddPhoneticHandler(SelectionEventHandler handler)
 	{
 		lock( this ) {
-			this.handlerPhonetic = (PhoneticEventHandler)Delegate.Combine(this.handlerPhonetic, handler);
+			this.handlerPhonetic = (SelectionEventHandler)Delegate.Combine(this.handlerPhonetic, handler);
 		}
 	}
-	public void RemovePhoneticHandler(PhoneticEventHandler handler)
+	public void RemovePhoneticHandler(SelectionEventHandler handler)
 	{
 		lock (this) {
-			this.handlerPhonetic = (PhoneticEventHandler)Delegate.Remove(this.handlerPhonetic, handler);
+			this.handlerPhonetic = (SelectionEventHandler)Delegate.Remove(this.handlerPhonetic, handler);
 		}
 	}
 

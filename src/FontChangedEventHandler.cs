@@ -1,1 +1,0 @@
-public delegate void FontChangedEventHandler(object sender, FontChangedEventArgs args);

@@ -1,1 +1,0 @@
-public delegate void PhoneticEventHandler(object sender, PhoneticEventArgs args);

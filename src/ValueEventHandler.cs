@@ -1,0 +1,1 @@
+public delegate void ValueEventHandler(object sender, FontChangedEventArgs args);
