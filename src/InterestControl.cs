@@ -149,8 +149,8 @@ public sealed class InterestControl : UserControl
 	//
 	internal static readonly int DefaultTerm = 30;
 	internal static readonly string AmountFormat = StringResolver.ResolveString(-924978395);
-	internal static readonly string FirstRateFormat = StringResolver.ResolveString(-924992425);
-	internal static readonly string SecondRateFormat = StringResolver.ResolveString(-924992425);
+	internal static readonly string FirstTriesFormat = StringResolver.ResolveString(-924992425);
+	internal static readonly string SecondTriesFormat = StringResolver.ResolveString(-924992425);
 
 	//ツリービューの幅を取得/設定.
 	//
@@ -892,9 +892,9 @@ public sealed class InterestControl : UserControl
 
 	//計算した現在値を表示.
 	//
-	private void DisplayCurrentValue(decimal? uvalue_first, decimal? uvalue_second, decimal? uvalue_third, decimal? uvalue_fourth)
+	private void DisplayCurrentValue(decimal? uvalue_first_odds, decimal? uvalue_first_tries, decimal? uvalue_second_odds, decimal? uvalue_second_tries)
 	{
-		if ((false == uvalue_first.HasValue) || (false == uvalue_second.HasValue))
+		if ((false == uvalue_first_odds.HasValue) || (false == uvalue_first_tries.HasValue))
 		{
 			this.m_first_rate_textbox.Text = string.Empty;
 			this.m_second_rate_textbox.Text = string.Empty;
@@ -906,7 +906,7 @@ public sealed class InterestControl : UserControl
 		string second_percent = string.Empty;
 		string first_inverse = string.Empty;
 		string second_inverse = string.Empty;
-		this.ComputeRates(uvalue_first, uvalue_second, uvalue_third, uvalue_fourth, out first_percent, out second_percent, out first_inverse, out second_inverse);
+		this.ComputeRates(uvalue_first_odds, uvalue_first_tries, uvalue_second_odds, uvalue_second_tries, out first_percent, out second_percent, out first_inverse, out second_inverse);
 		this.m_first_rate_textbox.Text = first_percent;
 		this.m_second_rate_textbox.Text = second_percent;
 		this.m_first_inverse_textbox.Text = first_inverse;
@@ -1012,34 +1012,34 @@ public sealed class InterestControl : UserControl
 				DataRow row = (DataRow)node_value.Tag;
 				string uniquekey = row[ColumnNames.Key].ToString();
 				string displayname = row[ColumnNames.Name].ToString();
-				decimal? lowvalue = new decimal?();
-				decimal? highvalue = new decimal?();
-				decimal? stepvalue = new decimal?();
-				decimal? limitvalue = new decimal?();
+				decimal? firstodds = new decimal?();
+				decimal? firsttries = new decimal?();
+				decimal? secondodds = new decimal?();
+				decimal? secondtries = new decimal?();
 				try
 				{
-					lowvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.FirstOdds]));
+					firstodds = new decimal?(Convert.ToDecimal(row[ColumnNames.FirstOdds]));
 				}
 				catch
 				{
 				}
 				try
 				{
-					highvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.FirstTries]));
+					firsttries = new decimal?(Convert.ToDecimal(row[ColumnNames.FirstTries]));
 				}
 				catch
 				{
 				}
 				try
 				{
-					stepvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.SecondOdds]));
+					secondodds = new decimal?(Convert.ToDecimal(row[ColumnNames.SecondOdds]));
 				}
 				catch
 				{
 				}
 				try
 				{
-					limitvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.SecondTries]));
+					secondtries = new decimal?(Convert.ToDecimal(row[ColumnNames.SecondTries]));
 				}
 				catch
 				{
@@ -1049,26 +1049,26 @@ public sealed class InterestControl : UserControl
 				//
 				this.m_name_label.Text = displayname;
 				this.m_first_odds_label.Text = string.Empty;
-				if (lowvalue.HasValue)
+				if (firstodds.HasValue)
 				{
-					this.m_first_odds_label.Text = StringResolver.ResolveString(-925005555) + lowvalue.Value.ToString(InterestControl.AmountFormat);
+					this.m_first_odds_label.Text = StringResolver.ResolveString(-925005555) + firstodds.Value.ToString(InterestControl.AmountFormat);
 				}
 				this.m_first_tries_label.Text = string.Empty;
-				if (highvalue.HasValue)
+				if (firsttries.HasValue)
 				{
-					this.m_first_tries_label.Text = highvalue.Value.ToString(InterestControl.FirstRateFormat) + StringResolver.ResolveString(-924977320);
+					this.m_first_tries_label.Text = firsttries.Value.ToString(InterestControl.FirstTriesFormat) + StringResolver.ResolveString(-924977320);
 				}
 				this.m_second_odds_label.Text = string.Empty;
-				if (stepvalue.HasValue)
+				if (secondodds.HasValue)
 				{
-					this.m_second_odds_label.Text = StringResolver.ResolveString(-925005555) + stepvalue.Value.ToString(InterestControl.AmountFormat);
+					this.m_second_odds_label.Text = StringResolver.ResolveString(-925005555) + secondodds.Value.ToString(InterestControl.AmountFormat);
 				}
 				this.m_second_tries_label.Text = string.Empty;
-				if (limitvalue.HasValue)
+				if (secondtries.HasValue)
 				{
-					this.m_second_tries_label.Text = limitvalue.Value.ToString(InterestControl.SecondRateFormat) + StringResolver.ResolveString(-924977320);
+					this.m_second_tries_label.Text = secondtries.Value.ToString(InterestControl.SecondTriesFormat) + StringResolver.ResolveString(-924977320);
 				}
-				this.DisplayCurrentValue(lowvalue, highvalue, stepvalue, limitvalue);
+				this.DisplayCurrentValue(firstodds, firsttries, secondodds, secondtries);
 				string textboxfirst = this.m_first_rate_textbox.Text;
 				string textboxsecond = this.m_second_rate_textbox.Text;
 				DataTable refsourcetable, refdisplaytable;
@@ -1091,30 +1091,30 @@ public sealed class InterestControl : UserControl
 	//
 	internal void AddEntry()
 	{
-		string valuetext = string.Empty;
-		decimal? lowvalue = new decimal?();
-		decimal? highvalue = new decimal?();
-		decimal? stepvalue = new decimal?();
-		decimal? limitvalue = new decimal?();
+		string entryname = string.Empty;
+		decimal? firstodds = new decimal?();
+		decimal? firsttries = new decimal?();
+		decimal? secondodds = new decimal?();
+		decimal? secondtries = new decimal?();
 		bool enabled = false;
 		ValueEditorForm form = new ValueEditorForm();
 		try
 		{
-			form.SetEntryName(valuetext);
-			form.SetFirstOdds(lowvalue);
-			form.SetFirstTries(highvalue);
-			form.SetSecondOdds(stepvalue);
-			form.SetSecondTries(limitvalue);
+			form.SetEntryName(entryname);
+			form.SetFirstOdds(firstodds);
+			form.SetFirstTries(firsttries);
+			form.SetSecondOdds(secondodds);
+			form.SetSecondTries(secondtries);
 			form.SetEnabled(enabled);
 			if (DialogResult.Cancel == form.ShowDialog(this))
 			{
 				return;
 			}
-			valuetext = form.GetEntryName();
-			lowvalue = form.GetFirstOdds();
-			highvalue = form.GetFirstTries();
-			stepvalue = form.GetSecondOdds();
-			limitvalue = form.GetSecondTries();
+			entryname = form.GetEntryName();
+			firstodds = form.GetFirstOdds();
+			firsttries = form.GetFirstTries();
+			secondodds = form.GetSecondOdds();
+			secondtries = form.GetSecondTries();
 			enabled = form.GetEnabled();
 		}
 		finally
@@ -1130,22 +1130,22 @@ public sealed class InterestControl : UserControl
 		}
 		DataRow insert = this.m_source_table.NewRow();
 		insert[ColumnNames.Key] = uniquekey;
-		insert[ColumnNames.Name] = valuetext;
+		insert[ColumnNames.Name] = entryname;
 		insert[ColumnNames.Order] = listorder;
-		insert[ColumnNames.FirstOdds] = (object)lowvalue ?? DBNull.Value;
-		insert[ColumnNames.FirstTries] = (object)highvalue ?? DBNull.Value;
-		if (!stepvalue.HasValue)
+		insert[ColumnNames.FirstOdds] = (object)firstodds ?? DBNull.Value;
+		insert[ColumnNames.FirstTries] = (object)firsttries ?? DBNull.Value;
+		if (!secondodds.HasValue)
 		{
 			insert[ColumnNames.SecondOdds] = DBNull.Value;
 		}
 		else
 		{
-			insert[ColumnNames.SecondOdds] = stepvalue;
+			insert[ColumnNames.SecondOdds] = secondodds;
 		}
-		insert[ColumnNames.SecondTries] = (object)limitvalue ?? DBNull.Value;
+		insert[ColumnNames.SecondTries] = (object)secondtries ?? DBNull.Value;
 		insert[ColumnNames.Enabled] = enabled;
 		this.m_source_table.Rows.Add(insert);
-		TreeNode node = this.m_target_treeview.Nodes.Add(valuetext);
+		TreeNode node = this.m_target_treeview.Nodes.Add(entryname);
 		node.Tag = insert;
 		node.ImageKey = imagekey;
 		node.SelectedImageKey = imagekey;
@@ -1163,35 +1163,35 @@ public sealed class InterestControl : UserControl
 			return;
 		}
 		DataRow row = (DataRow)node.Tag;
-		string valuetext = System.Convert.ToString(row[ColumnNames.Name]);
-		decimal? lowvalue = new decimal?();
-		decimal? highvalue = new decimal?();
-		decimal? stepvalue = new decimal?();
-		decimal? limitvalue = new decimal?();
+		string entryname = System.Convert.ToString(row[ColumnNames.Name]);
+		decimal? firstodds = new decimal?();
+		decimal? firsttries = new decimal?();
+		decimal? secondodds = new decimal?();
+		decimal? secondtries = new decimal?();
 		try
 		{
-			lowvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.FirstOdds]));
+			firstodds = new decimal?(Convert.ToDecimal(row[ColumnNames.FirstOdds]));
 		}
 		catch
 		{
 		}
 		try
 		{
-			highvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.FirstTries]));
+			firsttries = new decimal?(Convert.ToDecimal(row[ColumnNames.FirstTries]));
 		}
 		catch
 		{
 		}
 		try
 		{
-			stepvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.SecondOdds]));
+			secondodds = new decimal?(Convert.ToDecimal(row[ColumnNames.SecondOdds]));
 		}
 		catch
 		{
 		}
 		try
 		{
-			limitvalue = new decimal?(Convert.ToDecimal(row[ColumnNames.SecondTries]));
+			secondtries = new decimal?(Convert.ToDecimal(row[ColumnNames.SecondTries]));
 		}
 		catch
 		{
@@ -1202,21 +1202,21 @@ public sealed class InterestControl : UserControl
 		ValueEditorForm form = new ValueEditorForm();
 		try
 		{
-			form.SetEntryName(valuetext);
-			form.SetFirstOdds(lowvalue);
-			form.SetFirstTries(highvalue);
-			form.SetSecondOdds(stepvalue);
-			form.SetSecondTries(limitvalue);
+			form.SetEntryName(entryname);
+			form.SetFirstOdds(firstodds);
+			form.SetFirstTries(firsttries);
+			form.SetSecondOdds(secondodds);
+			form.SetSecondTries(secondtries);
 			form.SetEnabled(enabled);
 			if (DialogResult.Cancel == form.ShowDialog(this))
 			{
 				return;
 			}
-			valuetext = form.GetEntryName();
-			lowvalue = form.GetFirstOdds();
-			highvalue = form.GetFirstTries();
-			stepvalue = form.GetSecondOdds();
-			limitvalue = form.GetSecondTries();
+			entryname = form.GetEntryName();
+			firstodds = form.GetFirstOdds();
+			firsttries = form.GetFirstTries();
+			secondodds = form.GetSecondOdds();
+			secondtries = form.GetSecondTries();
 			enabled = form.GetEnabled();
 		}
 		finally
@@ -1228,20 +1228,20 @@ public sealed class InterestControl : UserControl
 		{
 			imagekey = StringResolver.ResolveString(-924978426);
 		}
-		row[ColumnNames.Name] = valuetext;
-		row[ColumnNames.FirstOdds] = (object)lowvalue ?? DBNull.Value;
-		row[ColumnNames.FirstTries] = (object)highvalue ?? DBNull.Value;
-		if (!stepvalue.HasValue)
+		row[ColumnNames.Name] = entryname;
+		row[ColumnNames.FirstOdds] = (object)firstodds ?? DBNull.Value;
+		row[ColumnNames.FirstTries] = (object)firsttries ?? DBNull.Value;
+		if (!secondodds.HasValue)
 		{
 			row[ColumnNames.SecondOdds] = DBNull.Value;
 		}
 		else
 		{
-			row[ColumnNames.SecondOdds] = stepvalue;
+			row[ColumnNames.SecondOdds] = secondodds;
 		}
-		row[ColumnNames.SecondTries] = (object)limitvalue ?? DBNull.Value;
+		row[ColumnNames.SecondTries] = (object)secondtries ?? DBNull.Value;
 		row[ColumnNames.Enabled] = enabled;
-		node.Text = valuetext;
+		node.Text = entryname;
 		node.ImageKey = imagekey;
 		node.SelectedImageKey = imagekey;
 		this.DisplayNode(node);
@@ -1257,9 +1257,9 @@ public sealed class InterestControl : UserControl
 			return;
 		}
 		DataRow row = (DataRow)node.Tag;
-		string value = row[ColumnNames.Name].ToString();
+		string name = row[ColumnNames.Name].ToString();
 		string message = string.Empty;
-		message = message + StringResolver.ResolveString(-925003664) + value + StringResolver.ResolveString(-925003704);
+		message = message + StringResolver.ResolveString(-925003664) + name + StringResolver.ResolveString(-925003704);
 		message += StringResolver.ResolveString(-924977428);
 		if (DialogResult.Cancel == ErrorReporter.ConfirmMessage(this, message))
 		{

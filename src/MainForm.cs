@@ -80,9 +80,9 @@ internal sealed class MainForm : BaseForm
     private string currentFileName;
     private string currentFileTitle;
     private DataSet documentDataSet;
-    private DataTable mainTable;
-    private DataTable secondTable;
-    private DataTable thirdTable;
+    private DataTable entriesTable;
+    private DataTable scheduleTable;
+    private DataTable totalsTable;
     private DataTable headerTable;
     private DataSet savedDocument;
     private ResultListForm resultListForm;
@@ -1761,7 +1761,7 @@ internal sealed class MainForm : BaseForm
             //-----------------
             // Update & Show
             //-----------------
-            resultListForm.SetSourceTable(mainTable);
+            resultListForm.SetSourceTable(entriesTable);
             resultListForm.ReloadItems();
             resultListForm.Show(this);
         }
@@ -2031,11 +2031,11 @@ internal sealed class MainForm : BaseForm
         catch
         {
         }
-        mainTable = documentDataSet.Tables[AppConstants.EntriesTableName];
-        interestControl.SetData(mainTable);
+        entriesTable = documentDataSet.Tables[AppConstants.EntriesTableName];
+        interestControl.SetData(entriesTable);
         interestControl.SetSelectedKey(selectedKey);
-        secondTable = documentDataSet.Tables[AppConstants.ScheduleTableName];
-        thirdTable = documentDataSet.Tables[AppConstants.TotalsTableName];
+        scheduleTable = documentDataSet.Tables[AppConstants.ScheduleTableName];
+        totalsTable = documentDataSet.Tables[AppConstants.TotalsTableName];
         savedDocument = documentDataSet.Copy();
 
         //--------------
@@ -2048,7 +2048,7 @@ internal sealed class MainForm : BaseForm
         //--------------------------
         if (resultListForm != null && resultListForm.Visible)
         {
-            resultListForm.SetSourceTable(mainTable);
+            resultListForm.SetSourceTable(entriesTable);
             resultListForm.ReloadItems();
         }
     }

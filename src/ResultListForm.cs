@@ -26,8 +26,8 @@ public sealed class ResultListForm : StatusBarForm
 		this.uToolStripMenuItemPrint.Click += new EventHandler(this.uToolStripMenuItemPrint_Click);
 		this.uToolStripMenuItemPrintSettings.Click += new EventHandler(this.uToolStripMenuItemPrintSettings_Click);
 		this.uToolStripMenuItemReload.Click += new EventHandler(this.uToolStripMenuItemReload_Click);
-		this.uToolStripMenuItemSelectAll.Click += new EventHandler(this.uToolStripMenuItemSelectAll_Click);
-		this.uToolStripMenuItemNoSelectAll.Click += new EventHandler(this.uToolStripMenuItemNoSelectAll_Click);
+		this.uToolStripMenuItemCheckAll.Click += new EventHandler(this.uToolStripMenuItemCheckAll_Click);
+		this.uToolStripMenuItemUncheckAll.Click += new EventHandler(this.uToolStripMenuItemUncheckAll_Click);
 		this.uToolStripButtonCopy.Click += new EventHandler(this.uToolStripMenuItemCopy_Click);
 		this.uToolStripButtonSave.Click += new EventHandler(this.uToolStripMenuItemSave_Click);
 		this.uToolStripButtonPrint.Click += new EventHandler(this.uToolStripMenuItemPrint_Click);
@@ -63,8 +63,8 @@ public sealed class ResultListForm : StatusBarForm
 			this.uToolStripMenuItemPrint.Image   = this.uImageListLarge.Images[StringResolver.ResolveString(-925001290)];
 			this.uToolStripMenuItemPrintSettings.Image   = this.uImageListLarge.Images[StringResolver.ResolveString(-924977213)];
 			this.uToolStripMenuItemReload.Image   = this.uImageListLarge.Images[StringResolver.ResolveString(-924977363)];
-			this.uToolStripMenuItemSelectAll.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-925005390)];
-			this.uToolStripMenuItemNoSelectAll.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-925005440)];
+			this.uToolStripMenuItemCheckAll.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-925005390)];
+			this.uToolStripMenuItemUncheckAll.Image = this.uImageListLarge.Images[StringResolver.ResolveString(-925005440)];
 		}
 		catch (Exception ex)
 		{
@@ -161,7 +161,7 @@ public sealed class ResultListForm : StatusBarForm
 			this.Cursor = Cursors.Default;
 		}
 	}
-	private void uToolStripMenuItemSelectAll_Click(object sender, EventArgs e)
+	private void uToolStripMenuItemCheckAll_Click(object sender, EventArgs e)
 	{
 		try
 		{
@@ -177,7 +177,7 @@ public sealed class ResultListForm : StatusBarForm
 			this.Cursor = Cursors.Default;
 		}
 	}
-	private void uToolStripMenuItemNoSelectAll_Click(object sender, EventArgs e)
+	private void uToolStripMenuItemUncheckAll_Click(object sender, EventArgs e)
 	{
 		try
 		{
@@ -206,14 +206,14 @@ public sealed class ResultListForm : StatusBarForm
 			
 			// ﾍｯﾀﾞﾃｷｽﾄ編集
 			this.uListViewEx.Columns.Add(StringResolver.ResolveString(-924991931));
-			ColumnHeader ch1 = this.uListViewEx.Columns.Add(StringResolver.ResolveString(-924977375));
-			ColumnHeader ch2 = this.uListViewEx.Columns.Add(StringResolver.ResolveString(-924977358));
-			ColumnHeader ch3 = this.uListViewEx.Columns.Add(StringResolver.ResolveString(-924977381));
-			ColumnHeader ch4 = this.uListViewEx.Columns.Add(StringResolver.ResolveString(-924977312));
-			ch1.TextAlign    = HorizontalAlignment.Right;
-			ch2.TextAlign    = HorizontalAlignment.Right;
-			ch3.TextAlign    = HorizontalAlignment.Right;
-			ch4.TextAlign    = HorizontalAlignment.Right;
+			ColumnHeader firstRateHeader = this.uListViewEx.Columns.Add(StringResolver.ResolveString(-924977375));
+			ColumnHeader firstInverseHeader = this.uListViewEx.Columns.Add(StringResolver.ResolveString(-924977358));
+			ColumnHeader secondRateHeader = this.uListViewEx.Columns.Add(StringResolver.ResolveString(-924977381));
+			ColumnHeader secondInverseHeader = this.uListViewEx.Columns.Add(StringResolver.ResolveString(-924977312));
+			firstRateHeader.TextAlign    = HorizontalAlignment.Right;
+			firstInverseHeader.TextAlign    = HorizontalAlignment.Right;
+			secondRateHeader.TextAlign    = HorizontalAlignment.Right;
+			secondInverseHeader.TextAlign    = HorizontalAlignment.Right;
 			
 			// 編集
 			string filter = ColumnNames.Enabled + StringResolver.ResolveString(-924977339);
@@ -393,7 +393,7 @@ public sealed class ResultListForm : StatusBarForm
 	}
 	
 	// ドキュメント印刷
-	private void Print(DataTable dataTable, TextAlignment[] halign, Color[,] colors, Font font, Color fcolor)
+	private void Print(DataTable dataTable, TextAlignment[] halign, Color[,] colors, Font font, Color textColor)
 	{
 		TablePrintPreviewForm preview = new TablePrintPreviewForm();
 		try
@@ -404,7 +404,7 @@ public sealed class ResultListForm : StatusBarForm
 			preview.SetColors(colors);
 			preview.SetPaperKind(PaperKind.A4);
 			preview.SetLandscape(true);
-			preview.SetTextColor(fcolor);
+			preview.SetTextColor(textColor);
 			preview.SetLineColor(Color.DimGray);
 			preview.SetTitleVisible(true);
 			preview.SetTitle(this.Text);
@@ -460,8 +460,8 @@ public sealed class ResultListForm : StatusBarForm
 	private ToolStripSeparator toolStripSeparator4;
 	private ToolStripMenuItem uToolStripMenuItemReload;
 	private ToolStripSeparator toolStripSeparator5;
-	private ToolStripMenuItem uToolStripMenuItemSelectAll;
-	private ToolStripMenuItem uToolStripMenuItemNoSelectAll;
+	private ToolStripMenuItem uToolStripMenuItemCheckAll;
+	private ToolStripMenuItem uToolStripMenuItemUncheckAll;
 	
 	private void InitializeComponent()
 	{
@@ -486,8 +486,8 @@ public sealed class ResultListForm : StatusBarForm
 		this.toolStripSeparator4       = new ToolStripSeparator();
 		this.uToolStripMenuItemReload = new ToolStripMenuItem();
 		this.toolStripSeparator5       = new ToolStripSeparator();
-		this.uToolStripMenuItemSelectAll    = new ToolStripMenuItem();
-		this.uToolStripMenuItemNoSelectAll  = new ToolStripMenuItem();
+		this.uToolStripMenuItemCheckAll    = new ToolStripMenuItem();
+		this.uToolStripMenuItemUncheckAll  = new ToolStripMenuItem();
 		this.uImageListLarge           = new ImageList(this.components);
 		this.uToolStrip.SuspendLayout();
 		this.uContextMenuStrip.SuspendLayout();
@@ -597,8 +597,8 @@ public sealed class ResultListForm : StatusBarForm
 			this.toolStripSeparator4,
 			this.uToolStripMenuItemReload,
 			this.toolStripSeparator5,
-			this.uToolStripMenuItemSelectAll,
-			this.uToolStripMenuItemNoSelectAll});
+			this.uToolStripMenuItemCheckAll,
+			this.uToolStripMenuItemUncheckAll});
 		this.uContextMenuStrip.Name                   = StringResolver.ResolveString(-924994807);
 		this.uContextMenuStrip.Size                   = new Size(197, 176);
 		// 
@@ -651,17 +651,17 @@ public sealed class ResultListForm : StatusBarForm
 		this.toolStripSeparator5.Name                 = StringResolver.ResolveString(-924978091);
 		this.toolStripSeparator5.Size                 = new Size(193, 6);
 		// 
-		// uToolStripMenuItemSelectAll
+		// uToolStripMenuItemCheckAll
 		// 
-		this.uToolStripMenuItemSelectAll.Name         = StringResolver.ResolveString(-925005208);
-		this.uToolStripMenuItemSelectAll.Size         = new Size(196, 22);
-		this.uToolStripMenuItemSelectAll.Text         = StringResolver.ResolveString(-925005195);
+		this.uToolStripMenuItemCheckAll.Name         = StringResolver.ResolveString(-925005208);
+		this.uToolStripMenuItemCheckAll.Size         = new Size(196, 22);
+		this.uToolStripMenuItemCheckAll.Text         = StringResolver.ResolveString(-925005195);
 		// 
-		// uToolStripMenuItemNoSelectAll
+		// uToolStripMenuItemUncheckAll
 		// 
-		this.uToolStripMenuItemNoSelectAll.Name       = StringResolver.ResolveString(-924978241);
-		this.uToolStripMenuItemNoSelectAll.Size       = new Size(196, 22);
-		this.uToolStripMenuItemNoSelectAll.Text       = StringResolver.ResolveString(-925005397);
+		this.uToolStripMenuItemUncheckAll.Name       = StringResolver.ResolveString(-924978241);
+		this.uToolStripMenuItemUncheckAll.Size       = new Size(196, 22);
+		this.uToolStripMenuItemUncheckAll.Text       = StringResolver.ResolveString(-925005397);
 		// 
 		// uImageListLarge
 		// 

@@ -54,7 +54,7 @@ public class ResultListView : ListView
 		}
 	}
 
-	// 行を消す (row = true なら Tag の DataRow もその表から消す)
+	// 行を消す (removeRow = true なら Tag の DataRow もその表から消す)
 	internal void RemoveItem(ListViewItem item, bool removeRow)
 	{
 		DataRow tag = item.Tag as DataRow;

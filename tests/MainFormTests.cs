@@ -109,7 +109,7 @@ public class MainFormTests : IDisposable
 
 	private static string[] Names(MainForm form)
 	{
-		DataTable table = TestHelpers.Field<DataTable>(form, "mainTable");
+		DataTable table = TestHelpers.Field<DataTable>(form, "entriesTable");
 		string[] names = new string[table.Rows.Count];
 		for (int i = 0; i < names.Length; i++) {
 			names[i] = table.Rows[i][ColumnNames.Name].ToString();
